@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+/// <summary>
+/// Holds nothing beyond an empty constructor.
+/// </summary>
+public class MissionHelper
+{
+	public MissionHelper ()
+	{
+	}
+}
+}

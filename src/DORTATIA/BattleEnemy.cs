@@ -1,0 +1,197 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System;
+using System.Text;
+using DORTATIA.Config;
+using DORTATIA.Protocol;
+
+
+namespace DORTATIA
+{
+    /// <summary>
+    /// Enumerates only the effects of one BattleEnemySkill that SkillEffectActive reports as
+    /// active. GetEnumerator returns this same object without resetting it, so a second foreach
+    /// yields nothing unless Reset is called first.
+    /// </summary>
+    public class ActiveEnemySkillEnum : IEnumerator, IEnumerable
+    {
+        int position = -1;
+
+        public BattleEnemySkill _skill;
+
+        public ActiveEnemySkillEnum(BattleEnemySkill s)
+        {
+            _skill = s;
+        }
+
+        #region IEnumerable implementation
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this;
+        }
+
+        #endregion
+
+        #region IEnumerator implementation
+
+        public bool MoveNext()
+        {
+            // Skips inactive effects. After the last effect, position stays at or past Count and
+            // MoveNext keeps returning false.
+            do
+            {
+                position++;
+            }
+            while (position < _skill.skill.SkillEffects.Count && !_skill.SkillEffectActive(_skill.skill.SkillEffects[position]));
+
+            return (position < _skill.skill.SkillEffects.Count);
+        }
+
+        public void Reset()
+        {
+            position = -1;
+        }
+
+        object IEnumerator.Current
+        {
+            get
+            {
+                return Current;
+            }
+        }
+
+        public SkillEffect Current
+        {
+            get
+            {
+                try
+                {
+                    return _skill.skill.SkillEffects[position];
+                }
+                catch (IndexOutOfRangeException)
+                {
+                    throw new InvalidOperationException();
+                }
+            }
+        }
+
+        #endregion
+    }
+
+    public class BattleEnemy
+    {
+        /// <summary>
+        /// Stats are copied from the wave entry, so current health may start below max. Skills are
+        /// built from the enemy's config ids; a null SkillIds leaves skills empty.
+        /// </summary>
+        public BattleEnemy(
+            Enemy newEnemy,
+            MissionWaveEnemy newWaveEnemy)
+            {
+            this.enemy = newEnemy;
+            this.maxHealthPoints = newWaveEnemy.MaxHealth;
+            this.currentHealthPoints = newWaveEnemy.Health;
+            this.attackPoints = newWaveEnemy.Attack;
+            this.turnsUntilAttack = newWaveEnemy.InitialTurn;
+            this.diedThisTurn = false;
+            this.waveEnemy = newWaveEnemy;
+
+            skills = new List<BattleEnemySkill>();
+            if (enemy.SkillIds != null)
+            {
+                foreach(var skillId in enemy.SkillIds)
+                {
+                    EnemySkill eSkill = ConfigManager.Data.EnemySkills[skillId];
+                    BattleEnemySkill bSkill = new BattleEnemySkill(eSkill, this);
+                    skills.Add(bSkill);
+                }
+            }
+        }
+
+        // Parent link.
+        public Battle battle { get; private set; }
+
+        public Enemy enemy { get; private set; }
+        public MissionWaveEnemy waveEnemy { get; private set; }
+        public List<BattleEnemySkill> skills { get; private set; }
+
+
+        public int attackPoints { get; private set; }
+
+        // Read-only view of enemy health.
+        public int maxHealthPoints { get; private set; }
+
+
+        // changes as the game progresses
+        public int currentHealthPoints { get; set; }
+
+        // convenience value for health bar
+        public float percentHealth { get { return (float)(this.currentHealthPoints) / (float)(this.maxHealthPoints); } }
+        public int turnsUntilAttack { get; set; }
+        public bool diedThisTurn { get; set; }
+
+        public void SetBattle(Battle battle)
+        {
+            this.battle = battle;
+        }
+
+        public bool HasDrop()
+        {
+            return waveEnemy.LootRewards.Count > 0;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder result = new StringBuilder().Append("BattleEnemy:")
+                .Append(" enemy=").Append(enemy)
+                .Append(" attackPoints=").Append(attackPoints)
+                .Append(" currentHp=").Append(currentHealthPoints);
+
+            List<LootReward> lootRewardsTable = waveEnemy.LootRewards;
+            result.Append(" lootRewards:").AppendLine();
+            for (int idx = 0; idx < lootRewardsTable.Count; idx++)
+            {
+                LootReward lootReward = lootRewardsTable[idx];
+                result.AppendFormat("  {0}. {1}", idx, lootReward).AppendLine();
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// Values beyond the third are ignored.
+        /// </summary>
+        static Vector3 FocalConfigToVector(List<double> focalParams)
+        {
+            //default center on no lerp
+            Vector3 result = new Vector3(0.5f, 0.5f, 1);
+            //if we dont include all three attributes in our vector, just return the default
+            if (focalParams.Count >= 3)
+            {
+                float  _x = (float)focalParams[0];
+                float  _y = (float)focalParams[1];
+                float zoom = (float)focalParams[2];
+                result = new Vector3(_x, _y, zoom);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Filters on activated, not activatable; the POW skill events check activatable.
+        /// </summary>
+        public List<BattleEnemySkill> GetActiveSkills()
+        {
+            List<BattleEnemySkill> active = new List<BattleEnemySkill>();
+
+            foreach(BattleEnemySkill skill in skills)
+            {
+                if (skill.activated)
+                    active.Add(skill);
+            }
+
+            return active;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using DORTATIA.Data;
+
+namespace DORTATIA.Config
+{
+	/// <summary>
+	/// Hide is 0 and therefore the default of an unset field.
+	/// </summary>
+	public enum GachaOfferSkillPreviewType
+	{
+		Hide,
+		Battle,
+		Leader,
+	}
+}

@@ -1,0 +1,51 @@
+namespace DORTATIA.Protocol.Guild
+{
+  /// <summary>
+  /// Carries no fields. Anything received is skipped, and only the stop marker is written.
+  /// </summary>
+  [System.Serializable]
+  public class GuildEditMemberTypeResponse : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public GuildEditMemberTypeResponse()
+    {
+    }
+
+    /// <summary>
+    /// Unknown fields are skipped by their wire type, so any fields a peer adds are dropped without
+    /// error.
+    /// </summary>
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("GuildEditMemberTypeResponse");
+      oprot.WriteStructBegin(struc);
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("GuildEditMemberTypeResponse(");
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+}

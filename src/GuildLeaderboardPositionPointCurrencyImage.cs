@@ -1,0 +1,54 @@
+using UnityEngine;
+using System;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Protocol.Leaderboard;
+using DORTATIA.Protocol.WMCommon;
+using DORTATIA.Protocol.WMHero;
+
+/// <summary>
+/// Shows the point currency icon of the ribbon's guild leaderboard.
+/// </summary>
+[RequireComponent(typeof(UnityEngine.UI.Image))]
+public class GuildLeaderboardPositionPointCurrencyImage : GuildLeaderboardPositionElement
+{
+
+    UnityEngine.UI.Image image;
+    AsyncImage asyncImage;
+
+    void Awake()
+    {
+        image = GetComponent<UnityEngine.UI.Image>();
+        asyncImage = gameObject.GetOrAddComponent<AsyncImage>();
+    }
+
+    public override void AssetsForLeaderboardPosition(GuildLeaderboardPositionInfo positionInfo, Int32 position, GuildLeaderboardRibbon ribbon, AssetLoader loader)
+    {
+        if (ribbon == null)
+            return;
+
+        // spoof-proof config
+        GuildLeaderboard config = ConfigManager.Data.GuildLeaderboards[ribbon.LeaderboardId];
+        Currency leaderboardCurrency = ConfigManager.Data.Currencies[config.PointCurrencyId];
+        Asset asset = leaderboardCurrency.Asset;
+        loader.AddAsync<Sprite>(asset.BundleId, asset.AssetPath);
+    }
+
+    public override void Setup(GuildLeaderboardPositionInfo positionInfo, Int32 position, GuildLeaderboardRibbon ribbon, AssetLoader loader, MonoBehaviour source, Boolean alreadyOnScreen)
+    {
+        asyncImage.SaveStartingColor();
+
+        // For an empty row or a missing ribbon, the icon is made transparent rather than disabled.
+        if (ribbon == null || positionInfo == null)
+        {
+            image.color = Color.clear;
+            return;
+        }
+
+        // spoof-proof config
+        GuildLeaderboard config = ConfigManager.Data.GuildLeaderboards[ribbon.LeaderboardId];
+        Currency leaderboardCurrency = ConfigManager.Data.Currencies[config.PointCurrencyId];
+        Asset asset = leaderboardCurrency.Asset;
+        asyncImage.Setup(asset, loader, source);
+    }
+}
