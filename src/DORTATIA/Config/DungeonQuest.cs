@@ -11,7 +11,6 @@ namespace DORTATIA.Config
   using System.Text;
   using Thrift;
   using Thrift.Collections;
-  using System.Runtime.Serialization;
   using Thrift.Protocol;
   using Thrift.Transport;
   #if UNITY_5_3_OR_NEWER

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DORTATIA.Data;
 
 namespace DORTATIA.Config
 {

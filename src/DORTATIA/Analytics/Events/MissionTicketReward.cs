@@ -1,23 +1,5 @@
 using System;
 using DORTATIA.Analytics;
-using DORTATIA.Common.Ads;
-using DORTATIA.Common.Audio;
-using DORTATIA.Common.Data;
-using DORTATIA.Common.Extensions;
-using DORTATIA.Common.Helpers;
-using DORTATIA.Common.Input;
-using DORTATIA.Common.Twitter;
-using DORTATIA.Common.Ui;
-using DORTATIA.Common.Webservice;
-using DORTATIA.Common.Widgets.Trial;
-using DORTATIA.Common.Widgets.ViewImpression.Ui;
-using DORTATIA.Common.Widgets.ViewImpression;
-using DORTATIA.Common.Widgets.Wtu.Ui;
-using DORTATIA.Common.Widgets.Wtu;
-using DORTATIA.Common.Widgets.Yodo;
-using DORTATIA.Game;
-using DORTATIA.Store;
-using DORTATIA.User;
 
 namespace DORTATIA.Analytics.Events
 {

@@ -3,13 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DORTATIA.PvP;
 using DORTATIA.Profile;
 using Thrift.Protocol;
 using DORTATIA.Protocol.POW;
 using Thrift.Collections;
 using DORTATIA.Protocol.Battle;
-using DORTATIA.Common;
 
 namespace DORTATIA.Protocol.Battle {
 

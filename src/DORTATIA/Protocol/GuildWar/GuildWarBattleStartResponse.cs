@@ -3,13 +3,11 @@ using Thrift.Protocol;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DORTATIA.PvP;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.POW;
 using Thrift.Collections;
 using DORTATIA.Protocol.Battle;
 using HighlandEngine.Resources;
-using DORTATIA.Common;
 
 namespace DORTATIA.Protocol.GuildWar {
 
