@@ -1,0 +1,52 @@
+// Stands in for the game server: the in-memory state of its one player, seeded from data/profile.json.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class PlayerState
+    {
+        public const string PlayerType = "DORTATIA.Profile.Player";
+
+        /// <summary>The whole profile (a DORTATIA.Profile.Player); handlers change it in place.</summary>
+        public object Player { get; set; }
+
+        /// <summary>Session tokens handed out by authenticate/auth.</summary>
+        public HashSet<string> Sessions { get; private set; }
+
+        /// <summary>The device auth token last authenticated.</summary>
+        public string Dat { get; set; }
+
+        public string GamerId
+        {
+            get { return Obj.Get<string>(Obj.Get(Player, "BasicInfo"), "GamerId"); }
+        }
+
+        public static PlayerState Load(string path)
+        {
+            return new PlayerState
+            {
+                Player = Json.MapFile(path, PlayerType),
+                Sessions = new HashSet<string>()
+            };
+        }
+
+        public string NewSession()
+        {
+            var token = Guid.NewGuid().ToString();
+            Sessions.Add(token);
+            return token;
+        }
+
+        /// <summary>
+        /// A Player holding only the named fields of the state's profile, as a response carries the
+        /// profile changes for ProfileManager.ApplyUpdate (fields left null stay as they are).
+        /// </summary>
+        public object Update(params string[] fields)
+        {
+            var update = Types.New(PlayerType);
+            foreach (var field in fields) Obj.Set(update, field, Obj.Get(Player, field));
+            return update;
+        }
+    }
+}
