@@ -47,6 +47,13 @@ namespace GameServer
         public string Url { get; set; }
         public object Request { get; set; }
         public string SessionToken { get; set; }
+
+        /// <summary>
+        /// The profile changes of this call (a DORTATIA.Profile.Player holding only the changed
+        /// fields, see PlayerState.Update), sent base64-encoded in TTinyProtocol in the response
+        /// header "X-Profile-Update" for the client to apply through ProfileManager.ApplyUpdate.
+        /// </summary>
+        public object ProfileUpdate { get; set; }
     }
 
     public class Server
@@ -157,9 +164,10 @@ namespace GameServer
             string url = context.Request.Url.AbsolutePath.TrimStart('/');
             int status = 200;
             byte[] body;
+            string profileUpdate = null;
             try
             {
-                body = Dispatch(url, context.Request);
+                body = Dispatch(url, context.Request, out profileUpdate);
             }
             catch (Exception e)
             {
@@ -179,6 +187,7 @@ namespace GameServer
             try
             {
                 context.Response.StatusCode = status;
+                if (profileUpdate != null) context.Response.Headers["X-Profile-Update"] = profileUpdate;
                 context.Response.ContentType = "application/x-thrift";
                 context.Response.ContentLength64 = body.Length;
                 context.Response.OutputStream.Write(body, 0, body.Length);
@@ -190,8 +199,9 @@ namespace GameServer
             }
         }
 
-        private byte[] Dispatch(string url, HttpListenerRequest request)
+        private byte[] Dispatch(string url, HttpListenerRequest request, out string profileUpdate)
         {
+            profileUpdate = null;
             if (url == "config")
             {
                 if (configBytes == null) configBytes = Wire.Write(Config, true);
@@ -222,7 +232,9 @@ namespace GameServer
             if (url != "authenticate/auth" && (call.SessionToken == null || !State.Sessions.Contains(call.SessionToken)))
                 throw new ServerError("RenewSessionToken", "Unknown session token");
 
-            return Wire.Write(route.Value.Invoke(null, new object[] { call }), false);
+            var response = Wire.Write(route.Value.Invoke(null, new object[] { call }), false);
+            if (call.ProfileUpdate != null) profileUpdate = Convert.ToBase64String(Wire.Write(call.ProfileUpdate, false));
+            return response;
         }
 
         private static object ErrorStruct(ServerError error)
