@@ -67,7 +67,7 @@ public class CatalysCardImage : CatalystCardElement {
 		targetColor = baseColor * scrimColor;
 
 		Asset asset = catalyst.CatalystAsset;
-		request = DORTATIA.Singleton<BundleManager>.instance.GetAsset<Sprite>(asset.BundleId, asset.AssetPath, asset.AssetType);
+		request = Singleton<BundleManager>.instance.GetAsset<Sprite>(asset.BundleId, asset.AssetPath, asset.AssetType);
 
 		if (request.Done) {
 			image.color = targetColor;
@@ -77,7 +77,7 @@ public class CatalysCardImage : CatalystCardElement {
 		} else {
 			// Runs on BundleManager, so deactivating this object does not stop the coroutine.
 			// Reset stops it through setupCoroutineSource.
-			setupCoroutineSource = DORTATIA.Singleton<BundleManager>.instance;
+			setupCoroutineSource = Singleton<BundleManager>.instance;
 			setupCoroutine = setupCoroutineSource.StartCoroutine(SetupAsync());
 		}
 	}

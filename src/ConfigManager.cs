@@ -7,6 +7,7 @@ using Thrift.Protocol;
 using System.IO;
 using Thrift.Collections;
 using System.Reflection;
+using DORTATIA;
 
 public class ConfigManager : Singleton<ConfigManager>{
     private const string timeoutError = "TimeoutError";

@@ -43,7 +43,7 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 	private void Awake() {
 		// Starts at zero scale so the appear animation grows the popup from nothing.
 		popup.localScale = Vector3.zero;
-		DORTATIA.Singleton<ModalManager>.instance.RegisterModalController(this);
+		Singleton<ModalManager>.instance.RegisterModalController(this);
 	}
 
 	public override IEnumerator SetupAssetDependencies() {
@@ -57,8 +57,8 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 
 		// Hero assets for the default team are queued first, then those of every other team. Empty
 		// hero slots are skipped.
-		Team currentTeam = teamUtil.teamList[DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex];
-		var heroCard = DORTATIA.Singleton<ChromeManager>.instance.chrome.heroCardMedium;
+		Team currentTeam = teamUtil.teamList[Singleton<UIPreferences>.instance.DefaultTeamIndex];
+		var heroCard = Singleton<ChromeManager>.instance.chrome.heroCardMedium;
 
 		foreach (string profileHeroId in currentTeam.HeroIds) {
 			heroId = profileHeroId;
@@ -122,20 +122,20 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 
 		yield return null;
 
-		focusedPage = DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex;
-		teamScrollRect.GoToPage(DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex, true);
+		focusedPage = Singleton<UIPreferences>.instance.DefaultTeamIndex;
+		teamScrollRect.GoToPage(Singleton<UIPreferences>.instance.DefaultTeamIndex, true);
 
 		yield return null;
 	}
 
 	public override void BackButtonCallback() {
 		focusedPage = teamScrollRect.pagingIndicator.selectedPage;
-		DORTATIA.Singleton<ModalManager>.instance.PopModal();
+		Singleton<ModalManager>.instance.PopModal();
 	}
 
 	public override IEnumerator AnimateControllerAppear(Transition transition) {
 		yield return StartCoroutine(LerpLocalScale(popup, popup.localScale.x, 1f, ANIMATE_DURATION, PennerEasingFunctionType.BackEaseOut));
-		analyticsTeamPageIndex = DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex;
+		analyticsTeamPageIndex = Singleton<UIPreferences>.instance.DefaultTeamIndex;
 	}
 
 	public override IEnumerator AnimateControllerDisappear(Transition transition) {
@@ -217,14 +217,14 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 
 		// For page 0 the panel and button are filled here. Other default pages are filled when
 		// LerpLocalScale calls OnPagingIndicatorUpdated with focusedPage.
-		if (DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex == 0) {
+		if (Singleton<UIPreferences>.instance.DefaultTeamIndex == 0) {
 			selectButton.GetComponent<DarkenButton>().Disabled = teamUtil.GetTeam(0).EmptyTeam;
 			OnPagingIndicatorUpdated(teamScrollRect.pagingIndicator, 0);
 		}
 
 
 		teamScrollRect.scrollRect.horizontal = teams.Count > 1;
-		focusedPage = DORTATIA.Singleton<UIPreferences>.instance.DefaultTeamIndex;
+		focusedPage = Singleton<UIPreferences>.instance.DefaultTeamIndex;
 	}
 
 	private bool maxTextSizeFetched = false;
@@ -291,7 +291,7 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 		if (model.closeCallback != null) {
 			model.closeCallback(null);
 		}
-		DORTATIA.Singleton<ModalManager>.instance.PopModal();
+		Singleton<ModalManager>.instance.PopModal();
 	}
 
 	private void OnSelectButtonPressed(object param) {
@@ -300,6 +300,6 @@ public class TeamSelectorModalController : ModalController<TeamSelectorModalMode
 		if (model.selectCallback != null) {
 			model.selectCallback(focusedPage);
 		}
-		DORTATIA.Singleton<ModalManager>.instance.PopModal();
+		Singleton<ModalManager>.instance.PopModal();
 	}
 }

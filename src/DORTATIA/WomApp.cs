@@ -97,7 +97,7 @@ namespace DORTATIA
 
             AuthManager.instance.InitializeDAT();
             
-            DORTATIA.Analytics.Instantiate();
+            global::Analytics.Instantiate();
             Input.multiTouchEnabled = false;
 
 			FileLogger.Instantiate();

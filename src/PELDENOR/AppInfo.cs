@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using DORTATIA;
 
 namespace PELDENOR
 {
@@ -111,7 +112,7 @@ namespace PELDENOR
 			// queries and the token hash.
 			return string.Format(f7, Version(), 
 				BuildNumber(),
-				ConfigManager.Header != null ? ConfigManager.Header.ConfigVersion.ToString() : "n/a",
+				ConfigManager.Data != null ? ConfigManager.version.ToString() : "n/a",
 				ThriftServer.instance.IsAuthenticated ? ThriftServer.instance.activeSession.gamerId : "n/a",
 				AuthManager.instance.deviceAuthToken.GetSHA1(),
 				"Production",

@@ -1,0 +1,43 @@
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// Reports the game's analytics events. This build has no analytics service, so each event is
+/// written to the log as its name and fields.
+/// </summary>
+public class Analytics : Singleton<Analytics>
+{
+    public void TutorialStep(string state)
+    {
+        LogEvent("TutorialStep", "state", state);
+    }
+
+    public void ChangeLeaderboardUp(DORTATIA.Profile.Leaderboard leaderboard, int oldPlacement, int newPlacement)
+    {
+        LogEvent("ChangeLeaderboardUp", "leaderboard", leaderboard.LeaderboardId, "from", oldPlacement, "to", newPlacement);
+    }
+
+    public void ChangeCurrencyAmount(string currencyId, long oldAmount, long newAmount)
+    {
+        LogEvent("ChangeCurrencyAmount", "currency", currencyId, "from", oldAmount, "to", newAmount);
+    }
+
+    public void GuildMemberCountChange(DORTATIA.Profile.GuildInfo guild, int oldCount, int newCount)
+    {
+        LogEvent("GuildMemberCountChange", "guild", guild.GuildId, "from", oldCount, "to", newCount);
+    }
+
+    /// <summary>
+    /// Logs "Analytics: Name(field=value, ...)"; fields come as name, value pairs.
+    /// </summary>
+    protected void LogEvent(string name, params object[] fields)
+    {
+        var sb = new StringBuilder("Analytics: ").Append(name).Append("(");
+        for (int i = 0; i + 1 < fields.Length; i += 2)
+        {
+            if (i > 0) sb.Append(", ");
+            sb.Append(fields[i]).Append("=").Append(fields[i + 1]);
+        }
+        Debug.Log(sb.Append(")").ToString());
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using DORTATIA.Protocol;
+using PELDENOR;
+
+namespace DORTATIA
+{
+    /// <summary>
+    /// Owns this device's auth token (DAT), which ThriftServer.InitSession signs in with, and
+    /// brings the player's profile and config in once the session exists.
+    /// </summary>
+    public class AuthManager : Singleton<AuthManager>
+    {
+        public const string profileFetchUrl = "profile/fetch";
+
+        public NWDeviceAuthToken deviceAuthToken { get; private set; }
+
+        /// <summary>
+        /// Reads the stored DAT, or stages a new one, so its SHA1 is known from here on.
+        /// </summary>
+        public void InitializeDAT()
+        {
+            deviceAuthToken = new NWDeviceAuthToken();
+            deviceAuthToken.GetDAT();
+        }
+
+        /// <summary>
+        /// Fetches the profile, loads the config it names (a relative url is taken against the
+        /// server's), then merges the profile, which needs the config in place. A failed fetch
+        /// has been reported and leaves both unloaded.
+        /// </summary>
+        public IEnumerator PerformPostAuthUpdate()
+        {
+            var request = new ThriftServer.Request { url = profileFetchUrl, payload = new ProfileFetchRequest() };
+            var response = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(request);
+            while (!response.done)
+            {
+                yield return null;
+            }
+            if (response.payload == null)
+            {
+                yield break;
+            }
+
+            string configUrl = new Uri(new Uri(LocalConfig.ServerUrl), response.payload.ConfigUrl).ToString();
+            yield return StartCoroutine(ConfigManager.instance.Init(configUrl, response.payload.ConfigVersion));
+
+            ProfileManager.instance.ApplyUpdate(response.payload.Player);
+        }
+    }
+}
