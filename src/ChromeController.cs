@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Root of the chrome scene, the interface that stays around every scene: navigation bar, wait
+/// spinner, toasts and the audio source prefabs. It hands itself to ChromeManager when it loads.
+/// </summary>
+public class ChromeController : MonoBehaviour
+{
+	/// <summary>
+	/// A short message shown at the top of the screen.
+	/// </summary>
+	public class ToastInfo
+	{
+		public string title { get; set; }
+		public string body { get; set; }
+	}
+
+	/// <summary>
+	/// A toast about a raid boss, with a portrait and an optional button; not shown over the
+	/// excluded scenes.
+	/// </summary>
+	public class RaidBossToastInfo : ToastInfo
+	{
+		public string spriteAssetId { get; set; }
+		public string portraitAssetPath { get; set; }
+		public string portraitBundleId { get; set; }
+		public Scene[] excludeScenes { get; set; }
+		public bool showButton { get; set; }
+		public string buttonText { get; set; }
+		public object buttonParam { get; set; }
+		public Action<object> buttonCallback { get; set; }
+	}
+
+	public NavigationBar navigationBar;
+	public WaitSpinner waitSpinner;
+	public AudioSource bgSourcePrefab;
+	public AudioSource fxSourcePrefab;
+	public TextMeshProUGUI toastTitleText;
+	public TextMeshProUGUI toastBodyText;
+
+	/// <summary>
+	/// Seconds of unscaled time each toast stays up.
+	/// </summary>
+	private const float TOAST_SECONDS = 3f;
+
+	private readonly Queue<ToastInfo> toasts = new Queue<ToastInfo>();
+	private float toastShownAt;
+
+	public int queuedToastCount
+	{
+		get { return toasts.Count; }
+	}
+
+	private void Awake()
+	{
+		DORTATIA.ChromeManager.instance.RegisterChrome(this);
+	}
+
+	/// <summary>
+	/// Queues a toast; the first in the queue is the one shown.
+	/// </summary>
+	public void QueueLocalToast(ToastInfo toast)
+	{
+		toasts.Enqueue(toast);
+		if (toasts.Count == 1)
+		{
+			ShowFirstToast();
+		}
+	}
+
+	private void Update()
+	{
+		if (toasts.Count > 0 && Time.unscaledTime - toastShownAt >= TOAST_SECONDS)
+		{
+			toasts.Dequeue();
+			ShowFirstToast();
+		}
+	}
+
+	private void ShowFirstToast()
+	{
+		ToastInfo toast = toasts.Count > 0 ? toasts.Peek() : null;
+		toastTitleText.text = toast != null && toast.title != null ? toast.title : string.Empty;
+		toastBodyText.text = toast != null && toast.body != null ? toast.body : string.Empty;
+		toastShownAt = Time.unscaledTime;
+	}
+}

@@ -1,0 +1,216 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using DORTATIA;
+using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
+using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
+
+/// <summary>
+/// The stack of modals shown over the current scene. Only the top modal is on screen: pushing one
+/// takes the shown modal away first, and popping shows the record below again (records flagged
+/// removeFromStack are dropped on the way). The scene under the modals is told when a modal appears
+/// and disappears. Operations run one after another, in the order they were asked for.
+/// </summary>
+public class ModalManager : Singleton<ModalManager>
+{
+	public List<SceneRecord> modalStack = new List<SceneRecord>();
+
+	/// <summary>
+	/// The modal on screen; null while none is shown.
+	/// </summary>
+	public IModalController modalController { get; private set; }
+
+	private readonly Queue<IEnumerator> operations = new Queue<IEnumerator>();
+	private bool runningOperations;
+	private SceneModel loadingModel;
+
+	public int modalStackCount
+	{
+		get { return modalStack.Count; }
+	}
+
+	public SceneRecord PeekScene()
+	{
+		return modalStack.Count > 0 ? modalStack[modalStack.Count - 1] : null;
+	}
+
+	public void PushModal(SceneModel model)
+	{
+		Enqueue(PushModalCR(model));
+	}
+
+	/// <summary>
+	/// Shows the modal now when none is up; otherwise slips it in under the modal on screen, so it
+	/// shows when that one closes.
+	/// </summary>
+	public void PushInsertModal(SceneModel model)
+	{
+		Enqueue(PushInsertModalCR(model));
+	}
+
+	public void PopModal()
+	{
+		Enqueue(PopModalCR());
+	}
+
+	/// <summary>
+	/// Takes every modal away at once; nothing below is shown again.
+	/// </summary>
+	public void ClearAllModals()
+	{
+		Enqueue(ClearAllModalsCR());
+	}
+
+	/// <summary>
+	/// Called from a modal controller's Awake, while its scene loads. A modal loaded by this manager
+	/// gets the model it was pushed with; any other is left to start on its own.
+	/// </summary>
+	public void RegisterModalController(IModalController controller)
+	{
+		if (loadingModel != null && !controller.managedByManager)
+		{
+			controller.TakeModel(loadingModel);
+			modalController = controller;
+		}
+	}
+
+	/// <summary>
+	/// A modal the host loaded by name, with no model: it took its debug model and becomes the only
+	/// record.
+	/// </summary>
+	public void StartFirstModal(IModalController controller, SceneModel model)
+	{
+		controller.TakeModel(model);
+		Enqueue(StartFirstModalCR(controller, model));
+	}
+
+	private void Enqueue(IEnumerator operation)
+	{
+		operations.Enqueue(operation);
+		if (!runningOperations)
+		{
+			runningOperations = true;
+			StartCoroutine(RunOperations());
+		}
+	}
+
+	private IEnumerator RunOperations()
+	{
+		while (operations.Count > 0)
+		{
+			yield return StartCoroutine(operations.Dequeue());
+		}
+		runningOperations = false;
+	}
+
+	private IEnumerator StartFirstModalCR(IModalController controller, SceneModel model)
+	{
+		modalStack.Add(new SceneRecord(model));
+		modalController = controller;
+		yield return StartCoroutine(AppearModal(controller, new Transition(null, model, true)));
+	}
+
+	private IEnumerator PushModalCR(SceneModel model)
+	{
+		SceneRecord top = PeekScene();
+		Transition transition = new Transition(top != null ? top.model : null, model, true);
+		yield return StartCoroutine(HideCurrentModal(transition));
+		modalStack.RemoveAll(record => record.model.removeFromStack);
+		modalStack.Add(new SceneRecord(model));
+		yield return StartCoroutine(LoadModal(model, transition));
+	}
+
+	private IEnumerator PushInsertModalCR(SceneModel model)
+	{
+		if (modalStack.Count == 0)
+		{
+			yield return StartCoroutine(PushModalCR(model));
+		}
+		else
+		{
+			modalStack.Insert(modalStack.Count - 1, new SceneRecord(model));
+		}
+	}
+
+	private IEnumerator PopModalCR()
+	{
+		if (modalStack.Count == 0)
+		{
+			yield break;
+		}
+		SceneModel fromModel = modalStack[modalStack.Count - 1].model;
+		modalStack.RemoveAt(modalStack.Count - 1);
+		modalStack.RemoveAll(record => record.model.removeFromStack);
+		SceneRecord below = PeekScene();
+		Transition transition = new Transition(fromModel, below != null ? below.model : null, false);
+		yield return StartCoroutine(HideCurrentModal(transition));
+		if (below != null)
+		{
+			yield return StartCoroutine(LoadModal(below.model, transition));
+		}
+	}
+
+	private IEnumerator ClearAllModalsCR()
+	{
+		SceneRecord top = PeekScene();
+		modalStack.Clear();
+		if (top != null)
+		{
+			yield return StartCoroutine(HideCurrentModal(new Transition(top.model, null, false)));
+		}
+	}
+
+	private IEnumerator HideCurrentModal(Transition transition)
+	{
+		IModalController controller = modalController;
+		modalController = null;
+		if (controller == null || (controller as Object) == null)
+		{
+			yield break;
+		}
+		ISceneController scene = Singleton<DORTATIA.SceneManager>.instance.sceneController;
+		if (scene != null)
+		{
+			yield return StartCoroutine(scene.ModalWillDisappear(controller));
+		}
+		yield return StartCoroutine(controller.Disappear(transition));
+		Destroy(controller.gameObject);
+		if (scene != null)
+		{
+			yield return StartCoroutine(scene.ModalDidDisappear(controller));
+		}
+	}
+
+	private IEnumerator LoadModal(SceneModel model, Transition transition)
+	{
+		loadingModel = model;
+		AsyncOperation load = UnitySceneManager.LoadSceneAsync(model.scene.ToString(), LoadSceneMode.Additive);
+		while (!load.isDone)
+		{
+			yield return null;
+		}
+		loadingModel = null;
+
+		if (modalController != null)
+		{
+			yield return StartCoroutine(AppearModal(modalController, transition));
+		}
+	}
+
+	private IEnumerator AppearModal(IModalController controller, Transition transition)
+	{
+		if (controller.waitForAnimatingOutSceneController)
+		{
+			while (Singleton<DORTATIA.SceneManager>.instance.isAnimatingOut)
+			{
+				yield return null;
+			}
+		}
+		yield return StartCoroutine(controller.Appear(transition));
+		ISceneController scene = Singleton<DORTATIA.SceneManager>.instance.sceneController;
+		if (scene != null)
+		{
+			yield return StartCoroutine(scene.ModalDidAppear(controller));
+		}
+	}
+}

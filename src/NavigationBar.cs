@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// The bar across the top of a scene: a back button, a title (or a title and subtitle) and the
+/// currencies. ChromeManager.NavigationBarForLayout hands it out set to a scene's layout.
+/// </summary>
+public class NavigationBar : MonoBehaviour
+{
+	public DarkenButton backButton;
+	public TextMeshProUGUI titleText;
+	public TextMeshProUGUI titleOnlyText;
+	public TextMeshProUGUI subtitleText;
+	public GameObject titleAndSubtitleGroup;
+	public GameObject titleOnlyGroup;
+	public GameObject currenciesLayout;
+	public RectTransform middleContainer;
+
+	public NavigationBarLayout layout { get; private set; }
+	public string context { get; private set; }
+
+	/// <summary>
+	/// Shows the bar for the layout (none hides it); the context names the screen it serves.
+	/// </summary>
+	public void SetLayout(NavigationBarLayout layout, string context)
+	{
+		this.layout = layout;
+		this.context = context;
+		gameObject.SetActive(layout != NavigationBarLayout.None);
+		if (titleOnlyGroup != null)
+		{
+			titleOnlyGroup.SetActive(layout == NavigationBarLayout.TitleOnly);
+		}
+		if (titleAndSubtitleGroup != null)
+		{
+			titleAndSubtitleGroup.SetActive(layout != NavigationBarLayout.TitleOnly);
+		}
+		if (currenciesLayout != null)
+		{
+			currenciesLayout.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
+		}
+	}
+
+	/// <summary>
+	/// A null back callback hides the back button; otherwise a tap on it calls back with backParam.
+	/// animated asks for the texts to be swapped with a fade.
+	/// </summary>
+	public void SetupNavigationItems(Action<object> backCallback, string title, string subtitle = null, object backParam = null, bool animated = true)
+	{
+		titleText.text = title;
+		titleOnlyText.text = title;
+		subtitleText.text = subtitle ?? string.Empty;
+		backButton.Setup(backCallback, backParam);
+		backButton.gameObject.SetActive(backCallback != null);
+	}
+}
