@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using TMPro;
-using WM.Util;
 
 public class HighlightToggleButton : MonoBehaviour
 {
