@@ -23,7 +23,7 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     }
 
     // Parent link.
-    public Battle battle { get; protected set; }
+    public Battle battle { get; internal set; }
 
     public abstract ISkillDescriptor skillDesc { get; }
     public abstract string SkillId { get; }
@@ -92,6 +92,14 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     public bool IsInstance { get; set; }
     public AbstractSkill parent { get; set; }
     public List<AbstractSkill> children { get; protected set; }
+
+    /// <summary>
+    /// Walks parent links to the top skill; a spawned NewSkill has no parent and is its own root.
+    /// </summary>
+    public AbstractSkill GetRoot()
+    {
+        return parent == null ? this : parent.GetRoot();
+    }
 
     public bool hasHeroTarget;
     public bool hasEnemyTarget;

@@ -8,7 +8,7 @@ using System.Linq;
 /// Runtime state of one configured skill on one hero: charge, activation window, targets, gem
 /// picks, sub-skill tree and the queues of battle and board actions waiting to be consumed.
 /// </summary>
-public class BattleSkill : SkillProducer
+public class BattleHeroSkill : AbstractSkill
 {
     public BattleTeamHero owner {
         get;
@@ -18,90 +18,65 @@ public class BattleSkill : SkillProducer
         get;
         private set;
     }
-    public string Display {
+    public override ISkillDescriptor skillDesc {
+        get {
+            return skill;
+        }
+    }
+    public override string SkillId {
+        get {
+            return skill.SkillId;
+        }
+    }
+    public override BitSet<string> TypeSet {
+        get {
+            return skill.TypeSet;
+        }
+    }
+    public HashSet<DORTATIA.Config.AffinityID> ApplyHeroAffinitySet {
+        get {
+            return skill.ApplyHeroAffinitySet;
+        }
+    }
+    public HashSet<int> ApplyHeroTypeSet {
+        get {
+            return skill.ApplyHeroTypeSet;
+        }
+    }
+    /// <summary>
+    /// The scroll or relic a mission proxy skill comes from, and the card shown for it.
+    /// </summary>
+    public DORTATIA.Config.Scroll scroll;
+    public DORTATIA.Profile.Relic relic;
+    public object scrollUI { get; set; }
+    public object relicUI { get; set; }
+    public override string Display {
         get {
             return skill.Display;
         }
     }
-    public string Description {
+    public override string Description {
         get {
             return skill.Description;
         }
     }
-    public string OwnerDisplay {
+    public override string OwnerDisplay {
         get {
             return owner.profileHero.ConfigHero.Display;
         }
     }
-    public DORTATIA.Config.AffinityID OwnerAffinity {
+    public override DORTATIA.Config.AffinityID OwnerAffinity {
         get {
             return owner.profileHero.ConfigHero.AffinityId;
         }
     }
-    private bool _activated;
-    public bool activated {
-        get {
-            return _activated;
-        }
-        private set {
-            // Side effects run only on a false-to-true change. Setting false clears just the flag,
-            // so Reset clears the response and announce flags itself.
-            if (_activated != value) {
-                _activated = value;
-                if (_activated) {
-                    activationResponse = true;
-                    activatedThisTurn = true;
-                    // Only skills the constructor marked activatable ask to be announced.
-                    // Leadership and Always skills never do.
-                    needsAnnounce = activatable;
-                }
-            }
-        }
-    }
-    public bool persistent {
-        get;
-        private set;
-    }
     public bool resetsOnWaveClear {
-        get;
-        private set;
-    }
-    public bool activatable {
-        get;
-        private set;
-    }
-    public bool multiProc {
         get;
         private set;
     }
     public bool leadership {
         get;
         private set;
-    }
-    public bool activationResponse;
-    public bool activatedThisTurn;
-    public List<ConsumableBattleMechanic> battleActivations {
-        get;
-        private set;
-    }
-    public List<ConsumableBoardMechanic> boardActivations {
-        get;
-        private set;
-    }
-    public bool needsAnnounce;
-    public bool hasHeroTarget;
-    public bool hasEnemyTarget;
-    public void AddBattleActivation(ConsumableBattleMechanic a)
-    {
-        battleActivations.Add(a);
-    }
-    public void AddBoardActivation(ConsumableBoardMechanic a)
-    {
-        boardActivations.Add(a);
-    }
-    public List<ConsumableBattleMechanic> GetBattleActivations()
-    {
-        return battleActivations;
     }
     /// <summary>
     /// Returns a new list with every PickGems action moved to the front, in its original relative
@@ -122,30 +97,6 @@ public class BattleSkill : SkillProducer
             returnActivations.Add(activation);
         }
         return returnActivations;
-    }
-    public void ClearBattleActivations()
-    {
-        battleActivations.Clear();
-    }
-    public void ClearBoardActivations()
-    {
-        boardActivations.Clear();
-    }
-    /// <summary>
-    /// Index is into the stored, unsorted list, not into the reordered list GetBoardActivations
-    /// returns.
-    /// </summary>
-    public void RemoveBoardActivation(int index)
-    {
-        boardActivations.RemoveAt(index);
-    }
-    public List<BoardGem> pickedGems {
-        get;
-        private set;
-    }
-    public List<BoardGem> candidateGems {
-        get;
-        private set;
     }
     public float currentCharge {
         get;
@@ -174,26 +125,6 @@ public class BattleSkill : SkillProducer
         get;
         private set;
     }
-    public float lastDamage {
-        get;
-        private set;
-    }
-    public int lastGemCount {
-        get;
-        private set;
-    }
-    public BattleTeamHero heroTarget {
-        get;
-        private set;
-    }
-    public BattleEnemy enemyTarget {
-        get;
-        private set;
-    }
-    public float power {
-        get;
-        private set;
-    }
     public BattleEnemy lastTarget {
         get;
         private set;
@@ -202,7 +133,7 @@ public class BattleSkill : SkillProducer
         get;
         private set;
     }
-    public BattleSkill lastSkillTarget {
+    public BattleHeroSkill lastSkillTarget {
         get;
         private set;
     }
@@ -217,67 +148,6 @@ public class BattleSkill : SkillProducer
             return currentCharge == 0;
         }
     }
-    public int turnActivated {
-        get;
-        private set;
-    }
-    public int turnCount {
-        get;
-        private set;
-    }
-    public int effectiveTurns {
-        get;
-        private set;
-    }
-    /// <summary>
-    /// Turns since activation, counted by TurnEnd. For example, activated at turnCount 3 with
-    /// turnCount now 5 gives 2.
-    /// </summary>
-    public int activeTurns {
-        get {
-            if(activated) {
-                return (turnCount - turnActivated);
-            }
-            return 0;
-        }
-    }
-    public int turnsRemaining {
-        get {
-            if(!activated) {
-                return 0;
-            }
-            // effectiveTurns may be int.MaxValue for unlimited skills. activeTurns is never
-            // negative while activated, so the subtraction stays in range.
-            return effectiveTurns - activeTurns;
-        }
-    }
-    public bool IsInstance {
-        get;
-        private set;
-    }
-    public BattleSkill parent {
-        get;
-        private set;
-    }
-    public List<BattleSkill> children {
-        get;
-        private set;
-    }
-    /// <summary>
-    /// Walks parent links to the top skill. Sub-skills created with SubSkill are linked here.
-    /// NewSkill instances have no parent and are their own root.
-    /// </summary>
-    public BattleSkill GetRoot()
-    {
-        if(parent == null) {
-            return this;
-        }
-        return parent.GetRoot();
-    }
-    public List<SkillProducer> GetChildren()
-    {
-        return children.Cast<SkillProducer>().ToList();
-    }
     public bool isMissionSkill {
         get;
         set;
@@ -286,12 +156,11 @@ public class BattleSkill : SkillProducer
     /// float.MinValue for pow is the marker for using the configured Power. eturns is a lower bound
     /// on the active duration that the effects can only raise.
     /// </summary>
-    public BattleSkill(DORTATIA.Config.Skill pskill, BattleTeamHero who, float pow = float.MinValue, int eturns = 1)
+    public BattleHeroSkill(DORTATIA.Config.Skill pskill, BattleTeamHero who, double pow = double.MinValue, int eturns = 1)
     {
         owner = who;
         skill = pskill;
-        children = new List<BattleSkill>();
-        if(pow == float.MinValue) {
+        if(pow == double.MinValue) {
             power = (float)pskill.Power;
         }
         else {
@@ -440,7 +309,7 @@ public class BattleSkill : SkillProducer
             }
         }
     }
-    public void LoadSkillAsset(AssetLoader loader)
+    public override void LoadSkillAsset(AssetLoader loader)
     {
         HashSet<DORTATIA.Config.Skill> loaded = new HashSet<DORTATIA.Config.Skill>();
         LoadSkillAsset(skill, loader, loaded);
@@ -486,7 +355,7 @@ public class BattleSkill : SkillProducer
         }
         return prefabs;
     }
-    public GameObject GetFXPrefab()
+    public override GameObject GetFXPrefab()
     {
         var prefabs = GetSkillPrefabs();
         foreach(GameObject prefab in prefabs) {
@@ -496,7 +365,7 @@ public class BattleSkill : SkillProducer
         }
         return null;
     }
-    public void LoadIconPrefabs(AssetLoader loader)
+    public override void LoadIconPrefabs(AssetLoader loader)
     {
         HashSet<DORTATIA.Config.Skill> loaded = new HashSet<DORTATIA.Config.Skill>();
         LoadIconPrefabs(skill, loader, loaded);
@@ -560,9 +429,9 @@ public class BattleSkill : SkillProducer
     /// when it is above 0, VsEnemies is ignored. When both are 0, Count copies are made (at least
     /// 1) with no target selection.
     /// </summary>
-    public List<BattleSkill> CreateSubSkills(DORTATIA.Config.SkillEffect effect)
+    public override List<AbstractSkill> CreateSubSkills(DORTATIA.Config.SkillEffect effect)
     {
-        var subSkills = new List<BattleSkill>();
+        var subSkills = new List<AbstractSkill>();
         for(int i = 0, e = effect.Skillids.Count; i < e; i++) {
             var skillId = effect.Skillids[i];
             var spower = power;
@@ -588,7 +457,7 @@ public class BattleSkill : SkillProducer
                     return !h2.isKOd && CanApplyToHero(h2);
                 }).ToList().Shuffle());
                 for(; h > 0 && targets.Count > 0; h--) {
-                    var sub = new BattleSkill(config, owner, spower, duration);
+                    var sub = new BattleHeroSkill(config, owner, spower, duration);
                     switch(effect.Type) {
                         case SkillEffectType.SubSkill:
                         {
@@ -639,7 +508,7 @@ public class BattleSkill : SkillProducer
                         targets.Insert(0, owner.battle.selectedEnemy);
                     }
                     for(var targetQueue = new Queue<BattleEnemy>(targets); e2 > 0 && targetQueue.Count > 0; e2--) {
-                        var sub = new BattleSkill(config, owner, spower, duration);
+                        var sub = new BattleHeroSkill(config, owner, spower, duration);
                         switch(effect.Type) {
                             case SkillEffectType.SubSkill:
                             {
@@ -672,7 +541,7 @@ public class BattleSkill : SkillProducer
                     // The untargeted branch copies the parent's targets and their has-flags as
                     // they are. A NewSkill copy gets no target at all.
                     for(; unlimited > 0; unlimited--) {
-                        var sub = new BattleSkill(config, owner, spower, duration);
+                        var sub = new BattleHeroSkill(config, owner, spower, duration);
                         if(effect.Type == SkillEffectType.SubSkill) {
                             sub.SetHeroTarget(heroTarget);
                             sub.SetEnemyTarget(enemyTarget);
@@ -693,64 +562,19 @@ public class BattleSkill : SkillProducer
                 {
                     this.children.Add(subSkill);
                     subSkill.parent = this;
-                    owner.AddSkill(subSkill);
+                    owner.AddSkill((BattleHeroSkill)subSkill);
                     break;
                 }
 
                 case SkillEffectType.NewSkill:
                 {
-                    owner.battle.missionProxyHero.AddSkill(subSkill);
+                    owner.battle.missionProxyHero.AddSkill((BattleHeroSkill)subSkill);
                     subSkill.IsInstance = true;
                     break;
                 }
             }
         }
         return subSkills;
-    }
-    public void ResetGemCandidates()
-    {
-        candidateGems.Clear();
-    }
-    public void AddGemCandidate(BoardGem gem)
-    {
-        candidateGems.Add(gem);
-    }
-    /// <summary>
-    /// Shuffles, then hands out and removes up to count gems from the front, so later calls never
-    /// return a gem already handed out. A count above the pool size returns the whole pool. A
-    /// negative count makes GetRange throw.
-    /// </summary>
-    public List<BoardGem> GetGemCandidates(int count)
-    {
-        candidateGems.Shuffle();
-        count = Math.Min(count, candidateGems.Count);
-        var subList = candidateGems.GetRange(0, count);
-        candidateGems.RemoveRange(0, count);
-        return subList;
-    }
-    public void AddPickedGems(List<BoardGem> gems)
-    {
-        pickedGems.AddRange(gems);
-    }
-    /// <summary>
-    /// Always answers for the root: it cleans the whole tree of destroyed or stateless gems, then
-    /// collects the picks of the root and every descendant, breadth first.
-    /// </summary>
-    public List<BoardGem> GetRootPickedGems()
-    {
-        if(this.parent != null) {
-            return parent.GetRootPickedGems();
-        }
-        CleanUpGems();
-        var ret = new List<BoardGem>();
-        ret.AddRange(this.pickedGems);
-        var childQueue = new Queue<BattleSkill>(this.children);
-        while(childQueue.Count > 0) {
-            var child = childQueue.Dequeue();
-            ret.AddRange(child.pickedGems);
-            childQueue.Enqueue(child.children);
-        }
-        return ret;
     }
     /// <summary>
     /// Gems matched while active are counted for the GEMS value even when the skill is already
@@ -823,15 +647,6 @@ public class BattleSkill : SkillProducer
         return false;
     }
     /// <summary>
-    /// GEMS accumulates only while activated and is zeroed by Reset.
-    /// </summary>
-    public void AddGemCount(int count)
-    {
-        if(activated) {
-            lastGemCount += count;
-        }
-    }
-    /// <summary>
     /// Scales the charge down by a fraction. For example, 0.4 on a charge of 50 leaves 30. A
     /// percent above 1 makes the charge negative, which chargePercent shows as 0. Skills with
     /// ChargeMax of 0 or less are untouched.
@@ -841,42 +656,6 @@ public class BattleSkill : SkillProducer
         if(skill.ChargeMax > 0 && currentCharge > 0) {
             currentCharge = currentCharge * (1.0f - percent);
             return true;
-        }
-        return false;
-    }
-    /// <summary>
-    /// Walks backwards so RemoveAt does not skip the next entry. Gems count as gone when null,
-    /// destroyed or without status. The whole subtree is cleaned.
-    /// </summary>
-    private void CleanUpGems()
-    {
-        for(int i = pickedGems.Count - 1; i >= 0; --i) {
-            BoardGem gem = pickedGems[i];
-            if(gem == null || gem.destroyed || gem.status == null) {
-                pickedGems.RemoveAt(i);
-            }
-        }
-        if(children.Count > 0) {
-            foreach(var child in children) {
-                child.CleanUpGems();
-            }
-        }
-    }
-    /// <summary>
-    /// True while this skill or any descendant still holds a picked gem. That keeps a skill alive
-    /// past its duration until its gems are used up.
-    /// </summary>
-    private bool PersistForGems()
-    {
-        if(this.pickedGems.Count > 0) {
-            return true;
-        }
-        if(children.Count > 0) {
-            foreach(var child in children) {
-                if(child.PersistForGems()) {
-                    return true;
-                }
-            }
         }
         return false;
     }
@@ -920,7 +699,7 @@ public class BattleSkill : SkillProducer
     /// the hero and enemy targets. Children are reset recursively, and an instance then removes
     /// itself and its children from the owner.
     /// </summary>
-    public void Reset()
+    public override void Reset()
     {
         if(activated) {
             // Remove any activations this skill might have been booked for.
@@ -948,11 +727,11 @@ public class BattleSkill : SkillProducer
     /// <summary>
     /// Only skills spawned through NewSkill are removed. Configured skills stay on their hero.
     /// </summary>
-    public void Kill()
+    internal override void Kill()
     {
         if(IsInstance) {
             foreach(var childSkill in children) {
-                owner.RemoveSkill(childSkill);
+                owner.RemoveSkill((BattleHeroSkill)childSkill);
             }
             owner.RemoveSkill(this);
         }
@@ -983,7 +762,7 @@ public class BattleSkill : SkillProducer
         if(activated) {
             return false;
         }
-        return skill.Evaluate(battle, this, skillEvent, value, affinity, eventname);
+        return skill.Evaluate(null, battle, this, skillEvent, value, affinity, eventname);
     }
     /// <summary>
     /// Returns true only when this event activated the skill, or re-proced it for a multiProc
@@ -1016,7 +795,7 @@ public class BattleSkill : SkillProducer
         // each time they pass.
         if(!activated || multiProc) {
             // Before anything, attempt to activate the skill if not already activated.
-            if(skill.Evaluate(battle, this, skillEvent, value, affinity, eventname)) {
+            if(skill.Evaluate(null, battle, this, skillEvent, value, affinity, eventname, vsTarget)) {
                 owner.battle.POWPlayerSkillActivation(this);
                 if(!activated) {
                     activated = true;
@@ -1089,6 +868,32 @@ public class BattleSkill : SkillProducer
         return false;
     }
     /// <summary>
+    /// The battle's form of TryTrigger: the event number is a SkillTriggerType, and vs is the hero
+    /// or enemy whose event it is.
+    /// </summary>
+    public override bool TryTrigger(int skillEvent, double value = 0, DORTATIA.Config.AffinityID affinity = 0, string eventname = "", IExpressionContextProvider vs = null)
+    {
+        vsTarget = vs;
+        return TryTrigger(battle, (SkillTriggerType)skillEvent, value, affinity, eventname);
+    }
+    /// <summary>
+    /// An activating skill emits a HeroSkill trigger for the skill type to the triggering skill;
+    /// with limitToTarget the two must aim at the same enemy (or the same hero).
+    /// </summary>
+    public bool EmitsActivationTrigger(AbstractSkill triggeringSkill, string skillType, bool limitToTarget = false)
+    {
+        if(!skill.Types.Contains(skillType)) {
+            return false;
+        }
+        if(limitToTarget) {
+            if(triggeringSkill.hasEnemyTarget) {
+                return triggeringSkill.enemyTarget == enemyTarget;
+            }
+            return triggeringSkill.hasHeroTarget && triggeringSkill.heroTarget == heroTarget;
+        }
+        return true;
+    }
+    /// <summary>
     /// Returns the first enemy in wave order that the skill can apply to, or null.
     /// </summary>
     public BattleEnemy FindTarget(Battle battle)
@@ -1100,43 +905,9 @@ public class BattleSkill : SkillProducer
         }
         return null;
     }
-    public IEnumerable BattleSkillEffects {
-        get {
-            return new ActiveSkillEnum(this);
-        }
-    }
-    /// <summary>
-    /// Positive StaticTurns: active while activeTurns is below it. Negative: active only in the
-    /// last |n| turns, so with a duration of 5 and -2 the effect turns on at age 3. Mod: active
-    /// every Mod-th turn and always at age 0. A Mod of 0 throws on the integer modulo, so it must
-    /// be nonzero.
-    /// </summary>
-    public bool SkillEffectActive(DORTATIA.Config.SkillEffect effect)
-    {
-        if(effect.StaticTurns > 0) {
-            if(this.activeTurns >= effect.StaticTurns) {
-                return false;
-            }
-        }
-        if(effect.StaticTurns < 0) {
-            if(this.activeTurns < (this.effectiveTurns + effect.StaticTurns)) {
-                return false;
-            }
-        }
-        if(((this.activeTurns % (int)effect.Mod) != 0) && this.activeTurns != 0) {
-            return false;
-        }
-        return true;
-    }
     // A skill knows when it is activated, thus knows when to reset.
     // A battle knows when it is being damaged, thus knows when to ask a skill for a change in the damage value.
     // Thus.... a skill can be queried for activation, and resetted upon deactivation.
-    public void AddProxyEvent(string eventName)
-    {
-        var effect = DORTATIA.Config.SkillEffect.GetSkillEffect(DORTATIA.Config.SkillEffectType.Event);
-        effect.Event = eventName;
-        battleActivations.Add(new ConsumableBattleMechanic(effect, this));
-    }
     /// <summary>
     /// Spawned instances queue actions only on their activation turn.
     /// </summary>
@@ -1320,7 +1091,7 @@ public class BattleSkill : SkillProducer
     /// one effect active this turn that can act on enemies. An empty filter set accepts everything.
     /// A type matches on either the hero config's types or the enemy's own types.
     /// </summary>
-    public bool CanApplyToEnemy(BattleEnemy enemy)
+    public override bool CanApplyToEnemy(BattleEnemy enemy)
     {
         if(enemy == null) {
             return false;
@@ -1651,7 +1422,7 @@ public class BattleSkill : SkillProducer
     /// <summary>
     /// There is no KO check here. Callers that need living heroes filter those themselves.
     /// </summary>
-    public bool CanApplyToHero(BattleTeamHero hero)
+    public override bool CanApplyToHero(BattleTeamHero hero)
     {
         if(skill.ApplyHeroAffinitySet.Count > 0 && !skill.ApplyHeroAffinitySet.Contains(hero.profileHero.ConfigHero.AffinityId)) {
             return false;
@@ -2132,7 +1903,7 @@ public class BattleSkill : SkillProducer
     /// Every active DefensePercent effect compounds, with rounding at each step. For example, 100
     /// damage with 0.2 and 0.5 becomes 80, then 40.
     /// </summary>
-    public void MitigateDamage(ref int damage, BattleEnemy enemy)
+    public void MitigateDamage(ref long damage, BattleEnemy enemy)
     {
         if(!CanApplyToEnemy(enemy)) {
             return;
@@ -2171,16 +1942,6 @@ public class BattleSkill : SkillProducer
         }
         return isMeter;
     }
-    public void SetHeroTarget(BattleTeamHero target)
-    {
-        // Sets the target of the skill.
-        heroTarget = target;
-    }
-    public void SetEnemyTarget(BattleEnemy target)
-    {
-        // Sets the target of the skill.
-        enemyTarget = target;
-    }
     public void SetTarget(BattleEnemy target)
     {
         // Sets the target of the skill last triggered.
@@ -2190,7 +1951,7 @@ public class BattleSkill : SkillProducer
     {
         lastKilled = target;
     }
-    public void SetTargetSkill(BattleSkill target)
+    public void SetTargetSkill(BattleHeroSkill target)
     {
         lastSkillTarget = target;
     }

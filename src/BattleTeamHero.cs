@@ -100,10 +100,15 @@ public class BattleTeamHero : IExpressionContextProvider
     public void SetBattle(Battle battle)
     {
         this.battle = battle;
+        foreach (BattleHeroSkill skill in skills)
+        {
+            skill.battle = battle;
+        }
     }
 
     public void AddSkill(BattleHeroSkill skill)
     {
+        skill.battle = battle;
         skills.Add(skill);
     }
 

@@ -14,7 +14,7 @@ namespace DORTATIA
     /// Battle state for one mission or raid boss fight: team and enemy waves, team health, per-turn
     /// counters, and the proof-of-work ledger of timed events that the server uses to verify play.
     /// </summary>
-    public class Battle
+    public class Battle : IExpressionContextProvider
     {
         [PlayerPref]
         public const int debugBonusHp = 0;
@@ -71,14 +71,14 @@ namespace DORTATIA
             // Flat health bonuses from always-on skills are added directly; percentage ones are applied per hero.
             this.maxTeamHealthPoints = 0;
             float teamHealthMultiplier = 1.0f;
-            List<BattleSkill> healthPercentSkills = new List<BattleSkill>();
+            List<BattleHeroSkill> healthPercentSkills = new List<BattleHeroSkill>();
             foreach (BattleTeamHero battleTeamHero in this.teamHeroes)
             {
-                foreach (BattleSkill battleSkill in battleTeamHero.skills)
+                foreach (BattleHeroSkill battleSkill in battleTeamHero.skills)
                 {
                     // Only skills that pass the Always trigger check contribute to starting
                     // health.
-                    if (battleSkill.skill.Evaluate(this, battleSkill, SkillTriggerType.Always, 0d, AffinityID.Any, string.Empty))
+                    if (battleSkill.skill.Evaluate(null, this, battleSkill, SkillTriggerType.Always, 0d, AffinityID.Any, string.Empty))
                     {
                         foreach (SkillEffect skillEffect in battleSkill.skill.SkillEffects)
                         {
@@ -103,7 +103,7 @@ namespace DORTATIA
             foreach (BattleTeamHero battleTeamHero in this.teamHeroes)
             {
                 float heroHealthPoints = battleTeamHero.healthPoints;
-                foreach (BattleSkill battleSkill in healthPercentSkills)
+                foreach (BattleHeroSkill battleSkill in healthPercentSkills)
                 {
                     if (battleSkill.CanApplyToHero(battleTeamHero))
                     {
@@ -247,7 +247,7 @@ namespace DORTATIA
 
                     battleEnemies.Add(new BattleEnemy(missionWaveEnemy.Enemy, missionWaveEnemy));
                 }
-                newWaves.Add(new BattleWave(battleEnemies, missionWave.EnemyFormationId, missionWave.WaveType));
+                newWaves.Add(new BattleWave(battleEnemies, missionWave.EnemyFormationId, missionWave.WaveType, missionWave.WaveNumber));
             }
 
             SocialBasicInfo helper = model.helper;
@@ -306,7 +306,7 @@ namespace DORTATIA
             // ledger empty.
             switch (model.gameMode)
             {
-                case GameMode.RaidBoss:
+                case MissionParentType.RaidBoss:
                     newMissionInstanceId = model.raidBossResponse.payload.BattleInstanceId;
                     powEvents = new HashSet<Protocol.POW.EventType>();
                     powEvents.Add(Protocol.POW.EventType.TurnBegin);
@@ -361,7 +361,9 @@ namespace DORTATIA
                 }
             }
 
-            if (model.gameMode == GameMode.RaidBoss)
+            newBattle.CreateMissionProxies(model.scrolls, model.missionProvider);
+
+            if (model.gameMode == MissionParentType.RaidBoss)
             {
                 var raidBossPayload = model.raidBossResponse.payload;
                 // Only raid bosses get a move clock here; other modes leave it at 0.
@@ -621,7 +623,7 @@ namespace DORTATIA
             ev.NewWave.EnemyIdxs = pow.EnemyIndexes(this.currentWave.enemies);
             this.POWAppendEvent(ev);
         }
-        public void POWPlayerSkillActivation(BattleSkill skill)
+        public void POWPlayerSkillActivation(BattleHeroSkill skill)
         {
             // Only activatable skills are recorded; enemy skill events below use the same check.
             if (skill.activatable)
@@ -674,12 +676,13 @@ namespace DORTATIA
             }
             this.POWAppendEvent(ev);
         }
-        public void POWEnemyAttack(BattleEnemy enemy, Int32 damage, BattleEnemySkill skill = null)
+        public void POWEnemyAttack(BattleEnemy enemy, long damage, double buffMultiplier, BattleEnemySkill skill = null)
         {
             Protocol.POW.Event ev = this.CreateEvent();
             ev.EnemyAttack = new Protocol.POW.EnemyAttack(
-                pow.EnemyIndex(enemy),
-                damage);
+                pow.EnemyIndex(enemy));
+            ev.EnemyAttack.Damage = damage;
+            ev.EnemyAttack.BuffMultiplier = buffMultiplier;
             if (skill != null)
             {
                 ev.EnemyAttack.SkillIdx = pow.EnemySkillIndex(skill);
@@ -708,13 +711,25 @@ namespace DORTATIA
             ev.TeamHealthChange = new Protocol.POW.TeamHealthChange(starting, change);
             this.POWAppendEvent(ev);
         }
-        public void POWEnemyHealthChange(BattleEnemy enemy, Int32 starting, Int32 change, bool fatal)
+        public void POWEnemyHealthChange(BattleEnemy enemy, long starting, long change, AbstractSkill source, BattleTeamHero hero)
         {
             Protocol.POW.Event ev = this.CreateEvent();
             ev.EnemyHealthChange = new Protocol.POW.EnemyHealthChange(
-                pow.EnemyIndex(enemy),
-                starting,
-                change);
+                pow.EnemyIndex(enemy));
+            ev.EnemyHealthChange.StartingValue = starting;
+            ev.EnemyHealthChange.Change = change;
+            if (source is BattleHeroSkill)
+            {
+                ev.EnemyHealthChange.HeroSkillIdx = pow.HeroSkillIndex(source);
+            }
+            else if (source is BattleEnemySkill)
+            {
+                ev.EnemyHealthChange.EnemySkillIdx = pow.EnemySkillIndex((BattleEnemySkill)source);
+            }
+            if (hero != null)
+            {
+                ev.EnemyHealthChange.HeroIdx = pow.HeroIndex(hero);
+            }
             this.POWAppendEvent(ev);
         }
         public void POWPlayerDeath(Boolean videoAvailable)
@@ -752,6 +767,513 @@ namespace DORTATIA
             // clock.
             return new Protocol.POW.Event(ServerTimeManager.instance.GetUTC().MillisecondsSinceEpoch() - this.pow.ReferenceTimestamp);
         }
+
+        #region Battle scene members
+
+        /// <summary>
+        /// Holds the skills that belong to the mission rather than to a hero: the mission's own
+        /// hero skills and the skills of the scrolls taken into battle.
+        /// </summary>
+        public BattleTeamHero missionProxyHero { get; private set; }
+        /// <summary>
+        /// Holds the mission's enemy skills and the enemy skill instances that outlive their owner.
+        /// </summary>
+        public BattleEnemy missionProxyEnemy { get; private set; }
+        /// <summary>
+        /// Enemies that skills of this battle can spawn, by enemy id, so their assets load with the
+        /// battle.
+        /// </summary>
+        public Dictionary<string, Enemy> skillEnemies { get; private set; }
+        /// <summary>
+        /// Hero assets that enemy skills load during the battle, by hero asset id.
+        /// </summary>
+        public Dictionary<string, HeroAsset> skillHeroAssets { get; private set; }
+        public List<Relic> DefenderRelics { get; private set; }
+        /// <summary>
+        /// Health that skills have queued for the team this turn.
+        /// </summary>
+        public int skillTeamHealthPointsIncrease;
+        /// <summary>
+        /// The board the battle is played on, set by the board when it comes up; GemCount triggers
+        /// count gems on it.
+        /// </summary>
+        public BoardRenderController matchBoard { get; set; }
+        /// <summary>
+        /// Named values that skill formulas read (see BattleHeroSkill.LoadExpressionContext).
+        /// </summary>
+        public Dictionary<string, double> expressionContext = new Dictionary<string, double>();
+        /// <summary>
+        /// Skills that watch an expression variable, by the context that holds it and the variable.
+        /// </summary>
+        public Dictionary<object, Dictionary<string, List<AbstractSkill>>> exprVarWatchers = new Dictionary<object, Dictionary<string, List<AbstractSkill>>>();
+
+        /// <summary>
+        /// The mission's hero skills and the scroll skills go to a proxy hero, the mission's enemy
+        /// skills to a proxy enemy; then the enemies and hero assets that any skill of the battle
+        /// can bring in are collected.
+        /// </summary>
+        public void CreateMissionProxies(Scroll[] scrolls, IBattleStartMissionProvider provider)
+        {
+            this.missionProxyHero = new BattleTeamHero(null, false, false);
+            this.missionProxyHero.SetBattle(this);
+            if (this.mission != null)
+            {
+                foreach (Skill skill in this.mission.Skills)
+                {
+                    this.missionProxyHero.AddSkill(new BattleHeroSkill(skill, this.missionProxyHero));
+                }
+            }
+            if (scrolls != null)
+            {
+                foreach (Scroll scroll in scrolls)
+                {
+                    if (scroll == null)
+                    {
+                        continue;
+                    }
+                    foreach (Skill skill in scroll.Skills)
+                    {
+                        BattleHeroSkill scrollSkill = new BattleHeroSkill(skill, this.missionProxyHero, scroll.SkillPower);
+                        scrollSkill.scroll = scroll;
+                        this.missionProxyHero.AddSkill(scrollSkill);
+                    }
+                }
+            }
+
+            this.missionProxyEnemy = new BattleEnemy(this);
+            if (this.mission != null)
+            {
+                foreach (EnemySkill skill in this.mission.EnemySkills)
+                {
+                    this.missionProxyEnemy.AddSkillInstance(new BattleEnemySkill(this, skill, this.missionProxyEnemy));
+                }
+            }
+
+            this.DefenderRelics = provider != null ? provider.GetDefenderRelics(new string[0]) : new List<Relic>();
+
+            this.skillEnemies = new Dictionary<string, Enemy>();
+            this.skillHeroAssets = new Dictionary<string, HeroAsset>();
+            HashSet<EnemySkill> walked = new HashSet<EnemySkill>();
+            foreach (BattleWave wave in this.waves)
+            {
+                foreach (BattleEnemy enemy in wave.enemies)
+                {
+                    foreach (BattleEnemySkill skill in enemy.skills)
+                    {
+                        CollectSkillAssets(skill.skill, walked);
+                    }
+                }
+            }
+            foreach (BattleEnemySkill skill in this.missionProxyEnemy.skills)
+            {
+                CollectSkillAssets(skill.skill, walked);
+            }
+        }
+
+        void CollectSkillAssets(EnemySkill skill, HashSet<EnemySkill> walked)
+        {
+            if (!walked.Add(skill))
+            {
+                return;
+            }
+            foreach (SkillEffect effect in skill.SkillEffects)
+            {
+                switch (effect.Type)
+                {
+                case SkillEffectType.SpawnEnemy:
+                    this.skillEnemies[effect.Enemy] = ConfigManager.Data.Enemies[effect.Enemy];
+                    break;
+                case SkillEffectType.LoadEnemyHeroAsset:
+                    this.skillHeroAssets[effect.Hero] = ConfigManager.Data.HeroAssets[effect.Hero];
+                    break;
+                case SkillEffectType.NewSkill:
+                case SkillEffectType.SubSkill:
+                    foreach (string skillId in effect.Skillids)
+                    {
+                        CollectSkillAssets(ConfigManager.Data.EnemySkills[skillId], walked);
+                    }
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The team heroes, without the knocked out ones unless includeKOd, and with the mission
+        /// proxy hero last when includeProxy.
+        /// </summary>
+        public List<BattleTeamHero> GetTeamHeroes(bool includeKOd, bool includeProxy)
+        {
+            List<BattleTeamHero> heroes = new List<BattleTeamHero>();
+            foreach (BattleTeamHero hero in this.teamHeroes)
+            {
+                if (includeKOd || !hero.isKOd)
+                {
+                    heroes.Add(hero);
+                }
+            }
+            if (includeProxy && this.missionProxyHero != null)
+            {
+                heroes.Add(this.missionProxyHero);
+            }
+            return heroes;
+        }
+
+        /// <summary>
+        /// Changes team health by change (negative for damage), kept between 0 and max, and
+        /// records the change in the ledger with the health before it.
+        /// </summary>
+        public void ApplyTeamHealthChange(long change, BattleTeamHero hero, BattleEnemy enemy, AbstractSkill source, GamerAttackData attack)
+        {
+            int starting = this.currentTeamHealthPoints;
+            this.currentTeamHealthPoints = (int)Util.Clamp(starting + change, 0L, (long)this.maxTeamHealthPoints);
+            this.POWTeamHealthChange(starting, this.currentTeamHealthPoints - starting);
+        }
+
+        /// <summary>
+        /// The sum of the recovery of the heroes still standing.
+        /// </summary>
+        public double RCVForTeam()
+        {
+            double recovery = 0;
+            foreach (BattleTeamHero hero in this.teamHeroes)
+            {
+                if (!hero.isKOd)
+                {
+                    recovery += hero.healthRecoveryPoints;
+                }
+            }
+            return recovery;
+        }
+
+        public List<BattleHeroSkill> GetActiveHeroSkills()
+        {
+            List<BattleHeroSkill> active = new List<BattleHeroSkill>();
+            foreach (BattleTeamHero hero in GetTeamHeroes(true, true))
+            {
+                foreach (BattleHeroSkill skill in hero.skills)
+                {
+                    if (skill.activated)
+                    {
+                        active.Add(skill);
+                    }
+                }
+            }
+            return active;
+        }
+
+        public List<BattleHeroSkill> GetActiveSkills()
+        {
+            return GetActiveHeroSkills();
+        }
+
+        /// <summary>
+        /// Active skills of the living enemies of the current wave and of the mission proxy.
+        /// </summary>
+        public List<BattleEnemySkill> GetActiveEnemySkills()
+        {
+            List<BattleEnemySkill> active = new List<BattleEnemySkill>();
+            if (this.currentWave != null)
+            {
+                foreach (BattleEnemy enemy in this.currentWave.enemies)
+                {
+                    if (enemy.currentHealthPoints > 0)
+                    {
+                        active.AddRange(enemy.GetActiveSkills());
+                    }
+                }
+            }
+            if (this.missionProxyEnemy != null)
+            {
+                active.AddRange(this.missionProxyEnemy.GetActiveSkills());
+            }
+            return active;
+        }
+
+        /// <summary>
+        /// Heroes still standing that the skill can apply to (any, without a skill), leaving out
+        /// one hero.
+        /// </summary>
+        public List<BattleTeamHero> GetConsciousHeroTargets(AbstractSkill skill, BattleTeamHero exclude)
+        {
+            List<BattleTeamHero> heroes = new List<BattleTeamHero>();
+            foreach (BattleTeamHero hero in this.teamHeroes)
+            {
+                if (hero.isKOd || hero == exclude)
+                {
+                    continue;
+                }
+                if (skill == null || skill.CanApplyToHero(hero))
+                {
+                    heroes.Add(hero);
+                }
+            }
+            return heroes;
+        }
+
+        /// <summary>
+        /// Living enemies of the current wave that the skill can apply to.
+        /// </summary>
+        public List<BattleEnemy> GetConsciousEnemyTargets(AbstractSkill skill)
+        {
+            List<BattleEnemy> enemies = new List<BattleEnemy>();
+            foreach (BattleEnemy enemy in this.currentWave.enemies)
+            {
+                if (enemy.currentHealthPoints > 0 && (skill == null || skill.CanApplyToEnemy(enemy)))
+                {
+                    enemies.Add(enemy);
+                }
+            }
+            return enemies;
+        }
+
+        /// <summary>
+        /// True when another active enemy skill shares a type with this exclusive one.
+        /// </summary>
+        public bool ExclusiveTypes(BattleEnemySkill skill)
+        {
+            foreach (BattleEnemySkill other in GetActiveEnemySkills())
+            {
+                if (other == skill)
+                {
+                    continue;
+                }
+                foreach (string type in other.skill.Types)
+                {
+                    if (skill.skill.Types.Contains(type))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A standing hero of the trigger's hero type (0: any) and affinity (Clear: any).
+        /// </summary>
+        public bool HeroExists(SkillTrigger trigger)
+        {
+            return HeroExists(trigger.Hero, trigger.Affinity);
+        }
+
+        public bool HeroExists(EnemySkillTrigger trigger)
+        {
+            return HeroExists(trigger.Hero, trigger.Affinity);
+        }
+
+        bool HeroExists(int heroType, AffinityID affinity)
+        {
+            foreach (BattleTeamHero hero in this.teamHeroes)
+            {
+                if (hero.isKOd)
+                {
+                    continue;
+                }
+                if (heroType != 0 && !hero.profileHero.ConfigHero.HeroTypeIdsSet.Contains(heroType))
+                {
+                    continue;
+                }
+                if (affinity != AffinityID.Clear && hero.AffinityId != affinity)
+                {
+                    continue;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A living enemy of the current wave of the trigger's hero type (0: any) and affinity
+        /// (Clear: any).
+        /// </summary>
+        public bool EnemyExists(SkillTrigger trigger)
+        {
+            return EnemyExists(trigger.Hero, trigger.Affinity);
+        }
+
+        public bool EnemyExists(EnemySkillTrigger trigger)
+        {
+            return EnemyExists(trigger.Hero, trigger.Affinity);
+        }
+
+        bool EnemyExists(int heroType, AffinityID affinity)
+        {
+            if (this.currentWave == null)
+            {
+                return false;
+            }
+            foreach (BattleEnemy enemy in this.currentWave.enemies)
+            {
+                if (enemy.currentHealthPoints <= 0)
+                {
+                    continue;
+                }
+                if (heroType != 0 && !enemy.enemy.HeroTypeIdsSet.Contains(heroType))
+                {
+                    continue;
+                }
+                if (affinity != AffinityID.Clear && enemy.enemy.AffinityId != affinity)
+                {
+                    continue;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// At least count active Status effects named status (their Event), on any active skill or,
+        /// with a source, on that skill only.
+        /// </summary>
+        public bool ActiveStatus(string status, int count, AbstractSkill source)
+        {
+            List<AbstractSkill> skills = new List<AbstractSkill>();
+            if (source != null)
+            {
+                if (source.activated)
+                {
+                    skills.Add(source);
+                }
+            }
+            else
+            {
+                skills.AddRange(GetActiveHeroSkills().ToArray());
+                skills.AddRange(GetActiveEnemySkills().ToArray());
+            }
+            int found = 0;
+            foreach (AbstractSkill skill in skills)
+            {
+                foreach (SkillEffect effect in skill.skillDesc.SkillEffects)
+                {
+                    if (effect.Type == SkillEffectType.Status && effect.Event == status && skill.SkillEffectActive(effect))
+                    {
+                        found++;
+                    }
+                }
+            }
+            return found >= Math.Max(count, 1);
+        }
+
+        /// <summary>
+        /// At least count active enemy skills of the type; with a source, only those aimed at the
+        /// source's target.
+        /// </summary>
+        public bool ActiveEnemySkill(string skillType, int count, AbstractSkill source)
+        {
+            int found = 0;
+            foreach (BattleEnemySkill skill in GetActiveEnemySkills())
+            {
+                if (skill.skill.Types.Contains(skillType) && (source == null || SharesTarget(skill, source)))
+                {
+                    found++;
+                }
+            }
+            return found >= Math.Max(count, 1);
+        }
+
+        /// <summary>
+        /// At least count active hero skills of the type; with a source, only those aimed at the
+        /// source's target.
+        /// </summary>
+        public bool ActiveHeroSkill(string skillType, int count, AbstractSkill source)
+        {
+            int found = 0;
+            foreach (BattleHeroSkill skill in GetActiveHeroSkills())
+            {
+                if (skill.skill.Types.Contains(skillType) && (source == null || SharesTarget(skill, source)))
+                {
+                    found++;
+                }
+            }
+            return found >= Math.Max(count, 1);
+        }
+
+        static bool SharesTarget(AbstractSkill skill, AbstractSkill source)
+        {
+            if (source.hasEnemyTarget)
+            {
+                return skill.hasEnemyTarget && skill.enemyTarget == source.enemyTarget;
+            }
+            if (source.hasHeroTarget)
+            {
+                return skill.hasHeroTarget && skill.heroTarget == source.heroTarget;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Starts the ledger afresh when play begins, so loading time is not part of it.
+        /// </summary>
+        public void POWNewGame()
+        {
+            this.pow = new ProofOfWork(2);
+        }
+
+        /// <summary>
+        /// Records how one stat of a hero is made: its base value, each modifier on it and the
+        /// final value.
+        /// </summary>
+        public void POWEmitStat(HeroStat stat, BattleTeamHero hero)
+        {
+            sbyte heroIdx = pow.HeroIndex(hero);
+            double baseValue = hero.GetBaseStat(stat);
+            List<HeroStatModified> mods = new List<HeroStatModified>();
+            foreach (BattleTeamHero.Modifier modifier in hero.modifiers)
+            {
+                if (modifier.stat != stat)
+                {
+                    continue;
+                }
+                HeroStatModified mod = new HeroStatModified(heroIdx, stat, false);
+                mod.Multiply = modifier.multiply;
+                mod.Add = modifier.add;
+                mod.Stacker = modifier.stacker;
+                if (modifier.source is BattleHeroSkill)
+                {
+                    mod.HeroSkillIdx = pow.HeroSkillIndex(modifier.source);
+                }
+                else if (modifier.source is BattleEnemySkill)
+                {
+                    mod.EnemySkillIdx = pow.EnemySkillIndex((BattleEnemySkill)modifier.source);
+                }
+                mods.Add(mod);
+            }
+            Protocol.POW.Event ev = this.CreateEvent();
+            ev.EmitStat = new EmitStat(heroIdx, stat, baseValue, mods, hero.GetStat(stat, baseValue));
+            this.POWAppendEvent(ev);
+        }
+
+        #region IExpressionContextProvider implementation
+
+        public IExpressionContextProvider parentSource { get { return null; } }
+        public ExprVarType providerType { get { return ExprVarType.Battle; } }
+
+        Dictionary<string, double> _exprVars;
+        public Dictionary<string, double> exprVars
+        {
+            get
+            {
+                if (_exprVars == null)
+                    _exprVars = new Dictionary<string, double>();
+                return _exprVars;
+            }
+        }
+
+        public bool TryGetValue(ExprOp key, out double value)
+        {
+            switch (key)
+            {
+            case ExprOp.HP: value = this.currentTeamHealthPoints; return true;
+            case ExprOp.bHP: value = this.maxTeamHealthPoints; return true;
+            default:
+                value = 0;
+                return false;
+            }
+        }
+
+        #endregion
+
+        #endregion Battle scene members
 
         #region backing members
 

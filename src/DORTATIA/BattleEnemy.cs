@@ -80,7 +80,7 @@ namespace DORTATIA
         #endregion
     }
 
-    public class BattleEnemy
+    public class BattleEnemy : IExpressionContextProvider
     {
         /// <summary>
         /// Stats are copied from the wave entry, so current health may start below max. Skills are
@@ -104,7 +104,7 @@ namespace DORTATIA
                 foreach(var skillId in enemy.SkillIds)
                 {
                     EnemySkill eSkill = ConfigManager.Data.EnemySkills[skillId];
-                    BattleEnemySkill bSkill = new BattleEnemySkill(eSkill, this);
+                    BattleEnemySkill bSkill = new BattleEnemySkill(null, eSkill, this);
                     skills.Add(bSkill);
                 }
             }
@@ -118,7 +118,7 @@ namespace DORTATIA
         public List<BattleEnemySkill> skills { get; private set; }
 
 
-        public int attackPoints { get; private set; }
+        public int attackPoints { get { return (int)GetStat(EnemyStat.ATK, _attackPoints); } private set { _attackPoints = value; } }
 
         // Read-only view of enemy health.
         public int maxHealthPoints { get; private set; }
@@ -135,11 +135,15 @@ namespace DORTATIA
         public void SetBattle(Battle battle)
         {
             this.battle = battle;
+            foreach (BattleEnemySkill skill in skills)
+            {
+                skill.battle = battle;
+            }
         }
 
         public bool HasDrop()
         {
-            return waveEnemy.LootRewards.Count > 0;
+            return !IsProxy && waveEnemy.LootRewards.Count > 0;
         }
 
         public override string ToString()
@@ -177,6 +181,121 @@ namespace DORTATIA
 
             return result;
         }
+
+        #region Battle scene members
+
+        /// <summary>
+        /// The mission proxy enemy: no config enemy and no wave entry, never on the field. It holds
+        /// the mission's enemy skills and the skill instances that outlive their owner.
+        /// </summary>
+        public BattleEnemy(Battle battle)
+        {
+            this.battle = battle;
+            this.skills = new List<BattleEnemySkill>();
+        }
+
+        public bool IsProxy { get { return enemy == null; } }
+
+        public int defense { get { return IsProxy ? 0 : waveEnemy.Defense; } }
+
+        private int _attackPoints;
+
+        /// <summary>
+        /// A stat modifier put on the enemy by a skill. It counts while its skill is activated.
+        /// </summary>
+        public class Modifier
+        {
+            public AbstractSkill source;
+            public EnemyStat stat;
+            public float multiply;
+            public float add;
+            public float stacker;
+        }
+
+        public List<Modifier> modifiers = new List<Modifier>();
+
+        public void AddModifier(AbstractSkill skill, EnemyStat stat, float multiply, float add, float stacker)
+        {
+            modifiers.Add(new Modifier { source = skill, stat = stat, multiply = multiply, add = add, stacker = stacker });
+        }
+
+        /// <summary>
+        /// Base value times every active modifier's factor, plus every active modifier's addition.
+        /// </summary>
+        public double GetStat(EnemyStat stat, double baseValue)
+        {
+            modifiers.RemoveAll(m => m.source != null && !m.source.activated);
+            double factor = 1.0;
+            double add = 0.0;
+            foreach (Modifier modifier in modifiers)
+            {
+                if (modifier.stat == stat)
+                {
+                    factor *= modifier.multiply;
+                    add += modifier.add;
+                }
+            }
+            return baseValue * factor + add;
+        }
+
+        /// <summary>
+        /// Skill instances made during the battle (sub-skills, spawned skills, skills handed over by
+        /// a dead owner) join the enemy's skills here.
+        /// </summary>
+        public void AddSkillInstance(BattleEnemySkill skill)
+        {
+            if (!skills.Contains(skill))
+            {
+                skills.Add(skill);
+            }
+        }
+
+        public void RemoveSkillInstance(BattleEnemySkill skill)
+        {
+            skills.Remove(skill);
+        }
+
+        #region IExpressionContextProvider implementation
+
+        public IExpressionContextProvider parentSource { get { return battle; } }
+        public ExprVarType providerType { get { return ExprVarType.Enemy; } }
+
+        Dictionary<string, double> _exprVars;
+        public Dictionary<string, double> exprVars
+        {
+            get
+            {
+                if (_exprVars == null)
+                    _exprVars = new Dictionary<string, double>();
+                return _exprVars;
+            }
+        }
+
+        public bool TryGetValue(ExprOp key, out double value)
+        {
+            if (IsProxy)
+            {
+                value = 0;
+                return false;
+            }
+            switch (key)
+            {
+            case ExprOp.HP: value = currentHealthPoints; return true;
+            case ExprOp.ATK: value = attackPoints; return true;
+            case ExprOp.bHP: value = maxHealthPoints; return true;
+            case ExprOp.bATK: value = enemy.Attack; return true;
+            case ExprOp.LVL: value = waveEnemy.Level; return true;
+            case ExprOp.DEF: value = defense; return true;
+            case ExprOp.ORD: value = turnsUntilAttack; return true;
+            default:
+                value = 0;
+                return false;
+            }
+        }
+
+        #endregion
+
+        #endregion Battle scene members
 
         /// <summary>
         /// Filters on activated, not activatable; the POW skill events check activatable.

@@ -93,7 +93,6 @@ namespace DORTATIA {
         public void Add(BoardGem gem, BoardCoord coord) {
             if (gems.Count == 1) {
                 gems.Add(gem);
-                min.Set(coord);
                 max.Set(coord);
             }
             else {

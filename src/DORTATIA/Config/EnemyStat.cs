@@ -1,0 +1,8 @@
+namespace DORTATIA.Config {
+    /// <summary>
+    /// Enemy stats that skills modify.
+    /// </summary>
+    public enum EnemyStat {
+        ATK,
+    }
+}
