@@ -1,0 +1,260 @@
+// Stand-in for UnityEngine's assets (Sprite, Texture, Material, AudioClip, Resources, AssetBundle...): blank placeholders, nothing is drawn or played.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            var o = (ScriptableObject)Activator.CreateInstance(type, true);
+            o.name = type.Name;
+            return o;
+        }
+    }
+
+    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; } = 1;
+        public virtual int height { get; set; } = 1;
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode { get; set; }
+        public int anisoLevel { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { this.format = format; }
+        public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
+        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
+        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
+        public Color GetPixel(int x, int y) { return Color.clear; }
+        public void SetPixel(int x, int y, Color color) { }
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public byte[] EncodeToPNG() { return new byte[0]; }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { }
+        public static RenderTexture active { get; set; }
+        public int depth { get; set; }
+        public int antiAliasing { get; set; } = 1;
+        public bool useMipMap { get; set; }
+        public bool generateMips { get; set; } = true;
+        public bool IsCreated() { return created; }
+        bool created;
+        public bool Create() { created = true; return true; }
+        public void Release() { created = false; }
+        public void DiscardContents() { }
+        public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
+        public static void ReleaseTemporary(RenderTexture temp) { temp?.Release(); }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; } = new Texture2D(1, 1);
+        public Rect rect { get; private set; } = new Rect(0f, 0f, 1f, 1f);
+        public Rect textureRect { get { return rect; } }
+        public Vector2 textureRectOffset { get { return Vector2.zero; } }
+        public Vector2 pivot { get; private set; }
+        public float pixelsPerUnit { get; private set; } = 100f;
+        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
+        public Vector4 border { get { return Vector4.zero; } }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        {
+            return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture != null ? texture.name : "" };
+        }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+        public static int PropertyToID(string name) { return name.GetHashCode(); }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source)
+        {
+            if (source == null) return;
+            shader = source.shader;
+            foreach (var kv in source.props) props[kv.Key] = kv.Value;
+            name = source.name;
+        }
+        public Shader shader { get; set; }
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public int renderQueue { get; set; }
+        public bool HasProperty(string name) { return props.ContainsKey(name); }
+        public void SetColor(string name, Color value) { props[name] = value; }
+        public Color GetColor(string name) { return props.TryGetValue(name, out var v) && v is Color c ? c : Color.white; }
+        public void SetTexture(string name, Texture value) { props[name] = value; }
+        public Texture GetTexture(string name) { return props.TryGetValue(name, out var v) ? v as Texture : null; }
+        public void SetVector(string name, Vector4 value) { props[name] = value; }
+        public Vector4 GetVector(string name) { return props.TryGetValue(name, out var v) && v is Vector4 c ? c : Vector4.zero; }
+        public void SetFloat(string name, float value) { props[name] = value; }
+        public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0f; }
+        public void SetInt(string name, int value) { props[name] = (float)value; }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; internal set; }
+        public int samples { get; internal set; }
+        public int channels { get; internal set; } = 1;
+        public int frequency { get; internal set; } = 44100;
+    }
+
+    public class AnimationClip : Object
+    {
+        public float length { get; set; }
+        public WrapMode wrapMode { get; set; }
+        public bool legacy { get; set; }
+        public float frameRate { get; set; } = 60f;
+    }
+
+    public class RuntimeAnimatorController : Object { }
+
+    public class TextAsset : Object
+    {
+        public TextAsset() { }
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; private set; } = "";
+        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
+    }
+
+    public class Font : Object { }
+    public class Mesh : Object { }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
+        public static void Blit(Texture source, Material mat) { }
+        public static void Blit(Texture source, Material mat, int pass) { }
+    }
+
+    // Makes the blank placeholder asset of the type asked: a prefab is a bare placeholder GameObject
+    // (outside every scene); a component type comes on such a GameObject.
+    static class Placeholders
+    {
+        internal static Object Make(Type type, string name)
+        {
+            if (type == null || type == typeof(Object)) type = typeof(GameObject);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                var go = new GameObject(name, true) { placeholder = true, isAsset = true };
+                if (type == typeof(GameObject)) return go;
+                return go.GetComponent(type);
+            }
+            if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0f, 0f, 1f, 1f), new Vector2(0.5f, 0.5f));
+            if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(1, 1) { name = name };
+            if (type == typeof(RenderTexture)) return new RenderTexture(1, 1, 0) { name = name };
+            if (type == typeof(Material)) return new Material((Shader)null) { name = name };
+            if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                var so = ScriptableObject.CreateInstance(type);
+                so.name = name;
+                return so;
+            }
+            if (type.IsAbstract) return null;
+            var o = (Object)Activator.CreateInstance(type, true);
+            o.name = name;
+            return o;
+        }
+
+        internal static string LastPart(string path)
+        {
+            if (path == null) return "";
+            int i = path.LastIndexOf('/');
+            return i >= 0 ? path.Substring(i + 1) : path;
+        }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        public static Object Load(string path, Type systemTypeInstance) { return Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
+        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest { asset = Load(path, type) };
+            r.Finish();
+            return r;
+        }
+        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+        public Object[] allAssets { get { return asset != null ? new[] { asset } : new Object[0]; } }
+    }
+
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        public AssetBundle assetBundle { get; internal set; }
+    }
+
+    public class AssetBundle : Object
+    {
+        public bool isStreamedSceneAssetBundle { get { return false; } }
+        public Object mainAsset { get { return LoadAsset(name, typeof(GameObject)); } }
+        public static AssetBundle LoadFromFile(string path) { return new AssetBundle { name = Placeholders.LastPart(path) }; }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle { name = "bundle" }; }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
+        {
+            var r = new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) };
+            r.Finish();
+            return r;
+        }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
+        {
+            var r = new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) };
+            r.Finish();
+            return r;
+        }
+        public bool Contains(string name) { return true; }
+        public string[] GetAllAssetNames() { return new string[0]; }
+        public string[] GetAllScenePaths() { return new string[0]; }
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
+        public Object LoadAsset(string name, Type type) { return Placeholders.Make(type, Placeholders.LastPart(name)); }
+        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
+        public AssetBundleRequest LoadAssetAsync(string name, Type type)
+        {
+            var r = new AssetBundleRequest { asset = LoadAsset(name, type) };
+            r.Finish();
+            return r;
+        }
+        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
+        public static void UnloadAllAssetBundles(bool unloadAllObjects) { }
+    }
+}

@@ -1,0 +1,262 @@
+// Stand-in for UnityEngine.SceneManagement: there are no scene files; a scene is built from EngineHost.Scenes (name -> root MonoBehaviour) with placeholder content.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public struct Scene : IEquatable<Scene>
+    {
+        readonly int m_Handle;
+        internal Scene(int handle) { m_Handle = handle; }
+        public int handle { get { return m_Handle; } }
+        public string name { get { return SceneManager.NameOf(m_Handle); } }
+        public string path { get { return name; } }
+        public int buildIndex { get { return EngineHost.Scenes.Keys.ToList().IndexOf(name); } }
+        public bool isLoaded { get { return SceneManager.IsLoaded(m_Handle); } }
+        public bool IsValid() { return m_Handle != 0; }
+        public int rootCount { get { return GetRootGameObjects().Length; } }
+        public GameObject[] GetRootGameObjects()
+        {
+            int h = m_Handle;
+            return EngineHost.LiveObjects().Where(g => g.transform.parentTransform == null && g.sceneHandle == h).ToArray();
+        }
+        public bool Equals(Scene other) { return m_Handle == other.m_Handle; }
+        public override bool Equals(object o) { return o is Scene s && Equals(s); }
+        public override int GetHashCode() { return m_Handle; }
+        public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
+        public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
+    }
+
+    public static class SceneManager
+    {
+        internal const int DontDestroyHandle = -2;
+        const int FirstHandle = 1;
+        internal static int ActiveHandle = FirstHandle;
+        static int nextHandle = FirstHandle + 1;
+        // Loaded scenes in load order: handle -> name. The first is the empty scene the player starts in.
+        static readonly List<KeyValuePair<int, string>> loaded = new List<KeyValuePair<int, string>> { new KeyValuePair<int, string>(FirstHandle, "") };
+        static readonly List<Pending> pending = new List<Pending>();
+
+        sealed class Pending
+        {
+            internal string name;
+            internal LoadSceneMode mode;
+            internal AsyncOperation op;
+            internal int unloadHandle;
+        }
+
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        public static event UnityAction<Scene> sceneUnloaded;
+        public static event UnityAction<Scene, Scene> activeSceneChanged;
+
+        internal static string NameOf(int handle)
+        {
+            if (handle == DontDestroyHandle) return "DontDestroyOnLoad";
+            foreach (var kv in loaded) if (kv.Key == handle) return kv.Value;
+            return null;
+        }
+        internal static bool IsLoaded(int handle) { return handle == DontDestroyHandle || loaded.Any(kv => kv.Key == handle); }
+
+        public static int sceneCount { get { return loaded.Count; } }
+        public static int sceneCountInBuildSettings { get { return EngineHost.Scenes.Count; } }
+        public static Scene GetActiveScene() { return new Scene(ActiveHandle); }
+        public static bool SetActiveScene(Scene scene)
+        {
+            if (!IsLoaded(scene.handle) || scene.handle == DontDestroyHandle) return false;
+            var old = GetActiveScene();
+            ActiveHandle = scene.handle;
+            activeSceneChanged?.Invoke(old, scene);
+            return true;
+        }
+        public static Scene GetSceneAt(int index) { return new Scene(loaded[index].Key); }
+        public static Scene GetSceneByName(string name)
+        {
+            foreach (var kv in loaded) if (kv.Value == name) return new Scene(kv.Key);
+            return new Scene(0);
+        }
+
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { pending.Add(new Pending { name = sceneName, mode = mode }); }
+        public static void LoadScene(int sceneBuildIndex) { LoadScene(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex), mode); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            pending.Add(new Pending { name = sceneName, mode = mode, op = op });
+            return op;
+        }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex), mode); }
+
+        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
+        public static AsyncOperation UnloadSceneAsync(Scene scene)
+        {
+            if (!scene.IsValid() || !IsLoaded(scene.handle)) return null;
+            var op = new AsyncOperation();
+            pending.Add(new Pending { unloadHandle = scene.handle, op = op });
+            return op;
+        }
+        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
+
+        // Called at the start of each frame: performs the loads and unloads asked for, in order
+        // (a load whose allowSceneActivation is off waits at progress 0.9, holding back those after it).
+        internal static void ProcessPending()
+        {
+            while (pending.Count > 0)
+            {
+                var p = pending[0];
+                if (p.op != null && !p.op.allowSceneActivation)
+                {
+                    p.op.progressValue = 0.9f;
+                    return;
+                }
+                pending.RemoveAt(0);
+                if (p.unloadHandle != 0) Unload(p.unloadHandle);
+                else Load(p.name, p.mode);
+                p.op?.Finish();
+            }
+        }
+
+        static void Load(string name, LoadSceneMode mode)
+        {
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (var kv in loaded.ToList()) Unload(kv.Key);
+            }
+            int handle = nextHandle++;
+            loaded.Add(new KeyValuePair<int, string>(handle, name));
+            var old = GetActiveScene();
+            if (mode == LoadSceneMode.Single) ActiveHandle = handle;
+            if (EngineHost.Scenes.TryGetValue(name, out var rootType) && rootType != null)
+                SceneBuilder.Build(name, rootType, handle);
+            Time.levelLoadTime = Time.time;
+            sceneLoaded?.Invoke(new Scene(handle), mode);
+            if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, new Scene(handle));
+        }
+
+        static void Unload(int handle)
+        {
+            var scene = new Scene(handle);
+            foreach (var root in scene.GetRootGameObjects()) EngineHost.DestroyNow(root);
+            loaded.RemoveAll(kv => kv.Key == handle);
+            if (ActiveHandle == handle) ActiveHandle = loaded.Count > 0 ? loaded[0].Key : FirstHandle;
+            sceneUnloaded?.Invoke(scene);
+        }
+
+        internal static void Reset()
+        {
+            pending.Clear();
+            loaded.Clear();
+            loaded.Add(new KeyValuePair<int, string>(FirstHandle, ""));
+            ActiveHandle = FirstHandle;
+            nextHandle = FirstHandle + 1;
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    // Makes the placeholder content that stands for missing scene and prefab content: serialized
+    // references (public and [SerializeField] fields of a Component type or GameObject; on a stand-in
+    // component, its public settable properties of such types) get fresh child objects of the
+    // declared type, recursively; a type already on the path is not made again; lists and arrays
+    // stay empty.
+    static class SceneBuilder
+    {
+        const int MaxObjects = 20000;
+
+        internal static void Build(string name, Type rootType, int handle)
+        {
+            var root = new GameObject(name) { placeholder = true };
+            root.activeSelfFlag = false;
+            root.sceneHandle = handle;
+            Stretch(root.transform as RectTransform);
+            var comp = root.CreateComponentRaw(rootType);
+            int budget = MaxObjects;
+            Fill(comp, new HashSet<Type> { rootType }, ref budget);
+            root.SetActive(true);
+        }
+
+        static void Stretch(RectTransform rt)
+        {
+            rt.anchorMin = Vector2.zero;
+            rt.anchorMax = Vector2.one;
+            rt.sizeDelta = Vector2.zero;
+            rt.anchoredPosition = Vector2.zero;
+        }
+
+        // A fresh component of type on a placeholder: its references filled before it wakes.
+        internal static Component AddFilled(GameObject go, Type type)
+        {
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (req != null && !req.IsAbstract && go.GetComponentNoAdd(req) == null) AddFilled(go, req);
+            var c = go.CreateComponentRaw(type);
+            int budget = MaxObjects;
+            Fill(c, new HashSet<Type> { type }, ref budget);
+            if (go.activeInHierarchy) Lifecycle.Activate(c);
+            return c;
+        }
+
+        static bool IsReferenceType(Type t)
+        {
+            return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
+        }
+
+        static void Fill(Component c, HashSet<Type> path, ref int budget)
+        {
+            var type = c.GetType();
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
+            {
+                if (t.Assembly == typeof(Object).Assembly)
+                {
+                    foreach (var p in t.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                    {
+                        if (!p.CanWrite || !p.CanRead || p.GetSetMethod() == null || p.GetIndexParameters().Length > 0 || !IsReferenceType(p.PropertyType)) continue;
+                        if (p.GetValue(c) is Object existing && existing != null) continue;
+                        var made = Make(c, p.Name, p.PropertyType, path, ref budget);
+                        if (made != null) p.SetValue(c, made);
+                    }
+                    continue;
+                }
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || !CloneHelper.IsSerialized(f) || !IsReferenceType(f.FieldType)) continue;
+                    if (f.GetValue(c) is Object existing && existing != null) continue;
+                    var made = Make(c, f.Name, f.FieldType, path, ref budget);
+                    if (made != null) f.SetValue(c, made);
+                }
+            }
+        }
+
+        static Object Make(Component owner, string name, Type type, HashSet<Type> path, ref int budget)
+        {
+            if (path.Contains(type) || budget <= 0) return null;
+            budget--;
+            var child = new GameObject(name) { placeholder = true };
+            child.transform.parentTransform = owner.transform;
+            owner.transform.children.Add(child.transform);
+            Stretch(child.transform as RectTransform);
+            if (type == typeof(GameObject)) return child;
+            if (typeof(Transform).IsAssignableFrom(type)) return child.transform;
+            path.Add(type);
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (req != null && !req.IsAbstract && child.GetComponentNoAdd(req) == null && !typeof(Transform).IsAssignableFrom(req))
+                    {
+                        var rcomp = child.CreateComponentRaw(req);
+                        Fill(rcomp, path, ref budget);
+                    }
+            var comp = child.CreateComponentRaw(type);
+            Fill(comp, path, ref budget);
+            path.Remove(type);
+            return comp;
+        }
+    }
+}

@@ -1,0 +1,273 @@
+// Stand-in for UnityEngine's static services (Time, Debug, PlayerPrefs, Screen, Input, Application, SystemInfo, Caching, Random) (engine not rebuilt).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        internal const float FrameSeconds = 1f / 30f;
+        static readonly Stopwatch wall = Stopwatch.StartNew();
+        static float scale = 1f;
+
+        public static float timeScale { get { return scale; } set { scale = value; } }
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float smoothDeltaTime { get { return deltaTime; } }
+        public static float time { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static int frameCount { get; private set; }
+        public static float realtimeSinceStartup { get { return (float)wall.Elapsed.TotalSeconds; } }
+        internal static float levelLoadTime;
+
+        internal static void Advance()
+        {
+            frameCount++;
+            unscaledDeltaTime = FrameSeconds;
+            deltaTime = FrameSeconds * scale;
+            unscaledTime += unscaledDeltaTime;
+            time += deltaTime;
+        }
+
+        internal static void Reset()
+        {
+            scale = 1f; deltaTime = 0f; unscaledDeltaTime = 0f; time = 0f; unscaledTime = 0f; frameCount = 0; levelLoadTime = 0f;
+        }
+    }
+
+    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+
+    public static class Debug
+    {
+        static void Write(LogType type, string message, string stackTrace = "")
+        {
+            if (type == LogType.Log) Console.Out.WriteLine(message);
+            else if (type == LogType.Warning) Console.Out.WriteLine("Warning: " + message);
+            else Console.Error.WriteLine(message);
+            Application.RaiseLog(message, stackTrace, type);
+        }
+
+        public static bool isDebugBuild { get { return true; } }
+        public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null"); }
+        public static void Log(object message, Object context) { Log(message); }
+        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
+        public static void LogFormat(Object context, string format, params object[] args) { Log(string.Format(format, args)); }
+        public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null"); }
+        public static void LogWarning(object message, Object context) { LogWarning(message); }
+        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
+        public static void LogWarningFormat(Object context, string format, params object[] args) { LogWarning(string.Format(format, args)); }
+        public static void LogError(object message) { Write(LogType.Error, message?.ToString() ?? "Null"); }
+        public static void LogError(object message, Object context) { LogError(message); }
+        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
+        public static void LogErrorFormat(Object context, string format, params object[] args) { LogError(string.Format(format, args)); }
+        public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace ?? ""); Console.Error.WriteLine(exception.StackTrace); }
+        public static void LogException(Exception exception, Object context) { LogException(exception); }
+        public static void LogAssertion(object message) { Write(LogType.Assert, message?.ToString() ?? "Null"); }
+        public static void Assert(bool condition) { if (!condition) LogAssertion("Assertion failed"); }
+        public static void Assert(bool condition, object message) { if (!condition) LogAssertion(message); }
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+        public static void Break() { }
+    }
+
+    // Keys persisted as JSON in EngineHost.PrefsFolder/PlayerPrefs.json, written on every change.
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values;
+        static string loadedFrom;
+
+        static string FilePath { get { return Path.Combine(EngineHost.PrefsFolder ?? ".", "PlayerPrefs.json"); } }
+
+        static Dictionary<string, JsonElement> Values
+        {
+            get
+            {
+                if (values == null || loadedFrom != FilePath)
+                {
+                    loadedFrom = FilePath;
+                    values = File.Exists(loadedFrom)
+                        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(loadedFrom)) ?? new Dictionary<string, JsonElement>()
+                        : new Dictionary<string, JsonElement>();
+                }
+                return values;
+            }
+        }
+
+        internal static void Reload() { values = null; }
+
+        static void Set(string key, object value)
+        {
+            Values[key] = JsonSerializer.SerializeToElement(value);
+            Save();
+        }
+
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static void SetString(string key, string value) { Set(key, value); }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue)
+        {
+            return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i) ? i : defaultValue;
+        }
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+        public static float GetFloat(string key, float defaultValue)
+        {
+            return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
+        }
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue)
+        {
+            return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
+        }
+        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
+        public static void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+        }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+
+    public static class Screen
+    {
+        public static int width { get; private set; } = 1080;
+        public static int height { get; private set; } = 1920;
+        public static float dpi { get { return 320f; } }
+        public static bool fullScreen { get; set; } = true;
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+        public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            fullScreen = fullscreen;
+        }
+    }
+
+    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325 }
+
+    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    // Nothing is pressed.
+    public static class Input
+    {
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static int touchCount { get { return 0; } }
+        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static bool anyKey { get { return false; } }
+        public static bool anyKeyDown { get { return false; } }
+        public static bool GetKey(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyUp(KeyCode key) { return false; }
+        public static bool GetKey(string name) { return false; }
+        public static bool GetKeyDown(string name) { return false; }
+        public static bool GetKeyUp(string name) { return false; }
+        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButtonUp(int button) { return false; }
+        public static bool GetButton(string name) { return false; }
+        public static bool GetButtonDown(string name) { return false; }
+        public static bool GetButtonUp(string name) { return false; }
+        public static float GetAxis(string name) { return 0f; }
+    }
+
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum SystemLanguage { English = 10, Unknown = 42 }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        public static event LogCallback logMessageReceivedThreaded;
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
+        }
+
+        public static bool isPlaying { get { return true; } }
+        public static bool isEditor { get { return false; } }
+        public static bool isMobilePlatform { get { return false; } }
+        public static bool isFocused { get { return true; } }
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static string version { get; set; } = "1.0";
+        public static string unityVersion { get { return "stand-in"; } }
+        public static string identifier { get; set; } = "com.example.game";
+        public static string productName { get; set; } = "Game";
+        public static string companyName { get; set; } = "";
+        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static int targetFrameRate { get; set; } = 30;
+        public static bool runInBackground { get; set; }
+        public static string persistentDataPath { get { return Path.GetFullPath(EngineHost.PrefsFolder ?? "."); } }
+        public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), "unity-cache"); } }
+        public static string dataPath { get { return AppContext.BaseDirectory; } }
+        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+
+        public static void Quit() { EngineHost.QuitRequested = true; }
+        public static void Quit(int exitCode) { Quit(); }
+        public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
+    }
+
+    public static class SystemInfo
+    {
+        public static string graphicsDeviceName { get { return "None"; } }
+        public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+        public static string deviceModel { get { return "Stand-in"; } }
+        public static string deviceName { get { return Environment.MachineName; } }
+        public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
+        public static int systemMemorySize { get { return 4096; } }
+    }
+
+    public static class Caching
+    {
+        public static int expirationDelay { get; set; } = 150 * 24 * 3600;
+        public static bool ClearCache() { return true; }
+    }
+
+    public static class Random
+    {
+        static System.Random rng = new System.Random();
+        public static void InitState(int seed) { rng = new System.Random(seed); }
+        public static float value { get { return (float)rng.NextDouble(); } }
+        // Float range: min..max inclusive; int range: min inclusive, max exclusive (min when equal).
+        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+        public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+        public static Vector2 insideUnitCircle
+        {
+            get { double a = rng.NextDouble() * Math.PI * 2, r = Math.Sqrt(rng.NextDouble()); return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r)); }
+        }
+    }
+
+    public class UnityException : Exception
+    {
+        public UnityException() { }
+        public UnityException(string message) : base(message) { }
+        public UnityException(string message, Exception inner) : base(message, inner) { }
+    }
+}

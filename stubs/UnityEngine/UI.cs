@@ -1,0 +1,560 @@
+// Stand-in for UnityEngine.UI (Graphic, Image, Text, Button, Toggle, Slider, ScrollRect, InputField, layout components...): they keep what is set on them; nothing is drawn. Layout sizes are computed from the layout elements.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
+    public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
+
+    [Serializable]
+    public class RectOffset
+    {
+        public RectOffset() { }
+        public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
+        public int left { get; set; }
+        public int right { get; set; }
+        public int top { get; set; }
+        public int bottom { get; set; }
+        public int horizontal { get { return left + right; } }
+        public int vertical { get { return top + bottom; } }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public interface ILayoutElement
+    {
+        void CalculateLayoutInputHorizontal();
+        void CalculateLayoutInputVertical();
+        float minWidth { get; }
+        float preferredWidth { get; }
+        float flexibleWidth { get; }
+        float minHeight { get; }
+        float preferredHeight { get; }
+        float flexibleHeight { get; }
+        int layoutPriority { get; }
+    }
+
+    public interface ILayoutIgnorer { bool ignoreLayout { get; } }
+
+    public abstract class Graphic : UIBehaviour
+    {
+        Color m_Color = Color.white;
+        public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+        public bool raycastTarget { get; set; } = true;
+        public virtual Material material { get; set; }
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
+        public virtual Texture mainTexture { get { return null; } }
+        public virtual void SetAllDirty() { }
+        public virtual void SetLayoutDirty() { }
+        public virtual void SetVerticesDirty() { }
+        public virtual void SetMaterialDirty() { }
+        public virtual void SetNativeSize() { }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
+        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+        public bool maskable { get; set; } = true;
+    }
+
+    public class Image : MaskableGraphic, ILayoutElement
+    {
+        public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
+        public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
+        public enum OriginHorizontal { Left = 0, Right = 1 }
+        public enum OriginVertical { Bottom = 0, Top = 1 }
+        public Sprite sprite { get; set; }
+        Sprite m_Override;
+        public Sprite overrideSprite { get { return m_Override != null ? m_Override : sprite; } set { m_Override = value; } }
+        public Type type { get; set; }
+        public FillMethod fillMethod { get; set; }
+        public float fillAmount { get; set; } = 1f;
+        public bool fillClockwise { get; set; } = true;
+        public int fillOrigin { get; set; }
+        public bool preserveAspect { get; set; }
+        public bool fillCenter { get; set; } = true;
+        public float alphaHitTestMinimumThreshold { get; set; }
+        public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : null; } }
+        public override void SetNativeSize()
+        {
+            var s = overrideSprite;
+            if (s != null) rectTransform.sizeDelta = new Vector2(s.rect.width, s.rect.height);
+        }
+        public void CalculateLayoutInputHorizontal() { }
+        public void CalculateLayoutInputVertical() { }
+        public float minWidth { get { return 0f; } }
+        public float preferredWidth { get { return overrideSprite != null ? overrideSprite.rect.width : 0f; } }
+        public float flexibleWidth { get { return -1f; } }
+        public float minHeight { get { return 0f; } }
+        public float preferredHeight { get { return overrideSprite != null ? overrideSprite.rect.height : 0f; } }
+        public float flexibleHeight { get { return -1f; } }
+        public int layoutPriority { get { return 0; } }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture { get; set; }
+        public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+        public override Texture mainTexture { get { return texture; } }
+    }
+
+    public enum HorizontalWrapMode { Wrap = 0, Overflow = 1 }
+    public enum VerticalWrapMode { Truncate = 0, Overflow = 1 }
+
+    // Text size estimate for layout (no font is loaded): lines of fontSize * lineSpacing, wrapping at about half a font size per character.
+    static class TextMetrics
+    {
+        internal static float Height(string text, float fontSize, float lineSpacing, float width)
+        {
+            if (string.IsNullOrEmpty(text)) return 0f;
+            int lines = 0;
+            float charWidth = fontSize * 0.5f;
+            foreach (var line in text.Split('\n'))
+            {
+                int perLine = width > charWidth ? (int)(width / charWidth) : int.MaxValue;
+                lines += Math.Max(1, (int)Math.Ceiling(line.Length / (double)perLine));
+            }
+            return lines * fontSize * lineSpacing;
+        }
+        internal static float Width(string text, float fontSize)
+        {
+            if (string.IsNullOrEmpty(text)) return 0f;
+            return text.Split('\n').Max(l => l.Length) * fontSize * 0.5f;
+        }
+    }
+
+    public class Text : MaskableGraphic, ILayoutElement
+    {
+        public virtual string text { get; set; } = "";
+        public Font font { get; set; }
+        public int fontSize { get; set; } = 14;
+        public FontStyle fontStyle { get; set; }
+        public TextAnchor alignment { get; set; }
+        public float lineSpacing { get; set; } = 1f;
+        public bool supportRichText { get; set; } = true;
+        public bool resizeTextForBestFit { get; set; }
+        public int resizeTextMinSize { get; set; } = 10;
+        public int resizeTextMaxSize { get; set; } = 40;
+        public HorizontalWrapMode horizontalOverflow { get; set; }
+        public VerticalWrapMode verticalOverflow { get; set; }
+        public void CalculateLayoutInputHorizontal() { }
+        public void CalculateLayoutInputVertical() { }
+        public float minWidth { get { return 0f; } }
+        public float preferredWidth { get { return TextMetrics.Width(text, fontSize); } }
+        public float flexibleWidth { get { return -1f; } }
+        public float minHeight { get { return 0f; } }
+        public float preferredHeight { get { return TextMetrics.Height(text, fontSize, lineSpacing * 1.15f, rectTransform.rect.width); } }
+        public float flexibleHeight { get { return -1f; } }
+        public int layoutPriority { get { return 0; } }
+    }
+
+    public class Shadow : UIBehaviour
+    {
+        public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
+        public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
+        public bool useGraphicAlpha { get; set; } = true;
+    }
+    public class Outline : Shadow { }
+
+    [Serializable]
+    public struct ColorBlock
+    {
+        public Color normalColor { get; set; }
+        public Color highlightedColor { get; set; }
+        public Color pressedColor { get; set; }
+        public Color disabledColor { get; set; }
+        public float colorMultiplier { get; set; }
+        public float fadeDuration { get; set; }
+        public static ColorBlock defaultColorBlock
+        {
+            get { return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.gray, disabledColor = Color.gray, colorMultiplier = 1f, fadeDuration = 0.1f }; }
+        }
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public enum Transition { None = 0, ColorTint = 1, SpriteSwap = 2, Animation = 3 }
+        bool m_Interactable = true;
+        public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
+        public Graphic targetGraphic { get; set; }
+        public Transition transition { get; set; } = Transition.ColorTint;
+        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+        public virtual bool IsInteractable()
+        {
+            if (!m_Interactable) return false;
+            foreach (var g in GetComponentsInParent<CanvasGroup>())
+            {
+                if (!g.interactable) return false;
+                if (g.ignoreParentGroups) break;
+            }
+            return true;
+        }
+        public virtual void Select() { if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject); }
+    }
+
+    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        void Press() { if (IsActive() && IsInteractable()) m_OnClick.Invoke(); }
+        public virtual void OnPointerClick(PointerEventData eventData) { if (eventData == null || eventData.button == PointerEventData.InputButton.Left) Press(); }
+        public virtual void OnSubmit(BaseEventData eventData) { Press(); }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        internal readonly List<Toggle> toggles = new List<Toggle>();
+        public bool allowSwitchOff { get; set; }
+        public bool AnyTogglesOn() { return toggles.Any(t => t.isOn); }
+        public IEnumerable<Toggle> ActiveToggles() { return toggles.Where(t => t.isOn); }
+        public void SetAllTogglesOff() { foreach (var t in toggles.ToList()) t.isOn = false; }
+        internal void NotifyToggleOn(Toggle toggle) { foreach (var t in toggles.ToList()) if (t != toggle) t.isOn = false; }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        bool m_IsOn;
+        ToggleGroup m_Group;
+        public Graphic graphic { get; set; }
+        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public ToggleGroup group
+        {
+            get { return m_Group; }
+            set
+            {
+                m_Group?.toggles.Remove(this);
+                m_Group = value;
+                if (value != null) { value.toggles.Add(this); if (m_IsOn) value.NotifyToggleOn(this); }
+            }
+        }
+        public bool isOn
+        {
+            get { return m_IsOn; }
+            set
+            {
+                if (m_IsOn == value) return;
+                if (!value && m_Group != null && !m_Group.allowSwitchOff && !m_Group.toggles.Any(t => t != this && t.isOn) && m_Group.toggles.Count > 1) return;
+                m_IsOn = value;
+                if (value) m_Group?.NotifyToggleOn(this);
+                if (graphic != null) graphic.enabled = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+        public void SetIsOnWithoutNotify(bool value) { m_IsOn = value; }
+        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
+    }
+
+    public class Slider : Selectable
+    {
+        public enum Direction { LeftToRight = 0, RightToLeft = 1, BottomToTop = 2, TopToBottom = 3 }
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        float m_Value;
+        public float minValue { get; set; }
+        public float maxValue { get; set; } = 1f;
+        public bool wholeNumbers { get; set; }
+        public Direction direction { get; set; }
+        public RectTransform fillRect { get; set; }
+        public RectTransform handleRect { get; set; }
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public float value
+        {
+            get { return wholeNumbers ? Mathf.Round(m_Value) : m_Value; }
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (wholeNumbers) v = Mathf.Round(v);
+                if (v == m_Value) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+        public float normalizedValue
+        {
+            get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, value); }
+            set { this.value = Mathf.Lerp(minValue, maxValue, value); }
+        }
+        public void SetValueWithoutNotify(float input) { m_Value = Mathf.Clamp(input, minValue, maxValue); }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        [Serializable] public class ScrollEvent : UnityEvent<float> { }
+        float m_Value;
+        public float size { get; set; } = 0.2f;
+        public int numberOfSteps { get; set; }
+        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+        public float value { get { return m_Value; } set { float v = Mathf.Clamp01(value); if (v == m_Value) return; m_Value = v; onValueChanged.Invoke(v); } }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
+        public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
+        [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
+        Vector2 m_Normalized = new Vector2(0f, 1f);
+        public RectTransform content { get; set; }
+        public RectTransform viewport { get; set; }
+        public bool horizontal { get; set; } = true;
+        public bool vertical { get; set; } = true;
+        public MovementType movementType { get; set; } = MovementType.Elastic;
+        public float elasticity { get; set; } = 0.1f;
+        public bool inertia { get; set; } = true;
+        public float decelerationRate { get; set; } = 0.135f;
+        public float scrollSensitivity { get; set; } = 1f;
+        public Vector2 velocity { get; set; }
+        public Scrollbar horizontalScrollbar { get; set; }
+        public Scrollbar verticalScrollbar { get; set; }
+        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        public Vector2 normalizedPosition
+        {
+            get { return m_Normalized; }
+            set { if (m_Normalized == value) return; m_Normalized = value; onValueChanged.Invoke(value); }
+        }
+        public float horizontalNormalizedPosition { get { return m_Normalized.x; } set { normalizedPosition = new Vector2(value, m_Normalized.y); } }
+        public float verticalNormalizedPosition { get { return m_Normalized.y; } set { normalizedPosition = new Vector2(m_Normalized.x, value); } }
+        public void StopMovement() { velocity = Vector2.zero; }
+    }
+
+    public class InputField : Selectable
+    {
+        public enum ContentType { Standard = 0, Autocorrected = 1, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Name = 5, EmailAddress = 6, Password = 7, Pin = 8, Custom = 9 }
+        public enum LineType { SingleLine = 0, MultiLineSubmit = 1, MultiLineNewline = 2 }
+        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        string m_Text = "";
+        public string text
+        {
+            get { return m_Text; }
+            set
+            {
+                string v = value ?? "";
+                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
+                if (v == m_Text) return;
+                m_Text = v;
+                if (textComponent != null) textComponent.text = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+        public int characterLimit { get; set; }
+        public ContentType contentType { get; set; }
+        public LineType lineType { get; set; }
+        public Text textComponent { get; set; }
+        public Graphic placeholder { get; set; }
+        public bool isFocused { get; private set; }
+        public bool readOnly { get; set; }
+        public OnValidateInput onValidateInput { get; set; }
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+        public void ActivateInputField() { isFocused = true; }
+        public void DeactivateInputField() { if (isFocused) { isFocused = false; onEndEdit.Invoke(m_Text); } }
+    }
+
+    public class LayoutElement : UIBehaviour, ILayoutElement, ILayoutIgnorer
+    {
+        public bool ignoreLayout { get; set; }
+        public float minWidth { get; set; } = -1f;
+        public float minHeight { get; set; } = -1f;
+        public float preferredWidth { get; set; } = -1f;
+        public float preferredHeight { get; set; } = -1f;
+        public float flexibleWidth { get; set; } = -1f;
+        public float flexibleHeight { get; set; } = -1f;
+        public int layoutPriority { get; set; } = 1;
+        public void CalculateLayoutInputHorizontal() { }
+        public void CalculateLayoutInputVertical() { }
+    }
+
+    public abstract class LayoutGroup : UIBehaviour, ILayoutElement
+    {
+        public RectOffset padding { get; set; } = new RectOffset();
+        public TextAnchor childAlignment { get; set; }
+        protected RectTransform rectTransform { get { return (RectTransform)transform; } }
+        protected List<RectTransform> rectChildren
+        {
+            get
+            {
+                var list = new List<RectTransform>();
+                foreach (Transform t in transform)
+                {
+                    if (!t.gameObject.activeInHierarchy || !(t is RectTransform rt)) continue;
+                    if (t.gameObject.GetComponents<ILayoutIgnorer>().Any(i => i.ignoreLayout)) continue;
+                    list.Add(rt);
+                }
+                return list;
+            }
+        }
+        public virtual void CalculateLayoutInputHorizontal() { }
+        public virtual void CalculateLayoutInputVertical() { }
+        public virtual float minWidth { get { return padding.horizontal; } }
+        public virtual float preferredWidth { get { return padding.horizontal; } }
+        public virtual float flexibleWidth { get { return -1f; } }
+        public virtual float minHeight { get { return padding.vertical; } }
+        public virtual float preferredHeight { get { return padding.vertical; } }
+        public virtual float flexibleHeight { get { return -1f; } }
+        public virtual int layoutPriority { get { return 0; } }
+        public virtual void SetLayoutHorizontal() { }
+        public virtual void SetLayoutVertical() { }
+    }
+
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
+    {
+        public float spacing { get; set; }
+        public bool childForceExpandWidth { get; set; } = true;
+        public bool childForceExpandHeight { get; set; } = true;
+        public bool childControlWidth { get; set; } = true;
+        public bool childControlHeight { get; set; } = true;
+        public bool childScaleWidth { get; set; }
+        public bool childScaleHeight { get; set; }
+
+        // Along the axis: padding + children + spacing; across it: padding + the largest child.
+        protected float Preferred(int axis, bool isVertical)
+        {
+            var kids = rectChildren;
+            bool control = axis == 0 ? childControlWidth : childControlHeight;
+            float pad = axis == 0 ? padding.horizontal : padding.vertical;
+            var sizes = kids.Select(k => control ? LayoutUtility.GetPreferredSize(k, axis) : k.sizeDelta[axis]).ToList();
+            if ((axis == 1) == isVertical)
+                return pad + sizes.Sum() + (sizes.Count > 1 ? spacing * (sizes.Count - 1) : 0f);
+            return pad + (sizes.Count > 0 ? sizes.Max() : 0f);
+        }
+    }
+
+    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        public override float preferredWidth { get { return Preferred(0, false); } }
+        public override float preferredHeight { get { return Preferred(1, false); } }
+    }
+
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        public override float preferredWidth { get { return Preferred(0, true); } }
+        public override float preferredHeight { get { return Preferred(1, true); } }
+    }
+
+    public class GridLayoutGroup : LayoutGroup
+    {
+        public enum Corner { UpperLeft = 0, UpperRight = 1, LowerLeft = 2, LowerRight = 3 }
+        public enum Axis { Horizontal = 0, Vertical = 1 }
+        public enum Constraint { Flexible = 0, FixedColumnCount = 1, FixedRowCount = 2 }
+        public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
+        public Vector2 spacing { get; set; }
+        public Corner startCorner { get; set; }
+        public Axis startAxis { get; set; }
+        public Constraint constraint { get; set; }
+        public int constraintCount { get; set; } = 2;
+        int Columns(int n)
+        {
+            if (constraint == Constraint.FixedColumnCount) return Math.Max(1, constraintCount);
+            if (constraint == Constraint.FixedRowCount) return Math.Max(1, (int)Math.Ceiling(n / (double)Math.Max(1, constraintCount)));
+            float w = rectTransform.rect.width - padding.horizontal + spacing.x;
+            return Math.Max(1, (int)Math.Floor(w / (cellSize.x + spacing.x)));
+        }
+        public override float preferredWidth
+        {
+            get { int n = rectChildren.Count, c = Math.Min(Columns(n), Math.Max(1, n)); return padding.horizontal + c * cellSize.x + Math.Max(0, c - 1) * spacing.x; }
+        }
+        public override float preferredHeight
+        {
+            get { int n = rectChildren.Count, rows = n == 0 ? 0 : (int)Math.Ceiling(n / (double)Columns(n)); return padding.vertical + rows * cellSize.y + Math.Max(0, rows - 1) * spacing.y; }
+        }
+    }
+
+    public class ContentSizeFitter : UIBehaviour
+    {
+        public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
+        public FitMode horizontalFit { get; set; }
+        public FitMode verticalFit { get; set; }
+        public virtual void SetLayoutHorizontal() { Fit(0, horizontalFit); }
+        public virtual void SetLayoutVertical() { Fit(1, verticalFit); }
+        void Fit(int axis, FitMode mode)
+        {
+            if (mode == FitMode.Unconstrained) return;
+            var rt = (RectTransform)transform;
+            float size = mode == FitMode.MinSize ? LayoutUtility.GetMinSize(rt, axis) : LayoutUtility.GetPreferredSize(rt, axis);
+            rt.SetSizeWithCurrentAnchors((RectTransform.Axis)axis, size);
+        }
+    }
+
+    public class AspectRatioFitter : UIBehaviour
+    {
+        public enum AspectMode { None = 0, WidthControlsHeight = 1, HeightControlsWidth = 2, FitInParent = 3, EnvelopeParent = 4 }
+        public AspectMode aspectMode { get; set; }
+        public float aspectRatio { get; set; } = 1f;
+    }
+
+    public class Mask : UIBehaviour
+    {
+        public bool showMaskGraphic { get; set; } = true;
+    }
+    public class RectMask2D : UIBehaviour { }
+
+    public class CanvasScaler : UIBehaviour
+    {
+        public enum ScaleMode { ConstantPixelSize = 0, ScaleWithScreenSize = 1, ConstantPhysicalSize = 2 }
+        public enum ScreenMatchMode { MatchWidthOrHeight = 0, Expand = 1, Shrink = 2 }
+        public ScaleMode uiScaleMode { get; set; }
+        public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+        public ScreenMatchMode screenMatchMode { get; set; }
+        public float matchWidthOrHeight { get; set; }
+        public float scaleFactor { get; set; } = 1f;
+    }
+
+    public class GraphicRaycaster : BaseRaycaster
+    {
+        public bool ignoreReversedGraphics { get; set; } = true;
+    }
+
+    public abstract class BaseMeshEffect : UIBehaviour { }
+
+    public static class LayoutUtility
+    {
+        static float Property(RectTransform rect, Func<ILayoutElement, float> get, float fallback)
+        {
+            if (rect == null) return 0f;
+            float result = fallback;
+            int priority = int.MinValue;
+            foreach (var c in rect.GetComponents<ILayoutElement>())
+            {
+                if (c is Behaviour b && !b.isActiveAndEnabled) continue;
+                float v = get(c);
+                if (v < 0f) continue;
+                if (c.layoutPriority > priority) { result = v; priority = c.layoutPriority; }
+                else if (c.layoutPriority == priority && v > result) result = v;
+            }
+            return result;
+        }
+        public static float GetMinWidth(RectTransform rect) { return Property(rect, e => e.minWidth, 0f); }
+        public static float GetMinHeight(RectTransform rect) { return Property(rect, e => e.minHeight, 0f); }
+        public static float GetPreferredWidth(RectTransform rect) { return Math.Max(GetMinWidth(rect), Property(rect, e => e.preferredWidth, 0f)); }
+        public static float GetPreferredHeight(RectTransform rect) { return Math.Max(GetMinHeight(rect), Property(rect, e => e.preferredHeight, 0f)); }
+        public static float GetFlexibleWidth(RectTransform rect) { return Property(rect, e => e.flexibleWidth, 0f); }
+        public static float GetFlexibleHeight(RectTransform rect) { return Property(rect, e => e.flexibleHeight, 0f); }
+        public static float GetMinSize(RectTransform rect, int axis) { return axis == 0 ? GetMinWidth(rect) : GetMinHeight(rect); }
+        public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
+    }
+
+    // Layout is computed on request (preferred sizes) rather than by a rebuild pass; a rebuild applies content size fitters.
+    public static class LayoutRebuilder
+    {
+        public static void MarkLayoutForRebuild(RectTransform rect) { }
+        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
+        {
+            if (layoutRoot == null) return;
+            foreach (var f in layoutRoot.GetComponentsInChildren<ContentSizeFitter>(false).Reverse())
+            {
+                f.SetLayoutHorizontal();
+                f.SetLayoutVertical();
+            }
+        }
+    }
+}
