@@ -76,6 +76,24 @@ public class JSONObject
 
     public JSONObject GetField(string name) { return this[name]; }
 
+    // An object's string, number and boolean members as strings (other members left out); null for a non-object.
+    public Dictionary<string, string> ToDictionary()
+    {
+        if (type != Type.OBJECT) return null;
+        var result = new Dictionary<string, string>();
+        for (int k = 0; k < keys.Count; k++)
+        {
+            var v = list[k];
+            switch (v.type)
+            {
+                case Type.STRING: result[keys[k]] = v.str; break;
+                case Type.NUMBER: result[keys[k]] = v.n.ToString(System.Globalization.CultureInfo.InvariantCulture); break;
+                case Type.BOOL: result[keys[k]] = v.b ? "true" : "false"; break;
+            }
+        }
+        return result;
+    }
+
     public override string ToString()
     {
         switch (type)

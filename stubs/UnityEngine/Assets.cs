@@ -111,6 +111,8 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { props[name] = value; }
         public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetInt(string name, int value) { props[name] = (float)value; }
+        public void SetMatrix(string name, Matrix4x4 value) { props[name] = value; }
+        public Matrix4x4 GetMatrix(string name) { return props.TryGetValue(name, out var v) && v is Matrix4x4 m ? m : Matrix4x4.identity; }
     }
 
     public class AudioClip : Object

@@ -33,6 +33,8 @@ namespace UnityEngine
         // end-of-frame coroutines, then the destroys queued during the frame.
         public static void RunFrame()
         {
+            // While HTTP requests run, a frame also lets a little real time pass.
+            if (HttpExchange.AnyInFlight) System.Threading.Thread.Sleep(2);
             Time.Advance();
             SceneManagement.SceneManager.ProcessPending();
 

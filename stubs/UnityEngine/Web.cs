@@ -23,9 +23,14 @@ namespace UnityEngine
         internal string error;
         internal Dictionary<string, string> headers = new Dictionary<string, string>();
 
+        static int inFlight;
+        // Requests still running (frames wait a little for them rather than racing ahead).
+        internal static bool AnyInFlight { get { return System.Threading.Volatile.Read(ref inFlight) > 0; } }
+
         internal static HttpExchange Start(string method, string url, byte[] postData, IDictionary<string, string> headers, Action<HttpExchange> finished = null)
         {
             var x = new HttpExchange();
+            System.Threading.Interlocked.Increment(ref inFlight);
             Task.Run(async () =>
             {
                 try
@@ -62,6 +67,7 @@ namespace UnityEngine
                 x.progress = 1f;
                 finished?.Invoke(x);
                 x.done = true;
+                System.Threading.Interlocked.Decrement(ref inFlight);
             });
             return x;
         }
