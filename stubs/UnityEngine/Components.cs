@@ -178,6 +178,9 @@ namespace UnityEngine
             {
                 foreach (var go in EngineHost.LiveObjects())
                     if (go.activeInHierarchy && go.tag == "MainCamera" && go.GetComponentNoAdd(typeof(Camera)) is Camera c && c.enabled) return c;
+                // Placeholder scenes carry no tags: their first camera stands for the main one.
+                foreach (var go in EngineHost.LiveObjects())
+                    if (go.placeholder && go.activeInHierarchy && go.GetComponentNoAdd(typeof(Camera)) is Camera c && c.enabled) return c;
                 return null;
             }
         }

@@ -70,6 +70,7 @@ namespace UnityEngine
             destroyQueue.Clear();
             Coroutines.Clear();
             Time.Reset();
+            Screen.Reset();
             SceneManagement.SceneManager.Reset();
             QuitRequested = false;
             PlayerPrefs.Reload();

@@ -116,6 +116,8 @@ namespace UnityEngine
                 var c = go.GetComponentNoAdd(type);
                 if (c != null) return c;
             }
+            // A placeholder stands for content that would hold it: it adds one to itself.
+            if (placeholder && (includeInactive || activeInHierarchy)) return GetComponent(type);
             return null;
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }

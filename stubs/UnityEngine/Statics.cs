@@ -152,6 +152,7 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
+        internal static void Reset() { width = 1080; height = 1920; fullScreen = true; }
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             Screen.width = width;
