@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJNI): a device without the game's Java plugins; calls answer the type's default and do nothing.
+// Stand-in for UnityEngine's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJNI): a device without the game's Java plugins; calls answer the type's default and do nothing (a Java object answer is an inert AndroidJavaObject).
 using System;
 
 namespace UnityEngine
@@ -7,13 +7,20 @@ namespace UnityEngine
     {
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         internal readonly string className;
+        // The default answer of type T; for a Java object type, an inert object whose calls answer defaults too.
+        static T Answer<T>(string name)
+        {
+            if (typeof(T) == typeof(AndroidJavaClass)) return (T)(object)new AndroidJavaClass(name);
+            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(name);
+            return default(T);
+        }
         public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) { return default(T); }
+        public T Call<T>(string methodName, params object[] args) { return Answer<T>(methodName); }
         public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-        public T Get<T>(string fieldName) { return default(T); }
+        public T CallStatic<T>(string methodName, params object[] args) { return Answer<T>(methodName); }
+        public T Get<T>(string fieldName) { return Answer<T>(fieldName); }
         public void Set<T>(string fieldName, T val) { }
-        public T GetStatic<T>(string fieldName) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return Answer<T>(fieldName); }
         public void SetStatic<T>(string fieldName, T val) { }
         public IntPtr GetRawObject() { return IntPtr.Zero; }
         public void Dispose() { }
