@@ -212,6 +212,8 @@ namespace UnityEngine
         static void Fill(Component c, HashSet<Type> path, ref int budget)
         {
             var type = c.GetType();
+            // A placeholder Animation stands for one that holds its (blank) clip.
+            if (c is Animation anim && anim.clip == null) anim.clip = new AnimationClip { name = c.name };
             for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
             {
                 if (t.Assembly == typeof(Object).Assembly)
