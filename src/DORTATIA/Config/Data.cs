@@ -31,6 +31,21 @@ namespace DORTATIA.Config
     /// have been assigned. Only their setters change it.
     /// </summary>
     public Isset __isset;
+    [Serializable]
+    public struct Isset {
+      public bool androidBundles;
+      public bool bundlePaths;
+      public bool enemyFormations;
+      public bool heroPvpPowerDeprecated;
+      public bool iosBundles;
+      public bool localizationBundles;
+      public bool localizationPath;
+      public bool relicUnlockRanks;
+      public bool scrollUnlockRanks;
+      public bool storeInventoriesDeprecated;
+      public bool storeSettingsDeprecated;
+      public bool subscriptionOffersDeprecated;
+    }
 
     public Data()
     {

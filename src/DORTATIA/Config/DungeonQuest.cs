@@ -14,7 +14,7 @@ namespace DORTATIA.Config
   using Thrift.Protocol;
   using Thrift.Transport;
   #if UNITY_5_3_OR_NEWER
-  using UniLinq;
+  using System.Linq;
   using System;
   #elif !SILVERLIGHT
   #endif

@@ -1,4 +1,3 @@
-using CALRIVAN.ConfigData;
 using Thrift;
 using Thrift.Protocol;
 using Thrift.Transport;

@@ -31,7 +31,7 @@ namespace DORTATIA.Config
 		/// Leaves LocalizedDisplay, LocalizedDescription and GachaBoxRevealFXAssetId unset, so
 		/// their __isset flags stay false and Write omits them.
 		/// </summary>
-		public Hero(string heroId, LocalizedString display, LocalizedString description, string fxAssetId, string gachaRevealFXAssetId, int sequenceId, DORTATIA.AffinityID affinityId, int rarityId, List<int> heroTypeIds, int maxRarityId, string leaderSkillId, string activeSkillId, List<string> additionalSkillIds, int attackBase, double attackGrowth, int healthBase, double healthGrowth, int recoveryBase, double recoveryGrowth, string heroLevelCurveId, int sellBase, double sellGrowth, int feedXpBase, double feedXpGrowth, int affinityXpBase, double affinityXpGrowth, string sellCurrencyId, string fortunesFavorFusionConfig, bool hideInUi, string awakeningCurveId, int awakeningMaxLevel, List<string> awakeningAlternateHeroIds, string heroPvpTypeId, List<string> defenderSkillIds, List<string> counterSkillIds) : this() {
+		public Hero(string heroId, LocalizedString display, LocalizedString description, string fxAssetId, string gachaRevealFXAssetId, int sequenceId, DORTATIA.Config.AffinityID affinityId, int rarityId, List<int> heroTypeIds, int maxRarityId, string leaderSkillId, string activeSkillId, List<string> additionalSkillIds, int attackBase, double attackGrowth, int healthBase, double healthGrowth, int recoveryBase, double recoveryGrowth, string heroLevelCurveId, int sellBase, double sellGrowth, int feedXpBase, double feedXpGrowth, int affinityXpBase, double affinityXpGrowth, string sellCurrencyId, string fortunesFavorFusionConfig, bool hideInUi, string awakeningCurveId, int awakeningMaxLevel, List<string> awakeningAlternateHeroIds, string heroPvpTypeId, List<string> defenderSkillIds, List<string> counterSkillIds) : this() {
 			HeroId = heroId;
 			Display = display;
 			Description = description;
@@ -518,7 +518,7 @@ namespace DORTATIA.Config
 		public int SequenceId { get; set; }
 
 		[DataMemberAttribute(Index = 20)]
-		public DORTATIA.AffinityID AffinityId { get; set; }
+		public DORTATIA.Config.AffinityID AffinityId { get; set; }
 
 		[DataMemberAttribute(Index = 21)]
 		public int RarityId { get; set; }
@@ -752,7 +752,7 @@ namespace DORTATIA.Config
 						break;
 					case 20:
 						if (field.Type == TType.I32) {
-							AffinityId = (DORTATIA.AffinityID)iprot.ReadI32();
+							AffinityId = (DORTATIA.Config.AffinityID)iprot.ReadI32();
 							isset_affinityId = true;
 						} else {
 							TProtocolUtil.Skip(iprot, field.Type);

@@ -3,7 +3,7 @@ using System;
 			using Thrift;
 			using Thrift.Protocol;
 			using Thrift.Transport;
-			using UniLinq;
+			using System.Linq;
 
             namespace DORTATIA.Config
             {

@@ -20,7 +20,7 @@ public class SkillTrigger : TAbstractBase, TBase
   private ComparisonType _compare;
   private List<Expression> _operands;
   private double _value;
-  private global::AffinityID _affinity;
+  private DORTATIA.Config.AffinityID _affinity;
   private int _hero;
   private string _condition;
   private string _mission;
@@ -74,7 +74,7 @@ public class SkillTrigger : TAbstractBase, TBase
   }
 
   [DataMember(Index = 9)]
-  public global::AffinityID Affinity {
+  public DORTATIA.Config.AffinityID Affinity {
     get {
       return _affinity;
     }
@@ -246,7 +246,7 @@ public class SkillTrigger : TAbstractBase, TBase
           break;
         case 9:
           if (field.Type == TType.I32) {
-            Affinity = (global::AffinityID)iprot.ReadI32();
+            Affinity = (DORTATIA.Config.AffinityID)iprot.ReadI32();
           } else { 
             TProtocolUtil.Skip(iprot, field.Type);
           }

@@ -1,4 +1,3 @@
-using AOT;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -7,7 +7,6 @@ using DORTATIA.Profile;
 using DORTATIA.Protocol.POW;
 using Thrift.Collections;
 using DORTATIA.Protocol.Battle;
-using HighlandEngine.Resources;
 
 namespace DORTATIA.Protocol.GuildWar {
 

@@ -6,7 +6,6 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
-using Log=GameFramework.Debugger;
 using UnityEngine;
 using DORTATIA.Profile;
 

@@ -7,13 +7,12 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
-using Log=GameFramework.Debugger;
 using UnityEngine;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Battle;
-using DORTATIA.Protocol.Bl;
 using DORTATIA.Protocol.POW;
+using Relic = DORTATIA.Profile.Relic;
 
 namespace DORTATIA.Protocol.Pvp
 {

@@ -1,0 +1,41 @@
+namespace DORTATIA.Config {
+    /// <summary>
+    /// What makes an enemy skill fire.
+    /// </summary>
+    public enum EnemySkillTriggerType {
+        Always,
+        Random,
+        UI,
+        Mission,
+        Match,
+        GemCount,
+        OnEvent,
+        OnCompare,
+        OnInstance,
+        EggHatch,
+        TurnEnd,
+        PlayerTurnBegin,
+        PlayerDamaged,
+        PlayerHeal,
+        SelfBirth,
+        SelfAttack,
+        SelfDamaged,
+        SelfDeath,
+        EnemyDamaged,
+        EnemyDeath,
+        EnemyExists,
+        EnemySkill,
+        EnemySkillActivated,
+        EnemyCountLess,
+        EnemyCountGreaterEqual,
+        HeroExists,
+        HeroSkill,
+        HeroSkillActivated,
+        HealthPercentLess,
+        TurnCountLess,
+        TurnCountGreaterEqual,
+        IfEnemySkill,
+        IfHeroSkill,
+        IfStatus,
+    }
+}

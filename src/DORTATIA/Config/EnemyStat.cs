@@ -1,0 +1,8 @@
+namespace DORTATIA.Config {
+    /// <summary>
+    /// A stat of an enemy that a skill can modify.
+    /// </summary>
+    public enum EnemyStat {
+        ATK = 0,
+    }
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace DORTATIA.Config
+{
+  /// <summary>
+  /// A quest: an ordered run of missions.
+  /// </summary>
+  [Serializable]
+  public partial class Quest : IConfigSetup, TAbstractBase, TBase
+  {
+    private LocalizedString _display;
+    private int _displayOrder;
+    private List<string> _missionIds;
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset {
+      public bool display;
+      public bool displayOrder;
+      public bool missionIds;
+    }
+
+    public Quest() {
+    }
+
+    [DataMember(Index = 1)]
+    public string QuestId { get; set; }
+
+    [DataMember(Index = 2)]
+    public LocalizedString Display {
+      get {
+        return _display;
+      }
+      set {
+        __isset.display = true;
+        this._display = value;
+      }
+    }
+
+    [DataMember(Index = 3)]
+    public int DisplayOrder {
+      get {
+        return _displayOrder;
+      }
+      set {
+        __isset.displayOrder = true;
+        this._displayOrder = value;
+      }
+    }
+
+    [DataMember(Index = 4)]
+    public List<string> MissionIds {
+      get {
+        return _missionIds;
+      }
+      set {
+        __isset.missionIds = true;
+        this._missionIds = value;
+      }
+    }
+
+    public void Read (TProtocol iprot)
+    {
+      bool isset_questId = false;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        TField field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.String) {
+              QuestId = iprot.ReadString();
+              isset_questId = true;
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == TType.Struct) {
+              Display = new LocalizedString();
+              Display.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == TType.I32) {
+              DisplayOrder = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == TType.List) {
+              {
+                MissionIds = new List<string>();
+                TList _list1 = iprot.ReadListBegin();
+                for( int _i2 = 0; _i2 < _list1.Count; ++_i2)
+                {
+                  string _elem3;
+                  _elem3 = iprot.ReadString();
+                  MissionIds.Add(_elem3);
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+      if (!isset_questId)
+        throw new TProtocolException(TProtocolException.INVALID_DATA);
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("Quest");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      field.Name = "questId";
+      field.Type = TType.String;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteString(QuestId);
+      oprot.WriteFieldEnd();
+      if (Display != null && __isset.display) {
+        field.Name = "display";
+        field.Type = TType.Struct;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        Display.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.displayOrder) {
+        field.Name = "displayOrder";
+        field.Type = TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DisplayOrder);
+        oprot.WriteFieldEnd();
+      }
+      if (MissionIds != null && __isset.missionIds) {
+        field.Name = "missionIds";
+        field.Type = TType.List;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new TList(TType.String, MissionIds.Count));
+          foreach (string _iter4 in MissionIds)
+          {
+            oprot.WriteString(_iter4);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      StringBuilder __sb = new StringBuilder("Quest(");
+      __sb.Append(", QuestId: ");
+      __sb.Append(QuestId);
+      if (Display != null && __isset.display) {
+        __sb.Append(", Display: ");
+        __sb.Append(Display == null ? "<null>" : Display.ToString());
+      }
+      if (__isset.displayOrder) {
+        __sb.Append(", DisplayOrder: ");
+        __sb.Append(DisplayOrder);
+      }
+      if (MissionIds != null && __isset.missionIds) {
+        __sb.Append(", MissionIds: ");
+        __sb.Append(MissionIds);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+    /// <summary>
+    /// Resolved in Setup from MissionIds, in that order; never written by Write.
+    /// </summary>
+    public List<Mission> Missions { get; private set; }
+
+    public void Setup(Data data) {
+      Missions = new List<Mission>();
+      if (MissionIds != null) {
+        foreach (var missionId in MissionIds) {
+          Missions.Add(data.Missions[missionId]);
+        }
+      }
+    }
+
+  }
+}
