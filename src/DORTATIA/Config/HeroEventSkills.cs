@@ -323,9 +323,17 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// The event skills refer to their skills by id only.
+    /// Resolved in Setup from SkillIds, in that order; never written by Write.
     /// </summary>
+    public List<Skill> Skills { get; private set; }
+
     public void Setup(Data data) {
+      Skills = new List<Skill>();
+      if (SkillIds != null) {
+        foreach (var skillId in SkillIds) {
+          Skills.Add(data.Skills[skillId]);
+        }
+      }
     }
 
   }

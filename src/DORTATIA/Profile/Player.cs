@@ -2536,5 +2536,12 @@ namespace DORTATIA.Profile
       RelicsList = new List<Relic>(relics.Values);
     }
 
+    /// <summary>
+    /// Team slots are sent as id lists in which an empty slot is an empty (or null) id.
+    /// </summary>
+    public static bool IsStringValueEmpty(string value) {
+      return string.IsNullOrEmpty(value);
+    }
+
   }
 }
