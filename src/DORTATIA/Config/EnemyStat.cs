@@ -1,8 +1,8 @@
 namespace DORTATIA.Config {
     /// <summary>
-    /// A stat of an enemy that a skill can modify.
+    /// Enemy stats that skills modify.
     /// </summary>
     public enum EnemyStat {
-        ATK = 0,
+        ATK,
     }
 }

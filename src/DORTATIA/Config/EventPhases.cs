@@ -1,15 +1,15 @@
 namespace DORTATIA.Config {
-    /// <summary>
-    /// Which phases of an event something takes part in. The combined values are the unions of the
-    /// single phases: PreviewMain = Preview | Main, PreviewMainRecap = Preview | Main | Recap.
-    /// </summary>
-    public enum EventPhases {
-        None = 0,
-        Preview = 1,
-        Main = 2,
-        PreviewMain = 3,
-        Recap = 4,
-        MainRecap = 6,
-        PreviewMainRecap = 7,
-    }
+	/// <summary>
+	/// The span of an event's phases in which a config entry is live. None is 0, so an unset value
+	/// means no phase at all.
+	/// </summary>
+	public enum EventPhases {
+		None = 0,
+		Preview = 1,
+		PreviewMain = 2,
+		PreviewMainRecap = 3,
+		Main = 4,
+		MainRecap = 5,
+		Recap = 6,
+	}
 }

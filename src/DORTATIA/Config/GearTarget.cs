@@ -1,78 +1,69 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using Thrift;
-using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
 
 namespace DORTATIA.Config
 {
   /// <summary>
-  /// Which heroes gear applies to: all, one hero type, or one affinity.
+  /// Which heroes a piece of gear (a relic or a scroll) may go on: all heroes, those of one
+  /// affinity, or those of one hero type. Skills with InheritApplyHero take this filter instead
+  /// of their own (Skill.CanApplyToHero).
   /// </summary>
   [Serializable]
-  public partial class GearTarget : IConfigSetup, TAbstractBase, TBase
+  public class GearTarget : TAbstractBase, TBase, IConfigSetup
   {
-    private GearTargetType _type;
-    private int _heroTypeId;
-    private AffinityID _affinityId;
-
-    public Isset __isset;
-    [Serializable]
-    public struct Isset {
-      public bool type;
-      public bool heroTypeId;
-      public bool affinityId;
+    public GearTarget()
+    {
     }
 
-    public GearTarget() {
+    public GearTarget(string gearTargetId, GearTargetType type, AffinityID affinityId, int heroTypeId) : this()
+    {
+      this.GearTargetId = gearTargetId;
+      this.Type = type;
+      this.AffinityId = affinityId;
+      this.HeroTypeId = heroTypeId;
     }
 
     [DataMember(Index = 1)]
     public string GearTargetId { get; set; }
 
     [DataMember(Index = 2)]
-    public GearTargetType Type {
-      get {
-        return _type;
-      }
-      set {
-        __isset.type = true;
-        this._type = value;
-      }
-    }
+    public GearTargetType Type { get; set; }
 
+    /// <summary>
+    /// Read only when Type is Affinity; Neutral lets every affinity through.
+    /// </summary>
     [DataMember(Index = 3)]
-    public int HeroTypeId {
-      get {
-        return _heroTypeId;
-      }
-      set {
-        __isset.heroTypeId = true;
-        this._heroTypeId = value;
-      }
-    }
+    public AffinityID AffinityId { get; set; }
 
+    /// <summary>
+    /// Read only when Type is HeroType; 0 lets every hero type through.
+    /// </summary>
     [DataMember(Index = 4)]
-    public AffinityID AffinityId {
-      get {
-        return _affinityId;
-      }
-      set {
-        __isset.affinityId = true;
-        this._affinityId = value;
-      }
+    public int HeroTypeId { get; set; }
+
+    /// <summary>
+    /// A gear target refers to no other entry, so there is nothing to link.
+    /// </summary>
+    public void Setup(Data data)
+    {
     }
 
+    /// <summary>
+    /// GearTargetId and Type are required; the affinity and hero type default to 0.
+    /// </summary>
     public void Read (TProtocol iprot)
     {
       bool isset_gearTargetId = false;
+      bool isset_type = false;
+      TField field;
       iprot.ReadStructBegin();
       while (true)
       {
-        TField field = iprot.ReadFieldBegin();
-        if (field.Type == TType.Stop) { 
+        field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) {
           break;
         }
         switch (field.ID)
@@ -81,32 +72,33 @@ namespace DORTATIA.Config
             if (field.Type == TType.String) {
               GearTargetId = iprot.ReadString();
               isset_gearTargetId = true;
-            } else { 
+            } else {
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
           case 2:
             if (field.Type == TType.I32) {
               Type = (GearTargetType)iprot.ReadI32();
-            } else { 
+              isset_type = true;
+            } else {
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
           case 3:
             if (field.Type == TType.I32) {
-              HeroTypeId = iprot.ReadI32();
-            } else { 
+              AffinityId = (AffinityID)iprot.ReadI32();
+            } else {
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
           case 4:
             if (field.Type == TType.I32) {
-              AffinityId = (AffinityID)iprot.ReadI32();
-            } else { 
+              HeroTypeId = iprot.ReadI32();
+            } else {
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
-          default: 
+          default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
         }
@@ -114,6 +106,8 @@ namespace DORTATIA.Config
       }
       iprot.ReadStructEnd();
       if (!isset_gearTargetId)
+        throw new TProtocolException(TProtocolException.INVALID_DATA);
+      if (!isset_type)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
     }
 
@@ -127,59 +121,40 @@ namespace DORTATIA.Config
       oprot.WriteFieldBegin(field);
       oprot.WriteString(GearTargetId);
       oprot.WriteFieldEnd();
-      if (__isset.type) {
-        field.Name = "type";
-        field.Type = TType.I32;
-        field.ID = 2;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteI32((int)Type);
-        oprot.WriteFieldEnd();
-      }
-      if (__isset.heroTypeId) {
-        field.Name = "heroTypeId";
-        field.Type = TType.I32;
-        field.ID = 3;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteI32(HeroTypeId);
-        oprot.WriteFieldEnd();
-      }
-      if (__isset.affinityId) {
-        field.Name = "affinityId";
-        field.Type = TType.I32;
-        field.ID = 4;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteI32((int)AffinityId);
-        oprot.WriteFieldEnd();
-      }
+      field.Name = "type";
+      field.Type = TType.I32;
+      field.ID = 2;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32((int)Type);
+      oprot.WriteFieldEnd();
+      field.Name = "affinityId";
+      field.Type = TType.I32;
+      field.ID = 3;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32((int)AffinityId);
+      oprot.WriteFieldEnd();
+      field.Name = "heroTypeId";
+      field.Type = TType.I32;
+      field.ID = 4;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32(HeroTypeId);
+      oprot.WriteFieldEnd();
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       StringBuilder __sb = new StringBuilder("GearTarget(");
-      __sb.Append(", GearTargetId: ");
+      __sb.Append("GearTargetId: ");
       __sb.Append(GearTargetId);
-      if (__isset.type) {
-        __sb.Append(", Type: ");
-        __sb.Append(Type);
-      }
-      if (__isset.heroTypeId) {
-        __sb.Append(", HeroTypeId: ");
-        __sb.Append(HeroTypeId);
-      }
-      if (__isset.affinityId) {
-        __sb.Append(", AffinityId: ");
-        __sb.Append(AffinityId);
-      }
+      __sb.Append(", Type: ");
+      __sb.Append(Type);
+      __sb.Append(", AffinityId: ");
+      __sb.Append(AffinityId);
+      __sb.Append(", HeroTypeId: ");
+      __sb.Append(HeroTypeId);
       __sb.Append(")");
       return __sb.ToString();
     }
-
-    /// <summary>
-    /// A gear target refers to no other entry.
-    /// </summary>
-    public void Setup(Data data) {
-    }
-
   }
 }

@@ -1,11 +1,15 @@
 namespace DORTATIA.Protocol.POW {
     /// <summary>
-    /// The kind of one entry in a battle's event log.
+    /// The kinds of proof-of-work ledger events. A battle records only the kinds in its set (the
+    /// mission response's, or the fixed raid boss set).
     /// </summary>
     public enum EventType {
+        Unknown,
         TurnBegin,
         TurnEnd,
         NewWave,
+        PlayerSkillActivation,
+        EnemySkillActivation,
         MatchList,
         GemStatusEffect,
         TileStatusEffect,
@@ -13,11 +17,10 @@ namespace DORTATIA.Protocol.POW {
         EnemyAttack,
         TeamHealthChange,
         EnemyHealthChange,
-        PlayerSkillActivation,
-        EnemySkillActivation,
         PlayerDeath,
         PlayerInvestedContinue,
         GameOver,
         AppEvent,
+        EmitStat
     }
 }
