@@ -452,7 +452,7 @@ namespace DORTATIA.Config
 		/// </summary>
 		public bool Evaluate(ExpressionContext ctx, Battle battle, BattleEnemySkill skill,
 			EnemySkillTriggerType skillEvent = EnemySkillTriggerType.Always, double value = 0,
-		              AffinityID affinity = AffinityID.Neutral, string eventname = "", IExpressionContextProvider vs = null)
+		              AffinityID affinity = AffinityID.Clear, string eventname = "", IExpressionContextProvider vs = null)
 		{
 			foreach (var st in SkillTriggers)
 			{
@@ -569,7 +569,7 @@ namespace DORTATIA.Config
 						// A Neutral skill affinity accepts a match of any affinity. A value of 0
 						// skips the size check. Otherwise the match must reach st.Value truncated
 						// to int: Value 4 rejects 3 and accepts 4 or 5.
-						if (skill.GetSkillAffinity(st.Affinity) != AffinityID.Neutral
+						if (skill.GetSkillAffinity(st.Affinity) != AffinityID.Clear
 							&& skill.GetSkillAffinity(st.Affinity) != affinity)
 							return false;
 						if ((int)value != 0 && (int)value < (int)st.Value)
@@ -676,7 +676,7 @@ namespace DORTATIA.Config
 		{
 			if (gearTarget.Type == GearTargetType.Affinity)
 			{
-				if (gearTarget.AffinityId != AffinityID.Neutral
+				if (gearTarget.AffinityId != AffinityID.Clear
 					&& gearTarget.AffinityId != enemy.AffinityId)
 					return false;
 			}
@@ -696,7 +696,7 @@ namespace DORTATIA.Config
 		{
 			if (gearTarget.Type == GearTargetType.Affinity)
 			{
-				if (gearTarget.AffinityId != AffinityID.Neutral
+				if (gearTarget.AffinityId != AffinityID.Clear
 					&& gearTarget.AffinityId != configHero.AffinityId)
 					return false;
 			}

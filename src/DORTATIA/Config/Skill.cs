@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using Thrift.Protocol;
 using Thrift.Transport;
 using UnityEngine;
-using Util = DORTATIA.Util;
 
 namespace DORTATIA.Config
 {
@@ -521,7 +520,7 @@ namespace DORTATIA.Config
             break;
           case SkillTriggerType.Match:
             // A Neutral trigger affinity accepts a match of any affinity.
-            if (skill.GetSkillAffinity(trigger.Affinity) != AffinityID.Neutral && skill.GetSkillAffinity(trigger.Affinity) != affinity) return false;
+            if (skill.GetSkillAffinity(trigger.Affinity) != AffinityID.Clear && skill.GetSkillAffinity(trigger.Affinity) != affinity) return false;
             // A value of 0 skips the minimum-size check. Both sides are truncated: trigger Value 4
             // with value 3.9 fails, and value 0 passes.
             if ((int)value != 0 && (int)value < (int)trigger.Value) return false;
@@ -597,7 +596,7 @@ namespace DORTATIA.Config
     public bool CanApplyToHero(Hero hero, bool targetSelf, GearTarget gearTarget = null){
       if (InheritApplyHero && gearTarget != null) {
         // Use Gear Target
-        if(gearTarget.Type == GearTargetType.Affinity && gearTarget.AffinityId != AffinityID.Neutral && gearTarget.AffinityId != hero.AffinityId) {
+        if(gearTarget.Type == GearTargetType.Affinity && gearTarget.AffinityId != AffinityID.Clear && gearTarget.AffinityId != hero.AffinityId) {
           return false;
         } else if(gearTarget.Type == GearTargetType.HeroType && gearTarget.HeroTypeId != 0 && !hero.HeroTypeIdsSet.Contains(gearTarget.HeroTypeId)) {
           return false;

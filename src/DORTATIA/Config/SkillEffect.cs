@@ -62,7 +62,7 @@ namespace DORTATIA.Config
       public bool skill;
       public bool skillids;
       public bool withTypes;
-      public bool event;
+      public bool @event;
       public bool icon;
       public bool sprite;
       public bool statusIcon;
@@ -245,7 +245,7 @@ namespace DORTATIA.Config
         return _event;
       }
       set {
-        __isset.event = true;
+        __isset.@event = true;
         this._event = value;
       }
     }
@@ -821,7 +821,7 @@ namespace DORTATIA.Config
         }
         oprot.WriteFieldEnd();
       }
-      if (Event != null && __isset.event) {
+      if (Event != null && __isset.@event) {
         field.Name = "event";
         field.Type = TType.String;
         field.ID = 16;
@@ -1005,7 +1005,7 @@ namespace DORTATIA.Config
         __sb.Append(", WithTypes: ");
         __sb.Append(WithTypes);
       }
-      if (Event != null && __isset.event) {
+      if (Event != null && __isset.@event) {
         __sb.Append(", Event: ");
         __sb.Append(Event);
       }
