@@ -15,11 +15,13 @@ namespace DORTATIA.Profile
   public partial class Hero : TAbstractBase, TBase
   {
     private int _awakeningLevel;
+    private bool _isNew;
 
     public Isset __isset;
     [Serializable]
     public struct Isset {
       public bool awakeningLevel;
+      public bool isNew;
     }
 
     public Hero() {
@@ -45,6 +47,17 @@ namespace DORTATIA.Profile
       set {
         __isset.awakeningLevel = true;
         this._awakeningLevel = value;
+      }
+    }
+
+    [DataMember(Index = 6)]
+    public bool IsNew {
+      get {
+        return _isNew;
+      }
+      set {
+        __isset.isNew = true;
+        this._isNew = value;
       }
     }
 
@@ -102,6 +115,13 @@ namespace DORTATIA.Profile
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 6:
+            if (field.Type == TType.Bool) {
+              IsNew = iprot.ReadBool();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -155,6 +175,14 @@ namespace DORTATIA.Profile
         oprot.WriteI32(AwakeningLevel);
         oprot.WriteFieldEnd();
       }
+      if (__isset.isNew) {
+        field.Name = "isNew";
+        field.Type = TType.Bool;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(IsNew);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -172,6 +200,10 @@ namespace DORTATIA.Profile
       if (__isset.awakeningLevel) {
         __sb.Append(", AwakeningLevel: ");
         __sb.Append(AwakeningLevel);
+      }
+      if (__isset.isNew) {
+        __sb.Append(", IsNew: ");
+        __sb.Append(IsNew);
       }
       __sb.Append(")");
       return __sb.ToString();

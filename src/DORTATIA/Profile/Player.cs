@@ -2543,5 +2543,73 @@ namespace DORTATIA.Profile
       return string.IsNullOrEmpty(value);
     }
 
+    /// <summary>
+    /// How many owned heroes the server still marks as new; recounted by UpdateNewHeroesCount.
+    /// </summary>
+    public int NewHeroesCount { get; private set; }
+
+    public void UpdateNewHeroesCount() {
+      int count = 0;
+      if (Heroes != null) {
+        foreach (var hero in Heroes.Values) {
+          if (hero.IsNew) {
+            count++;
+          }
+        }
+      }
+      NewHeroesCount = count;
+    }
+
+    /// <summary>
+    /// Raised by OffersUpdated, after an update that may change which offers are available.
+    /// </summary>
+    public event Action<bool> OnOffersUpdated;
+
+    public void OffersUpdated(bool fromPurchase) {
+      if (OnOffersUpdated != null) {
+        OnOffersUpdated(fromPurchase);
+      }
+    }
+
+    /// <summary>
+    /// Guild chat arrives a page at a time: messages in the update are added to those already held
+    /// (a message already held, by ClientGuid, is not added twice) and kept in CreateTime order.
+    /// </summary>
+    public void UpdateGuildChatMessages(Player update) {
+      if (update.GuildChatMessages == null || ReferenceEquals(update, this)) {
+        return;
+      }
+      if (GuildChatMessages == null) {
+        GuildChatMessages = new List<GuildChatMessage>();
+      }
+      var held = new HashSet<string>();
+      foreach (var message in GuildChatMessages) {
+        held.Add(message.ClientGuid);
+      }
+      foreach (var message in update.GuildChatMessages) {
+        if (held.Add(message.ClientGuid)) {
+          GuildChatMessages.Add(message);
+        }
+      }
+      GuildChatMessages.Sort((a, b) => a.CreateTime.Unix.CompareTo(b.CreateTime.Unix));
+    }
+
+    /// <summary>
+    /// What other players see of this player.
+    /// </summary>
+    public SocialBasicInfo GetSocialBasicInfo() {
+      var info = new SocialBasicInfo();
+      info.GamerId = BasicInfo.GamerId;
+      info.Display = BasicInfo.Display;
+      info.LastActivity = BasicInfo.LastActivity;
+      if (Stats != null) {
+        info.Level = Stats.Level;
+      }
+      if (GuildBasicInfo != null) {
+        info.GuildBasicInfo = GuildBasicInfo;
+      }
+      return info;
+    }
+
   }
 }
