@@ -6,6 +6,7 @@ using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
 using DORTATIA.Config;
+using DORTATIA.Protocol.Leaderboard;
 
 namespace DORTATIA.Profile
 {
@@ -22,6 +23,7 @@ namespace DORTATIA.Profile
     private bool _seasonResultsViewed;
     private DateTimeUTC _expectedNextMatchTime;
     private GuildWarInfo _previousGuildWarInfo;
+    private Dictionary<int, GuildLeaderboardPositionInfo> _positions;
 
     public Isset __isset;
     [Serializable]
@@ -33,6 +35,7 @@ namespace DORTATIA.Profile
       public bool seasonResultsViewed;
       public bool expectedNextMatchTime;
       public bool previousGuildWarInfo;
+      public bool positions;
     }
 
     public GuildWarInfo() {
@@ -118,6 +121,17 @@ namespace DORTATIA.Profile
       }
     }
 
+    [DataMember(Index = 9)]
+    public Dictionary<int, GuildLeaderboardPositionInfo> Positions {
+      get {
+        return _positions;
+      }
+      set {
+        __isset.positions = true;
+        this._positions = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_activityId = false;
@@ -186,6 +200,26 @@ namespace DORTATIA.Profile
             if (field.Type == TType.Struct) {
               PreviousGuildWarInfo = new GuildWarInfo();
               PreviousGuildWarInfo.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 9:
+            if (field.Type == TType.Map) {
+              {
+                Positions = new Dictionary<int, GuildLeaderboardPositionInfo>();
+                TMap _map1 = iprot.ReadMapBegin();
+                for( int _i2 = 0; _i2 < _map1.Count; ++_i2)
+                {
+                  int _key3;
+                  GuildLeaderboardPositionInfo _val4;
+                  _key3 = iprot.ReadI32();
+                  _val4 = new GuildLeaderboardPositionInfo();
+                  _val4.Read(iprot);
+                  Positions[_key3] = _val4;
+                }
+                iprot.ReadMapEnd();
+              }
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -267,6 +301,22 @@ namespace DORTATIA.Profile
         PreviousGuildWarInfo.Write(oprot);
         oprot.WriteFieldEnd();
       }
+      if (Positions != null && __isset.positions) {
+        field.Name = "positions";
+        field.Type = TType.Map;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Positions.Count));
+          foreach (int _iter5 in Positions.Keys)
+          {
+            oprot.WriteI32(_iter5);
+            Positions[_iter5].Write(oprot);
+          }
+          oprot.WriteMapEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -302,6 +352,10 @@ namespace DORTATIA.Profile
       if (PreviousGuildWarInfo != null && __isset.previousGuildWarInfo) {
         __sb.Append(", PreviousGuildWarInfo: ");
         __sb.Append(PreviousGuildWarInfo == null ? "<null>" : PreviousGuildWarInfo.ToString());
+      }
+      if (Positions != null && __isset.positions) {
+        __sb.Append(", Positions: ");
+        __sb.Append(Positions);
       }
       __sb.Append(")");
       return __sb.ToString();
