@@ -14,7 +14,9 @@ namespace DORTATIA
     /// <summary>
     /// The game's link to its server. Each request is a POST to LocalConfig.ServerUrl + url whose
     /// body is the payload in the tiny protocol; the answer is the response struct (HTTP 200) or an
-    /// Error (HTTP 400). Requests are queued and sent one at a time, in the order queued.
+    /// Error (HTTP 400). Requests are queued and sent one at a time, in the order queued. An answer
+    /// that changed the profile carries the changed fields as a Player in the X-Profile-Update
+    /// header (base64 of the tiny protocol), merged before the response is done.
     /// </summary>
     public class ThriftServer : Singleton<ThriftServer>
     {
@@ -32,6 +34,7 @@ namespace DORTATIA
         public static int requestAttempts = 4;
 
         public const string sessionTokenHeader = "X-Session-Token";
+        public const string profileUpdateHeader = "X-Profile-Update";
         private const float defaultTimeout = 15f;
         private const float retryDelay = 1f;
         private const string gameId = "wom";
@@ -213,7 +216,12 @@ namespace DORTATIA
                 else if (www.error == null)
                 {
                     byte[] bytes = www.bytes;
+                    string profileUpdate = ResponseHeader(www, profileUpdateHeader);
                     NetworkStatusManager.instance.DisposeWWW(www);
+                    if (profileUpdate != null)
+                    {
+                        ProfileManager.instance.ApplyUpdate(Deserialize<DORTATIA.Profile.Player>(Convert.FromBase64String(profileUpdate)));
+                    }
                     queued.succeeded(bytes);
                     yield break;
                 }
@@ -234,6 +242,18 @@ namespace DORTATIA
             }
 
             queued.failed(failure);
+        }
+
+        private static string ResponseHeader(WWW www, string name)
+        {
+            foreach (var header in www.responseHeaders)
+            {
+                if (string.Equals(header.Key, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return header.Value;
+                }
+            }
+            return null;
         }
 
         private static void Trace(Request request, int attempt)
