@@ -1,3 +1,8 @@
+using System.Collections;
+using UnityEngine;
+using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
+using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
+
 namespace DORTATIA
 {
     /// <summary>
@@ -6,11 +11,83 @@ namespace DORTATIA
     /// </summary>
     public class ChromeManager : Singleton<ChromeManager>
     {
+        /// <summary>
+        /// The scene holding the chrome; its root is the ChromeController.
+        /// </summary>
+        private const string CHROME_SCENE = "Chrome";
+
         public bool isInitialized { get; private set; }
 
-        private void Start()
+        /// <summary>
+        /// The chrome scene's root; null until the scene has loaded.
+        /// </summary>
+        public ChromeController chrome { get; private set; }
+
+        public NavigationBar NavigationBar
         {
+            get { return chrome.navigationBar; }
+        }
+
+        /// <summary>
+        /// Loads the chrome scene; start-up goes on once the load is done.
+        /// </summary>
+        private IEnumerator Start()
+        {
+            yield return UnitySceneManager.LoadSceneAsync(CHROME_SCENE, LoadSceneMode.Additive);
             isInitialized = true;
+        }
+
+        /// <summary>
+        /// Called by the chrome scene's controller as it loads; the chrome then stays across scenes.
+        /// </summary>
+        public void RegisterChrome(ChromeController chromeController)
+        {
+            chrome = chromeController;
+            DontDestroyOnLoad(chromeController.gameObject);
+        }
+
+        /// <summary>
+        /// The navigation bar set to the layout (None hides it), for the screen named by context.
+        /// </summary>
+        public NavigationBar NavigationBarForLayout(NavigationBarLayout layout, string context)
+        {
+            chrome.navigationBar.SetLayout(layout, context);
+            return chrome.navigationBar;
+        }
+
+        /// <summary>
+        /// Shows the spinner once delay seconds have passed, until SpinnerDone gets the request back.
+        /// </summary>
+        public WaitSpinner.Request RequestSpinner(float delay = 0f, string title = null)
+        {
+            return chrome.waitSpinner.AddRequest(delay, title);
+        }
+
+        public void SpinnerDone(WaitSpinner.Request request)
+        {
+            chrome.waitSpinner.RemoveRequest(request);
+        }
+
+        /// <summary>
+        /// Drops every spinner request.
+        /// </summary>
+        public void ClearSpinner()
+        {
+            chrome.waitSpinner.Clear();
+        }
+
+        /// <summary>
+        /// Shows the spinner while the coroutine runs.
+        /// </summary>
+        public void SpinnerWaitForCoroutine(Coroutine coroutine, float delay, string title)
+        {
+            StartCoroutine(SpinnerWaitForCoroutineCR(coroutine, RequestSpinner(delay, title)));
+        }
+
+        private IEnumerator SpinnerWaitForCoroutineCR(Coroutine coroutine, WaitSpinner.Request request)
+        {
+            yield return coroutine;
+            SpinnerDone(request);
         }
     }
 }
