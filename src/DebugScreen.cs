@@ -6,13 +6,11 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Debug;
-using DORTATIA.Protocol.MS;
 using DORTATIA.Protocol;
-using Request = ThriftServer.Request;
+using Request = DORTATIA.ThriftServer.Request;
 using DORTATIA.Protocol.IAP;
 using TMPro;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 using Thrift.Protocol;
 
 public class DebugScreen : SceneController<DebugSceneModel>
@@ -69,7 +67,7 @@ public class DebugScreen : SceneController<DebugSceneModel>
 
     public override IEnumerator SetupLayout()
     {
-        Singleton<DORTATIA.NWAudioManager>.instance.PlayNonBattleMusic(false);
+        Singleton<NWAudioManager>.instance.PlayNonBattleMusic(false);
         var nav = Singleton<ChromeManager>.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
         nav.SetupNavigationItems(OnBackButtonPressed, "DEBUG");
         nav.titleText.text = "DEBUG";
