@@ -32,22 +32,6 @@ namespace DORTATIA.Config
     /// </summary>
     public Isset __isset;
 
-    [Serializable]
-    public struct Isset {
-      public bool bundlePaths;
-      public bool iosBundles;
-      public bool androidBundles;
-      public bool enemyFormations;
-      public bool storeInventoriesDeprecated;
-      public bool subscriptionOffersDeprecated;
-      public bool storeSettingsDeprecated;
-      public bool localizationBundles;
-      public bool localizationPath;
-      public bool relicUnlockRanks;
-      public bool scrollUnlockRanks;
-      public bool heroPvpPowerDeprecated;
-    }
-
     public Data()
     {
     }
