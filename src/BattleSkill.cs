@@ -62,12 +62,12 @@ public class BattleHeroSkill : AbstractSkill
     }
     public override string OwnerDisplay {
         get {
-            return owner.profileHero.ConfigHero.Display;
+            return owner.isProxy ? string.Empty : (string)owner.profileHero.ConfigHero.Display;
         }
     }
     public override DORTATIA.Config.AffinityID OwnerAffinity {
         get {
-            return owner.profileHero.ConfigHero.AffinityId;
+            return owner.isProxy ? DORTATIA.Config.AffinityID.Clear : owner.profileHero.ConfigHero.AffinityId;
         }
     }
     public bool resetsOnWaveClear {
@@ -83,7 +83,7 @@ public class BattleHeroSkill : AbstractSkill
     /// order, ahead of all other actions. For example, [Heal, PickA, Shuffle, PickB] becomes
     /// [PickA, PickB, Heal, Shuffle], so gems are picked before the actions that may use them.
     /// </summary>
-    public List<ConsumableBoardMechanic> GetBoardActivations()
+    public override List<ConsumableBoardMechanic> GetBoardActivations()
     {
         // Because this is a copy, an index into the returned list can differ from the index
         // RemoveBoardActivation expects, which refers to the stored list.
@@ -153,7 +153,7 @@ public class BattleHeroSkill : AbstractSkill
         set;
     }
     /// <summary>
-    /// float.MinValue for pow is the marker for using the configured Power. eturns is a lower bound
+    /// double.MinValue for pow is the marker for using the configured Power. eturns is a lower bound
     /// on the active duration that the effects can only raise.
     /// </summary>
     public BattleHeroSkill(DORTATIA.Config.Skill pskill, BattleTeamHero who, double pow = double.MinValue, int eturns = 1)
