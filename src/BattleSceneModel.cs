@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+using DORTATIA.Protocol;
+using DORTATIA.Protocol.RB;
+using Thrift.Protocol;
+
+/// <summary>
+/// What the battle scene is started with: the mission, the game mode, the team and helper, the
+/// scrolls taken along, and the server's start response, which the model requests when it is
+/// made. The battle scene waits for responseReady, then builds the battle from the response's
+/// waves (missionProvider).
+/// </summary>
+public class BattleSceneModel : SceneModel
+{
+    /// <summary>
+    /// The start response as the battle scene reads it: the error, if the request failed, and
+    /// the response as a mission provider.
+    /// </summary>
+    public class StartResponse
+    {
+        public Error error;
+        public IBattleStartMissionProvider provider;
+    }
+
+    public Mission Mission;
+    public MissionParentType gameMode;
+    public int teamIndex;
+    public SocialBasicInfo helper;
+    public Scroll[] scrolls;
+    /// <summary>
+    /// A power attack scales the team's health by this factor (raid bosses).
+    /// </summary>
+    public double powerAttackDamageMultiplier = 1.0;
+    public int battleStartWaveIndex;
+    public string GemPackAssetPath { get; set; }
+
+    public ThriftServer.ResponseWithErrors<StartMissionResponse> missionResponse;
+    public ThriftServer.ResponseWithErrors<RBBattleStartResponse> raidBossResponse;
+
+    Func<StartResponse> pollStart;
+    StartResponse _startResponse;
+
+    /// <summary>
+    /// Null until the start request is over.
+    /// </summary>
+    public StartResponse startResponse
+    {
+        get
+        {
+            if (_startResponse == null && pollStart != null)
+            {
+                _startResponse = pollStart();
+            }
+            return _startResponse;
+        }
+    }
+
+    public bool responseReady
+    {
+        get { return startResponse != null; }
+    }
+
+    public IBattleStartMissionProvider missionProvider
+    {
+        get { return startResponse != null ? startResponse.provider : null; }
+    }
+
+    public List<MissionWave> MissionWaves
+    {
+        get { return missionProvider.GetMissionWaves(); }
+    }
+
+    /// <summary>
+    /// Sends the start request; the start response appears once the server has answered.
+    /// </summary>
+    public ThriftServer.ResponseWithErrors<T> RequestStart<T>(string url, TBase payload) where T : TBase, IBattleStartMissionProvider, new()
+    {
+        ThriftServer.Request request = new ThriftServer.Request {
+            url = url,
+            payload = payload,
+        };
+        ThriftServer.ResponseWithErrors<T> response = Singleton<ThriftServer>.instance.QueueRequestWithErrors<T>(request);
+        pollStart = () => response.done ? new StartResponse { error = response.error, provider = response.payload } : null;
+        return response;
+    }
+
+    /// <summary>
+    /// A start response already at hand (a battle continued or replayed).
+    /// </summary>
+    public void SetStartResponse(IBattleStartMissionProvider provider, Error error)
+    {
+        _startResponse = new StartResponse { error = error, provider = provider };
+    }
+
+    public override Scene scene
+    {
+        get { return Scene.BattleTraversal; }
+    }
+
+    public override BackgroundLayout BackgroundLayout
+    {
+        get { return new BackgroundLayout(); }
+    }
+
+    public override ChromeLayout ChromeLayout
+    {
+        get { return global::ChromeLayout.None; }
+    }
+
+    public override NavigationBarLayout NavigationBarLayout
+    {
+        get { return global::NavigationBarLayout.None; }
+    }
+}
