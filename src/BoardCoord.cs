@@ -15,10 +15,6 @@ public class BoardCoord
         this.y = y;
     }
 
-    public BoardCoord(float x, float y) : this(UnityEngine.Mathf.RoundToInt(x), UnityEngine.Mathf.RoundToInt(y))
-    {
-    }
-
     public BoardCoord(BoardCoord other) : this(other.x, other.y)
     {
     }
