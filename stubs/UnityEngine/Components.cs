@@ -267,7 +267,7 @@ namespace UnityEngine
         public bool pixelPerfect { get; set; }
         public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
         public Canvas rootCanvas { get { Canvas c = this; foreach (var p in GetComponentsInParent<Canvas>(true)) c = p; return c; } }
-        public static void ForceUpdateCanvases() { }
+        public static void ForceUpdateCanvases() { UnityEngine.UI.LayoutPass.RunAll(); }
     }
 
     public sealed class CanvasGroup : Behaviour

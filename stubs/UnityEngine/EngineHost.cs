@@ -45,6 +45,7 @@ namespace UnityEngine
             Coroutines.StepAll(false);
             foreach (var b in ActiveBehaviours())
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Lifecycle.Message(b, "LateUpdate");
+            UI.LayoutPass.RunAll();
             Coroutines.StepAll(true);
             ProcessDestroys();
         }

@@ -416,6 +416,45 @@ namespace UnityEngine.UI
         public bool childScaleWidth { get; set; }
         public bool childScaleHeight { get; set; }
 
+        // Sizes and places the children on one axis, from the top/left edge.
+        protected void Place(int axis, bool isVertical)
+        {
+            var kids = rectChildren;
+            Rect r = rectTransform.rect;
+            bool control = axis == 0 ? childControlWidth : childControlHeight;
+            bool expand = axis == 0 ? childForceExpandWidth : childForceExpandHeight;
+            float padStart = axis == 0 ? padding.left : padding.top;
+            float available = (axis == 0 ? r.width - padding.horizontal : r.height - padding.vertical);
+            int a = (int)childAlignment;
+            float align = axis == 0 ? (a % 3) * 0.5f : (a / 3) * 0.5f;
+            var edge = axis == 0 ? RectTransform.Edge.Left : RectTransform.Edge.Top;
+            var sizes = kids.Select(k => control ? LayoutUtility.GetPreferredSize(k, axis) : k.sizeDelta[axis]).ToList();
+            if ((axis == 1) == isVertical)
+            {
+                float total = sizes.Sum() + (kids.Count > 1 ? spacing * (kids.Count - 1) : 0f);
+                float extra = available - total;
+                if (extra > 0f && expand && control && kids.Count > 0)
+                {
+                    for (int i = 0; i < sizes.Count; i++) sizes[i] += extra / kids.Count;
+                    extra = 0f;
+                }
+                float pos = padStart + (extra > 0f && !expand ? extra * align : 0f);
+                for (int i = 0; i < kids.Count; i++)
+                {
+                    kids[i].SetInsetAndSizeFromParentEdge(edge, pos, sizes[i]);
+                    pos += sizes[i] + spacing;
+                }
+            }
+            else
+            {
+                for (int i = 0; i < kids.Count; i++)
+                {
+                    float size = control ? (expand ? available : Math.Min(sizes[i], available)) : sizes[i];
+                    kids[i].SetInsetAndSizeFromParentEdge(edge, padStart + (available - size) * align, size);
+                }
+            }
+        }
+
         // Along the axis: padding + children + spacing; across it: padding + the largest child.
         protected float Preferred(int axis, bool isVertical)
         {
@@ -431,12 +470,16 @@ namespace UnityEngine.UI
 
     public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
     {
+        public override void SetLayoutHorizontal() { Place(0, false); }
+        public override void SetLayoutVertical() { Place(1, false); }
         public override float preferredWidth { get { return Preferred(0, false); } }
         public override float preferredHeight { get { return Preferred(1, false); } }
     }
 
     public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
     {
+        public override void SetLayoutHorizontal() { Place(0, true); }
+        public override void SetLayoutVertical() { Place(1, true); }
         public override float preferredWidth { get { return Preferred(0, true); } }
         public override float preferredHeight { get { return Preferred(1, true); } }
     }
@@ -458,6 +501,18 @@ namespace UnityEngine.UI
             if (constraint == Constraint.FixedRowCount) return Math.Max(1, (int)Math.Ceiling(n / (double)Math.Max(1, constraintCount)));
             float w = rectTransform.rect.width - padding.horizontal + spacing.x;
             return Math.Max(1, (int)Math.Floor(w / (cellSize.x + spacing.x)));
+        }
+        public override void SetLayoutHorizontal()
+        {
+            var kids = rectChildren; int cols = Columns(kids.Count);
+            for (int i = 0; i < kids.Count; i++)
+                kids[i].SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, padding.left + (i % cols) * (cellSize.x + spacing.x), cellSize.x);
+        }
+        public override void SetLayoutVertical()
+        {
+            var kids = rectChildren; int cols = Columns(kids.Count);
+            for (int i = 0; i < kids.Count; i++)
+                kids[i].SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, padding.top + (i / cols) * (cellSize.y + spacing.y), cellSize.y);
         }
         public override float preferredWidth
         {
@@ -526,6 +581,9 @@ namespace UnityEngine.UI
             foreach (var c in rect.GetComponents<ILayoutElement>())
             {
                 if (c is Behaviour b && !b.isActiveAndEnabled) continue;
+                // The layout pass computes the inputs (horizontal, then vertical) before sizes are read.
+                c.CalculateLayoutInputHorizontal();
+                c.CalculateLayoutInputVertical();
                 float v = get(c);
                 if (v < 0f) continue;
                 if (c.layoutPriority > priority) { result = v; priority = c.layoutPriority; }
@@ -543,18 +601,40 @@ namespace UnityEngine.UI
         public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
     }
 
-    // Layout is computed on request (preferred sizes) rather than by a rebuild pass; a rebuild applies content size fitters.
+    // The layout pass runs every frame after LateUpdate (EngineHost); a forced rebuild runs it at once on a subtree.
     public static class LayoutRebuilder
     {
         public static void MarkLayoutForRebuild(RectTransform rect) { }
         public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
         {
-            if (layoutRoot == null) return;
-            foreach (var f in layoutRoot.GetComponentsInChildren<ContentSizeFitter>(false).Reverse())
-            {
-                f.SetLayoutHorizontal();
-                f.SetLayoutVertical();
-            }
+            if (layoutRoot != null) LayoutPass.Run(layoutRoot.gameObject);
+        }
+    }
+
+    // Sizes and places children as the layout components say: top-down, the horizontal axis then the
+    // vertical one; a content size fitter sizes its own object, a layout group its children.
+    static class LayoutPass
+    {
+        internal static void RunAll()
+        {
+            var roots = EngineHost.LiveObjects().Where(g => g.transform.parentTransform == null && g.activeInHierarchy).ToList();
+            foreach (var r in roots) Run(r);
+        }
+
+        internal static void Run(GameObject root)
+        {
+            var objects = root.Descendants(false).Where(g => g.components.Any(c => c is ContentSizeFitter || c is LayoutGroup)).ToList();
+            if (objects.Count == 0) return;
+            for (int axis = 0; axis < 2; axis++)
+                foreach (var go in objects)
+                {
+                    foreach (var c in go.components.ToList())
+                    {
+                        if (c.destroyed || !(c is Behaviour b) || !b.isActiveAndEnabled) continue;
+                        if (c is ContentSizeFitter f) { if (axis == 0) f.SetLayoutHorizontal(); else f.SetLayoutVertical(); }
+                        else if (c is LayoutGroup g) { if (axis == 0) g.SetLayoutHorizontal(); else g.SetLayoutVertical(); }
+                    }
+                }
         }
     }
 }
