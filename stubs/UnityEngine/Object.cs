@@ -65,7 +65,7 @@ namespace UnityEngine
                 if (!go.activeInHierarchy) continue;
                 if (type.IsAssignableFrom(typeof(GameObject))) { found.Add(go); continue; }
                 foreach (var c in go.components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+                    if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
             }
             return found.ToArray();
         }

@@ -132,6 +132,7 @@ namespace UnityEngine
         Vector2 m_AnchoredPosition;
         Vector2 m_SizeDelta = new Vector2(100f, 100f);
         Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+        [EngineState] internal Vector2 lastSize = new Vector2(float.NaN, float.NaN);
 
         internal override void CopyPoseFrom(Transform other)
         {

@@ -619,6 +619,17 @@ namespace UnityEngine.UI
         {
             var roots = EngineHost.LiveObjects().Where(g => g.transform.parentTransform == null && g.activeInHierarchy).ToList();
             foreach (var r in roots) Run(r);
+            // Behaviours hear OnRectTransformDimensionsChange when their rect's size has changed.
+            foreach (var r in roots)
+                foreach (var go in r.Descendants(false).ToList())
+                {
+                    var rt = (RectTransform)go.transform;
+                    Vector2 size = rt.rect.size;
+                    if (size == rt.lastSize) continue;
+                    rt.lastSize = size;
+                    foreach (var c in go.components.ToList())
+                        if (c is MonoBehaviour b && b.isActiveAndEnabled && !b.destroyed) Lifecycle.Message(b, "OnRectTransformDimensionsChange");
+                }
         }
 
         internal static void Run(GameObject root)
