@@ -50,16 +50,28 @@ namespace UnityEngine
             ProcessDestroys();
         }
 
+        // Enabled behaviours on active objects, parents before children, roots in creation order.
         static List<MonoBehaviour> ActiveBehaviours()
         {
             var list = new List<MonoBehaviour>();
-            foreach (var go in objects.ToList())
-            {
-                if (go.destroyed || !go.activeInHierarchy) continue;
-                foreach (var c in go.components)
-                    if (c is MonoBehaviour b && b.enabled && !b.destroyed) list.Add(b);
-            }
+            foreach (var go in ActiveRoots()) Collect(go, list);
             return list;
+        }
+
+        internal static List<GameObject> ActiveRoots()
+        {
+            var roots = new List<GameObject>();
+            foreach (var go in objects)
+                if (!go.destroyed && !go.isAsset && go.activeSelfFlag && go.transform.parentTransform == null) roots.Add(go);
+            return roots;
+        }
+
+        static void Collect(GameObject go, List<MonoBehaviour> list)
+        {
+            foreach (var c in go.components)
+                if (c is MonoBehaviour b && b.enabled && !b.destroyed) list.Add(b);
+            foreach (var child in go.transform.children)
+                if (child.gameObject.activeSelfFlag && !child.gameObject.destroyed) Collect(child.gameObject, list);
         }
 
         // Destroys every object, clears coroutines, scenes and time (for tests).
@@ -84,11 +96,16 @@ namespace UnityEngine
             destroyQueue.Add((obj, Time.time + delay));
         }
 
+        // Destroys what is due, including what OnDestroy handlers destroy in turn.
         static void ProcessDestroys()
         {
-            var due = destroyQueue.Where(e => e.at <= Time.time).ToList();
-            destroyQueue.RemoveAll(e => e.at <= Time.time);
-            foreach (var e in due) if (!e.obj.destroyed) DestroyNow(e.obj);
+            while (true)
+            {
+                var due = destroyQueue.Where(e => e.at <= Time.time).ToList();
+                if (due.Count == 0) return;
+                destroyQueue.RemoveAll(e => e.at <= Time.time);
+                foreach (var e in due) if (!e.obj.destroyed) DestroyNow(e.obj);
+            }
         }
 
         internal static void DestroyNow(Object obj)

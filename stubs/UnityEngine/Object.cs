@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        internal int instanceId = ++nextId;
+        internal int instanceId = System.Threading.Interlocked.Increment(ref nextId);
         internal bool destroyed;
         internal bool destroyQueued;
         string objectName = "";
@@ -91,7 +91,7 @@ namespace UnityEngine
             {
                 // A plain asset (Sprite, Material, ScriptableObject...): a shallow copy.
                 var copy = (Object)CloneHelper.MemberwiseCopy(original);
-                copy.instanceId = ++nextId;
+                copy.instanceId = System.Threading.Interlocked.Increment(ref nextId);
                 copy.name = original.name + "(Clone)";
                 return copy;
             }

@@ -617,24 +617,56 @@ namespace UnityEngine.UI
     {
         internal static void RunAll()
         {
-            var roots = EngineHost.LiveObjects().Where(g => g.transform.parentTransform == null && g.activeInHierarchy).ToList();
-            foreach (var r in roots) Run(r);
-            // Behaviours hear OnRectTransformDimensionsChange when their rect's size has changed.
-            foreach (var r in roots)
-                foreach (var go in r.Descendants(false).ToList())
-                {
-                    var rt = (RectTransform)go.transform;
-                    Vector2 size = rt.rect.size;
-                    if (size == rt.lastSize) continue;
-                    rt.lastSize = size;
-                    foreach (var c in go.components.ToList())
-                        if (c is MonoBehaviour b && b.isActiveAndEnabled && !b.destroyed) Lifecycle.Message(b, "OnRectTransformDimensionsChange");
-                }
+            var layout = new List<GameObject>();
+            var listeners = new List<GameObject>();
+            foreach (var r in EngineHost.ActiveRoots()) Scan(r, layout, listeners);
+            Apply(layout);
+            // Behaviours that handle OnRectTransformDimensionsChange hear it when their rect's size has changed.
+            foreach (var go in listeners)
+            {
+                if (go.destroyed || !go.activeInHierarchy) continue;
+                var rt = (RectTransform)go.transform;
+                Vector2 size = rt.rect.size;
+                if (size == rt.lastSize) continue;
+                rt.lastSize = size;
+                foreach (var c in go.components.ToList())
+                    if (c is MonoBehaviour b && b.isActiveAndEnabled && !b.destroyed) Lifecycle.Message(b, "OnRectTransformDimensionsChange");
+            }
+        }
+
+        static void Scan(GameObject go, List<GameObject> layout, List<GameObject> listeners)
+        {
+            bool isLayout = false, listens = false;
+            foreach (var c in go.components)
+            {
+                if (c is ContentSizeFitter || c is LayoutGroup) isLayout = true;
+                if (c is MonoBehaviour b && HandlesDimensions(b.GetType())) listens = true;
+            }
+            if (isLayout) layout.Add(go);
+            if (listens) listeners.Add(go);
+            foreach (var child in go.transform.children)
+                if (child.gameObject.activeSelfFlag && !child.gameObject.destroyed) Scan(child.gameObject, layout, listeners);
+        }
+
+        static readonly Dictionary<Type, bool> handles = new Dictionary<Type, bool>();
+        static bool HandlesDimensions(Type t)
+        {
+            if (!handles.TryGetValue(t, out bool h))
+            {
+                var m = Lifecycle.FindMethod(t, "OnRectTransformDimensionsChange", 0);
+                h = m != null && m.DeclaringType != typeof(UIBehaviour);
+                handles[t] = h;
+            }
+            return h;
         }
 
         internal static void Run(GameObject root)
         {
-            var objects = root.Descendants(false).Where(g => g.components.Any(c => c is ContentSizeFitter || c is LayoutGroup)).ToList();
+            Apply(root.Descendants(false).Where(g => g.components.Any(c => c is ContentSizeFitter || c is LayoutGroup)).ToList());
+        }
+
+        static void Apply(List<GameObject> objects)
+        {
             if (objects.Count == 0) return;
             for (int axis = 0; axis < 2; axis++)
                 foreach (var go in objects)
