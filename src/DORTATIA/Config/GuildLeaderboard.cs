@@ -585,6 +585,9 @@ namespace DORTATIA.Config
       }
     }
 
+    /// <summary>
+    /// Like Leaderboard.Setup, this needs a non-null Leagues.
+    /// </summary>
     public void Setup(Data data) {
       var leagues = new List<GuildLeaderboardLeague>(Leagues.Values);
       leagues.Sort((x, y) => x.DisplayOrder.CompareTo(y.DisplayOrder));
@@ -592,6 +595,9 @@ namespace DORTATIA.Config
       for (int i = 0; i < leagues.Count; i++) {
         GuildLeaderboardLeagueIds[i] = leagues[i].LeaderboardLeagueId;
       }
+      // As Leaderboard.Setup does, the leagues are set up here; Data.Setup reaches them only
+      // through their leaderboard.
+      data.SetupData(Leagues.Values);
     }
 
   }
