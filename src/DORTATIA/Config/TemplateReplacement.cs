@@ -19,7 +19,7 @@ namespace DORTATIA.Config
     }
 
     [DataMember(Index = 1)]
-    public TemplateSymbolType SymbolId { get; set; }
+    public string SymbolId { get; set; }
 
     [DataMember(Index = 2)]
     public string Replacement { get; set; }
@@ -38,8 +38,8 @@ namespace DORTATIA.Config
         switch (field.ID)
         {
           case 1:
-            if (field.Type == TType.I32) {
-              SymbolId = (TemplateSymbolType)iprot.ReadI32();
+            if (field.Type == TType.String) {
+              SymbolId = iprot.ReadString();
               isset_symbolId = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
@@ -71,10 +71,10 @@ namespace DORTATIA.Config
       oprot.WriteStructBegin(struc);
       TField field = new TField();
       field.Name = "symbolId";
-      field.Type = TType.I32;
+      field.Type = TType.String;
       field.ID = 1;
       oprot.WriteFieldBegin(field);
-      oprot.WriteI32((int)SymbolId);
+      oprot.WriteString(SymbolId);
       oprot.WriteFieldEnd();
       field.Name = "replacement";
       field.Type = TType.String;
