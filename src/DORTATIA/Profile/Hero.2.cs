@@ -13,5 +13,52 @@ namespace DORTATIA.Profile
     public void Setup(DORTATIA.Config.Data data) {
       ConfigHero = data.Heroes[ConfigHeroId];
     }
+
+    /// <summary>
+    /// The hero's own power: its attack, recovery and health at its level and awakening, weighted
+    /// by its PvP type's costs and floored.
+    /// </summary>
+    public int Power {
+      get {
+        var config = ConfigHero;
+        var pvpType = config.HeroPvpType;
+        double power = config.AttackAtLevel(Level, AwakeningLevel) * pvpType.AttackCost
+          + config.RecoveryAtLevel(Level, AwakeningLevel) * pvpType.RecoveryCost
+          + config.HealthAtLevel(Level, AwakeningLevel) * pvpType.HealthCost;
+        return (int)System.Math.Floor(power);
+      }
+    }
+
+    /// <summary>
+    /// Power on defence with the team's relics: the hero's own power plus the display power of
+    /// every relic whose gear target lets it go on this hero.
+    /// </summary>
+    public int DefensivePower(System.Collections.Generic.List<Relic> relics) {
+      int power = Power;
+      foreach (var relic in relics) {
+        if (relic != null && RelicFits(relic, ConfigHero)) {
+          power += relic.DisplayPower;
+        }
+      }
+      return power;
+    }
+
+    /// <summary>
+    /// Whether the relic's gear target takes the hero: all heroes, those of its affinity (Clear
+    /// takes any) or those of its hero type (0 takes any).
+    /// </summary>
+    static bool RelicFits(Relic relic, DORTATIA.Config.Hero hero) {
+      var target = relic.ConfigRelic.GearTarget;
+      if (target == null) {
+        return true;
+      }
+      switch (target.Type) {
+        case DORTATIA.Config.GearTargetType.Affinity:
+          return target.AffinityId == DORTATIA.Config.AffinityID.Clear || target.AffinityId == hero.AffinityId;
+        case DORTATIA.Config.GearTargetType.HeroType:
+          return target.HeroTypeId == 0 || hero.HeroTypeIdsSet.Contains(target.HeroTypeId);
+      }
+      return true;
+    }
   }
 }

@@ -13,5 +13,12 @@ namespace DORTATIA.Profile
     public void Setup(DORTATIA.Config.Data data) {
       ConfigRelic = data.Relics[ConfigRelicId];
     }
+
+    /// <summary>
+    /// The relic's power at its level, as shown.
+    /// </summary>
+    public int DisplayPower {
+      get { return (int)ConfigRelic.PowerAtLevel(Level); }
+    }
   }
 }
