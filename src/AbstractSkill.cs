@@ -65,6 +65,7 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     public int cooldown { get; set; }
 
     public double power { get; protected set; }
+    float SkillProducer.power { get { return (float)power; } }
     public int turnCount { get; set; }
     public int turnActivated { get; set; }
     /// <summary>
@@ -211,16 +212,20 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     }
 
     /// <summary>
-    /// Neutral on an effect (or a trigger) means the skill's own affinity.
+    /// A trigger's affinity as the skill reads it; Neutral stays Neutral, which a Match trigger
+    /// takes as any colour.
     /// </summary>
     public AffinityID GetSkillAffinity(AffinityID affinity)
     {
-        return affinity == AffinityID.Neutral ? OwnerAffinity : affinity;
+        return affinity;
     }
 
+    /// <summary>
+    /// The colour an effect acts on: its own affinity, or the skill owner's when it has none.
+    /// </summary>
     public AffinityID GetSkillAffinity(SkillEffect effect)
     {
-        return GetSkillAffinity(effect.Affinity);
+        return effect.Affinity == AffinityID.Clear ? OwnerAffinity : effect.Affinity;
     }
 
     public void SetHeroTarget(BattleTeamHero target)

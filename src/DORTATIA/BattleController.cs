@@ -1,6 +1,4 @@
 using UnityEngine;
-using DORTATIA.Data;
-using DORTATIA.UI;
 using UnityEngine.UI;
 
 namespace DORTATIA

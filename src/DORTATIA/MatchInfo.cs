@@ -1,6 +1,4 @@
 using UnityEngine;
-using DORTATIA.Data;
-using DORTATIA.Context;
 using System.Collections.Generic;
 using DORTATIA.Config;
 
