@@ -268,7 +268,7 @@ namespace DORTATIA.Config
         // Each "{X}" placeholder becomes "{0:X}", so String.Format hands X to this skill's
         // ToString(format, provider) as the format string. Example: "Deals {Power} and {0:%}"
         // becomes "Deals {0:Power} and {0:0:%}".
-        return String.Format(this, format.Replace("{", "{0:"), this);
+        return String.Format(this as IFormatProvider, format.Replace("{", "{0:"), this);
       }
     }
 

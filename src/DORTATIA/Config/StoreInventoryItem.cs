@@ -302,7 +302,7 @@ namespace DORTATIA.Config
       EventInfo eventInfo = UnlockUtils.GetEventInfo(this.EventIds, this.EventPhases, true);
       // No matching event, or an event in phase None, yields Util.EPOCH_START instead of an end
       // time.
-      if (eventInfo == null || eventInfo.phase == EventPhases.None)
+      if (eventInfo == null || eventInfo.phase == EventPhase.None)
         return Util.EPOCH_START;
       return eventInfo.endTime;
     }
