@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class BattleTests
+{
+    // J06: the Adreno 530 workaround runs only on that GPU or on Android 7; anywhere else (this
+    // machine) it switches itself off in Start.
+    [Fact]
+    public void AdrenoHackDisablesItselfOffItsGpu()
+    {
+        EngineHost.Reset();
+        var hack = new GameObject("hack").AddComponent<AndroidAdreno530Hack>();
+        EngineHost.RunFrame();
+        Assert.False(hack.enabled);
+    }
+
+    // J06: the camera close-up trigger is one-shot: entering the state clears the flag.
+    [Fact]
+    public void CloseUpStateClearsItsTrigger()
+    {
+        EngineHost.Reset();
+        var animator = new GameObject("cam").AddComponent<Animator>();
+        animator.SetBool("CloseUp", true);
+        new CameraCloseUp().OnStateEnter(animator, default(AnimatorStateInfo), 0);
+        Assert.False(animator.GetBool("CloseUp"));
+    }
+
+    // J28: the charge frame clamps its progress to 0..1 and lerps between empty and full.
+    [Fact]
+    public void ChargeFrameClampsAndLerps()
+    {
+        EngineHost.Reset();
+        var frame = new GameObject("frame").AddComponent<ChargeBGFrame>();
+        frame.emptyLocalScale = Vector3.zero;
+        frame.fullLocalScale = new Vector3(2f, 2f, 2f);
+        frame.progress = 0.5f;
+        Assert.Equal(1f, frame.transform.localScale.x, 3);
+        frame.progress = 3f;
+        Assert.Equal(1f, frame.progress);
+    }
+}
