@@ -1,3 +1,6 @@
+// The extensions are called from files that do not import PELDENOR.
+global using static PELDENOR.RectTransformExtensions;
+
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
