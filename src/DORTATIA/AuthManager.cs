@@ -48,5 +48,21 @@ namespace DORTATIA
 
             ProfileManager.instance.ApplyUpdate(response.payload.Player);
         }
+
+        /// <summary>
+        /// The answer of the last account link; null when no link could be asked for.
+        /// </summary>
+        public ThriftServer.ResponseWithErrors<DORTATIA.Protocol.Auth.AuthResponse> accountLinkResponse { get; private set; }
+
+        /// <summary>
+        /// Links the account to the player's Google Play sign-in. The sign-in comes from the Google
+        /// Play plugin, which this build does not carry, so there is nothing to link and the
+        /// response stays null.
+        /// </summary>
+        public IEnumerator LinkGooglePlay(bool force)
+        {
+            accountLinkResponse = null;
+            yield break;
+        }
     }
 }
