@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using DORTATIA.Config;
 using PELDENOR;
 
 /// <summary>
@@ -9,6 +11,49 @@ using PELDENOR;
 [Collection("Engine")]
 public class FrameworkTests
 {
+    [Fact]
+    public void InputIsBlockedByTheTopLayerHoldingABlocker()
+    {
+        EngineHost.Reset();
+        var events = NWEventSystem.instance;
+        DORTATIA.SceneManager.instance.PushScene(new DebugTimeTravelModel());
+        Assert.True(EngineHost.RunUntil(() => DORTATIA.SceneManager.instance.interactionEnabled, 30));
+
+        var sceneBlocker = events.SceneInputBlocker();
+        Assert.False(events.eventSystem.enabled);
+
+        // A modal on top decides alone: the scene's blocker no longer holds input.
+        ModalManager.instance.PushModal(new ChangePlayerDisplayModel());
+        EngineHost.RunUntil(() => ModalManager.instance.modalStackCount == 1, 30);
+        events.ClearInputBlocker(events.ModalInputBlocker());
+        Assert.True(events.eventSystem.enabled);
+
+        // An app blocker holds everything until its delay has passed.
+        events.AutoReleaseAppInputBlockerAfterDelay(1f);
+        Assert.False(events.eventSystem.enabled);
+        Assert.True(EngineHost.RunUntil(() => events.eventSystem.enabled, 60));
+        events.ClearInputBlocker(sceneBlocker);
+    }
+
+    [Fact]
+    public void TemplateDictionaryFlattensAStructByFieldPath()
+    {
+        var prefab = new TemplatePrefab
+        {
+            TemplatePrefabId = "promo",
+            TemplateIds = new List<string> { "base", "guild" },
+            TemplatePrefetch = new List<TemplatePrefetch> { new TemplatePrefetch { TemplateId = "base", BundleId = "ui" } },
+        };
+
+        var first = TemplateDictionaryBuilder.BuildDictionary(prefab);
+        var second = TemplateDictionaryBuilder.BuildDictionary(prefab);
+
+        Assert.Equal("promo", first["templatePrefabId"]);
+        Assert.Equal("guild", first["templateIds[1]"]);
+        Assert.Equal("ui", first["templatePrefetch[0].bundleId"]);
+        Assert.NotSame(first, second);
+    }
+
     [Fact]
     public void RightInsetComesFromTheParentWidthAnchorAndOffset()
     {
