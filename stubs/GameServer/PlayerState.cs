@@ -17,6 +17,9 @@ namespace GameServer
         /// <summary>The device auth token last authenticated.</summary>
         public string Dat { get; set; }
 
+        /// <summary>Hint ids reported shown by tutorial/shownhint, in the order they came.</summary>
+        public List<string> ShownHints { get; private set; } = new List<string>();
+
         public string GamerId
         {
             get { return Obj.Get<string>(Obj.Get(Player, "BasicInfo"), "GamerId"); }
