@@ -64,5 +64,18 @@ namespace DORTATIA
             accountLinkResponse = null;
             yield break;
         }
+
+        /// <summary>
+        /// Asks the server to reset this player's account to a new one.
+        /// </summary>
+        public IEnumerator DebugResetAccount()
+        {
+            var request = new ThriftServer.Request { url = "debug/resetaccount", payload = new DORTATIA.Protocol.Debug.ResetAccountRequest() };
+            var response = ThriftServer.instance.QueueRequest<DORTATIA.Protocol.Debug.ResetAccountResponse>(request);
+            while (!response.done)
+            {
+                yield return null;
+            }
+        }
     }
 }

@@ -89,5 +89,18 @@ namespace DORTATIA
             yield return coroutine;
             SpinnerDone(request);
         }
+
+        /// <summary>
+        /// Starts the app over from its first scene, with the spinner showing the title: every
+        /// modal and the navigation stack are dropped.
+        /// </summary>
+        public void RestartApp(string title, string message)
+        {
+            RequestSpinner(0f, title);
+            Debug.Log(string.Format("Restarting: {0} {1}", title, message));
+            Singleton<ModalManager>.instance.ClearAllModals();
+            Singleton<SceneManager>.instance.navigationStack.Clear();
+            UnitySceneManager.LoadScene(0);
+        }
     }
 }
