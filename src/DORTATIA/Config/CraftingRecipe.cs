@@ -284,7 +284,7 @@ namespace DORTATIA.Config
       // disabled, must have a live event for its EventIds and EventPhases, and must pass the rank,
       // VIP and show-condition gates.
       if (!this.Disabled && UnlockUtils.GetEventInfo(this.EventIds, this.EventPhases) != null &&
-        UnlockUtils.GetRankUnlock(this.ShowRank, ShowRank, this.HideRank) == UnlockStatus.Unlocked &&
+        UnlockUtils.GetRankUnlock(this.ShowRank, ShowRank, this.HideRank) == RankUnlock.Unlocked &&
         UnlockUtils.GetVipLevelUnlock(this.ShowVipLevel, this.HideVipLevel, false) &&
         UnlockUtils.GetShowConditionUnlock(this.ShowCondition)) {
         result.available = true;
