@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        internal int instanceId = ++nextId;
+        internal int instanceId = System.Threading.Interlocked.Increment(ref nextId);
         internal bool destroyed;
         internal bool destroyQueued;
         string objectName = "";
@@ -65,7 +65,7 @@ namespace UnityEngine
                 if (!go.activeInHierarchy) continue;
                 if (type.IsAssignableFrom(typeof(GameObject))) { found.Add(go); continue; }
                 foreach (var c in go.components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+                    if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
             }
             return found.ToArray();
         }
@@ -91,7 +91,7 @@ namespace UnityEngine
             {
                 // A plain asset (Sprite, Material, ScriptableObject...): a shallow copy.
                 var copy = (Object)CloneHelper.MemberwiseCopy(original);
-                copy.instanceId = ++nextId;
+                copy.instanceId = System.Threading.Interlocked.Increment(ref nextId);
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
