@@ -285,7 +285,7 @@ public class RulesConfigTests
         var data = StartUp();
         var a = new ProfileHero { HeroId = "a", ConfigHeroId = "hero_ember", Level = 1 };
         var b = new ProfileHero { HeroId = "b", ConfigHeroId = "hero_tide", Level = 1 };
-        var opponent = new PvpOpponent { Heroes = new List<ProfileHero> { a, new ProfileHero { HeroId = "" }, b }, Relics = new List<Relic>() };
+        var opponent = new PvpOpponent { Heroes = new List<ProfileHero> { a, new ProfileHero { HeroId = "" }, b }, Relics = new List<DORTATIA.Profile.Relic>() };
         opponent.Setup(data, data.PvpActivities.Values.First(), PvpOpponentType.Tower);
         Assert.Equal(new[] { null, null, null, a, b }, opponent.AsProfileHeroList);
         Assert.Equal(a.Power + b.Power, opponent.PowerLevel);
