@@ -30,7 +30,7 @@ public class RulesTests
     {
         var expression = new Expression();
         expression.Terms.AddRange(terms);
-        return expression.Compile(new Dictionary<string, ExprVar>()).evaluated;
+        return expression.Compile(null).evaluated;
     }
 
     // J11: skill expressions are infix terms; * before +, Exp right to left, a function takes the
