@@ -95,7 +95,7 @@ public static class UnlockUtils {
 
 	/// <summary>
 	/// Ranks are the player's level. Below showRank, or at or past a positive hideRank, the entry
-	/// is Hidden; from showRank up to unlockRank it shows locked; from unlockRank on it is Unlocked.
+	/// is Hidden; from showRank up to unlockRank it is Locked; from unlockRank on it is Unlocked.
 	/// A null player means the signed-in one.
 	/// </summary>
 	public static RankUnlock GetRankUnlock(int showRank, int unlockRank, int hideRank, Player player = null) {
@@ -107,7 +107,7 @@ public static class UnlockUtils {
 			return RankUnlock.Hidden;
 		}
 		if (rank < unlockRank) {
-			return RankUnlock.Show;
+			return RankUnlock.Locked;
 		}
 		return RankUnlock.Unlocked;
 	}
