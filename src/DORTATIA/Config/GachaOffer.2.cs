@@ -46,5 +46,12 @@ namespace DORTATIA.Config
     public bool IsMemberOfStore(Store store) {
       return stores.Contains(store);
     }
+
+    /// <summary>
+    /// The live phase of the offer's events, or null when none is running.
+    /// </summary>
+    public EventInfo GetEventInfo() {
+      return UnlockUtils.GetEventInfo(this.EventIds, this.EventPhases, false);
+    }
   }
 }
