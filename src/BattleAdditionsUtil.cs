@@ -63,7 +63,7 @@ public static class BattleAdditionsUtil
 		return proxyEnemy;
 	}
 	
-	public static Enemy CreateProxyConfigEnemy(RaidBoss rb)
+	public static Enemy CreateProxyConfigEnemy(DORTATIA.Profile.RaidBoss rb)
 	{
 		Enemy proxyEnemy = new Enemy(rb.Id, rb.ConfigRaidBoss.HeroAssetId, rb.ConfigRaidBoss.HeroAssetId, rb.ConfigRaidBoss.HeroTypeIds, rb.ConfigRaidBoss.Turn,
 		                             rb.ConfigRaidBoss.Attack, rb.ConfigRaidBoss.Defense, rb.ConfigRaidBoss.Health, rb.ConfigRaidBoss.EnemyFxAssetId, rb.ConfigRaidBoss.InitialTurn, rb.ConfigRaidBoss.DeathFxAssetId,
@@ -78,9 +78,9 @@ public static class BattleAdditionsUtil
     /// null, because the foreach throws on null. Each relic's GearSituationId must be a key in
     /// ConfigManager.Data.GearSituations.
     /// </summary>
-    public static List<Relic> GetFilteredDefenderRelics(List<Relic> defenderRelics, IEnumerable<string> situationIds)
+    public static List<DORTATIA.Profile.Relic> GetFilteredDefenderRelics(List<DORTATIA.Profile.Relic> defenderRelics, IEnumerable<string> situationIds)
     {
-        var filteredRelics = new List<Relic>();
+        var filteredRelics = new List<DORTATIA.Profile.Relic>();
 
         foreach(var defenderRelic in defenderRelics)
         {

@@ -5,11 +5,7 @@ using System;
 using System.Linq;
 
 using DORTATIA;
-using WM.Controller;
 using DORTATIA.Protocol.Pvp;
-using WM.View;
-using WM.Model;
-using WM.Scene;
 using DORTATIA.Profile;
 using DORTATIA.Config;
 

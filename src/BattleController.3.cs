@@ -5,8 +5,6 @@ using System.Linq;
 using DORTATIA.Config;
 
 using UnityEngine;
-using Engine;
-using RPN;
 using Telvilin;
 using DORTATIA;
 

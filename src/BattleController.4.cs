@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using UnityEngine;
-using Delight;
+using DORTATIA;
 using DORTATIA.Config;
-using WM.Gamer;
-using WM.Modifier;
-using WM.View;
-using WM.Network;
-using WM.Network.Data;
 
 public partial class BattleController : SceneController<BattleSceneModel>
 {

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using DORTATIA;
 using DORTATIA.Config;
 
 public partial class BattleController : SceneController<BattleSceneModel> {

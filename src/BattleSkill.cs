@@ -1,4 +1,5 @@
 using System;
+using DORTATIA;
 using DORTATIA.Config;
 using System.Collections;
 using System.Collections.Generic;

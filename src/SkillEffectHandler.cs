@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;

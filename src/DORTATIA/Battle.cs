@@ -788,7 +788,7 @@ namespace DORTATIA
         /// Hero assets that enemy skills load during the battle, by hero asset id.
         /// </summary>
         public Dictionary<string, HeroAsset> skillHeroAssets { get; private set; }
-        public List<Relic> DefenderRelics { get; private set; }
+        public List<DORTATIA.Profile.Relic> DefenderRelics { get; private set; }
         /// <summary>
         /// Health that skills have queued for the team this turn.
         /// </summary>
@@ -849,7 +849,7 @@ namespace DORTATIA
                 }
             }
 
-            this.DefenderRelics = provider != null ? provider.GetDefenderRelics(new string[0]) : new List<Relic>();
+            this.DefenderRelics = provider != null ? provider.GetDefenderRelics(new string[0]) : new List<DORTATIA.Profile.Relic>();
 
             this.skillEnemies = new Dictionary<string, Enemy>();
             this.skillHeroAssets = new Dictionary<string, HeroAsset>();
