@@ -225,7 +225,7 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     /// </summary>
     public AffinityID GetSkillAffinity(SkillEffect effect)
     {
-        return effect.Affinity == AffinityID.Clear ? OwnerAffinity : effect.Affinity;
+        return effect.AffectedAffinity == AffinityID.Clear ? OwnerAffinity : effect.AffectedAffinity;
     }
 
     public void SetHeroTarget(BattleTeamHero target)

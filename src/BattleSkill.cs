@@ -588,7 +588,7 @@ public class BattleHeroSkill : AbstractSkill
             return false;
         }
         // A ChargeAffinityId of 0 means the owner's own affinity charges the skill.
-        if(match.affinity.AffinityId == skill.ChargeAffinityId || (skill.ChargeAffinityId == 0 && match.affinity.AffinityId == owner.profileHero.ConfigHero.Affinity.AffinityId)) {
+        if(match.affinity.AffinityId == skill.ChargeAffinityId || (skill.ChargeAffinityId == 0 && match.affinity.AffinityId == owner.profileHero.ConfigHero.AffinityId)) {
             // Charge gained is per gem and capped at ChargeMax. For example, with ChargePerMatch
             // 2, a 4-gem match and 90 of 100 charge, the skill reaches 100 and chargeIncrease
             // grows by 10, not 8... the gain is 8 and the cap is not hit here. With 95 of 100 the
@@ -606,7 +606,7 @@ public class BattleHeroSkill : AbstractSkill
         if(currentCharge >= skill.ChargeMax) {
             return false;
         }
-        if(gemAffinity == skill.ChargeAffinityId || (skill.ChargeAffinityId == 0 && gemAffinity == owner.profileHero.ConfigHero.Affinity.AffinityId)) {
+        if(gemAffinity == skill.ChargeAffinityId || (skill.ChargeAffinityId == 0 && gemAffinity == owner.profileHero.ConfigHero.AffinityId)) {
             // percent is a fraction of ChargeMax. For example, 0.25 with a max of 80 adds 20
             // before the cap.
             float incr = skill.ChargeMax * percent;
@@ -749,7 +749,7 @@ public class BattleHeroSkill : AbstractSkill
     {
         float damage = enemy.attackPoints;
         lastDamage = damage;
-        if(TryTrigger(battle, SkillTriggerType.PlayerDamaged, damage, enemy.enemy.Affinity.AffinityId, string.Empty)) {
+        if(TryTrigger(battle, SkillTriggerType.PlayerDamaged, damage, enemy.enemy.AffinityId, string.Empty)) {
             return true;
         }
         return false;
@@ -1868,7 +1868,7 @@ public class BattleHeroSkill : AbstractSkill
                 continue;
             }
             // Check first if we're not applying to the targeted hero-team.
-            if(effect.Source != hero.profileHero.ConfigHero.AffinityId || effect.Affinity != enemy.enemy.Affinity.AffinityId) {
+            if(effect.SourceAffinity != hero.profileHero.ConfigHero.AffinityId || effect.AffectedAffinity != enemy.enemy.AffinityId) {
                 continue;
             }
             LoadExpressionContext(owner.battle.expressionContext);

@@ -884,7 +884,8 @@ namespace DORTATIA
                     this.skillEnemies[effect.Enemy] = ConfigManager.Data.Enemies[effect.Enemy];
                     break;
                 case SkillEffectType.LoadEnemyHeroAsset:
-                    this.skillHeroAssets[effect.Hero] = ConfigManager.Data.HeroAssets[effect.Hero];
+                    Enemy enemy = ConfigManager.Data.Enemies[effect.Enemy];
+                    this.skillHeroAssets[enemy.HeroAssetId] = ConfigManager.Data.HeroAssets[enemy.HeroAssetId];
                     break;
                 case SkillEffectType.NewSkill:
                 case SkillEffectType.SubSkill:
