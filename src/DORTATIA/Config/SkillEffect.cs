@@ -1082,5 +1082,22 @@ namespace DORTATIA.Config
     public BitSet<string> WithTypeSet { get; set; }
     public int StaticTurns { get; set; }
 
+    /// <summary>
+    /// The roll of the effect's chance, redone each time a skill queues the effect (Roll); the
+    /// battle compares it with Value.
+    /// </summary>
+    public float randomRoll;
+
+    public void Roll() {
+      randomRoll = UnityEngine.Random.value;
+    }
+
+    /// <summary>
+    /// A bare effect of the type, as skills make for their proxy events.
+    /// </summary>
+    public static SkillEffect GetSkillEffect(SkillEffectType type) {
+      return new SkillEffect(type);
+    }
+
   }
 }
