@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace DORTATIA.Protocol.IAP
+{
+  /// <summary>
+  /// An App Store purchase: the product and its receipt.
+  /// </summary>
+  [Serializable]
+  public partial class PurchaseItemPayloadApple : TAbstractBase, TBase
+  {
+    public PurchaseItemPayloadApple() {
+    }
+
+    [DataMember(Index = 1)]
+    public string StoreProductId { get; set; }
+
+    [DataMember(Index = 2)]
+    public string Receipt { get; set; }
+
+    public void Read (TProtocol iprot)
+    {
+      TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.String) {
+              StoreProductId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == TType.String) {
+              Receipt = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("PurchaseItemPayloadApple");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      if (StoreProductId != null) {
+        field.Name = "storeProductId";
+        field.Type = TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(StoreProductId);
+        oprot.WriteFieldEnd();
+      }
+      if (Receipt != null) {
+        field.Name = "receipt";
+        field.Type = TType.String;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Receipt);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      StringBuilder __sb = new StringBuilder("PurchaseItemPayloadApple(");
+      __sb.Append("StoreProductId: ");
+      __sb.Append(StoreProductId);
+      __sb.Append(", Receipt: ");
+      __sb.Append(Receipt);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+}
