@@ -28,6 +28,18 @@ public class Analytics : Singleton<Analytics>
     }
 
     /// <summary>
+    /// A purchase the app store paid and the server confirmed.
+    /// </summary>
+    public void IapTransaction(string transactionId, string vendorProductId, string priceDisplay)
+    {
+        var e = new DORTATIA.Analytics.Events.IapTransaction();
+        e.Id = transactionId;
+        e.Itmid = vendorProductId;
+        e.Itmtyp = "iap";
+        LogEvent(e.Ec + e.En, "event", e, "price", priceDisplay);
+    }
+
+    /// <summary>
     /// Logs "Analytics: Name(field=value, ...)"; fields come as name, value pairs.
     /// </summary>
     protected void LogEvent(string name, params object[] fields)

@@ -78,7 +78,7 @@ public class RecurringProductUtil
 
     public static List<StoreProduct> GetRecurringStoreProducts()
     {
-        var retval = ConfigManager.Data.StoreProducts.Values.Where(p => p.BillingType == BillingType.IAP && p.Recurring == true).ToList();
+        var retval = ConfigManager.Data.StoreProducts.Values.Where(p => p.BillingType == StoreProductBillingType.Vendor && p.Recurring == true).ToList();
         return retval;
     }
 
