@@ -1,0 +1,231 @@
+// Stands in for the game server: the store and IAP urls (offers paid in a currency, app-store purchases confirmed from the billing stand-in's signed records).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public static class StoreUrls
+    {
+        /// <summary>
+        /// Buys a card offer with its currency: checks the stock and the balance, takes the cost,
+        /// gives the product and counts the purchase.
+        /// </summary>
+        [Url("store/purchase", "DORTATIA.Protocol.PurchaseOfferRequest")]
+        public static object Purchase(Call call)
+        {
+            string offerId = Obj.Get<string>(call.Request, "OfferId");
+            string offerType = Obj.Get(call.Request, "OfferType").ToString();
+            if (offerType != "Card")
+                throw new ServerError("ErrorPopup", "Offers of type " + offerType + " are not sold here");
+            var offer = Lookup(call.Server.Config, "CardOffers", offerId);
+
+            var player = call.State.Player;
+            var purchased = (IDictionary)Obj.Get(player, "CardOffersPurchased");
+            if (purchased == null)
+            {
+                purchased = new Dictionary<string, int>();
+                Obj.Set(player, "CardOffersPurchased", purchased);
+            }
+            int max = Obj.Get<int>(offer, "MaxInventory");
+            int bought = purchased.Contains(offerId) ? (int)purchased[offerId] : 0;
+            if (max > 0 && bought >= max)
+                throw new ServerError("ErrorPopup", "Offer " + offerId + " is sold out");
+
+            Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
+            var reward = Give(call, Obj.Get(offer, "ProductType").ToString(), Obj.Get<string>(offer, "ProductId"), Obj.Get<int>(offer, "ProductAmount"));
+            purchased[offerId] = bought + 1;
+            call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased");
+
+            var response = Types.New("DORTATIA.Protocol.PurchaseOfferResponse");
+            Obj.Set(response, "Pack", Pack("Card", reward));
+            return response;
+        }
+
+        /// <summary>
+        /// Buys a store product: with its billing currency, or from a Google Play purchase record
+        /// that the billing stand-in signed. An editor purchase has no store behind it and is refused.
+        /// </summary>
+        [Url("iap/purchase", "DORTATIA.Protocol.IAP.PurchaseItemRequest")]
+        public static object PurchaseItem(Call call)
+        {
+            object reward;
+            var currency = Obj.Get(call.Request, "CurrencyPayload");
+            var google = Obj.Get(call.Request, "GooglePayload");
+            if (currency != null)
+            {
+                var product = Lookup(call.Server.Config, "StoreProducts", Obj.Get<string>(currency, "StoreProductId"));
+                Spend(call, Obj.Get<string>(product, "BillingCurrencyId"), Obj.Get<int>(product, "BillingPrice"));
+                reward = Give(call, Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
+            }
+            else if (google != null)
+            {
+                CheckReceipt(call, Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
+                reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(google, "StoreProductId")));
+            }
+            else
+            {
+                throw new ServerError("IAP_ReceiptInvalid", "No purchase record");
+            }
+            call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased", "RecurringProducts");
+
+            var response = Types.New("DORTATIA.Protocol.IAP.PurchaseItemResponse");
+            Obj.Set(response, "Pack", Pack("LegacyStoreProduct", reward));
+            return response;
+        }
+
+        /// <summary>
+        /// Confirms an app-store purchase of an offer from the store's signed purchase record and
+        /// gives the offer's rewards.
+        /// </summary>
+        [Url("store/buyofferiap", "DORTATIA.Protocol.StoreBuyOfferRequest")]
+        public static object BuyOfferIap(Call call)
+        {
+            var extra = (IDictionary)Obj.Get(call.Request, "ProductExtra");
+            CheckReceipt(call, extra == null ? null : extra["originalJson"] as string, extra == null ? null : extra["signature"] as string);
+            var reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(call.Request, "VendorProductId")));
+            call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased", "RecurringProducts");
+
+            var storeReward = Types.New("DORTATIA.Protocol.StoreOfferReward");
+            Obj.Set(storeReward, "Reward", reward);
+            var response = Types.New("DORTATIA.Protocol.StoreBuyOfferResponse");
+            Obj.Set(response, "Rewards", List("DORTATIA.Protocol.StoreOfferReward", storeReward));
+            return response;
+        }
+
+        // Purchase records already delivered, so one payment gives once.
+        private static readonly HashSet<string> delivered = new HashSet<string>();
+
+        private static void CheckReceipt(Call call, string originalJson, string signature)
+        {
+            if (!Billing.PlayBilling.IsPaid(originalJson, signature))
+                throw new ServerError("IAP_ReceiptInvalid", "The purchase record is not signed by the store");
+            lock (delivered)
+            {
+                if (!delivered.Add(originalJson))
+                    throw new ServerError("IAP_ReceiptInvalid", "The purchase was already delivered");
+            }
+        }
+
+        private static object IapProductOfVendor(Call call, string vendorProductId)
+        {
+            foreach (DictionaryEntry entry in (IDictionary)Obj.Get(call.Server.Config, "IapProducts") ?? new Hashtable())
+            {
+                if (Obj.Get<string>(entry.Value, "VendorProductId") == vendorProductId) return entry.Value;
+            }
+            throw new ServerError("IAP_ReceiptInvalid", "Unknown product " + vendorProductId);
+        }
+
+        /// <summary>
+        /// Gives what the IAP product's offer sells: a card offer's product, or a store product (a
+        /// recurring one becomes the player's recurring product with all its claims).
+        /// </summary>
+        private static object GiveOffer(Call call, object iapProduct)
+        {
+            string iapProductId = Obj.Get<string>(iapProduct, "IapProductId");
+            string offerId = Obj.Get<string>(iapProduct, "OfferId");
+            var config = call.Server.Config;
+            var cardOffers = (IDictionary)Obj.Get(config, "CardOffers");
+            if (offerId != null && cardOffers != null && cardOffers.Contains(offerId))
+            {
+                var offer = cardOffers[offerId];
+                return Give(call, Obj.Get(offer, "ProductType").ToString(), Obj.Get<string>(offer, "ProductId"), Obj.Get<int>(offer, "ProductAmount"));
+            }
+            foreach (DictionaryEntry entry in (IDictionary)Obj.Get(config, "StoreProducts") ?? new Hashtable())
+            {
+                var product = entry.Value;
+                if (Obj.Get<string>(product, "IapProductId") != iapProductId) continue;
+                if (Obj.Get<bool>(product, "Recurring")) return GiveRecurring(call, product);
+                return Give(call, Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
+            }
+            throw new ServerError("IAP_ReceiptInvalid", "No offer sells " + iapProductId);
+        }
+
+        private static object GiveRecurring(Call call, object product)
+        {
+            string storeProductId = Obj.Get<string>(product, "StoreProductId");
+            int count = Obj.Get<int>(product, "RecurringCount");
+            var now = DateTime.UtcNow;
+            var fromDateTime = Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime");
+            var recurring = Types.New("DORTATIA.Profile.RecurringProduct");
+            Obj.Set(recurring, "StoreProductId", storeProductId);
+            Obj.Set(recurring, "NextClaimTime", fromDateTime.Invoke(null, new object[] { now }));
+            Obj.Set(recurring, "EndTime", fromDateTime.Invoke(null, new object[] { now.AddSeconds((double)count * Obj.Get<int>(product, "RecurringSeconds")) }));
+            Obj.Set(recurring, "RemainingClaims", count);
+            Obj.Set(recurring, "ProductInstanceId", Guid.NewGuid().ToString("N"));
+
+            var player = call.State.Player;
+            var products = (IDictionary)Obj.Get(player, "RecurringProducts");
+            if (products == null)
+            {
+                products = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "RecurringProducts").PropertyType);
+                Obj.Set(player, "RecurringProducts", products);
+            }
+            products[storeProductId] = recurring;
+            return Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
+        }
+
+        private static object Lookup(object config, string table, string id)
+        {
+            var entries = (IDictionary)Obj.Get(config, table);
+            if (id == null || entries == null || !entries.Contains(id))
+                throw new ServerError("ErrorPopup", "Unknown " + table + " entry " + id);
+            return entries[id];
+        }
+
+        private static object PlayerCurrency(Call call, string currencyId)
+        {
+            var currencies = (IDictionary)Obj.Get(call.State.Player, "Currencies");
+            if (!currencies.Contains(currencyId))
+            {
+                var created = Types.New("DORTATIA.Profile.Currency");
+                Obj.Set(created, "ConfigCurrencyId", currencyId);
+                currencies[currencyId] = created;
+            }
+            return currencies[currencyId];
+        }
+
+        private static void Spend(Call call, string currencyId, long cost)
+        {
+            var currency = PlayerCurrency(call, currencyId);
+            long amount = Obj.Get<long>(currency, "Amount");
+            if (amount < cost)
+                throw new ServerError("ErrorPopup", "Offer costs " + cost + ", balance is " + amount);
+            Obj.Set(currency, "Amount", amount - cost);
+        }
+
+        /// <summary>Gives a currency; other kinds of items are not kept by this stand-in.</summary>
+        private static object Give(Call call, string itemType, string itemId, int amount)
+        {
+            if (itemType != "Currency")
+                throw new ServerError("ErrorPopup", "Items of type " + itemType + " are not given by this server");
+            var currency = PlayerCurrency(call, itemId);
+            Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + amount);
+            return Reward(itemType, itemId, amount);
+        }
+
+        private static object Reward(string itemType, string itemId, int amount)
+        {
+            var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
+            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), itemType));
+            Obj.Set(reward, "ItemId", itemId);
+            Obj.Set(reward, "ItemAmount", amount);
+            return reward;
+        }
+
+        private static object Pack(string rewardType, object reward)
+        {
+            var pack = Types.New("DORTATIA.Protocol.PurchasePack");
+            Obj.Set(pack, "RewardType", Enum.Parse(Types.Find("DORTATIA.Config.OfferType"), rewardType));
+            Obj.Set(pack, "Rewards", List("DORTATIA.Protocol.PurchaseReward", reward));
+            return pack;
+        }
+
+        private static IList List(string elementType, object element)
+        {
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find(elementType)));
+            list.Add(element);
+            return list;
+        }
+    }
+}
