@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Loot = WM.Article.Loot;
-using LocalizedStoreStrings = WM.MessageBundle.Strings.Shared.Store;
 using DORTATIA;
 
 /// <summary>

@@ -2,6 +2,7 @@ using System.Collections;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol;
+using DORTATIA.Protocol.IAP;
 
 /// <summary>
 /// Wait yields one frame at a time until the server response is done. Coroutine is not set by

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DORTATIA.Config;
 using DORTATIA.Profile;
-using DORTATIA.Utils;
 
 /// <summary>
 /// This is offers that have a related buy/pay button

@@ -1,5 +1,7 @@
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
+using Profile = DORTATIA.Profile;
 
 /// <summary>
 /// Shows or hides its own GameObject for one offer, based on showCondition; invert flips the

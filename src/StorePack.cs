@@ -1,5 +1,6 @@
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 public class StorePack : PoolableObject
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(Image))]   // packs might want a scrim on top of them
 public class StorePackAsyncImage : StorePackElement

@@ -1,5 +1,6 @@
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 /// <summary>
 /// StorePack calls Setup and Reset on every instance in its hierarchy, whether active or not.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 /// <summary>
 /// Button that opens the store scene for storeId.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(Image))]   
 public class StoreWidgetCurrencyImage : StoreWidgetElement

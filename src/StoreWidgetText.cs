@@ -2,6 +2,7 @@ using TMPro;
 using UnityEngine;
 
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(TextMeshProUGUI))]
 public class StoreWidgetText : StoreWidgetElement

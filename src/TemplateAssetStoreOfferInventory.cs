@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(StoreOfferView))]
 public class TemplateAssetStoreOfferInventory : MonoBehaviour, ITemplateAssetElement

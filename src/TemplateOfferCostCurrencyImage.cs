@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(Image))]
 public class TemplateOfferCostCurrencyImage : MonoBehaviour, ITemplateAssetElement

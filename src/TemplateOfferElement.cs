@@ -1,5 +1,6 @@
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 [RequireComponent(typeof(StoreOfferView))]
 public class TemplateOfferElement : MonoBehaviour, ITemplateAssetElement

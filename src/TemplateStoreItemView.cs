@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 /// <summary>
 /// Supplies the implicit template values for one store front item.
