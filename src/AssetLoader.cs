@@ -49,6 +49,14 @@ public class AssetLoader
 		Add<T>(bundleId, assetPath, default(AssetType));
 	}
 
+	/// <summary>
+	/// The request for the asset, added (without a wait in WaitForLoad) when new.
+	/// </summary>
+	internal AssetRequest<T> Request<T>(string bundleId, string assetPath, AssetType assetType) where T : class
+	{
+		return Add<T>(bundleId, assetPath, assetType) as AssetRequest<T>;
+	}
+
 	private AssetRequestBase Add<T>(string bundleId, string assetPath, AssetType assetType) where T : class
 	{
 		AssetRequestBase request;
