@@ -29,9 +29,9 @@ public class TeamSelectorModalModel : SceneModel {
 		}
 	}
 
-	public override DORTATIA.BackgroundLayout BackgroundLayout {
+	public override BackgroundLayout BackgroundLayout {
 		get {
-			return new DORTATIA.BackgroundLayout();
+			return new BackgroundLayout();
 		}
 	}
 

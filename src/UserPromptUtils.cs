@@ -1,4 +1,5 @@
 using UnityEngine;
+using DORTATIA;
 
 public class UserPromptUtils
 {
