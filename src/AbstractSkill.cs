@@ -111,6 +111,22 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     /// </summary>
     public IExpressionContextProvider vsTarget { get; set; }
     public float lastDamage { get; set; }
+    /// <summary>
+    /// The hero and enemy skills whose activation last reached this one (HeroSkill and
+    /// EnemySkill triggers).
+    /// </summary>
+    public BattleHeroSkill lastSkillTarget { get; protected set; }
+    public BattleEnemySkill lastEnemySkillTarget { get; protected set; }
+
+    public void SetTargetSkill(BattleHeroSkill target)
+    {
+        lastSkillTarget = target;
+    }
+
+    public void SetTargetEnemySkill(BattleEnemySkill target)
+    {
+        lastEnemySkillTarget = target;
+    }
     public double lastGemCount { get; set; }
 
     public object battleIcon { get; set; }
@@ -266,9 +282,18 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
 
     #region Activation queues
 
-    public System.Collections.IEnumerable BattleSkillEffects
+    /// <summary>
+    /// The effects active now.
+    /// </summary>
+    public IEnumerable<SkillEffect> BattleSkillEffects
     {
-        get { return new ActiveSkillEnum(this); }
+        get
+        {
+            foreach (SkillEffect effect in (System.Collections.IEnumerable)new ActiveSkillEnum(this))
+            {
+                yield return effect;
+            }
+        }
     }
 
     /// <summary>

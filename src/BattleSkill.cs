@@ -134,14 +134,6 @@ public class BattleHeroSkill : AbstractSkill
         get;
         private set;
     }
-    public BattleHeroSkill lastSkillTarget {
-        get;
-        private set;
-    }
-    public BattleEnemySkill lastEnemySkillTarget {
-        get;
-        private set;
-    }
     public bool isReset {
         get {
             // Exact comparison with 0. A partial Discharge leaves a small positive charge and is
@@ -1125,12 +1117,12 @@ public class BattleHeroSkill : AbstractSkill
     /// Only the filters: unlike CanApplyToEnemy, proxy enemies pass, and effect types and turns are
     /// not checked.
     /// </summary>
-    public bool CanTargetEnemy(BattleEnemy enemy)
+    public bool CanTargetEnemy(BattleEnemy enemy, bool allowDead = false)
     {
         if(enemy == null) {
             return false;
         }
-        if(enemy.currentHealthPoints <= 0) {
+        if(!allowDead && enemy.currentHealthPoints <= 0) {
             return false;
         }
         DORTATIA.Config.Hero heroConfig = ConfigManager.Data.Heroes[enemy.enemy.HeroAssetId];
@@ -1917,7 +1909,7 @@ public class BattleHeroSkill : AbstractSkill
                 continue;
             }
             if(effect.Type == SkillEffectType.DefensePercent) {
-                int preMit = damage;
+                long preMit = damage;
                 damage = Mathf.RoundToInt((1f - (float)effect.Value) * damage);
                 Debug.Log(skill.Display + " mitigated " + (preMit - damage) + " of " + preMit + " damage.");
             }
@@ -1952,14 +1944,6 @@ public class BattleHeroSkill : AbstractSkill
     {
         lastKilled = target;
     }
-    public void SetTargetSkill(BattleHeroSkill target)
-    {
-        lastSkillTarget = target;
-    }
-    public void SetTargetEnemySkill(BattleEnemySkill target)
-    {
-        lastEnemySkillTarget = target;
-    }
     /// <summary>
     /// Skips everything when this skill was the last loader. A second call with a different target
     /// then leaves the earlier target's tRHP and tMHP in place, and calcPRCV is ignored.
@@ -1986,7 +1970,7 @@ public class BattleHeroSkill : AbstractSkill
         context["bATK"] = owner.profileHero.ConfigHero.AttackBase;
         context["LVL"] = owner.profileHero.Level;
         context["AWK"] = owner.profileHero.AwakeningLevel;
-        context["COST"] = owner.profileHero.cost;
+        context["COST"] = owner.profileHero.Power;
         context["GEMS"] = lastGemCount;
         context["AGE"] = activeTurns;
         context["LIFE"] = turnsRemaining;

@@ -242,17 +242,18 @@ namespace DORTATIA
         /// Skill instances made during the battle (sub-skills, spawned skills, skills handed over by
         /// a dead owner) join the enemy's skills here.
         /// </summary>
-        public void AddSkillInstance(BattleEnemySkill skill)
+        public void AddSkillInstance(AbstractSkill skill)
         {
-            if (!skills.Contains(skill))
+            BattleEnemySkill enemySkill = (BattleEnemySkill)skill;
+            if (!skills.Contains(enemySkill))
             {
-                skills.Add(skill);
+                skills.Add(enemySkill);
             }
         }
 
-        public void RemoveSkillInstance(BattleEnemySkill skill)
+        public void RemoveSkillInstance(AbstractSkill skill)
         {
-            skills.Remove(skill);
+            skills.Remove((BattleEnemySkill)skill);
         }
 
         #region IExpressionContextProvider implementation
