@@ -35,4 +35,27 @@ public static class ListExtensions {
 		}
 		list.Insert(index, item);
 	}
+
+	/// <summary>
+	/// Shuffles the list in place (the engine's random numbers) and hands it back, so a call can
+	/// end a chain: enemies.Where(...).ToList().Shuffle().
+	/// </summary>
+	public static IList<T> Shuffle<T>(this IList<T> list) {
+		for (int i = list.Count - 1; i > 0; i--) {
+			int j = UnityEngine.Random.Range(0, i + 1);
+			T swap = list[i];
+			list[i] = list[j];
+			list[j] = swap;
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// Queues every item, in order.
+	/// </summary>
+	public static void Enqueue<T>(this Queue<T> queue, IEnumerable<T> items) {
+		foreach (T item in items) {
+			queue.Enqueue(item);
+		}
+	}
 }
