@@ -61,6 +61,10 @@ namespace DORTATIA.Config {
 		IfHeroSkill = 46,
         
 		OnInstance = 37,
+		// A hero's skill gains charge; a sub-skill made by a skill effect; a wave begins.
+		HeroCharge = 11,
+		Immediate = 12,
+		WaveStart = 13,
 		GemCount = 48,
 		/// <summary>
 		/// UnusedEnumSize below is 50, one above OnCompare 49. Raise it past any new maximum. 11 to
