@@ -16,5 +16,25 @@ namespace DORTATIA.Profile
         return Stats.Level >= ConfigManager.Data.GuildSettings.CreateRank;
       }
     }
-  }
+  
+    /// <summary>
+    /// The hero in a slot of a team (slot 0 is the leader), or null for an empty slot or a
+    /// missing team.
+    /// </summary>
+    public Hero GetHeroAt(int teamIndex, int slot) {
+      if (Teams == null) {
+        return null;
+      }
+      Team team = Teams.Find(t => t.TeamIndex == teamIndex);
+      if (team == null || team.HeroIds == null || slot < 0 || slot >= team.HeroIds.Count) {
+        return null;
+      }
+      string heroId = team.HeroIds[slot];
+      Hero hero;
+      if (string.IsNullOrEmpty(heroId) || Heroes == null || !Heroes.TryGetValue(heroId, out hero)) {
+        return null;
+      }
+      return hero;
+    }
+}
 }
