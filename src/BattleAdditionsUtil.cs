@@ -69,7 +69,7 @@ public static class BattleAdditionsUtil
 		                             rb.ConfigRaidBoss.Attack, rb.ConfigRaidBoss.Defense, rb.ConfigRaidBoss.Health, rb.ConfigRaidBoss.EnemyFxAssetId, rb.ConfigRaidBoss.InitialTurn, rb.ConfigRaidBoss.DeathFxAssetId,
 		                             rb.ConfigRaidBoss.AttackGrowth, rb.ConfigRaidBoss.DefenseGrowth, rb.ConfigRaidBoss.HealthGrowth, 0, rb.ConfigRaidBoss.SkillIds);
 		proxyEnemy.Setup(ConfigManager.Data);
-		proxyEnemy.Display = rb.Display;
+		proxyEnemy.Display = rb.ConfigRaidBoss.Display;
 		return proxyEnemy;
 	}
 
