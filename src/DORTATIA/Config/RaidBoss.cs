@@ -24,6 +24,18 @@ namespace DORTATIA.Config
     private List<string> _objectiveIds;
     private List<string> _rewardIds;
     private List<TemplatePrefetch> _templatePrefetch;
+    private List<int> _heroTypeIds;
+    private int _turn;
+    private long _attack;
+    private long _defense;
+    private long _health;
+    private string _enemyFxAssetId;
+    private string _deathFxAssetId;
+    private double _attackGrowth;
+    private double _defenseGrowth;
+    private double _healthGrowth;
+    private string _enemyFormationId;
+    private double _battleTimerSeconds;
 
     public Isset __isset;
     [Serializable]
@@ -38,6 +50,18 @@ namespace DORTATIA.Config
       public bool objectiveIds;
       public bool rewardIds;
       public bool templatePrefetch;
+      public bool heroTypeIds;
+      public bool turn;
+      public bool attack;
+      public bool defense;
+      public bool health;
+      public bool enemyFxAssetId;
+      public bool deathFxAssetId;
+      public bool attackGrowth;
+      public bool defenseGrowth;
+      public bool healthGrowth;
+      public bool enemyFormationId;
+      public bool battleTimerSeconds;
     }
 
     public RaidBoss() {
@@ -153,6 +177,174 @@ namespace DORTATIA.Config
       set {
         __isset.templatePrefetch = true;
         this._templatePrefetch = value;
+      }
+    }
+
+    [DataMember(Index = 20)]
+    public List<int> HeroTypeIds
+    {
+      get
+      {
+        return _heroTypeIds;
+      }
+      set
+      {
+        __isset.heroTypeIds = true;
+        this._heroTypeIds = value;
+      }
+    }
+
+    [DataMember(Index = 21)]
+    public int Turn
+    {
+      get
+      {
+        return _turn;
+      }
+      set
+      {
+        __isset.turn = true;
+        this._turn = value;
+      }
+    }
+
+    [DataMember(Index = 22)]
+    public long Attack
+    {
+      get
+      {
+        return _attack;
+      }
+      set
+      {
+        __isset.attack = true;
+        this._attack = value;
+      }
+    }
+
+    [DataMember(Index = 23)]
+    public long Defense
+    {
+      get
+      {
+        return _defense;
+      }
+      set
+      {
+        __isset.defense = true;
+        this._defense = value;
+      }
+    }
+
+    [DataMember(Index = 24)]
+    public long Health
+    {
+      get
+      {
+        return _health;
+      }
+      set
+      {
+        __isset.health = true;
+        this._health = value;
+      }
+    }
+
+    [DataMember(Index = 25)]
+    public string EnemyFxAssetId
+    {
+      get
+      {
+        return _enemyFxAssetId;
+      }
+      set
+      {
+        __isset.enemyFxAssetId = true;
+        this._enemyFxAssetId = value;
+      }
+    }
+
+    [DataMember(Index = 26)]
+    public string DeathFxAssetId
+    {
+      get
+      {
+        return _deathFxAssetId;
+      }
+      set
+      {
+        __isset.deathFxAssetId = true;
+        this._deathFxAssetId = value;
+      }
+    }
+
+    [DataMember(Index = 27)]
+    public double AttackGrowth
+    {
+      get
+      {
+        return _attackGrowth;
+      }
+      set
+      {
+        __isset.attackGrowth = true;
+        this._attackGrowth = value;
+      }
+    }
+
+    [DataMember(Index = 28)]
+    public double DefenseGrowth
+    {
+      get
+      {
+        return _defenseGrowth;
+      }
+      set
+      {
+        __isset.defenseGrowth = true;
+        this._defenseGrowth = value;
+      }
+    }
+
+    [DataMember(Index = 29)]
+    public double HealthGrowth
+    {
+      get
+      {
+        return _healthGrowth;
+      }
+      set
+      {
+        __isset.healthGrowth = true;
+        this._healthGrowth = value;
+      }
+    }
+
+    [DataMember(Index = 30)]
+    public string EnemyFormationId
+    {
+      get
+      {
+        return _enemyFormationId;
+      }
+      set
+      {
+        __isset.enemyFormationId = true;
+        this._enemyFormationId = value;
+      }
+    }
+
+    [DataMember(Index = 31)]
+    public double BattleTimerSeconds
+    {
+      get
+      {
+        return _battleTimerSeconds;
+      }
+      set
+      {
+        __isset.battleTimerSeconds = true;
+        this._battleTimerSeconds = value;
       }
     }
 
@@ -288,6 +480,98 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 20:
+            if (field.Type == TType.List) {
+              {
+                HeroTypeIds = new List<int>();
+                TList _list = iprot.ReadListBegin();
+                for( int _i = 0; _i < _list.Count; ++_i)
+                {
+                  HeroTypeIds.Add(iprot.ReadI32());
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 21:
+            if (field.Type == TType.I32) {
+              Turn = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 22:
+            if (field.Type == TType.I64) {
+              Attack = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 23:
+            if (field.Type == TType.I64) {
+              Defense = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 24:
+            if (field.Type == TType.I64) {
+              Health = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 25:
+            if (field.Type == TType.String) {
+              EnemyFxAssetId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 26:
+            if (field.Type == TType.String) {
+              DeathFxAssetId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 27:
+            if (field.Type == TType.Double) {
+              AttackGrowth = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 28:
+            if (field.Type == TType.Double) {
+              DefenseGrowth = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 29:
+            if (field.Type == TType.Double) {
+              HealthGrowth = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 30:
+            if (field.Type == TType.String) {
+              EnemyFormationId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 31:
+            if (field.Type == TType.Double) {
+              BattleTimerSeconds = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -415,6 +699,109 @@ namespace DORTATIA.Config
           }
           oprot.WriteListEnd();
         }
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.heroTypeIds && HeroTypeIds != null) {
+        field.Name = "heroTypeIds";
+        field.Type = TType.List;
+        field.ID = 20;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new TList(TType.I32, HeroTypeIds.Count));
+          foreach (int _iter in HeroTypeIds)
+          {
+            oprot.WriteI32(_iter);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.turn) {
+        field.Name = "turn";
+        field.Type = TType.I32;
+        field.ID = 21;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Turn);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.attack) {
+        field.Name = "attack";
+        field.Type = TType.I64;
+        field.ID = 22;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(Attack);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.defense) {
+        field.Name = "defense";
+        field.Type = TType.I64;
+        field.ID = 23;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(Defense);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.health) {
+        field.Name = "health";
+        field.Type = TType.I64;
+        field.ID = 24;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(Health);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.enemyFxAssetId && EnemyFxAssetId != null) {
+        field.Name = "enemyFxAssetId";
+        field.Type = TType.String;
+        field.ID = 25;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(EnemyFxAssetId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.deathFxAssetId && DeathFxAssetId != null) {
+        field.Name = "deathFxAssetId";
+        field.Type = TType.String;
+        field.ID = 26;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(DeathFxAssetId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.attackGrowth) {
+        field.Name = "attackGrowth";
+        field.Type = TType.Double;
+        field.ID = 27;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(AttackGrowth);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.defenseGrowth) {
+        field.Name = "defenseGrowth";
+        field.Type = TType.Double;
+        field.ID = 28;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(DefenseGrowth);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.healthGrowth) {
+        field.Name = "healthGrowth";
+        field.Type = TType.Double;
+        field.ID = 29;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(HealthGrowth);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.enemyFormationId && EnemyFormationId != null) {
+        field.Name = "enemyFormationId";
+        field.Type = TType.String;
+        field.ID = 30;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(EnemyFormationId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.battleTimerSeconds) {
+        field.Name = "battleTimerSeconds";
+        field.Type = TType.Double;
+        field.ID = 31;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(BattleTimerSeconds);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();
