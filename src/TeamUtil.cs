@@ -1,32 +1,89 @@
 using System.Collections.Generic;
+using DORTATIA;
 using DORTATIA.Profile;
+using DORTATIA.Protocol;
 
 /// <summary>
-/// The player's teams as the team screens use them.
+/// The player's teams as the team screens use them. Edits (a new name, an unequipped team) change
+/// the profile's teams at once and are sent to the server in one team/equip request by
+/// SyncServerIfNeeded, which the team screens call as they close.
 /// </summary>
-public class TeamUtil
+public class TeamUtil : Singleton<TeamUtil>
 {
-    private static TeamUtil _instance;
-
-    public static TeamUtil instance
-    {
-        get
-        {
-            if (_instance == null)
-            {
-                _instance = new TeamUtil();
-            }
-            return _instance;
-        }
-    }
-
-    public List<Team> teamList { get; private set; }
+    /// <summary>
+    /// Indexes of the teams edited since the last sync. Static, so that a TeamUtil made with new
+    /// (as the team selector does) shares it with the singleton.
+    /// </summary>
+    private static HashSet<int> changedTeams = new HashSet<int>();
 
     /// <summary>
-    /// Takes the teams a profile update brings.
+    /// The profile's teams in TeamIndex order, so that a team page's index is its TeamIndex.
+    /// </summary>
+    public List<Team> teamList
+    {
+        get { return ProfileManager.Player.Teams; }
+    }
+
+    /// <summary>
+    /// Takes the teams a profile update brings: they are what the server holds, so no edit is
+    /// pending any more.
     /// </summary>
     public void updateTeams(List<Team> teams)
     {
-        teamList = teams;
+        teams.Sort((a, b) => a.TeamIndex.CompareTo(b.TeamIndex));
+        changedTeams.Clear();
+    }
+
+    public Team GetTeam(int teamIndex)
+    {
+        return teamList.Find(team => team.TeamIndex == teamIndex);
+    }
+
+    public void SetTeamDisplay(int teamIndex, string display)
+    {
+        GetTeam(teamIndex).Display = display;
+        changedTeams.Add(teamIndex);
+    }
+
+    /// <summary>
+    /// Empties every hero and relic slot of the team; the slots themselves stay, as empty ids.
+    /// </summary>
+    public void UnequipAll(int teamIndex)
+    {
+        var team = GetTeam(teamIndex);
+        for (int i = 0; i < team.HeroIds.Count; i++)
+        {
+            team.HeroIds[i] = string.Empty;
+        }
+        for (int i = 0; i < team.RelicIds.Count; i++)
+        {
+            team.RelicIds[i] = string.Empty;
+        }
+        changedTeams.Add(teamIndex);
+    }
+
+    /// <summary>
+    /// Sends the edited teams to the server; null when nothing was edited since the last sync.
+    /// </summary>
+    public ThriftServer.Response<EquipTeamsResponse> SyncServerIfNeeded()
+    {
+        if (changedTeams.Count == 0)
+        {
+            return null;
+        }
+
+        var payload = new EquipTeamsRequest();
+        payload.Teams = new List<Team>();
+        foreach (var teamIndex in changedTeams)
+        {
+            payload.Teams.Add(GetTeam(teamIndex));
+        }
+        changedTeams.Clear();
+
+        var request = new ThriftServer.Request {
+            url = ProtocolConstants.EquipTeamsUrl,
+            payload = payload
+        };
+        return Singleton<ThriftServer>.instance.QueueRequest<EquipTeamsResponse>(request);
     }
 }

@@ -209,5 +209,26 @@ namespace DORTATIA.Profile
       return __sb.ToString();
     }
 
+    /// <summary>
+    /// The owned hero in the given slot, or null when the slot is past the list, empty, or names a
+    /// hero the player no longer owns.
+    /// </summary>
+    public Hero GetHeroAt(int position, Dictionary<string, Hero> heroes) {
+      return SlotValue(HeroIds, position, heroes);
+    }
+
+    public Relic GetRelicAt(int position, Dictionary<string, Relic> relics) {
+      return SlotValue(RelicIds, position, relics);
+    }
+
+    static T SlotValue<T>(List<string> ids, int position, Dictionary<string, T> owned) where T : class {
+      if (ids == null || position < 0 || position >= ids.Count || string.IsNullOrEmpty(ids[position])) {
+        return null;
+      }
+      T value;
+      owned.TryGetValue(ids[position], out value);
+      return value;
+    }
+
   }
 }
