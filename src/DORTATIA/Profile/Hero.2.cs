@@ -15,6 +15,21 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
+    /// A hero the player does not own (a reward, an offer, an evolution target), shown as a card
+    /// or in details: no HeroId, linked to the loaded config.
+    /// </summary>
+    public static Hero TempHero(string configHeroId, int level, int awakeningLevel, int xp) {
+      var hero = new Hero();
+      hero.HeroId = string.Empty;
+      hero.ConfigHeroId = configHeroId;
+      hero.Level = level;
+      hero.AwakeningLevel = awakeningLevel;
+      hero.Xp = xp;
+      hero.Setup(ConfigManager.Data);
+      return hero;
+    }
+
+    /// <summary>
     /// The hero's own power: its attack, recovery and health at its level and awakening, weighted
     /// by its PvP type's costs and floored.
     /// </summary>
