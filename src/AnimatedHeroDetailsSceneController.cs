@@ -7,6 +7,7 @@ using UnityEngine;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using PELDENOR;
 
 using Spine;
 

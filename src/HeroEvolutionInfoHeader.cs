@@ -5,7 +5,6 @@ using TMPro;
 using System.Collections;
 using DORTATIA.Profile;
 using DORTATIA.Config;
-using WM.Util;
 
 public class HeroEvolutionInfoHeader : MonoBehaviour {
     [SerializeField] private Image affinityBackgroundColor;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BestHTTP;
 using UnityEngine.UI;
 using DORTATIA.Config;
 
@@ -31,8 +30,8 @@ public class SellCardView : PoolableObject, IStaticLocalizer {
 		// The button is reset and disabled before the card is detached so a reused card keeps no
 		// pressed state.
 		if (heroCard != null) {
-			heroCard.button.Reset();
-			heroCard.button.enabled = false;
+			heroCard.Button.Reset();
+			heroCard.Button.enabled = false;
 			heroCard.GetComponent<RectTransform>().SetParent(newParent, false);
 			heroCard.Destroy();
 		}

@@ -1,13 +1,8 @@
 using System;
-using Phoenix;
-using PlayMaker;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using MaterialUI;
 using DORTATIA;
-using DORTATIA.Factory;
 using PELDENOR;
-using CombatServer;
 
 namespace DORTATIA {
 	/// <summary>
