@@ -28,6 +28,52 @@ public class Analytics : Singleton<Analytics>
     }
 
     /// <summary>
+    /// A button that leads from one screen to another.
+    /// </summary>
+    public void NavigationButtonPress(string fromScene, string fromInfo, string toScene, string toInfo)
+    {
+        var e = new DORTATIA.Analytics.Events.NavigationButtonPress();
+        e.Details = string.Format("{0}|{1}", fromScene, fromInfo);
+        e.Reason = string.Format("{0}|{1}", toScene, toInfo);
+        LogEvent(e.Ec + e.En, "event", e);
+    }
+
+    /// <summary>
+    /// A screen and what it showed, as purchase events carry them: "scene|info".
+    /// </summary>
+    public static string SerializedScreenDetails(Scene scene, string info)
+    {
+        return string.Format("{0}|{1}", scene, info);
+    }
+
+    /// <summary>
+    /// A store product bought; purchaseType tells how it was paid.
+    /// </summary>
+    public void PurchaseStoreProduct(DORTATIA.Config.StoreProduct product, string purchaseType, string screenDetails)
+    {
+        var e = new DORTATIA.Analytics.Events.SpendPurchase();
+        e.Id = product.StoreProductId;
+        e.Itmtyp = product.ItemType.ToString();
+        e.Itmid = product.ItemId;
+        e.Itmqty = product.Amount;
+        e.Reason = purchaseType;
+        e.Details = screenDetails;
+        LogEvent(e.Ec + e.En, "event", e);
+    }
+
+    /// <summary>
+    /// A subscription offer bought.
+    /// </summary>
+    public void PurchaseSubscriptionOffer(DORTATIA.Config.SubscriptionOffer offer, string screenDetails)
+    {
+        var e = new DORTATIA.Analytics.Events.SpendPurchase();
+        e.Id = offer.OfferId;
+        e.Reason = "Subscription";
+        e.Details = screenDetails;
+        LogEvent(e.Ec + e.En, "event", e);
+    }
+
+    /// <summary>
     /// A purchase the app store paid and the server confirmed.
     /// </summary>
     public void IapTransaction(string transactionId, string vendorProductId, string priceDisplay)

@@ -13,7 +13,7 @@ using UnityEngine;
 /// purchase from the store's purchase record and gives its rewards, and only after that is the
 /// purchase consumed.
 /// </summary>
-public class StoreManager : Singleton<StoreManager>
+public partial class StoreManager : Singleton<StoreManager>
 {
     /// <summary>
     /// The store settings of the current config.
@@ -242,7 +242,7 @@ public class StoreManager : Singleton<StoreManager>
         }
 
         PurchaseItemPayloadGoogle payload = new PurchaseItemPayloadGoogle();
-        payload.StoreProductId = vendorProductId;
+        payload.ProductId = vendorProductId;
         payload.OriginalJson = Value(result, "originalJson");
         payload.Signature = Value(result, "signature");
         payload.OrderId = store.GetTransactionId(result);

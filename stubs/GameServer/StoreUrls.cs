@@ -61,7 +61,7 @@ namespace GameServer
             else if (google != null)
             {
                 CheckReceipt(call, Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
-                reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(google, "StoreProductId")));
+                reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(google, "ProductId")));
             }
             else
             {

@@ -17,8 +17,11 @@ namespace DORTATIA.Protocol.IAP
     public PurchaseItemPayloadGoogle() {
     }
 
+    /// <summary>
+    /// The app store's product id.
+    /// </summary>
     [DataMember(Index = 1)]
-    public string StoreProductId { get; set; }
+    public string ProductId { get; set; }
 
     [DataMember(Index = 2)]
     public string OriginalJson { get; set; }
@@ -43,7 +46,7 @@ namespace DORTATIA.Protocol.IAP
         {
           case 1:
             if (field.Type == TType.String) {
-              StoreProductId = iprot.ReadString();
+              ProductId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -82,12 +85,12 @@ namespace DORTATIA.Protocol.IAP
       TStruct struc = new TStruct("PurchaseItemPayloadGoogle");
       oprot.WriteStructBegin(struc);
       TField field = new TField();
-      if (StoreProductId != null) {
-        field.Name = "storeProductId";
+      if (ProductId != null) {
+        field.Name = "productId";
         field.Type = TType.String;
         field.ID = 1;
         oprot.WriteFieldBegin(field);
-        oprot.WriteString(StoreProductId);
+        oprot.WriteString(ProductId);
         oprot.WriteFieldEnd();
       }
       if (OriginalJson != null) {
@@ -120,8 +123,8 @@ namespace DORTATIA.Protocol.IAP
 
     public override string ToString() {
       StringBuilder __sb = new StringBuilder("PurchaseItemPayloadGoogle(");
-      __sb.Append("StoreProductId: ");
-      __sb.Append(StoreProductId);
+      __sb.Append("ProductId: ");
+      __sb.Append(ProductId);
       __sb.Append(", OriginalJson: ");
       __sb.Append(OriginalJson);
       __sb.Append(", Signature: ");

@@ -1,0 +1,80 @@
+using System.Collections;
+using System.Collections.Generic;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Protocol;
+
+/// <summary>
+/// The store screens StoreManager opens, and store products bought for the screens (a currency
+/// price or the app store).
+/// </summary>
+public partial class StoreManager
+{
+    public void PresentStoreGems()
+    {
+        Singleton<ModalManager>.instance.PushModal(new StoreGemsSceneModel());
+    }
+
+    public void PresentStoreStamina()
+    {
+        Singleton<ModalManager>.instance.PushModal(new StoreStaminaSceneModel());
+    }
+
+    /// <summary>
+    /// Opens the gem store only while it is available, first clearing the modals when asked.
+    /// </summary>
+    public IEnumerator PresentStoreGemsIfAvailableCr(bool clearModals = false)
+    {
+        string gemsStoreId = ConfigManager.Data.StoreSettings.GemsStore;
+        if (!string.IsNullOrEmpty(gemsStoreId) && ConfigManager.Data.Stores.ContainsKey(gemsStoreId) && ConfigManager.Data.Stores[gemsStoreId].Available)
+        {
+            if (clearModals)
+            {
+                Singleton<ModalManager>.instance.ClearAllModals();
+            }
+            PresentStoreGems();
+        }
+        yield break;
+    }
+
+    /// <summary>
+    /// Buys a store product: one with a currency price through "iap/purchase", any other through
+    /// the app store. Its record, pack or error is left in purchaseResults, iapResults or
+    /// iapErrors under the store product id.
+    /// </summary>
+    public IEnumerator BuyLegacyStoreProduct(string storeProductId, string screenDetails)
+    {
+        StoreProduct product = ConfigManager.Data.StoreProducts[storeProductId];
+        if (product.BillingType == StoreProductBillingType.Currency)
+        {
+            LegacyOfferBuyRequest request = Singleton<OffersManager>.instance.BuyLegacyStoreProductWithCurrency(storeProductId, "Currency", screenDetails);
+            yield return StartCoroutine(request.Wait());
+            if (request.response.payload != null)
+            {
+                purchaseResults[storeProductId] = new Dictionary<string, string>();
+                iapResults[storeProductId] = request.response.payload.Pack;
+            }
+            else
+            {
+                iapErrors[storeProductId] = new Error { ErrorReason = ErrorReason.Unknown, ErrorDetails = "Purchase of " + storeProductId + " failed" };
+            }
+            yield break;
+        }
+
+        string vendorProductId = ConfigManager.Data.IapProducts[product.IapProductId].VendorProductId;
+        yield return StartCoroutine(BuyIAPProduct(product.IapProductId));
+        if (iapErrors.ContainsKey(vendorProductId))
+        {
+            iapErrors[storeProductId] = iapErrors[vendorProductId];
+        }
+        if (purchaseResults.ContainsKey(vendorProductId))
+        {
+            purchaseResults[storeProductId] = purchaseResults[vendorProductId];
+        }
+        if (iapResults.ContainsKey(vendorProductId))
+        {
+            iapResults[storeProductId] = iapResults[vendorProductId];
+            Singleton<Analytics>.instance.PurchaseStoreProduct(product, "IAP", screenDetails);
+        }
+    }
+}
