@@ -1,0 +1,147 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+using UnityEngine;
+using Xunit;
+
+// The store on the config and profile the app loads from the server stand-in at start.
+[Collection("Engine")]
+public class StoreTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    // Runs frames until done, giving the server stand-in's thread time to answer.
+    static bool Until(Func<bool> done, double seconds = 30)
+    {
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    // The app starts once per run (or not at all when another test already started it).
+    static void StartUp()
+    {
+        if (ConfigManager.Data != null && ProfileManager.Player != null) return;
+        server = new GameServer.Server();
+        server.Start();
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "store-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        bool started = false;
+        new GameObject("store-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+        Assert.True(Until(() => started));
+    }
+
+    static long Gems { get { return ProfileManager.Player.Currencies["gems"].Amount; } }
+
+    // J65, J66: with no billing service the purchase fails; a record the store never signed is
+    // consumed without rewards; a purchase a test paid is confirmed by the server and rewarded.
+    [Fact]
+    public void IapPurchasesAreRewardedOnlyWhenTheStorePaid()
+    {
+        StartUp();
+        var events = IAPStoreEvents.Instance();
+        long before = Gems;
+
+        events.onBillingNotSupported("");
+        var task = StoreManager.instance.BuyIAPOffer("iap_gems_small");
+        Assert.True(Until(() => task.Done));
+        Assert.True(task.HasError);
+        Assert.Null(task.Rewards);
+
+        events.onBillingSupported("");
+        task = StoreManager.instance.BuyIAPOffer("iap_gems_small");
+        EngineHost.RunFrame();
+        events.onProductPurchase("{\"itemId\":\"com.game.gems_small\",\"extra\":{\"itemType\":\"inapp\",\"originalJson\":\"{}\",\"signature\":\"forged\",\"orderId\":\"x\"}}");
+        Assert.True(Until(() => task.Done));
+        Assert.False(task.HasError);
+        Assert.Null(task.Rewards);
+        Assert.Equal(before, Gems);
+
+        task = StoreManager.instance.BuyIAPOffer("iap_gems_small");
+        EngineHost.RunFrame();
+        events.onProductPurchase(Billing.PlayBilling.Pay("com.game.gems_small"));
+        Assert.True(Until(() => task.Done));
+        Assert.False(task.HasError);
+        Assert.Equal(100, task.Rewards[0].Reward.ItemAmount);
+        Assert.Equal(before + 100, Gems);
+    }
+
+    // J65: subscriptions are not consumed, and are asked for apart from the one-time items.
+    [Fact]
+    public void SubscriptionsStayUnconsumedAndApart()
+    {
+        StartUp();
+        var store = new GameObject("store").AddComponent<StoreAndroid>();
+        Assert.True(store.ConsumeItem(new Dictionary<string, string> { { "itemType", "subs" } }));
+        Assert.False(store.ConsumeItem(new Dictionary<string, string> { { "itemType", "inapp" }, { "originalJson", "{}" }, { "signature", "s" } }));
+
+        var ids = new List<string> { "com.game.vip", "com.game.gems_small", "com.game.vip" };
+        store.RefreshProductDetails(ids);
+        Assert.Equal(new List<string> { "com.game.gems_small" }, ids);
+        Assert.Equal("a,b", StoreManager.ListToCsv(new List<string> { "a", "b" }));
+    }
+
+    // J67: active needs time and claims left; claimable also a past NextClaimTime; a due claim
+    // estimates the remaining claims from the time left (250000 s at 86400 s a claim: 2 + 1).
+    [Fact]
+    public void RecurringProductsCountClaimsByTime()
+    {
+        StartUp();
+        var player = ProfileManager.Player;
+        var kept = player.RecurringProducts;
+        var now = DateTime.UtcNow;
+        var pass = new RecurringProduct("gems_pass", DateTimeUTC.FromDateTime(now.AddHours(1)), DateTimeUTC.FromDateTime(now.AddSeconds(250000)), 5, "p1");
+        player.RecurringProducts = new Dictionary<string, RecurringProduct> { { "gems_pass", pass } };
+        try
+        {
+            Assert.True(RecurringProductUtil.IsProductActive("gems_pass"));
+            Assert.False(RecurringProductUtil.IsProductClaimable("gems_pass"));
+            Assert.Equal(5, RecurringProductUtil.GetEstimatedRemainingClaims(pass));
+
+            pass.NextClaimTime = DateTimeUTC.FromDateTime(now.AddSeconds(-1));
+            Assert.True(RecurringProductUtil.IsProductClaimable("gems_pass"));
+            Assert.Equal(1, RecurringProductUtil.CountClaimableRecurringProducts());
+            Assert.Equal(3, RecurringProductUtil.GetEstimatedRemainingClaims(pass));
+            Assert.Equal(5, RecurringProductUtil.GetEstimatedNextRecurringIndex(pass));
+
+            pass.RemainingClaims = 0;
+            Assert.False(RecurringProductUtil.IsProductActive("gems_pass"));
+        }
+        finally
+        {
+            player.RecurringProducts = kept;
+        }
+    }
+
+    // J62: a store outside events has no end timer; a daily restock comes within a day; a store
+    // in an event phase ends with it.
+    [Fact]
+    public void StoreTimersFollowRestockAndEvents()
+    {
+        StartUp();
+        var daily = ConfigManager.Data.Stores["store_gems"];
+        Assert.Equal(DateTime.MaxValue, daily.GetEndTime());
+        Assert.False(StoreUtil.IsEndTimerActive(daily));
+        double toRestock = (daily.GetNextRestockTime() - DateTime.UtcNow).TotalSeconds;
+        Assert.InRange(toRestock, 0, 86400);
+        Assert.True(StoreUtil.IsRestockTimerActive(daily));
+        Assert.False(StoreUtil.IsRestockTimerActive(ConfigManager.Data.Stores["store_stamina"]));
+
+        var hourly = new Store { StoreId = "hourly", EventIds = new List<string> { "event_hourly" }, EventPhases = EventPhases.PreviewMainRecap };
+        Assert.True(StoreUtil.IsEndTimerActive(hourly));
+        Assert.InRange((hourly.GetEndTime() - DateTime.UtcNow).TotalMinutes, 0, 60);
+    }
+}
