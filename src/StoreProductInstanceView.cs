@@ -59,7 +59,7 @@ public class StoreProductInstanceView : TemplateAssetView<StoreProduct>, IStatic
 
 		// Only real-currency products get a platform price. Other billing types leave vendorPrice
 		// unchanged.
-		if (storeProduct.BillingType == StoreProductBillingType.RealCurrency)
+		if (storeProduct.BillingType == StoreProductBillingType.Vendor)
 		{
 			string vendorProductId = Singleton<StoreManager>.instance.LegacyStoreToPlatformVendorProductId(storeProduct.StoreProductId);
 			VendorProductPrice vendorProductPrice = Singleton<StoreManager>.instance.GetVendorProductPrice(vendorProductId);
