@@ -32,7 +32,7 @@ public class CurrencyText : MonoBehaviour {
 		}
 
 		DORTATIA.Profile.Currency currency = player.Currencies[currencyId];
-		DORTATIA.Config.Currency configCurrency = DORTATIA.Config.ConfigManager.Data.Currencies[currencyId];
+		DORTATIA.Config.Currency configCurrency = ConfigManager.Data.Currencies[currencyId];
 		// Recharging currencies are estimated every frame and clamped at 0. The text is rebuilt
 		// only when the amount changes, and the initial -1 forces the first write.
 		if (configCurrency.RechargeRate > 0) {

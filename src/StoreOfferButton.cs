@@ -227,7 +227,7 @@ public class StoreOfferButton : StoreOfferElement
         }
         else if (item.AffordableInventory > 0) 
         {
-            if (item.OfferType == StoreInventoryItemOfferType.Gacha)
+            if (item.OfferType == OfferType.Gacha)
             {
                 bool isVipExclusive = UnlockUtils.IsVipExclusive(item.Gacha.UnlockVipLevel);
                 if (isVipExclusive && !ProfileManager.Player.VipInfo.IsStatusActive)

@@ -548,7 +548,7 @@ public class StoreView : MonoBehaviour, ITableDataSource
     if (rank == RankUnlock.Show) {
       var eventInfo = UnlockUtils.GetEventInfo(store.EventIds, store.EventPhases);
       if (eventInfo != null) {
-        if (eventInfo.phase != default(EventState)) {
+        if (eventInfo.phase != default(EventPhase)) {
           isAvailable = Singleton<ServerTimeManager>.instance.GetUTC() < eventInfo.endTime;
         } else {
           // store is ok to show during set up because it has no items in it.

@@ -3,6 +3,7 @@ using UnityEngine;
 
 using DORTATIA;
 using Config = DORTATIA.Config;
+using Profile = DORTATIA.Profile;
 
 [RequireComponent(typeof(TextMeshProUGUI))]
 public class StoreWidgetText : StoreWidgetElement

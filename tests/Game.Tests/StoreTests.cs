@@ -75,7 +75,7 @@ public class StoreTests
         events.onProductPurchase(Billing.PlayBilling.Pay("com.game.gems_small"));
         Assert.True(Until(() => task.Done));
         Assert.False(task.HasError);
-        Assert.Equal(100, task.Rewards[0].Reward.ItemAmount);
+        Assert.Equal(100, task.Rewards[0].Reward.GetCurrencyAmount("gems"));
         Assert.Equal(before + 100, Gems);
     }
 

@@ -12,7 +12,7 @@ namespace DORTATIA.Protocol
   /// nothing here stops more than one part from being set.
   /// </summary>
   [Serializable]
-  public class LootReward : TAbstractBase, TBase {
+  public partial class LootReward : TAbstractBase, TBase {
     private DORTATIA.Profile.Hero _hero;
     private string _currencyId;
     private int _currencyAmount;

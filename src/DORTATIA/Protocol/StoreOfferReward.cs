@@ -18,7 +18,7 @@ namespace DORTATIA.Protocol
     }
 
     [DataMember(Index = 1)]
-    public PurchaseReward Reward { get; set; }
+    public LootReward Reward { get; set; }
 
     public void Read (TProtocol iprot)
     {
@@ -34,7 +34,7 @@ namespace DORTATIA.Protocol
         {
           case 1:
             if (field.Type == TType.Struct) {
-              Reward = new PurchaseReward();
+              Reward = new LootReward();
               Reward.Read(iprot);
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
