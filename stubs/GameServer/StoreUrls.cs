@@ -86,8 +86,12 @@ namespace GameServer
             var reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(call.Request, "VendorProductId")));
             call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased", "RecurringProducts");
 
+            // The stand-in gives currencies only (see Give), carried as a currency loot reward.
+            var loot = Types.New("DORTATIA.Protocol.LootReward");
+            Obj.Set(loot, "CurrencyId", Obj.Get(reward, "ItemId"));
+            Obj.Set(loot, "CurrencyAmount", Obj.Get(reward, "ItemAmount"));
             var storeReward = Types.New("DORTATIA.Protocol.StoreOfferReward");
-            Obj.Set(storeReward, "Reward", reward);
+            Obj.Set(storeReward, "Reward", loot);
             var response = Types.New("DORTATIA.Protocol.StoreBuyOfferResponse");
             Obj.Set(response, "Rewards", List("DORTATIA.Protocol.StoreOfferReward", storeReward));
             return response;
