@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using DORTATIA;
@@ -75,6 +76,49 @@ public partial class StoreManager
         {
             iapResults[storeProductId] = iapResults[vendorProductId];
             Singleton<Analytics>.instance.PurchaseStoreProduct(product, "IAP", screenDetails);
+        }
+    }
+
+    private static LocalizedString STORE_RESTOCK_TITLE = LocalizedString.Create("STORE_RESTOCK_TITLE", "RESTOCK");
+    private static LocalizedString STORE_RESTOCK_BODY_FORMAT = LocalizedString.Create("STORE_RESTOCK_BODY_FORMAT", "Restock {0} now? Every offer is for sale again.");
+    private static LocalizedString STORE_RESTOCK_CONFIRM = LocalizedString.Create("STORE_RESTOCK_CONFIRM", "RESTOCK");
+    private static LocalizedString STORE_RESTOCK_CANCEL = LocalizedString.Create("STORE_RESTOCK_CANCEL", "CANCEL");
+
+    public void PresentRestockModal(Store store)
+    {
+        PresentRestockModal(store, null);
+    }
+
+    /// <summary>
+    /// Asks whether to restock the store; on yes, restocks it through "store/restock" and then
+    /// calls didRestock with the store.
+    /// </summary>
+    public void PresentRestockModal(Store store, Action<object> didRestock)
+    {
+        AlertViewPopupModel popup = new AlertViewPopupModel { title = STORE_RESTOCK_TITLE, body = Util.Format(STORE_RESTOCK_BODY_FORMAT, (string)store.Display) };
+        popup.buttonInfo.Add(new AlertViewModalModel.AlertViewButtonInfo { text = STORE_RESTOCK_CANCEL, callback = delegate(object param) {
+            Singleton<PopupManager>.instance.PopPopup();
+        } });
+        popup.buttonInfo.Add(new AlertViewModalModel.AlertViewButtonInfo { text = STORE_RESTOCK_CONFIRM, callback = delegate(object param) {
+            Singleton<PopupManager>.instance.PopPopup();
+            StartCoroutine(RestockStore(store, didRestock));
+        } });
+        Singleton<PopupManager>.instance.LoadPopup(popup);
+    }
+
+    private IEnumerator RestockStore(Store store, Action<object> didRestock)
+    {
+        ThriftServer.Request request = new ThriftServer.Request();
+        request.url = "store/restock";
+        request.payload = new RestockStoreRequest() { StoreId = store.StoreId };
+        ThriftServer.Response<RestockStoreResponse> response = Singleton<ThriftServer>.instance.QueueRequest<RestockStoreResponse>(request);
+        while (!response.done)
+        {
+            yield return null;
+        }
+        if (response.payload != null && didRestock != null)
+        {
+            didRestock(store);
         }
     }
 }
