@@ -1,4 +1,4 @@
-// Stands in for the game server: the store and IAP urls (offers paid in a currency, app-store purchases confirmed from the billing stand-in's signed records).
+// Stands in for the game server: the store and IAP urls (offers paid in a currency, manual restocks, app-store purchases confirmed from the billing stand-in's signed records).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,6 +95,30 @@ namespace GameServer
             var response = Types.New("DORTATIA.Protocol.StoreBuyOfferResponse");
             Obj.Set(response, "Rewards", List("DORTATIA.Protocol.StoreOfferReward", storeReward));
             return response;
+        }
+
+        /// <summary>
+        /// Restocks a store that allows it by hand: the purchase counts of its card offers start over.
+        /// </summary>
+        [Url("store/restock", "DORTATIA.Protocol.RestockStoreRequest")]
+        public static object Restock(Call call)
+        {
+            string storeId = Obj.Get<string>(call.Request, "StoreId");
+            var store = Lookup(call.Server.Config, "Stores", storeId);
+            if (!Obj.Get<bool>(store, "CanBeRestockedManually"))
+                throw new ServerError("ErrorPopup", "Store " + storeId + " cannot be restocked");
+
+            var purchased = (IDictionary)Obj.Get(call.State.Player, "CardOffersPurchased");
+            var inventories = (IDictionary)Obj.Get(call.Server.Config, "StoreInventories");
+            if (purchased != null && inventories != null && inventories.Contains(storeId))
+            {
+                foreach (var item in (IEnumerable)inventories[storeId])
+                {
+                    if (Obj.Get(item, "OfferType").ToString() == "Card") purchased.Remove(Obj.Get<string>(item, "OfferId"));
+                }
+            }
+            call.ProfileUpdate = call.State.Update("CardOffersPurchased");
+            return Types.New("DORTATIA.Protocol.RestockStoreResponse");
         }
 
         // Purchase records already delivered, so one payment gives once.
