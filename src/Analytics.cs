@@ -5,7 +5,7 @@ using UnityEngine;
 /// Reports the game's analytics events. This build has no analytics service, so each event is
 /// written to the log as its name and fields.
 /// </summary>
-public class Analytics : Singleton<Analytics>
+public partial class Analytics : Singleton<Analytics>
 {
     public void TutorialStep(string state)
     {
