@@ -30,12 +30,15 @@ public class StoreTests
         after();
     }
 
-    // The app starts once per run (or not at all when another test already started it).
+    // The app starts once, and again after another test's engine reset dropped its session.
     static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null) return;
-        server = new GameServer.Server();
-        server.Start();
+        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
+        if (server == null)
+        {
+            server = new GameServer.Server();
+            server.Start();
+        }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "store-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
