@@ -1,0 +1,158 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Protocol;
+using POW = DORTATIA.Protocol.POW;
+using Xunit;
+
+// The battle model on the config the app loads from the server stand-in (stubs/GameServer/data).
+[Collection("Engine")]
+public class BattleModelTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    static bool Run(IEnumerator routine, double seconds = 30)
+    {
+        bool done = false;
+        var runner = new GameObject("battle-test").AddComponent<Runner>();
+        runner.StartCoroutine(Then(routine, () => done = true));
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    static Data StartUp()
+    {
+        if (ConfigManager.Data == null || ProfileManager.Player == null)
+        {
+            server = new GameServer.Server();
+            server.Start();
+            LocalConfig.ServerUrl = server.BaseUrl;
+            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
+            Directory.CreateDirectory(EngineHost.PrefsFolder);
+            Assert.True(Run(WomApp.WaitForAppInit()));
+        }
+        return ConfigManager.Data;
+    }
+
+    static BattleTeamHero TeamHero(Data data, string configHeroId, int level)
+    {
+        var hero = new DORTATIA.Profile.Hero { HeroId = configHeroId + level, ConfigHeroId = configHeroId, Level = level };
+        hero.Setup(data);
+        return new BattleTeamHero(hero, false, false);
+    }
+
+    static BattleEnemy Enemy(Data data, string enemyId, int instanceId)
+    {
+        var waveEnemy = new MissionWaveEnemy(enemyId, 1, 2, new List<DORTATIA.Profile.Reward>());
+        waveEnemy.EnemyInstanceId = instanceId;
+        waveEnemy.LootRewards = new List<LootReward>();
+        waveEnemy.Setup(data);
+        return new BattleEnemy(waveEnemy.Enemy, waveEnemy);
+    }
+
+    static Battle NewBattle(Data data, List<BattleTeamHero> team, List<BattleEnemy> enemies, HashSet<POW.EventType> events)
+    {
+        var wave = new BattleWave(enemies, "form_line", MissionWaveType.Standard, 1);
+        var battle = new Battle(data.Missions["mission_1"], new List<BattleWave> { wave }, team, null, 0, "battle-1", events);
+        foreach (var hero in team) hero.SetBattle(battle);
+        foreach (var enemy in enemies) enemy.SetBattle(battle);
+        battle.currentWaveIdx = 0;
+        return battle;
+    }
+
+    // J17: Moss's two health skills (x1.2, x1.1, Always, for earth and water heroes) multiply; each
+    // hero's health is rounded before the sum (3 x round(601 x 1.32) = 2379, not 2380). Enemies
+    // without an instance id get the same non-positive id from their config id.
+    [Fact]
+    public void TeamHealthMultipliesPercentSkillsAndRoundsPerHero()
+    {
+        var data = StartUp();
+        var team = new List<BattleTeamHero> {
+            TeamHero(data, "hero_moss", 0), TeamHero(data, "hero_tide", 1), TeamHero(data, "hero_tide", 1), TeamHero(data, "hero_tide", 1) };
+        var enemies = new List<BattleEnemy> { Enemy(data, "enemy_imp", 0), Enemy(data, "enemy_imp", 0), Enemy(data, "enemy_slime", 7) };
+        var battle = NewBattle(data, team, enemies, null);
+
+        Assert.Equal(601, team[1].healthPoints);
+        Assert.Equal(Mathf.RoundToInt(800 * 1.2f * 1.1f) + 3 * Mathf.RoundToInt(601 * 1.2f * 1.1f), battle.maxTeamHealthPoints);
+        Assert.Equal(battle.maxTeamHealthPoints, battle.currentTeamHealthPoints);
+        Assert.True(enemies[0].waveEnemy.EnemyInstanceId <= 0);
+        Assert.Equal(enemies[0].waveEnemy.EnemyInstanceId, enemies[1].waveEnemy.EnemyInstanceId);
+        Assert.Equal(7, enemies[2].waveEnemy.EnemyInstanceId);
+    }
+
+    // J26: events are timed from the ledger's reference and kept only when their type is in the
+    // battle's set; a chop hands the ledger over and starts a new one.
+    [Fact]
+    public void ProofOfWorkKeepsEnabledEventsTimedFromTheReference()
+    {
+        var data = StartUp();
+        var battle = NewBattle(data, new List<BattleTeamHero> { TeamHero(data, "hero_tide", 1) },
+            new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, new HashSet<POW.EventType> { POW.EventType.TurnBegin, POW.EventType.NewWave });
+        battle.POWTurnBegin();
+        battle.POWPlayerDeath(false);
+        battle.POWNewWave();
+
+        var ledger = battle.POWChop();
+        Assert.Equal(2, ledger.Ledger.Count);
+        Assert.Equal(POW.EventType.TurnBegin, ledger.Ledger[0].GetEventType());
+        Assert.Equal(POW.EventType.NewWave, ledger.Ledger[1].GetEventType());
+        Assert.InRange(ledger.Ledger[0].Time, 0, 10000);
+        Assert.Empty(battle.pow.Ledger);
+    }
+
+    // J21: Ember's Surge charges 2 per matched fire gem; full, it fires, buffs attack x1.5 while
+    // active, and its two-turn window ends on the second TurnEnd.
+    [Fact]
+    public void ChargedHeroSkillFiresAndEndsAfterItsTurns()
+    {
+        var data = StartUp();
+        var ember = TeamHero(data, "hero_ember", 0);
+        var battle = NewBattle(data, new List<BattleTeamHero> { ember }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
+        var surge = ember.skills.Find(s => s.SkillId == "active_surge");
+        double baseAttack = ember.attackPoints;
+
+        Assert.False(surge.TryTrigger(SkillTriggerType.TurnBegin));
+        Assert.True(surge.Charge(AffinityID.Fire, 1f));
+        Assert.True(surge.TryTrigger(SkillTriggerType.TurnBegin));
+        Assert.True(surge.activated);
+        Assert.Equal(0f, surge.currentCharge);
+        Assert.Equal(baseAttack * 1.5, ember.attackPoints, 3);
+
+        Assert.False(surge.TurnEnd());
+        Assert.True(surge.TurnEnd());
+        Assert.False(surge.activated);
+        Assert.Equal(baseAttack, ember.attackPoints, 3);
+    }
+
+    // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
+    // (0.8 x 0.5 = 0.4) for the one turn it is active.
+    [Fact]
+    public void EnemySkillTriggersAndItsDefenceApplies()
+    {
+        var data = StartUp();
+        var tide = TeamHero(data, "hero_tide", 1);
+        var slime = Enemy(data, "enemy_slime", 3);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { slime }, null);
+        var shell = slime.skills[0];
+
+        Assert.False(shell.TryTrigger(SkillTriggerType.TurnBegin));
+        Assert.True(shell.TryTrigger(Trigger.OPERATION_19, 0, AffinityID.Any, "", slime));
+        Assert.Equal(0.4f, shell.GetDefensePercent(tide, slime), 3);
+        Assert.True(shell.TurnEnd());
+        Assert.False(shell.activated);
+    }
+}
