@@ -155,4 +155,40 @@ public class BattleModelTests
         Assert.True(shell.TurnEnd());
         Assert.False(shell.activated);
     }
+
+    // J19/J20: swapping a fire gem into the corner of a fire row and a fire column makes one
+    // group of 5 (the corner counts once); the gems go, the board falls and refills full, and
+    // the group charges Ember's Surge by 2 per gem to full.
+    [Fact]
+    public void SwapIntoCrossingRunsMakesOneGroupOfFive()
+    {
+        var data = StartUp();
+        var board = new GameObject("board").AddComponent<BoardRenderController>();
+        board.Setup(BoardConfig.LoadForMission(data.Missions["mission_1"]), null);
+        var palette = new[] { data.Affinities[AffinityID.Earth], data.Affinities[AffinityID.Fire], data.Affinities[AffinityID.Water] };
+        for (int x = 0; x < board.columns; x++)
+            for (int y = 0; y < board.rows; y++)
+                board.PlaceGemAt(x, y, palette[(x + 2 * y) % 3]);
+        foreach (var cell in new[] { (0, 0), (1, 0), (3, 0), (2, 2) })
+            board.PlaceGemAt(cell.Item1, cell.Item2, palette[1]);
+        Assert.Empty(board.FindMatches());
+
+        var handed = new List<IMatchInfo>();
+        board.matchHandler = match => { handed.Add(match); return null; };
+        Assert.True(Run(board.Swap(new BoardCoord(3, 0), new BoardCoord(2, 0))));
+
+        Assert.True(board.moveMade);
+        MatchGroup group = handed[0].matchGroup;
+        Assert.Equal(5, group.matchLength);
+        Assert.All(group.gems, gem => Assert.Equal(AffinityID.Fire, gem.affinity.AffinityId));
+        Assert.All(group.gems, gem => Assert.True(gem.destroyed));
+        for (int x = 0; x < board.columns; x++)
+            for (int y = 0; y < board.rows; y++)
+                Assert.False(board.gems[x, y] == null || board.gems[x, y].destroyed);
+
+        var ember = TeamHero(data, "hero_ember", 0);
+        var surge = ember.skills.Find(s => s.SkillId == "active_surge");
+        Assert.True(surge.Charge(group));
+        Assert.Equal(1f, surge.chargePercent);
+    }
 }
