@@ -87,7 +87,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
         }
         else
         {
-            yield return StartCoroutine(NotifyObservers(BattleControllerEvent.HealthChanged, battle.currentTeamHealthPoints, ++healthChangeCount));
+            yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHealthChanged, battle.currentTeamHealthPoints, ++healthChangeCount));
         }
 
         yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyAttacksComplete));

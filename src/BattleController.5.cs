@@ -79,4 +79,108 @@ public partial class BattleController : SceneController<BattleSceneModel>
         transitionCover.alpha = 0f;
         transitionCover.gameObject.SetActive(false);
     }
+
+    /// <summary>
+    /// A view of the battle (board, team, enemies, HUD) that follows the battle's events.
+    /// </summary>
+    public interface IBattleControllerObserver
+    {
+        /// <summary>
+        /// Plays the event; the battle waits for the returned coroutine (null: nothing to wait for).
+        /// </summary>
+        IEnumerator OnBattleControllerEvent(BattleControllerEvent battleEvent, object[] args);
+    }
+
+    List<IBattleControllerObserver> observers = new List<IBattleControllerObserver>();
+
+    /// <summary>
+    /// Counts the team health changes shown, so a view can tell a new change from a repeat.
+    /// </summary>
+    public int healthChangeCount { get; set; }
+
+    public void AddObserver(IBattleControllerObserver observer)
+    {
+        if (observer != null && !observers.Contains(observer))
+        {
+            observers.Add(observer);
+        }
+    }
+
+    /// <summary>
+    /// Hands the event to every observer in turn and waits for each one's coroutine.
+    /// </summary>
+    public IEnumerator NotifyObservers(BattleControllerEvent battleEvent, params object[] args)
+    {
+        foreach (IBattleControllerObserver observer in observers.ToArray())
+        {
+            IEnumerator handling = observer.OnBattleControllerEvent(battleEvent, args);
+            if (handling != null)
+            {
+                yield return StartCoroutine(handling);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Hands the event to the observers without waiting for them.
+    /// </summary>
+    public void InvokeObservers(BattleControllerEvent battleEvent, object[] args)
+    {
+        StartCoroutine(NotifyObservers(battleEvent, args));
+    }
+
+    /// <summary>
+    /// Shows an enemy's attack, then the team health it left.
+    /// </summary>
+    public IEnumerator DispatchEnemyAttack(BattleEnemy attacker, int teamHealthPoints)
+    {
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyAttack, attacker));
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHealthChanged, teamHealthPoints, ++healthChangeCount));
+    }
+
+    /// <summary>
+    /// Offers something to every hero skill (the mission proxy's included) and gives back the
+    /// skills for which it answered true, in team order.
+    /// </summary>
+    public List<AbstractSkill> EachSkill(Func<Battle, BattleHeroSkill, bool> func)
+    {
+        List<AbstractSkill> result = new List<AbstractSkill>();
+        foreach (BattleTeamHero hero in battle.GetTeamHeroes(true, true))
+        {
+            foreach (BattleHeroSkill skill in hero.skills.ToArray())
+            {
+                if (func(battle, skill))
+                {
+                    result.Add(skill);
+                }
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Offers something to the enemy skills of the current wave and of the mission proxy: only
+    /// those of one enemy when owner is given, and without the dead enemies' unless includeDead.
+    /// </summary>
+    public List<AbstractSkill> EachEnemySkill(Func<Battle, BattleEnemySkill, bool> func, object owner = null, bool includeDead = true)
+    {
+        List<BattleEnemy> enemies = new List<BattleEnemy>(battle.currentWave.enemies);
+        enemies.Add(battle.missionProxyEnemy);
+        List<AbstractSkill> result = new List<AbstractSkill>();
+        foreach (BattleEnemy enemy in enemies)
+        {
+            if (enemy == null || (owner != null && enemy != owner) || (!includeDead && !enemy.IsProxy && enemy.currentHealthPoints <= 0))
+            {
+                continue;
+            }
+            foreach (BattleEnemySkill skill in enemy.skills.ToArray())
+            {
+                if (func(battle, skill))
+                {
+                    result.Add(skill);
+                }
+            }
+        }
+        return result;
+    }
 }

@@ -23,7 +23,7 @@ namespace DORTATIA
 
         public List<BattleTeamHero> teamHeroes;
         public int currentTeamHealthPoints;
-        public int currentTeamShieldPoints;
+        public long currentTeamShieldPoints;
         public float moveClock;
         public BattleWave currentWave;
         public List<BattleTeamHero> turnAttackOrder;
@@ -792,7 +792,7 @@ namespace DORTATIA
         /// <summary>
         /// Health that skills have queued for the team this turn.
         /// </summary>
-        public int skillTeamHealthPointsIncrease;
+        public long skillTeamHealthPointsIncrease;
         /// <summary>
         /// The board the battle is played on, set by the board when it comes up; GemCount triggers
         /// count gems on it.

@@ -121,11 +121,11 @@ namespace DORTATIA
         public int attackPoints { get { return (int)GetStat(EnemyStat.ATK, _attackPoints); } private set { _attackPoints = value; } }
 
         // Read-only view of enemy health.
-        public int maxHealthPoints { get; private set; }
+        public long maxHealthPoints { get; private set; }
 
 
         // changes as the game progresses
-        public int currentHealthPoints { get; set; }
+        public long currentHealthPoints { get; set; }
 
         // convenience value for health bar
         public float percentHealth { get { return (float)(this.currentHealthPoints) / (float)(this.maxHealthPoints); } }

@@ -191,4 +191,29 @@ public class BattleModelTests
         Assert.True(surge.Charge(group));
         Assert.Equal(1f, surge.chargePercent);
     }
+
+    // J24: an enemy attack goes to the shield first (shield 30 stops 30 of 50), and the rest is
+    // scaled by the team's resistance averaged by health (0.5 and 1.0 on equal health: 0.75).
+    [Fact]
+    public void EnemyAttackHitsShieldThenTeamByAveragedResistance()
+    {
+        var data = StartUp();
+        var team = new List<BattleTeamHero> { TeamHero(data, "hero_tide", 1), TeamHero(data, "hero_tide", 1) };
+        var imp = Enemy(data, "enemy_imp", 0);
+        var battle = NewBattle(data, team, new List<BattleEnemy> { imp }, null);
+        battle.CreateMissionProxies(null, null);
+        team[0].AddModifier(null, HeroStat.RES, 1f, 0.5f);
+        team[1].AddModifier(null, HeroStat.RES, 1f, 1.0f);
+        battle.currentTeamShieldPoints = 30;
+        int health = battle.currentTeamHealthPoints;
+
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        Assert.True(Run(controller.DoEnemyAttack(50, imp.skills[0], false)));
+
+        Assert.Equal(0, battle.currentTeamShieldPoints);
+        Assert.Equal(health - 15, battle.currentTeamHealthPoints);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
 }
