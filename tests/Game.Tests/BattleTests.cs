@@ -39,4 +39,20 @@ public class BattleTests
         frame.progress = 3f;
         Assert.Equal(1f, frame.progress);
     }
+
+    // J28: the board match effect sizes itself at multiplier + 2, and without an FSM there is
+    // nothing to play.
+    [Fact]
+    public void BoardFxSizeFollowsMultiplier()
+    {
+        EngineHost.Reset();
+        var bare = new GameObject("fx").AddComponent<BoardFXView>();
+        Assert.Null(bare.HeroMatchFX(Vector3.zero, Vector3.one, Vector3.zero, Vector3.zero, 3, 1f));
+
+        var go = new GameObject("fx2");
+        var fsm = go.AddComponent<PlayMakerFSM>();
+        var fx = go.AddComponent<BoardFXView>();
+        Assert.NotNull(fx.HeroMatchFX(Vector3.zero, Vector3.one, Vector3.zero, Vector3.zero, 3, 1f));
+        Assert.Equal(3f, fsm.FsmVariables.GetFsmFloat("size").Value);
+    }
 }
