@@ -216,4 +216,27 @@ public class BattleModelTests
         Assert.Equal(health - 15, battle.currentTeamHealthPoints);
         UnityEngine.Object.Destroy(controller.gameObject);
     }
+
+    // J06: with the dolly's 2 s walk segments, progress 3.25 evaluates the walk curve at 0.5 s
+    // and stands the camera that far between path points 3 and 4.
+    [Fact]
+    public void DollyWalksAlongTheEnvironmentPath()
+    {
+        StartUp();
+        var environment = new GameObject("env").AddComponent<BattleEnvironment>();
+        environment.cameraPath = new Transform[5];
+        for (int i = 0; i < 5; i++)
+        {
+            environment.cameraPath[i] = new GameObject("p" + i).transform;
+            environment.cameraPath[i].position = new Vector3(10f * i, 0f, 0f);
+        }
+        new GameObject("manager").AddComponent<BattleEnvironmentManager>().environment = environment;
+        var dolly = new GameObject("dolly").AddComponent<Dolly>();
+        dolly.walkAnimation.clip = new AnimationClip { name = "walk" };
+
+        EngineHost.RunFrame();
+        dolly.SetWalkProgress(3.25f);
+        EngineHost.RunFrame();
+        Assert.Equal(30f + 10f * dolly.walkAcceleration.Evaluate(0.5f), dolly.transform.position.x, 3);
+    }
 }
