@@ -111,6 +111,13 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     /// </summary>
     public IExpressionContextProvider vsTarget { get; set; }
     public float lastDamage { get; set; }
+    public float lastAttack { get; protected set; }
+    public BattleEnemy lastTarget { get; protected set; }
+
+    /// <summary>
+    /// The configured skill as both kinds of skill share it; each kind also has its own typed one.
+    /// </summary>
+    public ISkillDescriptor skill { get { return skillDesc; } }
     /// <summary>
     /// The hero and enemy skills whose activation last reached this one (HeroSkill and
     /// EnemySkill triggers).
@@ -527,6 +534,16 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     /// Ends an activation: queues Deactivate if it was active, clears the turn state and picked
     /// gems, resets the children, and kills a spawned instance.
     /// </summary>
+    /// <summary>
+    /// Ends the skill at once (a dispel): it resets and leaves only a Dispel event queued.
+    /// </summary>
+    public virtual void Dispel()
+    {
+        Reset();
+        battleActivations.Clear();
+        AddProxyEvent("Dispel");
+    }
+
     public virtual void Reset()
     {
         if (activated)

@@ -122,14 +122,6 @@ public class BattleHeroSkill : AbstractSkill
             return !owner.isKOd && currentCharge >= skill.ChargeMax;
         }
     }
-    public float lastAttack {
-        get;
-        private set;
-    }
-    public BattleEnemy lastTarget {
-        get;
-        private set;
-    }
     public BattleEnemy lastKilled {
         get;
         private set;
@@ -680,7 +672,7 @@ public class BattleHeroSkill : AbstractSkill
     /// Dispel clears the battle queue even for an inactive skill, and adds its event after the
     /// clear, so the Dispel event is the one that remains.
     /// </summary>
-    public void Dispel()
+    public override void Dispel()
     {
         Reset();
         // Remove any activations this skill might have been booked for.

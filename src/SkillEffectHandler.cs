@@ -650,7 +650,7 @@ public class SkillEffectHandler {
 		int aliveInFormation = BattleEnemySummonSlotsUtil.getNumberAliveInFormation(effect.Formation);
 		int totalInFormation = BattleEnemySummonSlotsUtil.getSizeOfFormation(effect.Formation);
 
-		List<Relic> defenderRelics = battle.DefenderRelics;
+		List<DORTATIA.Profile.Relic> defenderRelics = battle.DefenderRelics;
 		// Spawns stop when the formation is full. Example: 3 alive in a 5-slot formation with a
 		// count of 4 spawns only 2.
 		for (int i = 0; i < numberToSpawn && aliveInFormation + i < totalInFormation; i++) {

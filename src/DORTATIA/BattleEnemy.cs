@@ -194,6 +194,17 @@ namespace DORTATIA
             this.skills = new List<BattleEnemySkill>();
         }
 
+        /// <summary>
+        /// An enemy summoned into a PvP defender's wave also carries the defender's relics.
+        /// </summary>
+        public BattleEnemy(Enemy newEnemy, MissionWaveEnemy newWaveEnemy, List<DORTATIA.Profile.Relic> defenderRelics)
+            : this(newEnemy, newWaveEnemy)
+        {
+            this.defenderRelics = defenderRelics;
+        }
+
+        public List<DORTATIA.Profile.Relic> defenderRelics { get; private set; }
+
         public bool IsProxy { get { return enemy == null; } }
 
         public int defense { get { return IsProxy ? 0 : waveEnemy.Defense; } }
