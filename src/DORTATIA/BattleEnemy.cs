@@ -121,11 +121,11 @@ namespace DORTATIA
         public int attackPoints { get { return (int)GetStat(EnemyStat.ATK, _attackPoints); } private set { _attackPoints = value; } }
 
         // Read-only view of enemy health.
-        public int maxHealthPoints { get; private set; }
+        public long maxHealthPoints { get; private set; }
 
 
         // changes as the game progresses
-        public int currentHealthPoints { get; set; }
+        public long currentHealthPoints { get; set; }
 
         // convenience value for health bar
         public float percentHealth { get { return (float)(this.currentHealthPoints) / (float)(this.maxHealthPoints); } }
@@ -193,6 +193,17 @@ namespace DORTATIA
             this.battle = battle;
             this.skills = new List<BattleEnemySkill>();
         }
+
+        /// <summary>
+        /// An enemy summoned into a PvP defender's wave also carries the defender's relics.
+        /// </summary>
+        public BattleEnemy(Enemy newEnemy, MissionWaveEnemy newWaveEnemy, List<DORTATIA.Profile.Relic> defenderRelics)
+            : this(newEnemy, newWaveEnemy)
+        {
+            this.defenderRelics = defenderRelics;
+        }
+
+        public List<DORTATIA.Profile.Relic> defenderRelics { get; private set; }
 
         public bool IsProxy { get { return enemy == null; } }
 
