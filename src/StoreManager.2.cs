@@ -121,4 +121,24 @@ public partial class StoreManager
             didRestock(store);
         }
     }
+
+    /// <summary>
+    /// Waits for a guild loot box purchase; once it succeeded, pushes its reveal when asked. The
+    /// callback gets the finished result either way.
+    /// </summary>
+    public IEnumerator WaitGuildLootBoxAndReveal(GachaOffer gachaOffer, OffersBuyResult buyResult, Scene analyticsFromScene, string analyticsFromInfo, Action<OffersBuyResult> didFinish = null, bool pushReveal = true)
+    {
+        while (!buyResult.Done)
+        {
+            yield return null;
+        }
+        if (buyResult.Error == null && pushReveal)
+        {
+            gachaOffer.PushRevealSceneForGachaOffer(gachaOffer.GachaOfferId, Analytics.SerializedScreenDetails(analyticsFromScene, analyticsFromInfo), buyResult);
+        }
+        if (didFinish != null)
+        {
+            didFinish(buyResult);
+        }
+    }
 }
