@@ -82,7 +82,8 @@ public class StoreTests
         Assert.Equal(before + 100, Gems);
     }
 
-    // J65: subscriptions are not consumed, and are asked for apart from the one-time items.
+    // J65: subscriptions are not consumed, and are asked for apart from the one-time items; store
+    // callbacks are re-raised as events.
     [Fact]
     public void SubscriptionsStayUnconsumedAndApart()
     {
@@ -95,6 +96,14 @@ public class StoreTests
         store.RefreshProductDetails(ids);
         Assert.Equal(new List<string> { "com.game.gems_small" }, ids);
         Assert.Equal("a,b", StoreManager.ListToCsv(new List<string> { "a", "b" }));
+
+        // The plugin's counts come as JSON numbers.
+        int restored = -1;
+        Action<int> onRestored = n => restored = n;
+        IAPStoreEvents.OnRestoreTransactionsFinished += onRestored;
+        IAPStoreEvents.Instance().onRestoreTransactionsFinished("{\"numTransactions\":3.0}");
+        IAPStoreEvents.OnRestoreTransactionsFinished -= onRestored;
+        Assert.Equal(3, restored);
     }
 
     // J67: active needs time and claims left; claimable also a past NextClaimTime; a due claim
