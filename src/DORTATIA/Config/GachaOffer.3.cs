@@ -1,14 +1,26 @@
 namespace DORTATIA.Config
 {
   /// <summary>
-  /// Whether a gacha offer sells draws from a loot box, and the offer shown in its place once it is
-  /// sold out.
+  /// Whether a gacha offer sells draws from a loot box and whether that box can still be drawn
+  /// from, and the offer shown in its place once it is sold out.
   /// </summary>
   public partial class GachaOffer
   {
     public bool IsLootBox()
     {
       return !string.IsNullOrEmpty(this.LootBoxId);
+    }
+
+    /// <summary>
+    /// Whether the player's loot box can still be drawn from: it is open (Active), neither locked
+    /// behind its prerequisite box nor emptied (Completed).
+    /// </summary>
+    public bool IsLootBoxSupplySufficient()
+    {
+      DORTATIA.Profile.LootBoxInfo info;
+      if (!IsLootBox() || ProfileManager.Player.LootBoxes == null || !ProfileManager.Player.LootBoxes.TryGetValue(this.LootBoxId, out info))
+        return false;
+      return info.Status == DORTATIA.Profile.LootBoxStatus.Active;
     }
 
     /// <summary>
