@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using UnityEngine;
