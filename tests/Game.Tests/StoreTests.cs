@@ -19,7 +19,7 @@ public class StoreTests
     class Runner : MonoBehaviour { }
 
     // Runs frames until done, giving the server stand-in's thread time to answer.
-    static bool Until(Func<bool> done, double seconds = 30)
+    internal static bool Until(Func<bool> done, double seconds = 30)
     {
         var clock = Stopwatch.StartNew();
         return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
@@ -32,7 +32,7 @@ public class StoreTests
     }
 
     // The app starts once, and again after another test's engine reset dropped its session.
-    static void StartUp()
+    internal static void StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
         if (server == null)
