@@ -360,11 +360,17 @@ public partial class StoreManager : Singleton<StoreManager>
     }
 
     /// <summary>
-    /// The platform's product id of a store product.
+    /// The platform's product id of a store product: its legacy vendor product's Google id, or else
+    /// the vendor id of its IAP product.
     /// </summary>
     public string LegacyStoreToPlatformVendorProductId(string storeProductId)
     {
-        return ConfigManager.Data.VendorProducts[storeProductId].GoogleProductId;
+        Data data = ConfigManager.Data;
+        if (data.VendorProducts != null && data.VendorProducts.ContainsKey(storeProductId))
+        {
+            return data.VendorProducts[storeProductId].GoogleProductId;
+        }
+        return data.IapProducts[data.StoreProducts[storeProductId].IapProductId].VendorProductId;
     }
 
     /// <summary>
