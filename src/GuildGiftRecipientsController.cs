@@ -1,7 +1,6 @@
 using UnityEngine;
 using DORTATIA;
 using DORTATIA.Protocol;
-using WM.Constants;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using System;

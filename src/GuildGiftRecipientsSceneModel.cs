@@ -1,6 +1,5 @@
 using UnityEngine;
 using DORTATIA;
-using WM.Constants;
 using DORTATIA.Protocol;
 using DORTATIA.Protocol.Guild;
 using DORTATIA.Config;

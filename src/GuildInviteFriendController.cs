@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using TMPro;
 using DORTATIA;
 using DORTATIA.Config;
-using DORTATIA.Hub.ThinkingData;
 using DORTATIA.Protocol.Guild;
 using DORTATIA.Profile;
 

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol.Leaderboard;
-using DORTATIA.Protocol.WMCommon;
-using DORTATIA.Protocol.WMHero;
 
 /// <summary>
 /// Visual element of a leaderboard position - pulse out and pulse in or stay pulsed out.

@@ -3,8 +3,6 @@ using UnityEngine;
 using TMPro;
 using DORTATIA.Config;
 using DORTATIA.Profile;
-using WM.Util;
-using I2.Loc;
 
 /// <summary>
 /// This is a simple script that will display the text requested by the scripter.

@@ -3,7 +3,6 @@ using System;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
-using WM.Util;
 
 /// <summary>
 /// Decides how guild roster buttons appear when the viewing member (yourType) acts on another

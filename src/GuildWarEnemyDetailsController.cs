@@ -8,7 +8,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
 using DORTATIA;
-using WM.MessageBus;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.GuildWar;

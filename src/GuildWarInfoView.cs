@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
-using DORTATIA.Chat;
 
 /// <summary>
 /// Template view for a guild-war season. It fills season, match and guild symbols from a

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 
 using DORTATIA;
-using DORTATIA.Chat;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 

@@ -3,8 +3,6 @@ using System;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol.Leaderboard;
-using DORTATIA.Protocol.WMCommon;
-using DORTATIA.Protocol.WMHero;
 
 /// <summary>
 /// One visual part of a player leaderboard row. Setup may receive a null positionInfo for an empty

@@ -3,8 +3,6 @@ using System;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol.Leaderboard;
-using DORTATIA.Protocol.WMCommon;
-using DORTATIA.Protocol.WMHero;
 
 /// <summary>
 /// Shows the point currency icon of the ribbon's leaderboard.

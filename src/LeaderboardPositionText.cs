@@ -3,8 +3,6 @@ using System;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol.Leaderboard;
-using DORTATIA.Protocol.WMCommon;
-using DORTATIA.Protocol.WMHero;
 
 [RequireComponent(typeof(TMPro.TextMeshProUGUI))]
 public class LeaderboardPositionText : LeaderboardPositionElement, IStaticLocalizer

@@ -1,4 +1,8 @@
 // Stands in for the game server: the guild urls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
 namespace GameServer
 {
     public static class GuildUrls
@@ -10,6 +14,9 @@ namespace GameServer
             var player = call.State.Player;
             if (Obj.Get(player, "GuildBasicInfo") != null)
                 throw new ServerError("ErrorPopup", "Already in a guild");
+
+            var world = GuildWorld.Of(call.Server);
+            world.CheckTaken(Obj.Get<string>(call.Request, "Display"), Obj.Get<string>(call.Request, "DisplayTag"), null);
 
             var settings = Obj.Get(call.Server.Config, "GuildSettings");
             string guildId = "guild-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -33,8 +40,226 @@ namespace GameServer
 
             Obj.Set(player, "GuildInfo", info);
             Obj.Set(player, "GuildBasicInfo", basic);
-            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo");
+
+            // The player is the guild's one member, and the guild is found by others from now on.
+            var member = Types.New("DORTATIA.Profile.SocialBasicInfo");
+            Obj.Set(member, "GamerId", call.State.GamerId);
+            Obj.Set(member, "Display", Obj.Get(Obj.Get(player, "BasicInfo"), "Display"));
+            Obj.Set(member, "GuildBasicInfo", basic);
+            var members = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "GuildMembers").PropertyType);
+            members.Add(member);
+            Obj.Set(player, "GuildMembers", members);
+            world.Guilds.Add(info);
+            world.Members[guildId] = members;
+
+            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo", "GuildMembers");
             return Types.New("DORTATIA.Protocol.Guild.GuildCreateResponse");
+        }
+
+        /// <summary>
+        /// Changes the fields the request sets (strings left null and an unset join type stay as
+        /// they were) on the player's guild and sends the guild as a profile change.
+        /// </summary>
+        [Url("guild/edit", "DORTATIA.Protocol.Guild.GuildEditRequest")]
+        public static object Edit(Call call)
+        {
+            var player = call.State.Player;
+            var info = Obj.Get(player, "GuildInfo");
+            if (info == null) throw new ServerError("Guild_NotFound", "Not in a guild");
+            var request = call.Request;
+            GuildWorld.Of(call.Server).CheckTaken(Obj.Get<string>(request, "Display"), Obj.Get<string>(request, "DisplayTag"), Obj.Get<string>(info, "GuildId"));
+
+            var basic = Obj.Get(player, "GuildBasicInfo");
+            foreach (var field in new[] { "Display", "DisplayTag", "Description", "LocationId", "GuildEmblemId" })
+            {
+                var value = Obj.Get(request, field);
+                if (value == null) continue;
+                Obj.Set(info, field, value);
+                if (field != "Description" && field != "LocationId") Obj.Set(basic, field, value);
+            }
+            if ((bool)Obj.IssetFlag(request.GetType(), "JoinType").GetValue(Obj.Get(request, "__isset")))
+                Obj.Set(info, "JoinType", Obj.Get(request, "JoinType"));
+
+            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo");
+            return Types.New("DORTATIA.Protocol.Guild.GuildEditResponse");
+        }
+
+        /// <summary>The guild whose name (or tag) is the search term, any case; none is Guild_NotFound.</summary>
+        [Url("guild/search", "DORTATIA.Protocol.Guild.GuildSearchRequest")]
+        public static object Search(Call call)
+        {
+            string term = (Obj.Get<string>(call.Request, "SearchTerm") ?? "").Trim();
+            foreach (var guild in GuildWorld.Of(call.Server).Guilds)
+            {
+                if (string.Equals(Obj.Get<string>(guild, "Display"), term, StringComparison.OrdinalIgnoreCase) ||
+                    string.Equals(Obj.Get<string>(guild, "DisplayTag"), term, StringComparison.OrdinalIgnoreCase))
+                {
+                    var response = Types.New("DORTATIA.Protocol.Guild.GuildSearchResponse");
+                    Obj.Set(response, "Guild", guild);
+                    return response;
+                }
+            }
+            throw new ServerError("Guild_NotFound", "No guild named " + term);
+        }
+
+        /// <summary>The guilds other than the player's, of the requested location (an empty one is any), that have room.</summary>
+        [Url("guild/suggestions", "DORTATIA.Protocol.Guild.GuildSuggestionsRequest")]
+        public static object Suggestions(Call call)
+        {
+            string location = Obj.Get<string>(call.Request, "LocationId");
+            int max = Obj.Get<int>(Obj.Get(call.Server.Config, "GuildSettings"), "MaxMemberCount");
+            var own = Obj.Get(call.State.Player, "GuildInfo");
+            string ownId = own == null ? null : Obj.Get<string>(own, "GuildId");
+
+            var response = Types.New("DORTATIA.Protocol.Guild.GuildSuggestionsResponse");
+            var guilds = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "Guilds").PropertyType);
+            foreach (var guild in GuildWorld.Of(call.Server).Guilds)
+            {
+                if (Obj.Get<string>(guild, "GuildId") == ownId || Obj.Get<int>(guild, "MemberCount") >= max) continue;
+                if (!string.IsNullOrEmpty(location) && Obj.Get<string>(guild, "LocationId") != location) continue;
+                guilds.Add(guild);
+            }
+            Obj.Set(response, "Guilds", guilds);
+            return response;
+        }
+
+        /// <summary>The members of the guild asked for.</summary>
+        [Url("guild/members", "DORTATIA.Protocol.Guild.GuildMembersListRequest")]
+        public static object Members(Call call)
+        {
+            IList members;
+            if (!GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(call.Request, "GuildId") ?? "", out members))
+                throw new ServerError("Guild_NotFound", "No guild " + Obj.Get(call.Request, "GuildId"));
+            var response = Types.New("DORTATIA.Protocol.Guild.GuildMembersListResponse");
+            Obj.Set(response, "Members", members);
+            return response;
+        }
+
+        /// <summary>
+        /// Sends an invite to the player's guild to a friend; only member types in the settings'
+        /// CanSendGuildInvites may invite. The invites sent are kept in GuildWorld.Invites.
+        /// </summary>
+        [Url("guild/invite/send", "DORTATIA.Protocol.Guild.GuildInviteSendRequest")]
+        public static object InviteSend(Call call)
+        {
+            var player = call.State.Player;
+            var basic = Obj.Get(player, "GuildBasicInfo");
+            if (basic == null) throw new ServerError("Guild_NotFound", "Not in a guild");
+            var canInvite = (IList)Obj.Get(Obj.Get(call.Server.Config, "GuildSettings"), "CanSendGuildInvites");
+            if (canInvite == null || !canInvite.Contains(Obj.Get(basic, "MemberType")))
+                throw new ServerError("ErrorPopup", "This member may not invite");
+            string gamerId = Obj.Get<string>(call.Request, "GamerId");
+            var friends = (IDictionary)Obj.Get(player, "Friends");
+            if (gamerId == null || friends == null || !friends.Contains(gamerId))
+                throw new ServerError("Invite_PlayerNotExist", "No friend " + gamerId);
+
+            GuildWorld.Of(call.Server).Invites.Add(new KeyValuePair<string, string>(gamerId, Obj.Get<string>(call.Request, "Message")));
+            return Types.New("DORTATIA.Protocol.Guild.GuildInviteSendResponse");
+        }
+
+        /// <summary>
+        /// Sends gifts to members of the player's guild: the sum of the allocations is taken from
+        /// the player's gifts of that id and sent back as a profile change.
+        /// </summary>
+        [Url("gifts/send", "DORTATIA.Protocol.SendGiftsRequest")]
+        public static object SendGifts(Call call)
+        {
+            var player = call.State.Player;
+            string giftId = Obj.Get<string>(call.Request, "GiftId");
+            var recipients = (IDictionary)Obj.Get(call.Request, "Recipients");
+            var info = Obj.Get(player, "GuildInfo");
+            if (info == null) throw new ServerError("Guild_NotFound", "Not in a guild");
+            IList members;
+            GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(info, "GuildId"), out members);
+
+            int total = 0;
+            foreach (DictionaryEntry entry in recipients ?? new Hashtable())
+            {
+                bool member = false;
+                foreach (var m in members ?? new ArrayList()) member |= Obj.Get<string>(m, "GamerId") == (string)entry.Key;
+                if (!member) throw new ServerError("ErrorPopup", "Not a member: " + entry.Key);
+                total += (int)entry.Value;
+            }
+            var gifts = (IDictionary)Obj.Get(player, "Gifts");
+            int owned = gifts != null && giftId != null && gifts.Contains(giftId) ? (int)gifts[giftId] : 0;
+            if (total <= 0 || total > owned) throw new ServerError("ErrorPopup", "Not enough gifts");
+            gifts[giftId] = owned - total;
+
+            call.ProfileUpdate = call.State.Update("Gifts");
+            return Types.New("DORTATIA.Protocol.SendGiftsResponse");
+        }
+            public const int LeaderboardPageSize = 20;
+
+        /// <summary>
+        /// The page of a guild leaderboard holding the requested guild, among the guilds of its
+        /// league and division ranked by score; RequestedGuildPosition is its rank (-1 unplaced).
+        /// </summary>
+        [Url("leaderboard/guild/fetchbyguild", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchGuildRequest")]
+        public static object LeaderboardFetchByGuild(Call call)
+        {
+            string leaderboardId = Obj.Get<string>(call.Request, "GuildLeaderboardId");
+            string guildId = Obj.Get<string>(call.Request, "GuildId");
+            var world = GuildWorld.Of(call.Server);
+            object standing = null;
+            foreach (var guild in world.Guilds)
+                if (Obj.Get<string>(guild, "GuildId") == guildId) standing = GuildWorld.Standing(guild, leaderboardId);
+            if (standing == null) throw new ServerError("Guild_NotFound", "No guild " + guildId + " on " + leaderboardId);
+
+            string leagueId = Obj.Get<string>(standing, "GuildLeaderboardLeagueId");
+            string divisionId = Obj.Get<string>(standing, "DivisionId");
+            var ranked = world.Ranked(leaderboardId, leagueId, divisionId);
+            int rank = 1 + ranked.FindIndex(g => Obj.Get<string>(g, "GuildId") == guildId);
+            var response = LeaderboardPage(ranked, leaderboardId, leagueId, divisionId, ((rank - 1) / LeaderboardPageSize) * LeaderboardPageSize + 1);
+            Obj.Set(response, "RequestedGuildPosition", rank);
+            return response;
+        }
+
+        /// <summary>A page of a guild leaderboard's league and division; the page id is the page's first rank (none is the first page).</summary>
+        [Url("leaderboard/guild/fetchbypage", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchPageRequest")]
+        public static object LeaderboardFetchByPage(Call call)
+        {
+            string leaderboardId = Obj.Get<string>(call.Request, "GuildLeaderboardId");
+            string leagueId = Obj.Get<string>(call.Request, "GuildLeaderboardLeagueId");
+            int division = Obj.Get<int>(call.Request, "DivisionId");
+            string page = Obj.Get<string>(call.Request, "PageId");
+            var ranked = GuildWorld.Of(call.Server).Ranked(leaderboardId, leagueId, division.ToString());
+            var response = LeaderboardPage(ranked, leaderboardId, leagueId, division.ToString(), string.IsNullOrEmpty(page) ? 1 : int.Parse(page));
+            Obj.Set(response, "RequestedGuildPosition", -1);
+            return response;
+        }
+
+        private static object LeaderboardPage(List<object> ranked, string leaderboardId, string leagueId, string divisionId, int first)
+        {
+            var response = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchResponse");
+            var positions = (IDictionary)Activator.CreateInstance(Obj.Property(response.GetType(), "Positions").PropertyType);
+            for (int rank = first; rank < first + LeaderboardPageSize && rank <= ranked.Count; rank++)
+            {
+                var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
+                Obj.Set(position, "Score", (int)Obj.Get<long>(GuildWorld.Standing(ranked[rank - 1], leaderboardId), "YourGuildScore"));
+                Obj.Set(position, "GuildInfo", ranked[rank - 1]);
+                positions[rank] = position;
+            }
+            Obj.Set(response, "TotalGuilds", ranked.Count);
+            Obj.Set(response, "Positions", positions);
+            Obj.Set(response, "GuildLeaderboardLeagueId", leagueId);
+            int division;
+            Obj.Set(response, "DivisionId", int.TryParse(divisionId, out division) ? division : 0);
+            if (first > 1) Obj.Set(response, "PrevPageId", Math.Max(1, first - LeaderboardPageSize).ToString());
+            if (first + LeaderboardPageSize <= ranked.Count) Obj.Set(response, "NextPageId", (first + LeaderboardPageSize).ToString());
+            return response;
+        }
+
+        /// <summary>Marks the player's season results of a guild war activity viewed and sends the guild wars as a profile change.</summary>
+        [Url("guildwar/season/viewedresults", "DORTATIA.Protocol.GuildWar.GuildWarSeasonViewedResultsRequest")]
+        public static object GuildWarSeasonViewedResults(Call call)
+        {
+            var wars = (IDictionary)Obj.Get(call.State.Player, "GuildWars");
+            string activityId = Obj.Get<string>(call.Request, "ActivityId");
+            if (wars == null || activityId == null || !wars.Contains(activityId))
+                throw new ServerError("ErrorPopup", "No guild war " + activityId);
+            Obj.Set(wars[activityId], "SeasonResultsViewed", true);
+            call.ProfileUpdate = call.State.Update("GuildWars");
+            return Types.New("DORTATIA.Protocol.GuildWar.GuildWarSeasonViewedResultsResponse");
         }
     }
 }

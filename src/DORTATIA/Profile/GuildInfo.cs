@@ -42,6 +42,35 @@ namespace DORTATIA.Profile
     public GuildInfo() {
     }
 
+    /// <summary>
+    /// createTime has no field in this struct: it is taken and not kept.
+    /// </summary>
+    public GuildInfo(string guildId, DateTimeUTC createTime, string display, string displayTag, string description, GuildJoinType joinType, int memberCount, string locationId, string guildEmblemId, string frameAssetId, Dictionary<string, GuildLeaderboard> guildLeaderboards) : this() {
+      this.GuildId = guildId;
+      this.Display = display;
+      this.DisplayTag = displayTag;
+      this.Description = description;
+      this.JoinType = joinType;
+      this.MemberCount = memberCount;
+      this.LocationId = locationId;
+      this.GuildEmblemId = guildEmblemId;
+      this.FrameAssetId = frameAssetId;
+      this.GuildLeaderboards = guildLeaderboards;
+    }
+
+    /// <summary>
+    /// A deep copy, made by writing this struct and reading it back, so edits to the copy leave
+    /// this one as it was.
+    /// </summary>
+    public GuildInfo CopySelf() {
+      var stream = new System.IO.MemoryStream();
+      Write(new TTinyProtocol(new TStreamTransport(null, stream)));
+      stream.Position = 0;
+      var copy = new GuildInfo();
+      copy.Read(new TTinyProtocol(new TStreamTransport(stream, null)));
+      return copy;
+    }
+
     [DataMember(Index = 1)]
     public string GuildId { get; set; }
 
