@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Profile.GuildLeaderboard;
 using DORTATIA.Config;
 
 /// <summary>

@@ -3,6 +3,7 @@ using DORTATIA;
 using DORTATIA.Protocol;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Profile.GuildLeaderboard;
 using System;
 using System.Collections.Generic;
 using System.Collections;

@@ -8,6 +8,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol.Guild;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
 
 /// <summary>
 /// Table data source for one section of friend hero cards. It shows a header when cards are

@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Profile.GuildLeaderboard;
 using DORTATIA.Protocol.Guild;
 
 /// <summary>

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using DORTATIA.Protocol.Leaderboard;
+using GuildLeaderboard = DORTATIA.Config.GuildLeaderboard;
 
 /// <summary>
 /// Template view for a guild-war season. It fills season, match and guild symbols from a

@@ -31,7 +31,7 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 	private DORTATIA.Profile.GuildInfo seasonGuildInfo;
 	private DORTATIA.Profile.GuildInfo previousGuildInfo;
 
-	private DORTATIA.Profile.GuildLeaderboardPositionInfo yourInfo;
+	private DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo yourInfo;
 
 	static DORTATIA.Config.LocalizedString GUILD_WAR_SEASON_RESULT_POSITION_FORMAT = DORTATIA.Config.LocalizedString.Create("GUILD_WAR_SEASON_RESULT_POSITION_FORMAT", "Final Position #{0:N0}/{1:N0}");
 	static DORTATIA.Config.LocalizedString GUILD_WAR_SEASON_RESULT_POSITION_ALT_FORMAT = DORTATIA.Config.LocalizedString.Create("GUILD_WAR_SEASON_RESULT_POSITION_ALT_FORMAT", "Final Position #{0:N0}");
@@ -97,7 +97,7 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 			// Stays -1 if the guild is absent from last season's positions, which keeps the
 			// default frame.
 			int position = -1;
-			foreach (KeyValuePair<int, DORTATIA.Profile.GuildLeaderboardPositionInfo> pair in prev.Positions)
+			foreach (KeyValuePair<int, DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo> pair in prev.Positions)
 			{
 				if (pair.Value.GuildInfo.GuildId.Equals(seasonGuildInfo.GuildId))
 				{
@@ -145,7 +145,7 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 		{
 			GuildLeaderboardPositionInfoView view = positionViews[i];
 
-			DORTATIA.Profile.GuildLeaderboardPositionInfo info = null;
+			DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo info = null;
 			model.guildWarInfo.Positions.TryGetValue(i, out info);
 
 			SetupGuildPositionItem(view, i, info, leaderboard, league);
@@ -187,7 +187,7 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 			this.arrow.SetActive(false);
 			this.leaderboardButton.gameObject.SetActive(false);
 
-			foreach (KeyValuePair<int, DORTATIA.Profile.GuildLeaderboardPositionInfo> pair in model.guildWarInfo.Positions)
+			foreach (KeyValuePair<int, DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo> pair in model.guildWarInfo.Positions)
 			{
 				if (pair.Value.GuildInfo.GuildId.Equals(seasonGuildInfo.GuildId))
 				{
@@ -201,7 +201,7 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 		yield break;
 	}
 
-	private void SetupGuildPositionItem(GuildLeaderboardPositionInfoView obj, int position, DORTATIA.Profile.GuildLeaderboardPositionInfo info, DORTATIA.Config.GuildLeaderboard leaderboard, DORTATIA.Config.GuildLeaderboardLeague league)
+	private void SetupGuildPositionItem(GuildLeaderboardPositionInfoView obj, int position, DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo info, DORTATIA.Config.GuildLeaderboard leaderboard, DORTATIA.Config.GuildLeaderboardLeague league)
 	{
 		// Rows without info get -1 whatever index they were given.
 		obj.position = (info != null) ? position : -1;

@@ -30,7 +30,7 @@ public class GuildWarSeasonResultModel : SceneModel
 				// loops can run.
 				if (guildWarInfo.Positions == null)
 				{
-					guildWarInfo.Positions = new Dictionary<int, DORTATIA.Profile.GuildLeaderboardPositionInfo>();
+					guildWarInfo.Positions = new Dictionary<int, DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo>();
 				}
 
 				foreach (var pair in guildWarInfo.Positions)

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Profile.GuildLeaderboard;
 
 public class LocationPicker : MonoBehaviour, ITableDataSource
 {

@@ -206,7 +206,7 @@ namespace GameServer
             if (standing == null) throw new ServerError("Guild_NotFound", "No guild " + guildId + " on " + leaderboardId);
 
             string leagueId = Obj.Get<string>(standing, "GuildLeaderboardLeagueId");
-            string divisionId = Obj.Get<string>(standing, "DivisionId");
+            int divisionId = Obj.Get<int>(standing, "DivisionId");
             var ranked = world.Ranked(leaderboardId, leagueId, divisionId);
             int rank = 1 + ranked.FindIndex(g => Obj.Get<string>(g, "GuildId") == guildId);
             var response = LeaderboardPage(ranked, leaderboardId, leagueId, divisionId, ((rank - 1) / LeaderboardPageSize) * LeaderboardPageSize + 1);
@@ -222,13 +222,13 @@ namespace GameServer
             string leagueId = Obj.Get<string>(call.Request, "GuildLeaderboardLeagueId");
             int division = Obj.Get<int>(call.Request, "DivisionId");
             string page = Obj.Get<string>(call.Request, "PageId");
-            var ranked = GuildWorld.Of(call.Server).Ranked(leaderboardId, leagueId, division.ToString());
-            var response = LeaderboardPage(ranked, leaderboardId, leagueId, division.ToString(), string.IsNullOrEmpty(page) ? 1 : int.Parse(page));
+            var ranked = GuildWorld.Of(call.Server).Ranked(leaderboardId, leagueId, division);
+            var response = LeaderboardPage(ranked, leaderboardId, leagueId, division, string.IsNullOrEmpty(page) ? 1 : int.Parse(page));
             Obj.Set(response, "RequestedGuildPosition", -1);
             return response;
         }
 
-        private static object LeaderboardPage(List<object> ranked, string leaderboardId, string leagueId, string divisionId, int first)
+        private static object LeaderboardPage(List<object> ranked, string leaderboardId, string leagueId, int divisionId, int first)
         {
             var response = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchResponse");
             var positions = (IDictionary)Activator.CreateInstance(Obj.Property(response.GetType(), "Positions").PropertyType);
@@ -242,8 +242,7 @@ namespace GameServer
             Obj.Set(response, "TotalGuilds", ranked.Count);
             Obj.Set(response, "Positions", positions);
             Obj.Set(response, "GuildLeaderboardLeagueId", leagueId);
-            int division;
-            Obj.Set(response, "DivisionId", int.TryParse(divisionId, out division) ? division : 0);
+            Obj.Set(response, "DivisionId", divisionId);
             if (first > 1) Obj.Set(response, "PrevPageId", Math.Max(1, first - LeaderboardPageSize).ToString());
             if (first + LeaderboardPageSize <= ranked.Count) Obj.Set(response, "NextPageId", (first + LeaderboardPageSize).ToString());
             return response;

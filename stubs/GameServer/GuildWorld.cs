@@ -70,13 +70,13 @@ namespace GameServer
         /// The guilds standing on a guild leaderboard in one league and division, best score first
         /// (rank 1 first).
         /// </summary>
-        public List<object> Ranked(string leaderboardId, string leagueId, string divisionId)
+        public List<object> Ranked(string leaderboardId, string leagueId, int divisionId)
         {
             var ranked = new List<object>();
             foreach (var guild in Guilds)
             {
                 var standing = Standing(guild, leaderboardId);
-                if (standing != null && Obj.Get<string>(standing, "GuildLeaderboardLeagueId") == leagueId && (Obj.Get<string>(standing, "DivisionId") ?? "") == (divisionId ?? ""))
+                if (standing != null && Obj.Get<string>(standing, "GuildLeaderboardLeagueId") == leagueId && Obj.Get<int>(standing, "DivisionId") == divisionId)
                     ranked.Add(guild);
             }
             ranked.Sort((a, b) => Obj.Get<long>(Standing(b, leaderboardId), "YourGuildScore").CompareTo(Obj.Get<long>(Standing(a, leaderboardId), "YourGuildScore")));

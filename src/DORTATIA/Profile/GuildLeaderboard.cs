@@ -15,7 +15,7 @@ namespace DORTATIA.Profile
   public partial class GuildLeaderboard : TAbstractBase, TBase
   {
     private string _guildLeaderboardLeagueId;
-    private string _divisionId;
+    private int _divisionId;
     private int _yourGuildPlacement;
     private long _yourGuildScore;
     private int _totalGuilds;
@@ -48,7 +48,7 @@ namespace DORTATIA.Profile
     }
 
     [DataMember(Index = 3)]
-    public string DivisionId {
+    public int DivisionId {
       get {
         return _divisionId;
       }
@@ -119,8 +119,8 @@ namespace DORTATIA.Profile
             }
             break;
           case 3:
-            if (field.Type == TType.String) {
-              DivisionId = iprot.ReadString();
+            if (field.Type == TType.I32) {
+              DivisionId = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -175,12 +175,12 @@ namespace DORTATIA.Profile
         oprot.WriteString(GuildLeaderboardLeagueId);
         oprot.WriteFieldEnd();
       }
-      if (DivisionId != null && __isset.divisionId) {
+      if (__isset.divisionId) {
         field.Name = "divisionId";
-        field.Type = TType.String;
+        field.Type = TType.I32;
         field.ID = 3;
         oprot.WriteFieldBegin(field);
-        oprot.WriteString(DivisionId);
+        oprot.WriteI32(DivisionId);
         oprot.WriteFieldEnd();
       }
       if (__isset.yourGuildPlacement) {
@@ -219,7 +219,7 @@ namespace DORTATIA.Profile
         __sb.Append(", GuildLeaderboardLeagueId: ");
         __sb.Append(GuildLeaderboardLeagueId);
       }
-      if (DivisionId != null && __isset.divisionId) {
+      if (__isset.divisionId) {
         __sb.Append(", DivisionId: ");
         __sb.Append(DivisionId);
       }
