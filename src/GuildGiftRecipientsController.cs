@@ -1,9 +1,9 @@
 using UnityEngine;
 using DORTATIA;
 using DORTATIA.Protocol;
-using WM.Constants;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Profile.GuildLeaderboard;
 using System;
 using System.Collections.Generic;
 using System.Collections;
