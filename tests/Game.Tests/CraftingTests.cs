@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Crafting, dungeon quests and the map pieces.
+[Collection("Engine")]
+public class CraftingTests
+{
+    static void RunSeconds(float seconds)
+    {
+        for (int i = 0; i < seconds * 30; i++) EngineHost.RunFrame();
+    }
+
+    // J71: a glow fading out ends hidden at alpha 0; a second turn-off during the fade does not
+    // stop it; turning the glow on again restores its alpha.
+    [Fact]
+    public void QuestMapDotGlowFadesAndComesBackWhole()
+    {
+        EngineHost.Reset();
+        EngineHost.Scenes["QuestMapDotTest"] = typeof(QuestMapMissionPathDot);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("QuestMapDotTest");
+        EngineHost.RunFrame();
+        var dot = Object.FindObjectOfType<QuestMapMissionPathDot>();
+        var glow = dot.transform.Find("glow").GetComponent<Image>();
+
+        dot.TurnOnGlow();
+        dot.TurnOffGlow(true);
+        EngineHost.RunFrame();
+        Assert.True(dot.animating);
+        dot.TurnOffGlow(true);
+        Assert.True(dot.animating);
+        RunSeconds(2.1f);
+        Assert.False(dot.animating);
+        Assert.False(glow.gameObject.activeSelf);
+        Assert.Equal(0f, glow.color.a, 3);
+
+        dot.TurnOnGlow();
+        Assert.True(glow.gameObject.activeSelf);
+        Assert.Equal(1f, glow.color.a);
+    }
+
+    // J71: every 10 s the banner fades its shown image out over 3 s and shows the other one.
+    [Fact]
+    public void MainMenuBannerCrossFadesItsTwoImages()
+    {
+        EngineHost.Reset();
+        var banner = new GameObject("banner", typeof(RectTransform));
+        var first = new GameObject("first", typeof(RectTransform)).AddComponent<Image>();
+        var second = new GameObject("second", typeof(RectTransform)).AddComponent<Image>();
+        first.transform.SetParent(banner.transform, false);
+        second.transform.SetParent(banner.transform, false);
+        second.gameObject.SetActive(false);
+        banner.AddComponent<MainMenuEventBanner>();
+
+        RunSeconds(11f);
+        Assert.True(second.gameObject.activeSelf);
+        Assert.Equal(0, second.transform.GetSiblingIndex());
+        RunSeconds(2.5f);
+        Assert.False(first.gameObject.activeSelf);
+        Assert.Equal(1f, second.color.a);
+        Assert.Equal(0f, first.color.a, 3);
+    }
+}
