@@ -74,6 +74,21 @@ public partial class Analytics : Singleton<Analytics>
     }
 
     /// <summary>
+    /// A gacha offer bought; a buy-again on the results screen is a respin.
+    /// </summary>
+    public void PurchaseGachaOffer(string gachaOfferId, DORTATIA.Protocol.PurchasePack pack, string screenDetails, bool isRespin)
+    {
+        var e = new DORTATIA.Analytics.Events.SpendPurchase();
+        e.Id = gachaOfferId;
+        e.Iid = pack.GachaPackId;
+        e.Itmtyp = pack.RewardType.ToString();
+        e.Itmqty = pack.Rewards.Count;
+        e.Reason = isRespin ? "Respin" : "Purchase";
+        e.Details = screenDetails;
+        LogEvent(e.Ec + e.En, "event", e);
+    }
+
+    /// <summary>
     /// A purchase the app store paid and the server confirmed.
     /// </summary>
     public void IapTransaction(string transactionId, string vendorProductId, string priceDisplay)
