@@ -11,7 +11,7 @@ using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
 
-public class GachaResultsModernSceneController : SceneController<GachaResultsModernSceneModel>, ITableDataSource
+public class GachaResultsModernSceneController : SceneController<GachaResultsSceneModel>, ITableDataSource
 {
     public Transform packSpawnPoint;
 
@@ -100,7 +100,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
         // A real buy request is sent for a test offer id to get a result the debug scene can use.
         var offersResponseResult = OffersManager.instance.BuyOffer(purchasableOffer);
 
-        return new GachaResultsModernSceneModel(offerId, string.Format("{0}|DEBUG", Scene.GachaResults.ToString()), offersResponseResult);
+        return new GachaResultsSceneModel(offerId, string.Format("{0}|DEBUG", Scene.GachaResults.ToString()), offersResponseResult);
     }
 
     private abstract class TableSectionInfo {
@@ -652,7 +652,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
                 GachaCardModernAnimator gachaCardModernAnimator = avatar.GetComponent<GachaCardModernAnimator>();
                 if (!(gachaCardModernAnimator.revealFx == null))
                 {
-                    GachaRevealModernFX revealFx = gachaCardModernAnimator.revealFx.GetComponent<GachaRevealModernFX>();
+                    GachaRevealFX revealFx = gachaCardModernAnimator.revealFx.GetComponent<GachaRevealFX>();
                     // A skip is sent only to effects that are still in their intro and have not
                     // been skipped already, so no effect gets skip_pressed twice.
                     if (revealFx != null && !revealFx.showing && !revealFx.skipPressed)
@@ -1186,7 +1186,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
         avatarAnimator.gameObject.transform.localScale = new Vector3(1, 1, 1);
         string earlyFxAssetId = avatarAnimator.gachaRevealFXAssetId;
         GameObject revealFx = revealFxPool[earlyFxAssetId].SpawnObject(false, false);
-        GachaRevealModernFX revealFxModern = revealFx.GetComponent<GachaRevealModernFX>();
+        GachaRevealFX revealFxModern = revealFx.GetComponent<GachaRevealFX>();
         if (revealFxModern != null)
         {
             revealFxModern.lootBoxGroup = revealRewards[revealIdx].LootBoxGroupId;
@@ -1389,7 +1389,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
                     if (avatar != null)
                     {
                         GachaCardModernAnimator gachaCardModernAnimator = avatar.GetComponent<GachaCardModernAnimator>();
-                        GachaRevealModernFX revealFx = gachaCardModernAnimator.revealFx.GetComponent<GachaRevealModernFX>();
+                        GachaRevealFX revealFx = gachaCardModernAnimator.revealFx.GetComponent<GachaRevealFX>();
                         if (revealFx != null)
                         {
                             if (revealFx.showing)
@@ -1401,7 +1401,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
                                 {
                                     Debug.Log("send skip_pressed and nextCardFast true");
                                     nextCardUseFast = true;
-                                    gachaCardModernAnimator.revealFx.GetComponent<GachaRevealModernFX>().skipPressed = true;
+                                    gachaCardModernAnimator.revealFx.GetComponent<GachaRevealFX>().skipPressed = true;
                                     gachaCardModernAnimator.revealFx.SendMessage("FsmEvent", "skip_pressed");
                                 }
 
@@ -1412,7 +1412,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsMod
                                 // touch the next card.
                                 Debug.Log("send skip_pressed and fastIntro true");
                                 revealFx.fastIntro = true;
-                                gachaCardModernAnimator.revealFx.GetComponent<GachaRevealModernFX>().skipPressed = true;
+                                gachaCardModernAnimator.revealFx.GetComponent<GachaRevealFX>().skipPressed = true;
                                 gachaCardModernAnimator.revealFx.SendMessage("FsmEvent", "skip_pressed");
                             }
                         }

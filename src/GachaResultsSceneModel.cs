@@ -1,4 +1,3 @@
-using FSA;
 using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
@@ -111,6 +110,12 @@ public class GachaResultsSceneModel : SceneModel
 
     /// <summary>The config for the gacha offer.</summary>
     public DORTATIA.Config.GachaOffer gachaOffer;
+
+    /// <summary>The player's heroes by id, kept so the rewards can be looked up after the purchase.</summary>
+    public Dictionary<string, DORTATIA.Profile.Hero> cachedHeroes = new Dictionary<string, DORTATIA.Profile.Hero>();
+
+    /// <summary>Where the summary table was scrolled when the scene was left.</summary>
+    public float verticalNormalizedPosition;
 
     public void SetLayoutForVisibleButtons()
     {

@@ -63,6 +63,13 @@ public class GachaRevealFX : MonoBehaviour
         set { _showStartTime.Value = value; }
     }
 
+    /// <summary> The loot box group the card was drawn from. </summary>
+    public string lootBoxGroup
+    {
+        get { return _lootBoxGroup.Value; }
+        set { _lootBoxGroup.Value = value; }
+    }
+
     #region cached fsm variables
     /// <summary>
     /// The wrappers start as standalone instances so the properties never hit null before Awake has
@@ -77,6 +84,7 @@ public class GachaRevealFX : MonoBehaviour
     private FsmBool _fastIntro = new FsmBool();
     private FsmFloat _blockSkipTime = new FsmFloat();
     private FsmFloat _showStartTime = new FsmFloat();
+    private FsmString _lootBoxGroup = new FsmString();
     #endregion
 
     /// <summary> Setup links to fsm variables. </summary>
@@ -93,5 +101,6 @@ public class GachaRevealFX : MonoBehaviour
         fsm.BindFsmVar(ref _fastIntro, "fastIntro");
         fsm.BindFsmVar(ref _blockSkipTime, "blockSkipTime");
         fsm.BindFsmVar(ref _showStartTime, "showStartTime");
+        fsm.BindFsmVar(ref _lootBoxGroup, "lootBoxGroup");
     }
 }
