@@ -16,14 +16,14 @@ namespace DORTATIA.Profile
   {
     private LootBoxStatus _status;
     private bool _skipAvailable;
-    private Dictionary<string, int> _used;
+    private Dictionary<string, LootBoxProgress> _groups;
 
     public Isset __isset;
     [Serializable]
     public struct Isset {
       public bool status;
       public bool skipAvailable;
-      public bool used;
+      public bool groups;
     }
 
     public LootBoxInfo() {
@@ -54,15 +54,68 @@ namespace DORTATIA.Profile
       }
     }
 
+    /// <summary>
+    /// The box's progress by loot box group id: how many of the group's draws are used, of its total.
+    /// </summary>
     [DataMember(Index = 4)]
-    public Dictionary<string, int> Used {
+    public Dictionary<string, LootBoxProgress> Groups {
       get {
-        return _used;
+        return _groups;
       }
       set {
-        __isset.used = true;
-        this._used = value;
+        __isset.groups = true;
+        this._groups = value;
       }
+    }
+
+    /// <summary>Draws of the group already taken (0 for a group the box does not hold).</summary>
+    public float Used(string groupId) {
+      LootBoxProgress progress;
+      return Groups != null && Groups.TryGetValue(groupId, out progress) ? progress.Used : 0f;
+    }
+
+    /// <summary>Draws of the group still in the box.</summary>
+    public float Remaining(string groupId) {
+      LootBoxProgress progress;
+      return Groups != null && Groups.TryGetValue(groupId, out progress) ? progress.Total - progress.Used : 0f;
+    }
+
+    public float FractionUsed(string groupId) {
+      float total = Used(groupId) + Remaining(groupId);
+      return total > 0f ? Used(groupId) / total : 0f;
+    }
+
+    public float FractionRemaining(string groupId) {
+      float total = Used(groupId) + Remaining(groupId);
+      return total > 0f ? Remaining(groupId) / total : 0f;
+    }
+
+    /// <summary>
+    /// The chance that the next draw comes from the group: its remaining draws over all remaining.
+    /// </summary>
+    public float FractionOdds(string groupId) {
+      float remaining = 0f;
+      if (Groups != null) {
+        foreach (var progress in Groups.Values) {
+          remaining += progress.Total - progress.Used;
+        }
+      }
+      return remaining > 0f ? Remaining(groupId) / remaining : 0f;
+    }
+
+    /// <summary>
+    /// How many times the group's odds at a full box its odds now are (2 when they doubled).
+    /// </summary>
+    public float MultiplesOdds(string groupId) {
+      float total = 0f;
+      LootBoxProgress progress;
+      if (Groups == null || !Groups.TryGetValue(groupId, out progress) || progress.Total == 0) {
+        return 0f;
+      }
+      foreach (var each in Groups.Values) {
+        total += each.Total;
+      }
+      return FractionOdds(groupId) / (progress.Total / total);
     }
 
     public void Read (TProtocol iprot)
@@ -102,15 +155,16 @@ namespace DORTATIA.Profile
           case 4:
             if (field.Type == TType.Map) {
               {
-                Used = new Dictionary<string, int>();
+                Groups = new Dictionary<string, LootBoxProgress>();
                 TMap _map1 = iprot.ReadMapBegin();
                 for( int _i2 = 0; _i2 < _map1.Count; ++_i2)
                 {
                   string _key3;
-                  int _val4;
+                  LootBoxProgress _val4;
                   _key3 = iprot.ReadString();
-                  _val4 = iprot.ReadI32();
-                  Used[_key3] = _val4;
+                  _val4 = new LootBoxProgress();
+                  _val4.Read(iprot);
+                  Groups[_key3] = _val4;
                 }
                 iprot.ReadMapEnd();
               }
@@ -155,17 +209,17 @@ namespace DORTATIA.Profile
         oprot.WriteBool(SkipAvailable);
         oprot.WriteFieldEnd();
       }
-      if (Used != null && __isset.used) {
-        field.Name = "used";
+      if (Groups != null && __isset.groups) {
+        field.Name = "groups";
         field.Type = TType.Map;
         field.ID = 4;
         oprot.WriteFieldBegin(field);
         {
-          oprot.WriteMapBegin(new TMap(TType.String, TType.I32, Used.Count));
-          foreach (string _iter5 in Used.Keys)
+          oprot.WriteMapBegin(new TMap(TType.String, TType.Struct, Groups.Count));
+          foreach (string _iter5 in Groups.Keys)
           {
             oprot.WriteString(_iter5);
-            oprot.WriteI32(Used[_iter5]);
+            Groups[_iter5].Write(oprot);
           }
           oprot.WriteMapEnd();
         }
@@ -187,9 +241,9 @@ namespace DORTATIA.Profile
         __sb.Append(", SkipAvailable: ");
         __sb.Append(SkipAvailable);
       }
-      if (Used != null && __isset.used) {
-        __sb.Append(", Used: ");
-        __sb.Append(Used);
+      if (Groups != null && __isset.groups) {
+        __sb.Append(", Groups: ");
+        __sb.Append(Groups);
       }
       __sb.Append(")");
       return __sb.ToString();
