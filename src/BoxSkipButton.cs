@@ -29,7 +29,7 @@ public class BoxSkipButton : MonoBehaviour, ITemplateAssetElement
 	private void OnNextButtonPressed(object param)
 	{
 		string curBoxId = param as string;
-		DORTATIA.Profile.LootBoxInfo info = DORTATIA.Profile.ProfileManager.Player.LootBoxes[curBoxId];
+		DORTATIA.Profile.LootBoxInfo info = ProfileManager.Player.LootBoxes[curBoxId];
 		// Availability is checked again at press time. When a skip is unavailable, the press does
 		// nothing.
 		if (info.SkipAvailable)

@@ -92,9 +92,10 @@ public class DungeonQuestCell : MonoBehaviour
         if (eventInfo != null)
         {
             expire = eventInfo.endTime;
-            if (eventInfo.phase == EventInfo.Phase.OVER)
+            if (eventInfo.phase == EventPhase.NonEvent)
             {
-                // An event that is over gets no timer, and the cell stays as last drawn.
+                // An entry tied to no event never changes phase, so it gets no timer, and the
+                // cell stays as last drawn.
                 return;
             }
         }
