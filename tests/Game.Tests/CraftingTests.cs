@@ -60,4 +60,31 @@ public class CraftingTests
         Assert.Equal(1f, second.color.a);
         Assert.Equal(0f, first.color.a, 3);
     }
+
+    // J71: the map background tiles its height with its pieces in turn, and gives them back on stop.
+    [Fact]
+    public void ActivityMapTilesCoverTheMapAndGoBack()
+    {
+        EngineHost.Reset();
+        var map = new GameObject("map", typeof(RectTransform));
+        ((RectTransform)map.transform).sizeDelta = new Vector2(100, 350);
+        var piece = new GameObject("piece", typeof(RectTransform));
+        ((RectTransform)piece.transform).sizeDelta = new Vector2(100, 100);
+        var background = map.AddComponent<ActivityMapBackground>();
+        background.pieces = new[] { (RectTransform)piece.transform };
+
+        background.StartUpdatingTiles();
+        EngineHost.RunFrame();
+        Assert.Equal(4, CountActiveTiles(map));
+        background.StopUpdatingTiles();
+        Assert.Equal(0, CountActiveTiles(map));
+    }
+
+    static int CountActiveTiles(GameObject map)
+    {
+        int count = 0;
+        foreach (Transform child in map.transform)
+            if (child.GetComponent<PoolableObject>() is PoolableObject tile && !tile.isPooled) count++;
+        return count;
+    }
 }
