@@ -1,0 +1,181 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    // Runs the coroutine on a fresh object, frame by frame, until it ends (or the seconds pass).
+    static bool Run(IEnumerator routine, double seconds = 30)
+    {
+        bool done = false;
+        var runner = new GameObject("test").AddComponent<Runner>();
+        runner.StartCoroutine(Then(routine, () => done = true));
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    // The app starts once per run, against the server stand-in; the tests below use its config.
+    static void StartUp()
+    {
+        if (server != null) return;
+        server = new GameServer.Server();
+        server.Start();
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        Assert.True(Run(WomApp.WaitForAppInit()));
+    }
+
+    [Fact]
+    public void StartUpSignsInLoadsConfigAndProfile()
+    {
+        StartUp();
+        Assert.Equal(server.State.GamerId, ProfileManager.Player.BasicInfo.GamerId);
+        Assert.Equal(server.ConfigVersion, ConfigManager.version);
+        Assert.True(ConfigManager.Data.Heroes.ContainsKey("hero_ember"));
+    }
+
+    // J07: a failed download is tried again after 2 s, then 4 s.
+    [Fact]
+    public void ConfigDownloadRetriesWithDoublingDelay()
+    {
+        StartUp();
+        var hits = new List<double>();
+        var clock = Stopwatch.StartNew();
+        var listener = new HttpListener();
+        string url = "http://127.0.0.1:" + FreePort() + "/";
+        listener.Prefixes.Add(url);
+        listener.Start();
+        new Thread(() => {
+            while (listener.IsListening)
+            {
+                try { var c = listener.GetContext(); lock (hits) hits.Add(clock.Elapsed.TotalSeconds); c.Response.StatusCode = 500; c.Response.Close(); }
+                catch (Exception) { return; }
+            }
+        }) { IsBackground = true }.Start();
+
+        var runner = new GameObject("test").AddComponent<Runner>();
+        runner.StartCoroutine(ConfigManager.instance.Init(url + "config", 2));
+        EngineHost.RunUntil(() => { Thread.Sleep(1); lock (hits) return hits.Count >= 3 || clock.Elapsed.TotalSeconds > 15; }, int.MaxValue);
+        listener.Close();
+        UnityEngine.Object.Destroy(runner.gameObject);
+        EngineHost.RunFrame();
+
+        Assert.Equal(3, hits.Count);
+        Assert.InRange(hits[1] - hits[0], 1.9, 3.5);
+        Assert.InRange(hits[2] - hits[1], 3.9, 5.5);
+        Assert.Equal(server.ConfigVersion, ConfigManager.version);
+    }
+
+    static int FreePort()
+    {
+        var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static T Copy<T>(T value) where T : TBase, new()
+    {
+        var stream = new MemoryStream();
+        value.Write(new TTinyProtocol(new TStreamTransport(null, stream)));
+        var copy = new T();
+        copy.Read(new TTinyProtocol(new TStreamTransport(new MemoryStream(stream.ToArray()), null)));
+        return copy;
+    }
+
+    // J08: a bucket swaps whole structs and merges dictionaries key by key; a new set reverts it.
+    [Fact]
+    public void TestBucketsApplyMergeAndRevert()
+    {
+        StartUp();
+        var data = ConfigManager.Data;
+        var imp = data.Enemies["enemy_imp"];
+        var slime = data.Enemies["enemy_slime"];
+        var settings = data.Settings;
+        var bucket = new TestBucket { TestBucketId = "b1", Settings = Copy(settings), Enemies = new Dictionary<string, Enemy> { { "enemy_imp", Copy(imp) } } };
+        data.TestBuckets = data.TestBuckets ?? new Dictionary<string, TestBucket>();
+        data.TestBuckets["b1"] = bucket;
+
+        ConfigManager.instance.UpdateTestBuckets(new THashSet<string> { "b1" });
+        Assert.Same(bucket.Settings, data.Settings);
+        Assert.Same(bucket.Enemies["enemy_imp"], data.Enemies["enemy_imp"]);
+        Assert.Same(slime, data.Enemies["enemy_slime"]);
+
+        ConfigManager.instance.UpdateTestBuckets(new THashSet<string>());
+        Assert.Same(settings, data.Settings);
+        Assert.Same(imp, data.Enemies["enemy_imp"]);
+        data.TestBuckets.Remove("b1");
+    }
+
+    // J09: Data.Setup adds Clear; nothing hurts Clear and Clear hurts nothing.
+    [Fact]
+    public void ClearAffinityDealsAndTakesNothing()
+    {
+        StartUp();
+        Assert.True(ConfigManager.Data.Affinities.ContainsKey(AffinityID.Clear));
+        Assert.Equal(0f, Affinity.AffinityDamageMultiplierAgainst(AffinityID.Fire, AffinityID.Clear));
+        Assert.Equal(0f, Affinity.AffinityDamageMultiplierAgainst(AffinityID.Clear, AffinityID.Fire));
+    }
+
+    // J15: "noguild" clears the guild, crafting fields drop the cache, only leaderboard rises are reported.
+    [Fact]
+    public void ProfileUpdatesMergeAndReportRises()
+    {
+        StartUp();
+        var log = new List<string>();
+        Application.LogCallback record = (message, stack, type) => log.Add(message);
+        Application.logMessageReceived += record;
+        try
+        {
+            var profiles = ProfileManager.instance;
+            profiles.ApplyUpdate(new Player { GuildBasicInfo = new GuildBasicInfo { GuildId = "g1" } });
+            Assert.Equal("g1", ProfileManager.Player.GuildBasicInfo.GuildId);
+            profiles.ApplyUpdate(new Player { GuildBasicInfo = new GuildBasicInfo { GuildId = "noguild" } });
+            Assert.Null(ProfileManager.Player.GuildBasicInfo);
+
+            var satisfaction = new CraftingRecipe.Satisfaction();
+            profiles.craftingCache.SetSatisfactionForRecipe("r", satisfaction);
+            profiles.ApplyUpdate(new Player { Preferences = ProfileManager.Player.Preferences });
+            Assert.Same(satisfaction, profiles.craftingCache.GetSatisfactionForRecipe("r"));
+            profiles.ApplyUpdate(new Player { Currencies = ProfileManager.Player.Currencies, Heroes = ProfileManager.Player.Heroes });
+            Assert.Null(profiles.craftingCache.GetSatisfactionForRecipe("r"));
+
+            foreach (int placement in new[] { 12, 5, 12 })
+            {
+                var board = new DORTATIA.Profile.Leaderboard { LeaderboardId = "lb", YourPlacement = placement };
+                profiles.ApplyUpdate(new Player { Leaderboards = new Dictionary<string, DORTATIA.Profile.Leaderboard> { { "lb", board } } });
+            }
+            Assert.Single(log.FindAll(m => m.StartsWith("Analytics: ChangeLeaderboardUp")));
+            Assert.Contains("Analytics: ChangeLeaderboardUp(leaderboard=lb, from=12, to=5)", log);
+        }
+        finally
+        {
+            Application.logMessageReceived -= record;
+        }
+    }
+}
