@@ -25,9 +25,9 @@ public static class Program
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "host-prefs-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
 
-        // The scene table: one line per scene whose controller is in the build, e.g.
-        // EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
-        // Each part adds its scenes' lines here.
+        // The scene table: one line per scene whose controller is in the build. Each part adds its
+        // scenes' lines here.
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
