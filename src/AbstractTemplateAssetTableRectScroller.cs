@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 public abstract class AbstractTemplateAssetTableRectScroller : MonoBehaviour, ITemplateAssetElement
 {
