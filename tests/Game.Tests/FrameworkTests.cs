@@ -36,6 +36,33 @@ public class FrameworkTests
     }
 
     [Fact]
+    public void NavigationStacksDropFlaggedRecordsAndInsertedModalsWaitTheirTurn()
+    {
+        EngineHost.Reset();
+        var scenes = DORTATIA.SceneManager.instance;
+        var language = new DebugChangeLanguageModel();
+        scenes.PushScene(new DebugSceneModel());
+        scenes.PushScene(language);
+        language.removeFromStack = true;
+        scenes.PushScene(new DebugTimeTravelModel());
+        scenes.PopScene();
+        Assert.True(EngineHost.RunUntil(() => scenes.interactionEnabled, 60));
+        Assert.Equal(Scene.DebugScreen, scenes.CurrentScene);
+        Assert.Equal(1, scenes.navigationStackCount);
+
+        var modals = ModalManager.instance;
+        var shown = new ChangePlayerDisplayModel();
+        var inserted = new AlertViewModalModel();
+        modals.PushModal(shown);
+        modals.PushInsertModal(inserted);
+        EngineHost.RunUntil(() => modals.modalStackCount == 2, 60);
+        Assert.Same(shown, modals.PeekScene().model);
+        modals.PopModal();
+        Assert.True(EngineHost.RunUntil(() => modals.modalStackCount == 1, 60));
+        Assert.Same(inserted, modals.PeekScene().model);
+    }
+
+    [Fact]
     public void TemplateDictionaryFlattensAStructByFieldPath()
     {
         var prefab = new TemplatePrefab
