@@ -31,6 +31,7 @@ namespace DORTATIA.Config
 		private List<SkillEffect> _skillEffects;
 		private string _boardFXAssetId;
 
+		private string _exprTarget;
 		public Isset __isset;
 
 		public EnemySkill()
@@ -902,6 +903,20 @@ namespace DORTATIA.Config
 		/// wire type are skipped. Required fields are checked only after the struct end, so a
 		/// required field sent with the wrong type also ends in INVALID_DATA.
 		/// </summary>
+		/// <summary>
+		/// The expression variable target the skill's variable effects bind to (see SkillEffectHandler).
+		/// </summary>
+		[DataMember(Index = 71)]
+		public string ExprTarget {
+			get {
+				return _exprTarget;
+			}
+			set {
+				__isset.exprTarget = true;
+				this._exprTarget = value;
+			}
+		}
+
 		public void Read(TProtocol iprot)
 		{
 			bool isset_enemySkillId = false;
@@ -1143,6 +1158,13 @@ namespace DORTATIA.Config
 							BoardFXAssetId = iprot.ReadString();
 						else
 							TProtocolUtil.Skip(iprot, field.Type);
+						break;
+					case 71:
+						if (field.Type == TType.String) {
+							ExprTarget = iprot.ReadString();
+						} else {
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
 						break;
 					default:
 						TProtocolUtil.Skip(iprot, field.Type);
@@ -1403,6 +1425,14 @@ namespace DORTATIA.Config
 			oprot.WriteBool(HideInUi);
 			oprot.WriteFieldEnd();
 
+			if (ExprTarget != null && __isset.exprTarget) {
+				field.Name = "exprTarget";
+				field.Type = TType.String;
+				field.ID = 71;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(ExprTarget);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -1501,6 +1531,7 @@ namespace DORTATIA.Config
 		[Serializable]
 		public struct Isset
 		{
+			public bool exprTarget;
 			public bool exclusive;
 			public bool localizedDisplay;
 			public bool localizedDescription;

@@ -28,6 +28,7 @@ namespace DORTATIA.Config
     private List<SkillEffect> _skillEffects;
     private string _boardFXAssetId;
 
+    private string _exprTarget;
     public Isset __isset;
 
     /// <summary>
@@ -977,6 +978,20 @@ namespace DORTATIA.Config
     /// Fields may arrive in any order. A known id with the wrong wire type is skipped, which leaves
     /// a required field unmarked and fails the final check.
     /// </summary>
+    /// <summary>
+    /// The expression variable target the skill's variable effects bind to (see SkillEffectHandler).
+    /// </summary>
+    [DataMember(Index = 82)]
+    public string ExprTarget {
+      get {
+        return _exprTarget;
+      }
+      set {
+        __isset.exprTarget = true;
+        this._exprTarget = value;
+      }
+    }
+
     public void Read(TProtocol iprot){
       bool hasSkillId = false;
       bool hasExclusive = false;
@@ -1239,6 +1254,13 @@ namespace DORTATIA.Config
             }
             break;
           // Unknown field ids are skipped so newer data still loads.
+          case 82:
+            if (field.Type == TType.String) {
+              ExprTarget = iprot.ReadString();
+            } else {
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -1427,6 +1449,11 @@ namespace DORTATIA.Config
       WriteStringList(oprot, CounterTypes);
       oprot.WriteFieldEnd();
 
+      if (ExprTarget != null && __isset.exprTarget){
+        oprot.WriteFieldBegin(new TField("exprTarget", TType.String, 82));
+        oprot.WriteString(ExprTarget);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -1499,6 +1526,7 @@ namespace DORTATIA.Config
     /// </summary>
     [Serializable]
     public struct Isset {
+      public bool exprTarget;
       public bool localizedDisplay;
       public bool localizedDescription;
       public bool affinityIconAssetIds;
