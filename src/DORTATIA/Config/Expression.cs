@@ -248,7 +248,7 @@ namespace DORTATIA.Config
     }
 
     public static implicit operator double(Expression e) { return e.evaluated; }
-    public static implicit operator int(Expression e) { return (int)e.evaluated; }
+    public static explicit operator int(Expression e) { return (int)e.evaluated; }
     public static explicit operator float(Expression e) { return (float)e.evaluated; }
 
     public static bool operator <(Expression a, Expression b) { return a.evaluated < b.evaluated; }
