@@ -183,4 +183,306 @@ public partial class BattleController : SceneController<BattleSceneModel>
         }
         return result;
     }
+
+    #region Skill effects the effect handlers hand over
+
+    /// <summary>
+    /// The kinds of skill damage: an amount as it is (or scaled by the hero's attack), a share of
+    /// the target's health, an amount per gem, or none (a debuff).
+    /// </summary>
+    public enum SkillAttackType
+    {
+        Expression,
+        Health,
+        Gems,
+        Debuff,
+    }
+
+    /// <summary>
+    /// One hero skill's damage, as SkillEffectHandler works it out from the effect.
+    /// </summary>
+    public class SkillAttack
+    {
+        public BattleHeroSkill skill;
+        public BattleTeamHero hero;
+        public SkillEffect effect;
+        public double effectAmount;
+        public double amount;
+        public SkillAttackType type = SkillAttackType.Expression;
+        public int count;
+        public bool flat = true;
+        public bool single = true;
+        public bool pierce;
+        public string flyoff;
+        public AffinityID limitTargetAffinity;
+        public HeroType limitTargetHeroType;
+    }
+
+    public SkillEffectHandler heroSkills { get; set; }
+    public SkillEffectHandler enemySkills { get; set; }
+
+    /// <summary>
+    /// A skill's named event (Activate, Deactivate, TurnEnd...) goes to the views.
+    /// </summary>
+    public IEnumerator ProxyEvent(AbstractSkill skill, SkillEffect effect, object args)
+    {
+        Dictionary<string, object> vargs = new Dictionary<string, object>();
+        vargs["eventname"] = effect.Event;
+        BattleControllerEvent ev = skill is BattleEnemySkill ? BattleControllerEvent.FXEnemySkillEvent : BattleControllerEvent.FXSkillEvent;
+        yield return StartCoroutine(NotifyObservers(ev, skill, vargs));
+    }
+
+    public IEnumerator CreateSkillView(AbstractSkill skill)
+    {
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.ActivateSkills, skill));
+    }
+
+    public IEnumerator UpdateBattleSkillIcon(AbstractSkill skill)
+    {
+        yield return StartCoroutine(IconEvent(skill, "BattleIcon"));
+    }
+
+    public IEnumerator UpdateEnemySkillIcon(AbstractSkill skill)
+    {
+        yield return StartCoroutine(IconEvent(skill, "EnemyIcon"));
+    }
+
+    public IEnumerator UpdateHSHealthIcon(AbstractSkill skill)
+    {
+        yield return StartCoroutine(IconEvent(skill, "HealthIcon"));
+    }
+
+    public IEnumerator UpdateHSHeroIcon(AbstractSkill skill)
+    {
+        yield return StartCoroutine(IconEvent(skill, "HeroIcon"));
+    }
+
+    IEnumerator IconEvent(AbstractSkill skill, string icon)
+    {
+        Dictionary<string, object> vargs = new Dictionary<string, object>();
+        vargs["eventname"] = icon;
+        BattleControllerEvent ev = skill is BattleEnemySkill ? BattleControllerEvent.FXEnemySkillEvent : BattleControllerEvent.FXSkillEvent;
+        yield return StartCoroutine(NotifyObservers(ev, skill, vargs));
+    }
+
+    /// <summary>
+    /// The heals skills have queued this turn go to the team at once (within max health).
+    /// </summary>
+    public IEnumerator SkillHealPlayer(AbstractSkill skill)
+    {
+        long heal = battle.skillTeamHealthPointsIncrease;
+        battle.skillTeamHealthPointsIncrease = 0;
+        battle.ApplyTeamHealthChange(heal, null, null, skill, null);
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHealthChanged, battle.currentTeamHealthPoints, ++healthChangeCount));
+    }
+
+    /// <summary>
+    /// A knocked out hero stays out for the effect's turns (at least one).
+    /// </summary>
+    public IEnumerator SkillHeroKnockout(AbstractSkill skill, BattleTeamHero hero)
+    {
+        hero.koTurns = 1;
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHeroKO, hero, skill));
+    }
+
+    public IEnumerator SkillHeroKnockout(AbstractSkill skill, List<LastHeroStanding> heroes, SkillEffect effect)
+    {
+        foreach (LastHeroStanding standing in heroes)
+        {
+            standing.hero.koTurns = Math.Max(1, (int)effect.Turns);
+            yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHeroKO, standing.hero, skill));
+        }
+    }
+
+    public IEnumerator SkillSpawnEnemies(List<BattleEnemy> enemies, SkillEffect effect)
+    {
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.SpawnEnemies, enemies, effect.Formation));
+    }
+
+    /// <summary>
+    /// An assassinated enemy's health, already taken, is recorded and the enemy dies.
+    /// </summary>
+    public IEnumerator SkillAssassinateEnemy(AbstractSkill skill, LastHeroStanding target, SkillEffect effect)
+    {
+        battle.POWEnemyHealthChange(target.target, target.health, -target.health, skill, null);
+        target.target.diedThisTurn = true;
+        battle.AddDefeatEnemy(target.target.enemy);
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyDeath, target.target));
+    }
+
+    public IEnumerator HeroSkillEvent(AbstractSkill skill, SkillEffect effect)
+    {
+        Dictionary<string, object> vargs = new Dictionary<string, object>();
+        vargs["eventname"] = effect.Event;
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.FXSkillEvent, skill, vargs));
+    }
+
+    public IEnumerator EnemySkillEvent(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        yield return StartCoroutine(TriggerSkillEffect(skill, effect, resolveThese));
+    }
+
+    public IEnumerator SkillHealEnemy(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        yield return StartCoroutine(HealEnemies(effect, skill));
+    }
+
+    /// <summary>
+    /// An enemy skill's damage to the team: a flat amount, or the effect's share of the attacker's
+    /// attack (Damage, DamageSingleAttackPercent) or of the team's current or max health.
+    /// </summary>
+    public IEnumerator EnemySkillDamageHandler(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        BattleEnemySkill enemySkill = skill as BattleEnemySkill;
+        if (enemySkill == null)
+        {
+            yield break;
+        }
+        BattleEnemy attacker = enemySkill.hasEnemyTarget ? enemySkill.enemyTarget : enemySkill.owner;
+        double damage;
+        switch (effect.Type)
+        {
+        case SkillEffectType.Damage:
+        case SkillEffectType.DamagePierce:
+        case SkillEffectType.DamageSingleAttackPercent:
+            damage = effect.Value * (attacker.IsProxy ? 0 : attacker.attackPoints);
+            break;
+        case SkillEffectType.DamageSingleHealthPercent:
+            damage = effect.Value * battle.currentTeamHealthPoints;
+            break;
+        case SkillEffectType.DamageSingleHPPercent:
+            damage = effect.Value * battle.maxTeamHealthPoints;
+            break;
+        default:
+            damage = effect.Value;
+            break;
+        }
+        yield return StartCoroutine(DoEnemyAttack(Util.Round(damage), enemySkill, true));
+    }
+
+    /// <summary>
+    /// Takes the effect's share (Value) of the charge of the targeted hero's skills, or of every
+    /// hero's.
+    /// </summary>
+    public IEnumerator SkillDischargeHero(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        foreach (BattleTeamHero hero in battle.teamHeroes)
+        {
+            if (skill.hasHeroTarget && skill.heroTarget != hero)
+            {
+                continue;
+            }
+            foreach (BattleHeroSkill heroSkill in hero.skills)
+            {
+                heroSkill.Discharge((float)effect.Value);
+            }
+        }
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.TeamHeroSkillChargeChanged, skill));
+    }
+
+    /// <summary>
+    /// Starts loading the enemy's animation in the background; nothing waits for it.
+    /// </summary>
+    public IEnumerator SkillLoadEnemyHeroAsset(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        Enemy enemy;
+        if (!string.IsNullOrEmpty(effect.Enemy) && ConfigManager.Data.Enemies.TryGetValue(effect.Enemy, out enemy))
+        {
+            assetLoader.AddAsync<GameObject>(enemy.HeroAsset.BundleId, enemy.HeroAsset.AnimAssetPath);
+        }
+        yield break;
+    }
+
+    /// <summary>
+    /// Dispels up to Count (all when 0 or less) active enemy skills of the effect's type (any
+    /// type when none is named).
+    /// </summary>
+    public IEnumerator DispelEnemySkills(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        int count = (int)effect.Count;
+        foreach (BattleEnemySkill enemySkill in battle.GetActiveEnemySkills())
+        {
+            if (enemySkill == skill || (!string.IsNullOrEmpty(effect.Skill) && !enemySkill.skill.Types.Contains(effect.Skill)))
+            {
+                continue;
+            }
+            enemySkill.Dispel();
+            if (--count == 0)
+            {
+                break;
+            }
+        }
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.FXSkillEvent, skill, new Dictionary<string, object> { { "eventname", "Dispel" } }));
+    }
+
+    public IEnumerator AnnounceSkill(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese)
+    {
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.AnnounceSkill, skill, effect.Announce));
+    }
+
+    /// <summary>
+    /// A hero skill's damage: to its one target (its enemy target, else the selected enemy, else
+    /// the first it can reach) or to Count (all when 0) of the enemies it can reach. A flat amount
+    /// hits as it is, otherwise it scales the hero's attack, or for Health the target's health;
+    /// unless it pierces, the target's defense is taken off (down to the chip damage).
+    /// </summary>
+    public IEnumerator ApplySkillAttack(SkillAttack attack)
+    {
+        List<BattleEnemy> targets = battle.GetConsciousEnemyTargets(attack.skill);
+        if (attack.single)
+        {
+            BattleEnemy target = null;
+            if (attack.skill.hasEnemyTarget && targets.Contains(attack.skill.enemyTarget))
+            {
+                target = attack.skill.enemyTarget;
+            }
+            else if (targets.Contains(battle.selectedEnemy))
+            {
+                target = battle.selectedEnemy;
+            }
+            else if (targets.Count > 0)
+            {
+                target = targets[0];
+            }
+            targets = target != null ? new List<BattleEnemy> { target } : new List<BattleEnemy>();
+        }
+        else if (attack.count > 0 && targets.Count > attack.count)
+        {
+            targets = targets.GetRange(0, attack.count);
+        }
+        foreach (BattleEnemy target in targets)
+        {
+            double damage;
+            switch (attack.type)
+            {
+            case SkillAttackType.Debuff:
+                damage = 0;
+                break;
+            case SkillAttackType.Health:
+                damage = attack.amount * target.currentHealthPoints;
+                break;
+            default:
+                damage = attack.flat ? attack.amount : attack.amount * attack.hero.attackPoints;
+                break;
+            }
+            if (!attack.pierce && damage > 0)
+            {
+                damage = Math.Max(damage - target.defense, ConfigManager.Data.Settings.ChipDamage);
+            }
+            long dealt = Math.Min(Util.Round(damage), target.currentHealthPoints);
+            battle.POWEnemyHealthChange(target, target.currentHealthPoints, -dealt, attack.skill, attack.hero);
+            target.currentHealthPoints -= dealt;
+            attack.skill.SetTarget(target);
+            yield return StartCoroutine(NotifyObservers(BattleControllerEvent.GamerSkillAttack, attack, target, dealt));
+            if (target.currentHealthPoints <= 0)
+            {
+                target.diedThisTurn = true;
+                battle.AddDefeatEnemy(target.enemy);
+                yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyDeath, target));
+            }
+        }
+        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyHealthChanged));
+    }
+
+    #endregion
 }

@@ -2,23 +2,10 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Coroutine helpers the battle code calls on its behaviours.
+/// The PlayMaker bridge the board effects call on their behaviours.
 /// </summary>
 public static class MonoBehaviourExtensions
 {
-    /// <summary>
-    /// Starts the routine, or gives null for a null routine, so the caller can skip the wait
-    /// instead of spending a frame on it.
-    /// </summary>
-    public static Coroutine StartCoroutine_FastNull(this MonoBehaviour behaviour, IEnumerator routine)
-    {
-        if (routine == null)
-        {
-            return null;
-        }
-        return behaviour.StartCoroutine(routine);
-    }
-
     /// <summary>
     /// Sends the event to the effect's FSM and waits for it to be taken: the FSM plays the effect
     /// on its own from there.

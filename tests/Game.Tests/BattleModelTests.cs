@@ -239,4 +239,28 @@ public class BattleModelTests
         EngineHost.RunFrame();
         Assert.Equal(30f + 10f * dolly.walkAcceleration.Evaluate(0.5f), dolly.transform.position.x, 3);
     }
+
+    // J23: a hero skill's HealPlayerPercent goes through the hero effect handler: 0.25 of the
+    // team's max health (601) heals floor(150.25) = 150.
+    [Fact]
+    public void HealEffectRunsThroughTheHeroEffectHandler()
+    {
+        var data = StartUp();
+        var tide = TeamHero(data, "hero_tide", 1);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
+        battle.CreateMissionProxies(null, null);
+        battle.currentTeamHealthPoints = 1;
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        var handler = SkillEffectHandler.CreateHeroSkillsHandler(battle, controller.gameObject.AddComponent<BoardRenderController>());
+
+        var heal = new SkillEffect(SkillEffectType.HealPlayerPercent) { Value = new Expression(0.25) };
+        var runner = new GameObject("runner").AddComponent<Runner>();
+        Assert.True(Run(handler.ResolveEffect(runner, tide.skills[0], heal, new List<AbstractSkill>())));
+
+        Assert.Equal(151, battle.currentTeamHealthPoints);
+        Assert.Equal(0, battle.skillTeamHealthPointsIncrease);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
 }

@@ -11,5 +11,7 @@ namespace DORTATIA.Config
 		List<SkillEffect> SkillEffects { get; }
 
 		List<string> Types { get; }
+
+		string ExprTarget { get; }
 	}
 }
