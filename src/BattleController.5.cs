@@ -484,5 +484,56 @@ public partial class BattleController : SceneController<BattleSceneModel>
         yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyHealthChanged));
     }
 
+
+    /// <summary>
+    /// Resolves hero skills through the hero effect handler: each skill's queued battle actions,
+    /// then its board actions (picks first), consumed as they go; skills the effects set off
+    /// (sub-skills, watchers) resolve after.
+    /// </summary>
+    public IEnumerator ResolveSkills(List<AbstractSkill> skills, bool consume)
+    {
+        yield return StartCoroutine(ResolveWith(skills, consume));
+    }
+
+    public IEnumerator ResolveEnemySkills(List<AbstractSkill> skills, bool consume)
+    {
+        yield return StartCoroutine(ResolveWith(skills, consume));
+    }
+
+    /// <summary>
+    /// Hero and enemy skills together, each through its own side's handler.
+    /// </summary>
+    public IEnumerator ResolveMixedSkills(List<AbstractSkill> skills, bool consume)
+    {
+        yield return StartCoroutine(ResolveWith(skills, consume));
+    }
+
+    IEnumerator ResolveWith(List<AbstractSkill> skills, bool consume)
+    {
+        List<AbstractSkill> queue = new List<AbstractSkill>(skills);
+        while (queue.Count > 0)
+        {
+            AbstractSkill skill = queue[0];
+            queue.RemoveAt(0);
+            SkillEffectHandler handler = skill is BattleEnemySkill ? enemySkills : heroSkills;
+            List<AbstractSkill> resolveThese = new List<AbstractSkill>();
+            foreach (ConsumableBattleMechanic mechanic in skill.GetBattleActivations().ToArray())
+            {
+                yield return StartCoroutine(handler.ResolveEffect(this, skill, mechanic.effect, resolveThese));
+            }
+            List<ConsumableBoardMechanic> boardActivations = new List<ConsumableBoardMechanic>(skill.GetBoardActivations());
+            if (consume)
+            {
+                skill.ClearBattleActivations();
+                skill.ClearBoardActivations();
+            }
+            foreach (ConsumableBoardMechanic mechanic in boardActivations)
+            {
+                yield return StartCoroutine(handler.ResolveEffect(this, skill, mechanic.effect, resolveThese));
+            }
+            queue.AddRange(resolveThese);
+        }
+    }
+
     #endregion
 }

@@ -263,4 +263,30 @@ public class BattleModelTests
         Assert.Equal(0, battle.skillTeamHealthPointsIncrease);
         UnityEngine.Object.Destroy(controller.gameObject);
     }
+
+    // J25: a hero's hit on the slime sets off its Shell (the enemy's own damage reaction), which
+    // resolves through the enemy effect handler.
+    [Fact]
+    public void HeroHitSetsOffTheEnemyDamageReaction()
+    {
+        var data = StartUp();
+        var tide = TeamHero(data, "hero_tide", 1);
+        var slime = Enemy(data, "enemy_slime", 4);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { slime }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        var board = controller.gameObject.AddComponent<BoardRenderController>();
+        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
+        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+
+        var hit = new GamerAttackData { hero = tide, enemy = slime, attackPoints = 10 };
+        var mechanics = typeof(BattleController).GetMethod("DefenceSkillsMechanics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Assert.True(Run((IEnumerator)mechanics.Invoke(controller, new object[] { new List<GamerAttackData> { hit }, null })));
+
+        Assert.True(slime.skills[0].activated);
+        Assert.Equal(10f, slime.skills[0].lastDamage);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
 }
