@@ -46,7 +46,7 @@ public class AnimatedHeroDetailsSceneController : SceneController<AnimatedHeroDe
 	}
 
     public override IEnumerator SetupLayout() {
-		Singleton<AudioManager>.instance.PlayNonBattleMusic(useLowerFidelity: false);
+		Singleton<AudioManager>.instance.PlayNonBattleMusic(false);
 
 		// Shifts the hero only if its helper bone would be off screen.
 		animatedHero.Setup(model.hero, assetLoader, autoFocusIfHelperBoneClipped: true);

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 /// <summary>
 /// How a card list is filtered and sorted: the choices offered for each filter type, the one picked

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using TMPro;
 
 using System.Collections;
+using DORTATIA;
 using DORTATIA.Profile;
 using DORTATIA.Config;
 

@@ -11,6 +11,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DORTATIA.Protocol;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 // Interfaces must be implemented on the Scene with TableRect
 public class TeamManagementController : SceneController<TeamManagementSceneModel>,
