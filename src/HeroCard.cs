@@ -91,6 +91,10 @@ public class HeroCard : PoolableObject
 		{
 			text.Setup(hero);
 		}
+		foreach (var badge in GetComponentsInChildren<HeroCardNewBadge>(true))
+		{
+			badge.Setup(hero);
+		}
 	}
 
 	private void StopFetch()
