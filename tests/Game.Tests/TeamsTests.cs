@@ -58,14 +58,14 @@ public class TeamsTests
         teams.SetTeamDisplay(0, "night watch");
         teams.UnequipAll(0);
         Assert.Equal("night watch", ProfileManager.Player.Teams[0].Display);
-        Assert.All(ProfileManager.Player.Teams[0].HeroIds, Assert.Empty);
+        Assert.All(ProfileManager.Player.Teams[0].HeroIds, id => Assert.Equal(string.Empty, id));
 
         var response = teams.SyncServerIfNeeded();
         Assert.True(Until(() => response.done));
         Assert.Null(teams.SyncServerIfNeeded());
         var serverTeam = (Team)((System.Collections.IList)GameServer.Obj.Get(server.State.Player, "Teams"))[0];
         Assert.Equal("night watch", serverTeam.Display);
-        Assert.All(serverTeam.RelicIds, Assert.Empty);
+        Assert.All(serverTeam.RelicIds, id => Assert.Equal(string.Empty, id));
     }
 
     // J56: the details subtitle lists the hero's types without the hidden one; the evolution
@@ -74,6 +74,7 @@ public class TeamsTests
     public void HeroDetailsAndEvolutionHeader()
     {
         StartUp();
+        EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
         var moss = ProfileManager.Player.Heroes["h3"];
         Singleton<DORTATIA.SceneManager>.instance.PushScene(new AnimatedHeroDetailsSceneModel { hero = moss }, false);
         var bar = Singleton<ChromeManager>.instance.NavigationBarForLayout(NavigationBarLayout.TitleAndSubtitle, "ANIMATED_HERO_DETAILS");
