@@ -6,9 +6,9 @@ using UnityEngine.UI;
 using TMPro;
 using DORTATIA;
 using DORTATIA.Config;
-using DORTATIA.Hub.ThinkingData;
 using DORTATIA.Protocol.Guild;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
 
 /// <summary>
 /// Table data source for one section of friend hero cards. It shows a header when cards are
