@@ -31,6 +31,11 @@ public abstract class SceneModel
 	public bool removeFromStack;
 
 	/// <summary>
+	/// Where the scene's table was scrolled to (1 = top), kept so that coming back restores it.
+	/// </summary>
+	public float verticalNormalizedPosition = 1f;
+
+	/// <summary>
 	/// Logged when the scene is pushed. Screens with their own screen-view event override this.
 	/// </summary>
 	public virtual void LogAnalyticsScreenView(string screenNameSuffix = null)
