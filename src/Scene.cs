@@ -34,6 +34,7 @@ public enum Scene
 	GuildWarPlayerList,
 	GuildWarSeasonResult,
 	HeroDetails,
+	HeroMaxModal,
 	InputFieldModal,
 	LoadingScreen,
 	MainMenu,
