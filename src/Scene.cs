@@ -53,6 +53,7 @@ public enum Scene
 	RaidBossRallySelection,
 	RaidBossRewards,
 	RaidBossTeamIntel,
+	RelicDetails,
 	StoreCurrencies,
 	StoreGems,
 	StoreStamina,
