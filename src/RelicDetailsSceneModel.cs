@@ -1,5 +1,4 @@
 using DORTATIA.Config;
-using DORTATIA.Profile;
 
 /// <summary>
 /// The relic details screen: the relics it pages through, the one shown first, the team slot they
@@ -22,7 +21,7 @@ public class RelicDetailsSceneModel : SceneModel
 		public ButtonType type { get; set; }
 	}
 
-	public Relic[] relics { get; set; }
+	public DORTATIA.Profile.Relic[] relics { get; set; }
 	public int relicIndex { get; set; }
 	public int teamIndex { get; set; } = -1;
 	public int teamPosition { get; set; } = -1;

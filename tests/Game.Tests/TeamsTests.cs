@@ -95,7 +95,7 @@ public class TeamsTests
         header.LoadWithProfileHero("h1");
         Assert.True(Until(() => header.loaded));
         var amounts = header.GetComponentsInChildren<CatalystCardInfo>()
-            .Select(card => card.GetComponentInChildren<TextMeshProUGUI>().text);
+            .Select(info => info.GetComponentInChildren<TextMeshProUGUI>().text);
         Assert.Equal(new[] { "3/2", "0/1" }, amounts);
     }
 }
