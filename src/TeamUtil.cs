@@ -1,5 +1,8 @@
+using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 using DORTATIA;
+using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
 
@@ -60,6 +63,70 @@ public class TeamUtil : Singleton<TeamUtil>
             team.RelicIds[i] = string.Empty;
         }
         changedTeams.Add(teamIndex);
+    }
+
+    /// <summary>
+    /// The team last used for a situation (a mission, a raid boss, a pvp or guild war activity):
+    /// the one kept for that very situation, else the one kept for its kind, else the default team.
+    /// </summary>
+    public int GetTeamIndexForSituation(object situation)
+    {
+        int index = PlayerPrefs.GetInt(SituationKey(situation, true), Singleton<UIPreferences>.instance.DefaultTeamIndex);
+        index = PlayerPrefs.GetInt(SituationKey(situation, false), index);
+        return Mathf.Clamp(index, 0, teamList.Count - 1);
+    }
+
+    public Team GetTeamForSituation(object situation)
+    {
+        return GetTeam(GetTeamIndexForSituation(situation));
+    }
+
+    /// <summary>
+    /// Keeps the team for the situation on this device, or with useGuildWarDefaultTeam for every
+    /// situation of its kind, and sends any team edits. The routine waits for them; null when there
+    /// is nothing to wait for.
+    /// </summary>
+    public IEnumerator SetTeamForSituation(int teamIndex, object situation, bool useGuildWarDefaultTeam = false)
+    {
+        if (useGuildWarDefaultTeam)
+        {
+            PlayerPrefs.DeleteKey(SituationKey(situation, false));
+        }
+        PlayerPrefs.SetInt(SituationKey(situation, useGuildWarDefaultTeam), teamIndex);
+        PlayerPrefs.Save();
+
+        var response = SyncServerIfNeeded();
+        return response == null ? null : WaitFor(response);
+    }
+
+    private static IEnumerator WaitFor(ThriftServer.BaseResponse response)
+    {
+        while (!response.done)
+        {
+            yield return null;
+        }
+    }
+
+    private static string SituationKey(object situation, bool kindOnly)
+    {
+        string key = "TeamForSituation." + situation.GetType().Name;
+        if (kindOnly)
+        {
+            return key;
+        }
+        switch (situation)
+        {
+            case Mission mission:
+                return key + "." + mission.MissionId;
+            case DORTATIA.Config.RaidBoss raidBoss:
+                return key + "." + raidBoss.RaidBossId;
+            case PvpActivity pvpActivity:
+                return key + "." + pvpActivity.PvpActivityId;
+            case GuildWarActivity guildWarActivity:
+                return key + "." + guildWarActivity.GuildWarActivityId;
+            default:
+                return key;
+        }
     }
 
     /// <summary>
