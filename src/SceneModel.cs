@@ -31,6 +31,12 @@ public abstract class SceneModel
 	public bool removeFromStack;
 
 	/// <summary>
+	/// Where a scene's scrolling list stood (1 top, 0 bottom), kept so a return to the scene shows
+	/// the list where it was left.
+	/// </summary>
+	public float verticalNormalizedPosition;
+
+	/// <summary>
 	/// Logged when the scene is pushed. Screens with their own screen-view event override this.
 	/// </summary>
 	public virtual void LogAnalyticsScreenView(string screenNameSuffix = null)

@@ -18,6 +18,11 @@ namespace DORTATIA
 		/// </summary>
 		public static readonly DateTime EPOCH_START = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
+		/// <summary>
+		/// The number format of the numbers views show (e.g. ToString("N0", Util.F) gives "1,234").
+		/// </summary>
+		public static readonly IFormatProvider F = System.Globalization.CultureInfo.InvariantCulture;
+
 		private const float NEARLY_EQUAL_EPSILON = 0.0001f;
 
 		/// <summary>

@@ -192,7 +192,8 @@ namespace GameServer
 
         /// <summary>
         /// The page of a guild leaderboard holding the requested guild, among the guilds of its
-        /// league and division ranked by score; RequestedGuildPosition is its rank (-1 unplaced).
+        /// league and division ranked by score. Positions are zero-based (0 is rank 1), and
+        /// RequestedGuildPosition is the guild's position.
         /// </summary>
         [Url("leaderboard/guild/fetchbyguild", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchGuildRequest")]
         public static object LeaderboardFetchByGuild(Call call)
@@ -208,13 +209,13 @@ namespace GameServer
             string leagueId = Obj.Get<string>(standing, "GuildLeaderboardLeagueId");
             int divisionId = Obj.Get<int>(standing, "DivisionId");
             var ranked = world.Ranked(leaderboardId, leagueId, divisionId);
-            int rank = 1 + ranked.FindIndex(g => Obj.Get<string>(g, "GuildId") == guildId);
-            var response = LeaderboardPage(ranked, leaderboardId, leagueId, divisionId, ((rank - 1) / LeaderboardPageSize) * LeaderboardPageSize + 1);
-            Obj.Set(response, "RequestedGuildPosition", rank);
+            int position = ranked.FindIndex(g => Obj.Get<string>(g, "GuildId") == guildId);
+            var response = LeaderboardPage(ranked, leaderboardId, leagueId, divisionId, (position / LeaderboardPageSize) * LeaderboardPageSize);
+            Obj.Set(response, "RequestedGuildPosition", position);
             return response;
         }
 
-        /// <summary>A page of a guild leaderboard's league and division; the page id is the page's first rank (none is the first page).</summary>
+        /// <summary>A page of a guild leaderboard's league and division; the page id is the page's first position (none is the first page).</summary>
         [Url("leaderboard/guild/fetchbypage", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchPageRequest")]
         public static object LeaderboardFetchByPage(Call call)
         {
@@ -223,7 +224,7 @@ namespace GameServer
             int division = Obj.Get<int>(call.Request, "DivisionId");
             string page = Obj.Get<string>(call.Request, "PageId");
             var ranked = GuildWorld.Of(call.Server).Ranked(leaderboardId, leagueId, division);
-            var response = LeaderboardPage(ranked, leaderboardId, leagueId, division, string.IsNullOrEmpty(page) ? 1 : int.Parse(page));
+            var response = LeaderboardPage(ranked, leaderboardId, leagueId, division, string.IsNullOrEmpty(page) ? 0 : int.Parse(page));
             Obj.Set(response, "RequestedGuildPosition", -1);
             return response;
         }
@@ -232,19 +233,19 @@ namespace GameServer
         {
             var response = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchResponse");
             var positions = (IDictionary)Activator.CreateInstance(Obj.Property(response.GetType(), "Positions").PropertyType);
-            for (int rank = first; rank < first + LeaderboardPageSize && rank <= ranked.Count; rank++)
+            for (int at = first; at < first + LeaderboardPageSize && at < ranked.Count; at++)
             {
                 var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
-                Obj.Set(position, "Score", (int)Obj.Get<long>(GuildWorld.Standing(ranked[rank - 1], leaderboardId), "YourGuildScore"));
-                Obj.Set(position, "GuildInfo", ranked[rank - 1]);
-                positions[rank] = position;
+                Obj.Set(position, "Score", (int)Obj.Get<long>(GuildWorld.Standing(ranked[at], leaderboardId), "YourGuildScore"));
+                Obj.Set(position, "GuildInfo", ranked[at]);
+                positions[at] = position;
             }
             Obj.Set(response, "TotalGuilds", ranked.Count);
             Obj.Set(response, "Positions", positions);
             Obj.Set(response, "GuildLeaderboardLeagueId", leagueId);
             Obj.Set(response, "DivisionId", divisionId);
-            if (first > 1) Obj.Set(response, "PrevPageId", Math.Max(1, first - LeaderboardPageSize).ToString());
-            if (first + LeaderboardPageSize <= ranked.Count) Obj.Set(response, "NextPageId", (first + LeaderboardPageSize).ToString());
+            if (first > 0) Obj.Set(response, "PrevPageId", Math.Max(0, first - LeaderboardPageSize).ToString());
+            if (first + LeaderboardPageSize < ranked.Count) Obj.Set(response, "NextPageId", (first + LeaderboardPageSize).ToString());
             return response;
         }
 

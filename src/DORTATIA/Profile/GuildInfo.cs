@@ -23,7 +23,7 @@ namespace DORTATIA.Profile
     private string _guildEmblemId;
     private string _frameAssetId;
     private Dictionary<string, GuildLeaderboard> _guildLeaderboards;
-    private Dictionary<string, int> _provisionalGuildLeaderboardPlacements;
+    private Dictionary<string, string> _provisionalGuildLeaderboardPlacements;
 
     public Isset __isset;
     [Serializable]
@@ -166,7 +166,7 @@ namespace DORTATIA.Profile
     }
 
     [DataMember(Index = 11)]
-    public Dictionary<string, int> ProvisionalGuildLeaderboardPlacements {
+    public Dictionary<string, string> ProvisionalGuildLeaderboardPlacements {
       get {
         return _provisionalGuildLeaderboardPlacements;
       }
@@ -277,14 +277,14 @@ namespace DORTATIA.Profile
           case 11:
             if (field.Type == TType.Map) {
               {
-                ProvisionalGuildLeaderboardPlacements = new Dictionary<string, int>();
+                ProvisionalGuildLeaderboardPlacements = new Dictionary<string, string>();
                 TMap _map5 = iprot.ReadMapBegin();
                 for( int _i6 = 0; _i6 < _map5.Count; ++_i6)
                 {
                   string _key7;
-                  int _val8;
+                  string _val8;
                   _key7 = iprot.ReadString();
-                  _val8 = iprot.ReadI32();
+                  _val8 = iprot.ReadString();
                   ProvisionalGuildLeaderboardPlacements[_key7] = _val8;
                 }
                 iprot.ReadMapEnd();
@@ -400,11 +400,11 @@ namespace DORTATIA.Profile
         field.ID = 11;
         oprot.WriteFieldBegin(field);
         {
-          oprot.WriteMapBegin(new TMap(TType.String, TType.I32, ProvisionalGuildLeaderboardPlacements.Count));
+          oprot.WriteMapBegin(new TMap(TType.String, TType.String, ProvisionalGuildLeaderboardPlacements.Count));
           foreach (string _iter10 in ProvisionalGuildLeaderboardPlacements.Keys)
           {
             oprot.WriteString(_iter10);
-            oprot.WriteI32(ProvisionalGuildLeaderboardPlacements[_iter10]);
+            oprot.WriteString(ProvisionalGuildLeaderboardPlacements[_iter10]);
           }
           oprot.WriteMapEnd();
         }

@@ -31,6 +31,14 @@ namespace DORTATIA.Profile
       public bool endTime;
     }
 
+    /// <summary>
+    /// The two sides of a match, as seen from the player: their own guild and the enemy guild.
+    /// </summary>
+    public enum Side {
+      Ours,
+      Theirs
+    }
+
     public GuildWarMatch() {
     }
 
