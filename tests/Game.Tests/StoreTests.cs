@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using UnityEngine;
@@ -18,7 +19,7 @@ public class StoreTests
     class Runner : MonoBehaviour { }
 
     // Runs frames until done, giving the server stand-in's thread time to answer.
-    static bool Until(Func<bool> done, double seconds = 30)
+    internal static bool Until(Func<bool> done, double seconds = 30)
     {
         var clock = Stopwatch.StartNew();
         return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
@@ -31,7 +32,7 @@ public class StoreTests
     }
 
     // The app starts once, and again after another test's engine reset dropped its session.
-    static void StartUp()
+    internal static void StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
         if (server == null)
@@ -82,7 +83,8 @@ public class StoreTests
         Assert.Equal(before + 100, Gems);
     }
 
-    // J65: subscriptions are not consumed, and are asked for apart from the one-time items.
+    // J65: subscriptions are not consumed, and are asked for apart from the one-time items; store
+    // callbacks are re-raised as events.
     [Fact]
     public void SubscriptionsStayUnconsumedAndApart()
     {
@@ -95,6 +97,14 @@ public class StoreTests
         store.RefreshProductDetails(ids);
         Assert.Equal(new List<string> { "com.game.gems_small" }, ids);
         Assert.Equal("a,b", StoreManager.ListToCsv(new List<string> { "a", "b" }));
+
+        // The plugin's counts come as JSON numbers.
+        int restored = -1;
+        Action<int> onRestored = n => restored = n;
+        IAPStoreEvents.OnRestoreTransactionsFinished += onRestored;
+        IAPStoreEvents.Instance().onRestoreTransactionsFinished("{\"numTransactions\":3.0}");
+        IAPStoreEvents.OnRestoreTransactionsFinished -= onRestored;
+        Assert.Equal(3, restored);
     }
 
     // J67: active needs time and claims left; claimable also a past NextClaimTime; a due claim
