@@ -16,6 +16,8 @@ namespace GameServer
         {
             string offerId = Obj.Get<string>(call.Request, "OfferId");
             string offerType = Obj.Get(call.Request, "OfferType").ToString();
+            if (offerType == "Gacha")
+                return GachaUrls.Purchase(call, offerId);
             if (offerType != "Card")
                 throw new ServerError("ErrorPopup", "Offers of type " + offerType + " are not sold here");
             var offer = Lookup(call.Server.Config, "CardOffers", offerId);
