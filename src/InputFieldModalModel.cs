@@ -1,13 +1,15 @@
 using System;
+using DORTATIA.Config;
 
 /// <summary>
-/// A modal asking for one line of text: a header, the field (with placeholder, starting text and
-/// length limits) and OK and Cancel actions.
+/// A modal asking for one line of text: its header, the placeholder shown while the field is
+/// empty, the starting text and the limits on its length. OK and Cancel run the caller's actions;
+/// the caller reads the text from the SingleInputFieldModalController and pops the modal.
 /// </summary>
 public class InputFieldModalModel : SceneModel
 {
-	public string headerText { get; set; }
-	public string placeholderText { get; set; }
+	public LocalizedString headerText { get; set; }
+	public LocalizedString placeholderText { get; set; }
 	public string defaultInputFieldText { get; set; }
 	public int characterLimit { get; set; }
 	public int minimumCharacters { get; set; }
