@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DORTATIA.Config;
+using UnityEngine;
+using Xunit;
+
+// The crafting rules on the config and profile the app loads from the server stand-in at start.
+[Collection("Engine")]
+public class CraftingRecipeTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    static bool Until(Func<bool> done, double seconds = 30)
+    {
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    static void StartUp()
+    {
+        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
+        if (server == null)
+        {
+            server = new GameServer.Server();
+            server.Start();
+        }
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "crafting-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        bool started = false;
+        new GameObject("crafting-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+        Assert.True(Until(() => started));
+    }
+
+    // J68: an ingredient and its alternatives count together (5 gold and 3 guild points make 8
+    // toward gold); a hero slot picks an owned hero; results are cached until the profile changes.
+    [Fact]
+    public void SatisfactionCountsAlternativesTogether()
+    {
+        StartUp();
+        var player = ProfileManager.Player;
+        long gold = player.Currencies["gold"].Amount;
+        player.Currencies["gold"].Amount = 5;
+        player.Currencies["guild_points"] = new DORTATIA.Profile.Currency { ConfigCurrencyId = "guild_points", Amount = 3 };
+        ProfileManager.instance.craftingCache.UpdateWithProfileFlags(1);
+        try
+        {
+            var gems = ConfigManager.Data.CraftingRecipes["craft_gems"].GetSatisfaction();
+            Assert.Equal(8, gems.balances[0]);
+            Assert.False(gems.ingredients[0]);
+            Assert.True(gems.available);
+            Assert.False(gems.craftable);
+            Assert.Same(gems, ConfigManager.Data.CraftingRecipes["craft_gems"].GetSatisfaction());
+
+            var ember = ConfigManager.Data.CraftingRecipes["craft_ember"].GetSatisfaction();
+            Assert.Equal(new[] { false, true }, ember.ingredients);
+            Assert.Equal("h3", ember.profileIds[1]);
+        }
+        finally
+        {
+            player.Currencies["gold"].Amount = gold;
+            player.Currencies.Remove("guild_points");
+            ProfileManager.instance.craftingCache.UpdateWithProfileFlags(1);
+        }
+    }
+
+    // J68: a recipe without ingredients is craftable while it is available and not yet crafted.
+    [Fact]
+    public void EmptyRecipeIsCraftableUntilCrafted()
+    {
+        StartUp();
+        var recipe = ConfigManager.Data.CraftingRecipes["craft_free"];
+        var completed = ProfileManager.Player.CompletedCraftingRecipeIds;
+        Assert.True(recipe.GetSatisfaction().craftable);
+
+        completed.Add("craft_free");
+        ProfileManager.instance.craftingCache.UpdateWithProfileFlags(32);
+        var satisfaction = recipe.GetSatisfaction();
+        completed.Remove("craft_free");
+        ProfileManager.instance.craftingCache.UpdateWithProfileFlags(32);
+        Assert.True(satisfaction.crafted);
+        Assert.False(satisfaction.craftable);
+    }
+}
