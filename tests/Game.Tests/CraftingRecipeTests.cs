@@ -27,7 +27,7 @@ public class CraftingRecipeTests
         after();
     }
 
-    static void StartUp()
+    internal static void StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
         if (server == null)
