@@ -51,4 +51,30 @@ public static class TemplateUtilities
 		}
 		return ids;
 	}
+
+	/// <summary>
+	/// A comma-separated list of crafting recipe ids, in order; an id the config lacks gives a null
+	/// entry.
+	/// </summary>
+	public static List<CraftingRecipe> StringToCraftingRecipeList(string list)
+	{
+		List<CraftingRecipe> recipes = new List<CraftingRecipe>();
+		foreach (string id in StringToTemplatePrefabIdList(list ?? string.Empty))
+		{
+			CraftingRecipe recipe;
+			ConfigManager.Data.CraftingRecipes.TryGetValue(id, out recipe);
+			recipes.Add(recipe);
+		}
+		return recipes;
+	}
+
+	/// <summary>
+	/// A loot box id and one of its group ids, written "box,group"; a missing part comes out null.
+	/// </summary>
+	public static void StringToBoxGroupIdPair(string pair, out string boxId, out string groupId)
+	{
+		List<string> ids = StringToTemplatePrefabIdList(pair ?? string.Empty);
+		boxId = ids.Count > 0 ? ids[0] : null;
+		groupId = ids.Count > 1 ? ids[1] : null;
+	}
 }
