@@ -15,7 +15,7 @@ public class CraftingRecipeTests
 
     class Runner : MonoBehaviour { }
 
-    static bool Until(Func<bool> done, double seconds = 30)
+    internal static bool Until(Func<bool> done, double seconds = 30)
     {
         var clock = Stopwatch.StartNew();
         return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
