@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WM.Client;
 using DORTATIA.Config;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WM.Client;
 using DORTATIA.Config;
 
 /// <summary>

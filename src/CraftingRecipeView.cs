@@ -1,5 +1,4 @@
 using UnityEngine;
-using WM.Client;
 
 public class CraftingRecipeView : MonoBehaviour, ITemplateAssetElement
 {

@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DORTATIA;
 using DORTATIA.Config;
-using PlayMaker;
-using MaterialUI;
 
 [RequireComponent(typeof(CountdownTimerDisplay))]
 public class DungeonQuestTimer : DungeonQuestElement, IStaticLocalizer {
