@@ -24,6 +24,14 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
+    /// The config asset of the offer's pack image.
+    /// </summary>
+    public Asset PackAsset()
+    {
+      return ConfigManager.Data.Assets[this.PackAssetId];
+    }
+
+    /// <summary>
     /// This offer while it has stock; otherwise the first offer with stock along the first ids of
     /// UnlockGachaOfferIds, or null when the chain ends without one.
     /// </summary>

@@ -32,9 +32,12 @@ namespace DORTATIA.Config
     private bool _doesNotRestock;
     private List<string> _unlockGachaOfferIds;
 
+    private string _packAssetId;
+
     public Isset __isset;
     [Serializable]
     public struct Isset {
+      public bool packAssetId;
       public bool currencyId;
       public bool currencyCost;
       public bool isIAP;
@@ -238,6 +241,20 @@ namespace DORTATIA.Config
       }
     }
 
+    /// <summary>
+    /// The asset id of the pack image the store shows for the offer (see PackAsset).
+    /// </summary>
+    [DataMember(Index = 19)]
+    public string PackAssetId {
+      get {
+        return _packAssetId;
+      }
+      set {
+        __isset.packAssetId = true;
+        this._packAssetId = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_gachaOfferId = false;
@@ -405,6 +422,13 @@ namespace DORTATIA.Config
                 }
                 iprot.ReadListEnd();
               }
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 19:
+            if (field.Type == TType.String) {
+              PackAssetId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -587,6 +611,14 @@ namespace DORTATIA.Config
         }
         oprot.WriteFieldEnd();
       }
+      if (PackAssetId != null && __isset.packAssetId) {
+        field.Name = "packAssetId";
+        field.Type = TType.String;
+        field.ID = 19;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(PackAssetId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -660,6 +692,10 @@ namespace DORTATIA.Config
       if (UnlockGachaOfferIds != null && __isset.unlockGachaOfferIds) {
         __sb.Append(", UnlockGachaOfferIds: ");
         __sb.Append(UnlockGachaOfferIds);
+      }
+      if (PackAssetId != null && __isset.packAssetId) {
+        __sb.Append(", PackAssetId: ");
+        __sb.Append(PackAssetId);
       }
       __sb.Append(")");
       return __sb.ToString();

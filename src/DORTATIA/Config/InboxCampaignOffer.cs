@@ -26,9 +26,12 @@ namespace DORTATIA.Config
     private int _unlockVipLevel;
     private int _hideVipLevel;
 
+    private string _packImageAssetId;
+
     public Isset __isset;
     [Serializable]
     public struct Isset {
+      public bool packImageAssetId;
       public bool display;
       public bool details;
       public bool buySceneId;
@@ -172,6 +175,20 @@ namespace DORTATIA.Config
       }
     }
 
+    /// <summary>
+    /// The asset id of the pack image the store shows for the offer.
+    /// </summary>
+    [DataMember(Index = 14)]
+    public string PackImageAssetId {
+      get {
+        return _packImageAssetId;
+      }
+      set {
+        __isset.packImageAssetId = true;
+        this._packImageAssetId = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_offerId = false;
@@ -274,6 +291,13 @@ namespace DORTATIA.Config
           case 13:
             if (field.Type == TType.I32) {
               HideVipLevel = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 14:
+            if (field.Type == TType.String) {
+              PackImageAssetId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -395,6 +419,14 @@ namespace DORTATIA.Config
         oprot.WriteI32(HideVipLevel);
         oprot.WriteFieldEnd();
       }
+      if (PackImageAssetId != null && __isset.packImageAssetId) {
+        field.Name = "packImageAssetId";
+        field.Type = TType.String;
+        field.ID = 14;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(PackImageAssetId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -448,6 +480,10 @@ namespace DORTATIA.Config
       if (__isset.hideVipLevel) {
         __sb.Append(", HideVipLevel: ");
         __sb.Append(HideVipLevel);
+      }
+      if (PackImageAssetId != null && __isset.packImageAssetId) {
+        __sb.Append(", PackImageAssetId: ");
+        __sb.Append(PackImageAssetId);
       }
       __sb.Append(")");
       return __sb.ToString();
