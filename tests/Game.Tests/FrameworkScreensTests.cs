@@ -1,0 +1,156 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using Xunit;
+using DORTATIA;
+using DORTATIA.Config;
+using PELDENOR;
+
+/// <summary>
+/// The framework's modals, pushed through ModalManager into a started app and driven frame by frame
+/// against the server stand-in. Staged out of the test project until the app's start-up (WomApp,
+/// ConfigManager) and the framework's controllers are in the build.
+/// </summary>
+[Collection("Engine")]
+public class FrameworkScreensTests
+{
+    private static GameServer.Server server;
+
+    private class CoroutineHost : MonoBehaviour
+    {
+    }
+
+    /// <summary>
+    /// A fresh engine with the framework's scenes, the app started (or its session renewed) against
+    /// the server stand-in and the chrome loaded.
+    /// </summary>
+    private static void Boot()
+    {
+        EngineHost.Reset();
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["PauseMenuModal"] = typeof(PauseMenuModalController);
+        EngineHost.Scenes["AppInfoModal"] = typeof(AppInfoModalController);
+        EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
+        EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
+        if (server == null)
+        {
+            server = new GameServer.Server();
+            server.Start();
+        }
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "framework-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+
+        bool done = false;
+        new GameObject("test").AddComponent<CoroutineHost>().StartCoroutine(BootCR(() => done = true));
+        Assert.True(EngineHost.RunUntil(() => done, 5000));
+    }
+
+    private static IEnumerator BootCR(Action done)
+    {
+        yield return WomApp.WaitForAppInit();
+        if (!ThriftServer.instance.IsAuthenticated)
+        {
+            AuthManager.instance.InitializeDAT();
+            yield return ThriftServer.instance.InitSession();
+        }
+        while (!ChromeManager.instance.isInitialized || !NWAudioManager.instance.ready)
+        {
+            yield return null;
+        }
+        done();
+    }
+
+    private static void Frames(int count)
+    {
+        EngineHost.RunUntil(() => false, count);
+    }
+
+    /// <summary>
+    /// Pushes the model and runs frames until its controller is up and its appear has played.
+    /// </summary>
+    private static T ShowModal<T>(SceneModel model) where T : class
+    {
+        ModalManager.instance.PushModal(model);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is T, 300));
+        Frames(30);
+        return ModalManager.instance.modalController as T;
+    }
+
+    private static bool Shows(MonoBehaviour root, string text)
+    {
+        return root.GetComponentsInChildren<TextMeshProUGUI>(false).Any(t => t.text == text);
+    }
+
+    [Fact]
+    public void PauseMenuFreezesTimeUntilResumedAndIgnoresTheScrim()
+    {
+        Boot();
+        var pause = ShowModal<PauseMenuModalController>(new PauseMenuModalModel());
+        Assert.Equal(0f, Time.timeScale);
+
+        pause.OnScrimPressedCallback();
+        Frames(10);
+        Assert.Same(pause, ModalManager.instance.modalController);
+
+        pause.resumeButton.SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalStackCount == 0 && ModalManager.instance.modalController == null, 300));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void AppInfoShowsVersionAndPlayerId()
+    {
+        Boot();
+        var info = ShowModal<AppInfoModalController>(new AppInfoModalModel());
+        Assert.StartsWith("Version: ", info.bodyText.text);
+        Assert.Contains("Your ID: " + ProfileManager.Player.BasicInfo.GamerId, info.bodyText.text);
+        Assert.Equal(Constants.showDebugOptions, info.bodyText.text.Contains("Spec: "));
+    }
+
+    [Fact]
+    public void TutorialAnimaticCountsFromOneAndWrapsItsIndex()
+    {
+        Boot();
+        var animatic = ShowModal<TutorialAnimaticModalController>(new TutorialAnimaticModalModel { animaticGroupID = "intro", animaticIndex = 0 });
+        Assert.True(Shows(animatic, "1/3"));
+        animatic.OnNext(null);
+        animatic.OnNext(null);
+        Assert.True(Shows(animatic, "3/3"));
+        animatic.OnDismiss(null);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+
+        var wrapped = ShowModal<TutorialAnimaticModalController>(new TutorialAnimaticModalModel { animaticGroupID = "intro", animaticIndex = 4 });
+        Assert.True(Shows(wrapped, "2/3"));
+    }
+
+    [Fact]
+    public void UserPromptReportsTheSameHintOnAcceptAndDecline()
+    {
+        Boot();
+        server.State.ShownHints.Clear();
+        var prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
+        typeof(UserPromptModalController).GetMethod("OnAccept", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prompt, new object[] { null });
+        Assert.True(EngineHost.RunUntil(() => server.State.ShownHints.Count == 1 && ModalManager.instance.modalController == null, 600));
+
+        prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
+        prompt.OnScrimPressedCallback();
+        Assert.True(EngineHost.RunUntil(() => server.State.ShownHints.Count == 2, 600));
+        Assert.All(server.State.ShownHints, hint => Assert.Equal(ConfigManager.Data.TutorialOverrides.NotificationHintId, hint));
+    }
+
+    [Fact]
+    public void EffectsVolumeIsCappedBelowMusic()
+    {
+        Boot();
+        NWAudioManager.instance.effectsVolume = 1f;
+        NWAudioManager.instance.musicVolume = 1f;
+        Assert.Equal(0.8f, NWAudioManager.instance.effectsVolume);
+        Assert.Equal(1f, NWAudioManager.instance.musicVolume);
+    }
+}
