@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using GuildLeaderboard = DORTATIA.Config.GuildLeaderboard;
 
 /// <summary>
 /// Template view for one match's details: both guilds' names, emblems, locations, attacks, kills,

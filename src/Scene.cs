@@ -19,6 +19,7 @@ public enum Scene
 	DebugChangeLanguage,
 	DebugScreen,
 	DebugTimeTravel,
+	DefenderTeamManagement,
 	GachaDetails,
 	GachaResults,
 	GenericPrefabModal,
