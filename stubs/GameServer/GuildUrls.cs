@@ -261,5 +261,52 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("GuildWars");
             return Types.New("DORTATIA.Protocol.GuildWar.GuildWarSeasonViewedResultsResponse");
         }
+            /// <summary>
+        /// The details of one of the player's current guild war matches: the match from the
+        /// player's guild wars, each side's players from the guild members the server knows (every
+        /// attack of the activity left, none defeated), and each side's score on the activity's
+        /// guild leaderboard.
+        /// </summary>
+        [Url("guildwar/matchdetails", "DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsRequest")]
+        public static object GuildWarMatchDetails(Call call)
+        {
+            string matchId = Obj.Get<string>(call.Request, "MatchId");
+            object match = null;
+            foreach (DictionaryEntry war in (IDictionary)Obj.Get(call.State.Player, "GuildWars") ?? new Hashtable())
+            {
+                var current = Obj.Get(war.Value, "CurrentMatch");
+                if (current != null && Obj.Get<string>(current, "MatchId") == matchId) match = current;
+            }
+            if (match == null) throw new ServerError("GuildWar_BattleEnemy_Expired", "No current match " + matchId);
+
+            var activities = (IDictionary)Obj.Get(call.Server.Config, "GuildWarActivities");
+            var activity = activities[Obj.Get<string>(match, "ActivityId")];
+            string leaderboardId = Obj.Get<string>(activity, "GuildLeaderboardId");
+            int attacks = Obj.Get<int>(activity, "AttacksPerMatch");
+
+            var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse");
+            Obj.Set(response, "Match", match);
+            foreach (var side in new[] { new[] { "MyGuild", "OurPlayers", "OurSeasonScore" }, new[] { "EnemyGuild", "TheirPlayers", "TheirSeasonScore" } })
+            {
+                var guild = Obj.Get(match, side[0]);
+                var players = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), side[1]).PropertyType);
+                IList members;
+                if (guild != null && GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(guild, "GuildId"), out members))
+                {
+                    foreach (var member in members)
+                    {
+                        var player = Types.New("DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo");
+                        Obj.Set(player, "SocialBasicInfo", member);
+                        Obj.Set(player, "RemainingAttacks", attacks);
+                        Obj.FillRequired(player);
+                        players.Add(player);
+                    }
+                }
+                Obj.Set(response, side[1], players);
+                var standing = guild == null ? null : GuildWorld.Standing(guild, leaderboardId);
+                Obj.Set(response, side[2], standing == null ? 0L : Obj.Get<long>(standing, "YourGuildScore"));
+            }
+            return response;
+        }
     }
 }
