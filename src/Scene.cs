@@ -33,6 +33,7 @@ public enum Scene
 	GuildLocked,
 	GuildSearch,
 	GuildWarOverview,
+	GuildWarEnemyDetails,
 	GuildWarMatchResult,
 	GuildWarPlayerList,
 	GuildWarSeasonResult,

@@ -6,7 +6,7 @@ using Thrift.Protocol;
 namespace DORTATIA.Protocol.GuildWar
 {
   /// <summary>
-  /// One player of a guild war match: who they are, their defender heroes (and which of them are killed) and relics, whether they are defeated and the attacks they have left.
+  /// One player of a guild war match: who they are, their defender heroes (and which of them are killed) and relics, whether they are defeated or being attacked now, and the attacks they have left.
   /// </summary>
   [Serializable]
   public partial class GuildWarPlayerInfo : TAbstractBase, TBase
@@ -31,6 +31,9 @@ namespace DORTATIA.Protocol.GuildWar
 
     [DataMember(Index = 6)]
     public int RemainingAttacks { get; set; }
+
+    [DataMember(Index = 7)]
+    public bool IsUnderAttack { get; set; }
 
     public void Read (TProtocol iprot)
     {
@@ -119,6 +122,13 @@ namespace DORTATIA.Protocol.GuildWar
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 7:
+            if (field.Type == TType.Bool) {
+              IsUnderAttack = iprot.ReadBool();
+            } else {
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -191,6 +201,12 @@ namespace DORTATIA.Protocol.GuildWar
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(RemainingAttacks);
       oprot.WriteFieldEnd();
+      field.Name = "isUnderAttack";
+      field.Type = TType.Bool;
+      field.ID = 7;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteBool(IsUnderAttack);
+      oprot.WriteFieldEnd();
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -209,6 +225,8 @@ namespace DORTATIA.Protocol.GuildWar
       __sb.Append(IsDefeated);
       __sb.Append(", RemainingAttacks: ");
       __sb.Append(RemainingAttacks);
+      __sb.Append(", IsUnderAttack: ");
+      __sb.Append(IsUnderAttack);
       __sb.Append(")");
       return __sb.ToString();
     }
