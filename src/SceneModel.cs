@@ -31,10 +31,9 @@ public abstract class SceneModel
 	public bool removeFromStack;
 
 	/// <summary>
-	/// Where a scene's scrolling list stood (1 top, 0 bottom), kept so a return to the scene shows
-	/// the list where it was left.
+	/// Where the scene's table was scrolled to (1 = top), kept so that coming back restores it.
 	/// </summary>
-	public float verticalNormalizedPosition;
+	public float verticalNormalizedPosition = 1f;
 
 	/// <summary>
 	/// Logged when the scene is pushed. Screens with their own screen-view event override this.

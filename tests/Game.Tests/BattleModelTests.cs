@@ -239,4 +239,54 @@ public class BattleModelTests
         EngineHost.RunFrame();
         Assert.Equal(30f + 10f * dolly.walkAcceleration.Evaluate(0.5f), dolly.transform.position.x, 3);
     }
+
+    // J23: a hero skill's HealPlayerPercent goes through the hero effect handler: 0.25 of the
+    // team's max health (601) heals floor(150.25) = 150.
+    [Fact]
+    public void HealEffectRunsThroughTheHeroEffectHandler()
+    {
+        var data = StartUp();
+        var tide = TeamHero(data, "hero_tide", 1);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
+        battle.CreateMissionProxies(null, null);
+        battle.currentTeamHealthPoints = 1;
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        var handler = SkillEffectHandler.CreateHeroSkillsHandler(battle, controller.gameObject.AddComponent<BoardRenderController>());
+
+        var heal = new SkillEffect(SkillEffectType.HealPlayerPercent) { Value = new Expression(0.25) };
+        var runner = new GameObject("runner").AddComponent<Runner>();
+        Assert.True(Run(handler.ResolveEffect(runner, tide.skills[0], heal, new List<AbstractSkill>())));
+
+        Assert.Equal(151, battle.currentTeamHealthPoints);
+        Assert.Equal(0, battle.skillTeamHealthPointsIncrease);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
+
+    // J25: a hero's hit on the slime sets off its Shell (the enemy's own damage reaction), which
+    // resolves through the enemy effect handler.
+    [Fact]
+    public void HeroHitSetsOffTheEnemyDamageReaction()
+    {
+        var data = StartUp();
+        var tide = TeamHero(data, "hero_tide", 1);
+        var slime = Enemy(data, "enemy_slime", 4);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { slime }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        var board = controller.gameObject.AddComponent<BoardRenderController>();
+        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
+        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+
+        var hit = new GamerAttackData { hero = tide, enemy = slime, attackPoints = 10 };
+        var mechanics = typeof(BattleController).GetMethod("DefenceSkillsMechanics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Assert.True(Run((IEnumerator)mechanics.Invoke(controller, new object[] { new List<GamerAttackData> { hit }, null })));
+
+        Assert.True(slime.skills[0].activated);
+        Assert.Equal(10f, slime.skills[0].lastDamage);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
 }
