@@ -77,7 +77,7 @@ namespace GameServer
                 Obj.Set(info, field, value);
                 if (field != "Description" && field != "LocationId") Obj.Set(basic, field, value);
             }
-            if ((bool)Obj.IssetFlag(request.GetType(), "JoinType").GetValue(Obj.Get(request, "__isset")))
+            if ((bool)Obj.IssetFlag(request.GetType(), "JoinType").GetValue(request.GetType().GetField("__isset").GetValue(request)))
                 Obj.Set(info, "JoinType", Obj.Get(request, "JoinType"));
 
             call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo");
