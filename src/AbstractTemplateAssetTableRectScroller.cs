@@ -5,7 +5,7 @@ using DORTATIA;
 
 public abstract class AbstractTemplateAssetTableRectScroller : MonoBehaviour, ITemplateAssetElement
 {
-    [TemplateSymbolAttribute(Config.TemplateSymbolType.TemplatePrefabList)]
+    [TemplateSymbolAttribute(DORTATIA.Config.TemplateSymbolType.TemplatePrefabList)]
     public string subviewsList;
     [NonSerialized]
     public bool setupDone = false;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using DORTATIA.Protocol;
+using DORTATIA;
 using DORTATIA.Config;
 
 [RequireComponent(typeof(DarkenButton))]

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>

@@ -6,9 +6,9 @@ using DORTATIA;
 
 public class TemplateAssetCraftingRecipeListScroller : AbstractTemplateAssetTableRectScroller
 {
-    [TemplateSymbolAttribute(Config.TemplateSymbolType.CraftingRecipeList)]
+    [TemplateSymbolAttribute(DORTATIA.Config.TemplateSymbolType.CraftingRecipeList)]
     public string recipeList;
-    private List<Config.CraftingRecipe> recipes = new List<Config.CraftingRecipe>();
+    private List<DORTATIA.Config.CraftingRecipe> recipes = new List<DORTATIA.Config.CraftingRecipe>();
     private Dictionary<string, string> recipeIdToPrefabId = new Dictionary<string, string>();
 
     public CraftingRecipeVisibility.Mode mode;

@@ -24,11 +24,11 @@ public class TemplateGachaAsyncCurrencyImage : MonoBehaviour, ITemplateAssetElem
 		string curGachaOfferId = view.GetReplacement( gachaOfferId );
 		GachaOffer gachaOffer = ConfigManager.Data.GachaOffers[curGachaOfferId];
 
-		Currency costCurrency = ConfigManager.Data.Currencies [gachaOffer.CurrencyId];
+		DORTATIA.Config.Currency costCurrency = ConfigManager.Data.Currencies [gachaOffer.CurrencyId];
 		SetupAsyncImageWithCurrency(costCurrency, source); 
 	}
 
-	private void SetupAsyncImageWithCurrency(Currency currency, MonoBehaviour source)
+	private void SetupAsyncImageWithCurrency(DORTATIA.Config.Currency currency, MonoBehaviour source)
 	{
 		// large picks the currency's large asset; otherwise the small one is used.
 		string currencyAssetId = large ? currency.LargeAssetId : currency.SmallAssetId;
