@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using DORTATIA;
 using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
@@ -29,7 +30,10 @@ public class CraftingRecipeTests
 
     internal static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
+        // The screens' spinners and modals need the chrome scene.
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return;
+        EngineHost.Reset();
         if (server == null)
         {
             server = new GameServer.Server();
