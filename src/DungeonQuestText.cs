@@ -35,7 +35,7 @@ public class DungeonQuestText : DungeonQuestElement
         if (textCache.Count == 0)
         {
             textCache.Add(dungeon.Display);
-            textCache.Add(dungeon.RewardDisplay);
+            textCache.Add((string)dungeon.RewardDisplay);
         }
         try
         {
