@@ -38,6 +38,30 @@ public class GachaTests
         Assert.False(ProfileManager.Player.LootBoxes["box_1"].SkipAvailable);
     }
 
+    // J59: a group figure shows against a template number (3 of 4 rare draws left is 75%); a
+    // missing group id hides it; a status element with invert shows for every other status.
+    [Fact]
+    public void BoxElementsShowByGroupFiguresAndStatus()
+    {
+        CraftingRecipeTests.StartUp();
+        var group = new GameObject("group").AddComponent<BoxGroupVisibility>();
+        group.boxGroupIdPair = "box_1,group_rare";
+        group.leftValue = BoxGroupVisibility.ValueSource.RemainingPercent;
+        group.rightValue = "75";
+        group.Setup(null, new Ids(), null);
+        Assert.True(group.gameObject.activeSelf);
+        group.boxGroupIdPair = "box_1";
+        group.Setup(null, new Ids(), null);
+        Assert.False(group.gameObject.activeSelf);
+
+        var status = new GameObject("status").AddComponent<BoxStatusVisible>();
+        status.boxId = "box_1";
+        status.status = LootBoxStatus.Locked;
+        status.invert = true;
+        status.Setup(null, new Ids(), null);
+        Assert.True(status.gameObject.activeSelf);
+    }
+
     // J60: a crate card shows its count from 2 up and its rarity's stars, dimmed under a scrim;
     // pooling it resets the button it made.
     [Fact]
