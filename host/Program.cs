@@ -28,9 +28,14 @@ public static class Program
         // The scene table: one line per scene whose controller is in the build. Each part adds its
         // scenes' lines here.
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["PauseMenuModal"] = typeof(PauseMenuModalController);
+        EngineHost.Scenes["AppInfoModal"] = typeof(AppInfoModalController);
+        EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
+        EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
+        UnityEngine.Object.DontDestroyOnLoad(startUp.gameObject);
         startUp.StartCoroutine(startUp.Run());
         if (args.Length > 0)
         {

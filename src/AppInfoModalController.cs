@@ -6,6 +6,7 @@ using UnityEngine;
 using TMPro;
 
 using DORTATIA;
+using PELDENOR;
 
 public class AppInfoModalController : ModalController<AppInfoModalModel> {
 	public RectTransform alertView;
