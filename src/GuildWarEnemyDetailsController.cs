@@ -11,6 +11,8 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.GuildWar;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 /// <summary>
 /// This scene is shown before attacking a rival guild member, or in practice skirmish mode. It is a
