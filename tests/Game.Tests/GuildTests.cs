@@ -142,4 +142,20 @@ public class GuildTests
         Assert.Equal(-1, model.yourGuildPosition);
         Assert.Null(model.yourGuildLeague);
     }
+
+    // J44: the gift screen's members come from guild/members; the leader is the member of the
+    // leader type, and the guild's member count follows the list (the caller's guild is copied).
+    [Fact]
+    public void GiftRecipientsAreTheGuildsMembers()
+    {
+        StartUp();
+        var info = new GuildInfo { GuildId = "guild-dragons", Display = "Dragons", MemberCount = 1 };
+        var model = new GuildGiftRecipientsSceneModel(info, new List<SocialBasicInfo>(), "gift_gems", 10);
+        Assert.True(Run(WaitFor(() => model.response.done)));
+        model.ParseResponsePayload();
+        Assert.Equal(3, model.guildMembers.Count);
+        Assert.Equal("gamer-0101", model.leader.GamerId);
+        Assert.Equal(3, model.guildInfo.MemberCount);
+        Assert.Equal(1, info.MemberCount);
+    }
 }
