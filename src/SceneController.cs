@@ -15,6 +15,11 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 {
 	public T model;
 
+	/// <summary>
+	/// The panel the scene's content fills; scenes size their lists and park pooled views by it.
+	/// </summary>
+	public RectTransform mainPanel;
+
 	protected Rect emptyRect = new Rect();
 	protected List<string> emptyTemplates = new List<string>();
 
