@@ -41,6 +41,8 @@ public class TeamsTests
         }
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "teams-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
         bool started = false;
@@ -74,7 +76,6 @@ public class TeamsTests
     public void HeroDetailsAndEvolutionHeader()
     {
         StartUp();
-        EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
         var moss = ProfileManager.Player.Heroes["h3"];
         Singleton<DORTATIA.SceneManager>.instance.PushScene(new AnimatedHeroDetailsSceneModel { hero = moss }, false);
         var bar = Singleton<ChromeManager>.instance.NavigationBarForLayout(NavigationBarLayout.TitleAndSubtitle, "ANIMATED_HERO_DETAILS");
