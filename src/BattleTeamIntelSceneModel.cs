@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
 using UnityEngine;
 
 public class BattleTeamIntelSceneModel : SceneModel
