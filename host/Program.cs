@@ -32,6 +32,9 @@ public static class Program
         EngineHost.Scenes["AppInfoModal"] = typeof(AppInfoModalController);
         EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
+        EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
+        EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
+        EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
