@@ -28,6 +28,103 @@ public partial class BattleController : SceneController<BattleSceneModel>
     /// </summary>
     public bool introSkipComplete;
 
+    #region The scene's views and the setup state (BattleController.cs Start and Setup)
+
+    public GameObject puzzleView;
+    public GameObject teamView;
+    public GameObject battleView;
+    public GameObject battleHud;
+    public GameObject hudBattle;
+    public GameObject hudRaidBoss;
+    public GameObject pauseButtonGroup;
+    public GameObject pauseButtonRaidBossBackground;
+    public GameObject turnCountContainer;
+    public GameObject turnLimit;
+    public UnityEngine.UI.Image transitionCoverBackground;
+    public Camera transitionCamera;
+    public Transform allyAnchor;
+    public UnityEngine.UI.Text questName;
+    public UnityEngine.UI.Text missionName;
+    public MoveClockView moveClock;
+    public RectTransform moveClockAnimationAnchor;
+    public Vector2 raidBossMoveClockAnchorMin;
+    public Vector2 raidBossMoveClockAnchorMax;
+    public Vector2 pvpMoveClockAnchorMin;
+    public Vector2 pvpMoveClockAnchorMax;
+    public BattleAudioPlayer audioPlayer;
+    public BattleEnvironmentManager environmentManager;
+    public PlayMakerFSM pmfsm;
+
+    AssetLoader introLoader;
+    Coroutine introLoad;
+    Coroutine introWait;
+    WaitSpinner.Request raidBossSpinner;
+    ExpressionContext exprContext { get; set; }
+    public bool gameInProgress { get; set; }
+    public bool running { get; set; }
+
+    /// <summary>
+    /// The seconds left on the battle's move clock; the clock view reads it.
+    /// </summary>
+    float MoveClock()
+    {
+        return battle.moveClock;
+    }
+
+    /// <summary>
+    /// No mission or start response of this version carries a turn limit.
+    /// </summary>
+    bool turnLimitExists()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// The battle is set up (Setup) once Start has built it from the start response (or stopped
+    /// on its error) and the queued assets are in.
+    /// </summary>
+    public override IEnumerator SetupLayout()
+    {
+        while (battle == null && (!model.responseReady || model.startResponse.error == null))
+        {
+            yield return null;
+        }
+        yield return StartCoroutine(assetLoader.WaitForLoad());
+        yield return StartCoroutine(Setup());
+    }
+
+    /// <summary>
+    /// A start that the server refused: the player is told why and taken back to the screen the
+    /// battle was started from.
+    /// </summary>
+    void HandleStartError(DORTATIA.Protocol.Error error)
+    {
+        ErrorPopup.ShowAlertOne(error.ErrorReason.ToString(), error.ErrorDetails, "OK",
+            button => Singleton<DORTATIA.SceneManager>.instance.PopScene());
+    }
+
+    void HandleRaidBossResponseError(DORTATIA.Protocol.Error error)
+    {
+        HandleStartError(error);
+    }
+
+    void HandleGuildWarResponseError(DORTATIA.Protocol.Error error)
+    {
+        HandleStartError(error);
+    }
+
+    void HandlePracticeBattleResponseError(DORTATIA.Protocol.Error error)
+    {
+        HandleStartError(error);
+    }
+
+    void HandlePvpResponseError(DORTATIA.Protocol.Error error)
+    {
+        HandleStartError(error);
+    }
+
+    #endregion
+
     protected override void RegisterWithManager()
     {
         instance = this;

@@ -420,10 +420,10 @@ public partial class BattleController : SceneController<BattleSceneModel> {
                     continue;
                 }
                 countedGems.Add(gem);
-                if (affinityCounts.ContainsKey(gem.affinity)) {
-                    affinityCounts[gem.affinity]++;
+                if (affinityCounts.ContainsKey(gem.affinity.AffinityId)) {
+                    affinityCounts[gem.affinity.AffinityId]++;
                 } else {
-                    affinityCounts[gem.affinity] = 1;
+                    affinityCounts[gem.affinity.AffinityId] = 1;
                 }
             }
         }

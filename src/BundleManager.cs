@@ -61,6 +61,15 @@ public class BundleManager : Singleton<BundleManager>
     }
 
     /// <summary>
+    /// Forgets the released asset requests and has the assets no longer used unloaded.
+    /// </summary>
+    public void PurgeCache()
+    {
+        requests.RemoveAll(r => r.Released);
+        NeedsUnloadUnusedAssets();
+    }
+
+    /// <summary>
     /// Logs the bundles known and the asset requests still held.
     /// </summary>
     public void PrintStateOfManager()
