@@ -80,20 +80,6 @@ public partial class BattleController : SceneController<BattleSceneModel>
     }
 
     /// <summary>
-    /// The battle is set up (Setup) once Start has built it from the start response (or stopped
-    /// on its error) and the queued assets are in.
-    /// </summary>
-    public override IEnumerator SetupLayout()
-    {
-        while (battle == null && (!model.responseReady || model.startResponse.error == null))
-        {
-            yield return null;
-        }
-        yield return StartCoroutine(assetLoader.WaitForLoad());
-        yield return StartCoroutine(Setup());
-    }
-
-    /// <summary>
     /// A start that the server refused: the player is told why and taken back to the screen the
     /// battle was started from.
     /// </summary>

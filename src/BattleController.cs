@@ -231,6 +231,18 @@ public partial class BattleController : SceneController<BattleSceneModel> {
         battle.POWNewGame();
     }
 
+    /// <summary>
+    /// The battle is set up once Start has built it from the start response (or stopped on its
+    /// error) and the queued assets are in.
+    /// </summary>
+    public override IEnumerator SetupLayout() {
+        while (battle == null && (!model.responseReady || model.startResponse.error == null)) {
+            yield return null;
+        }
+        yield return StartCoroutine(assetLoader.WaitForLoad());
+        yield return StartCoroutine(Setup());
+    }
+
     protected IEnumerator Setup() {
         // introLoad is still null if Start stopped on a server error, so there is nothing to wait
         // for.
