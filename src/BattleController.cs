@@ -231,6 +231,18 @@ public partial class BattleController : SceneController<BattleSceneModel> {
         battle.POWNewGame();
     }
 
+    /// <summary>
+    /// The battle is set up once Start has built it from the start response (or stopped on its
+    /// error) and the queued assets are in.
+    /// </summary>
+    public override IEnumerator SetupLayout() {
+        while (battle == null && (!model.responseReady || model.startResponse.error == null)) {
+            yield return null;
+        }
+        yield return StartCoroutine(assetLoader.WaitForLoad());
+        yield return StartCoroutine(Setup());
+    }
+
     protected IEnumerator Setup() {
         // introLoad is still null if Start stopped on a server error, so there is nothing to wait
         // for.
@@ -420,10 +432,10 @@ public partial class BattleController : SceneController<BattleSceneModel> {
                     continue;
                 }
                 countedGems.Add(gem);
-                if (affinityCounts.ContainsKey(gem.affinity)) {
-                    affinityCounts[gem.affinity]++;
+                if (affinityCounts.ContainsKey(gem.affinity.AffinityId)) {
+                    affinityCounts[gem.affinity.AffinityId]++;
                 } else {
-                    affinityCounts[gem.affinity] = 1;
+                    affinityCounts[gem.affinity.AffinityId] = 1;
                 }
             }
         }
