@@ -1,5 +1,4 @@
 using UnityEngine;
-using BestHTTP;
 using DORTATIA.Config;
 
 [RequireComponent(typeof(TMPro.TextMeshProUGUI))]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using RaidBoss = DORTATIA.Profile.RaidBoss;
 
 public class RaidBossListModel : SceneModel
 {

@@ -94,6 +94,16 @@ namespace GameServer
             return list;
         }
 
+        /// <summary>Marks the boss with the player's damage, the top damage and the participant count.</summary>
+        private static void Tally(Call call, object boss)
+        {
+            List<KeyValuePair<string, long>> damage;
+            if (!World(call).Damage.TryGetValue(Obj.Get<string>(boss, "Id"), out damage)) return;
+            Obj.Set(boss, "Damage", damage.Where(p => p.Key == call.State.GamerId).Sum(p => p.Value));
+            Obj.Set(boss, "TopDamage", damage.Max(p => p.Value));
+            Obj.Set(boss, "ParticipantCount", damage.Count);
+        }
+
         private static object Answer(Call call, string typeName, object boss)
         {
             var response = Types.New(typeName);
@@ -175,6 +185,7 @@ namespace GameServer
             if (at < 0) list.Add(new KeyValuePair<string, long>(call.State.GamerId, dealt));
             else list[at] = new KeyValuePair<string, long>(call.State.GamerId, list[at].Value + dealt);
             if (health > 0 && health - dealt == 0) Obj.Set(boss, "LastStrikeGamer", gamer);
+            Tally(call, boss);
 
             call.ProfileUpdate = call.State.Update("RaidBosses");
             return Answer(call, "DORTATIA.Protocol.RB.RBBattleAttackResponse", boss);

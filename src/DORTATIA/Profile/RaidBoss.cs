@@ -24,6 +24,10 @@ namespace DORTATIA.Profile
     private DateTimeUTC _spawnTime;
     private SocialBasicInfo _lastStrikeGamer;
 
+    private long _damage;
+    private long _topDamage;
+    private int _participantCount;
+
     public Isset __isset;
     [Serializable]
     public struct Isset {
@@ -35,6 +39,9 @@ namespace DORTATIA.Profile
       public bool revision;
       public bool spawnTime;
       public bool lastStrikeGamer;
+      public bool damage;
+      public bool topDamage;
+      public bool participantCount;
     }
 
     public RaidBoss() {
@@ -134,6 +141,48 @@ namespace DORTATIA.Profile
       }
     }
 
+    /// <summary>
+    /// The damage this player has dealt to the boss.
+    /// </summary>
+    [DataMember(Index = 11)]
+    public long Damage {
+      get {
+        return _damage;
+      }
+      set {
+        __isset.damage = true;
+        this._damage = value;
+      }
+    }
+
+    /// <summary>
+    /// The highest damage any participant has dealt to the boss.
+    /// </summary>
+    [DataMember(Index = 12)]
+    public long TopDamage {
+      get {
+        return _topDamage;
+      }
+      set {
+        __isset.topDamage = true;
+        this._topDamage = value;
+      }
+    }
+
+    /// <summary>
+    /// How many players have fought the boss.
+    /// </summary>
+    [DataMember(Index = 13)]
+    public int ParticipantCount {
+      get {
+        return _participantCount;
+      }
+      set {
+        __isset.participantCount = true;
+        this._participantCount = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_id = false;
@@ -217,6 +266,27 @@ namespace DORTATIA.Profile
             if (field.Type == TType.Struct) {
               LastStrikeGamer = new SocialBasicInfo();
               LastStrikeGamer.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 11:
+            if (field.Type == TType.I64) {
+              Damage = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 12:
+            if (field.Type == TType.I64) {
+              TopDamage = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 13:
+            if (field.Type == TType.I32) {
+              ParticipantCount = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -314,6 +384,30 @@ namespace DORTATIA.Profile
         LastStrikeGamer.Write(oprot);
         oprot.WriteFieldEnd();
       }
+      if (__isset.damage) {
+        field.Name = "damage";
+        field.Type = TType.I64;
+        field.ID = 11;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(Damage);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.topDamage) {
+        field.Name = "topDamage";
+        field.Type = TType.I64;
+        field.ID = 12;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(TopDamage);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.participantCount) {
+        field.Name = "participantCount";
+        field.Type = TType.I32;
+        field.ID = 13;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ParticipantCount);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -355,6 +449,18 @@ namespace DORTATIA.Profile
       if (LastStrikeGamer != null && __isset.lastStrikeGamer) {
         __sb.Append(", LastStrikeGamer: ");
         __sb.Append(LastStrikeGamer == null ? "<null>" : LastStrikeGamer.ToString());
+      }
+      if (__isset.damage) {
+        __sb.Append(", Damage: ");
+        __sb.Append(Damage);
+      }
+      if (__isset.topDamage) {
+        __sb.Append(", TopDamage: ");
+        __sb.Append(TopDamage);
+      }
+      if (__isset.participantCount) {
+        __sb.Append(", ParticipantCount: ");
+        __sb.Append(ParticipantCount);
       }
       __sb.Append(")");
       return __sb.ToString();

@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DORTATIA;
+using DORTATIA.Protocol.RB;
+using UnityEngine;
+using Xunit;
+using RaidBoss = DORTATIA.Profile.RaidBoss;
+
+// Raid bosses on the config and profile the app loads from the server stand-in.
+[Collection("Engine")]
+public class RaidBossTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    static bool Run(IEnumerator routine, double seconds = 30)
+    {
+        bool done = false;
+        new GameObject("raid-test").AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
+    }
+
+    static IEnumerator WaitFor(Func<bool> done)
+    {
+        while (!done()) yield return null;
+    }
+
+    static void StartUp()
+    {
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
+        if (server == null)
+        {
+            server = new GameServer.Server();
+            server.Start();
+        }
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "raid-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        Assert.True(Run(WomApp.WaitForAppInit()));
+    }
+
+    static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
+    {
+        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
+        Assert.True(Run(WaitFor(() => response.done)));
+        Assert.Null(response.error);
+        return response.payload;
+    }
+
+    // The server's boss falls with attacks: a power attack of half the max health (rounded up)
+    // twice kills it; the player is then the victor, and the claim pays gold and drops the boss.
+    [Fact]
+    public void AttacksKillTheBossAndTheClaimPays()
+    {
+        StartUp();
+        Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
+        var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
+        int half = Util.Ceil(boss.MaxHealth / 2.0);
+        for (int i = 0; i < 2; i++)
+        {
+            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(boss.Id, false));
+            var attack = Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = half });
+            Assert.Equal(Math.Max(0, boss.MaxHealth - half * (i + 1)), attack.RaidBoss.CurrentHealth);
+            Assert.Equal(i == 0 ? RaidBoss.State.MVP : RaidBoss.State.Victory, attack.RaidBoss.GetState());
+        }
+        long gold = ProfileManager.Player.Currencies["gold"].Amount;
+        Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
+        Assert.Equal(gold + 2 * 102, ProfileManager.Player.Currencies["gold"].Amount);
+        Assert.DoesNotContain(ProfileManager.Player.RaidBosses, b => b.Id == boss.Id);
+    }
+}
