@@ -6,6 +6,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.RB;
+using RaidBoss = DORTATIA.Profile.RaidBoss;
 
 public partial class RaidBossListController : SceneController<RaidBossListModel>, ITableDataSource
 {

@@ -156,8 +156,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Deals an open battle's damage to its raid boss (health stops at 0, the gamer striking it
-        /// to 0 is its last striker), counts it to the player, and closes the battle.
+        /// Deals an open battle's damage to its raid boss (health stops at 0), makes the player its
+        /// last striker, counts the damage to the player, and closes the battle.
         /// </summary>
         [Url("rb/battleattack", "DORTATIA.Protocol.RB.RBBattleAttackRequest")]
         public static object BattleAttack(Call call)
@@ -184,7 +184,7 @@ namespace GameServer
             int at = list.FindIndex(p => p.Key == call.State.GamerId);
             if (at < 0) list.Add(new KeyValuePair<string, long>(call.State.GamerId, dealt));
             else list[at] = new KeyValuePair<string, long>(call.State.GamerId, list[at].Value + dealt);
-            if (health > 0 && health - dealt == 0) Obj.Set(boss, "LastStrikeGamer", gamer);
+            if (dealt > 0) Obj.Set(boss, "LastStrikeGamer", gamer);
             Tally(call, boss);
 
             call.ProfileUpdate = call.State.Update("RaidBosses");

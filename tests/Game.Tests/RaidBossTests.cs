@@ -81,3 +81,25 @@ public class RaidBossTests
         Assert.DoesNotContain(ProfileManager.Player.RaidBosses, b => b.Id == boss.Id);
     }
 }
+
+// A change made on the screen a boss was handed to (details to rewards) reaches the screen that
+// handed it on.
+public class RaidBossObservableTests
+{
+    [Fact]
+    public void ForwardedChangesReachTheSource()
+    {
+        var boss = new RaidBoss { Id = "rb-1", ConfigId = "rb_golem", Revision = 1, CurrentHealth = 10 };
+        var source = new RaidBossObservable(boss, null);
+        RaidBoss seen = null;
+        source.observerCallbacks += (b, participants, id) => seen = b;
+        var forward = RaidBossObservable.ForwardObservable(source);
+        Assert.Null(forward.Participants);
+
+        var changed = new RaidBoss { Id = "rb-1", ConfigId = "rb_golem", Revision = 2, CurrentHealth = 4 };
+        forward.RaidBossDidChange(changed, new System.Collections.Generic.List<RBParticipant>(), null);
+        Assert.Same(changed, seen);
+        Assert.Same(changed, source.RaidBoss);
+        Assert.NotNull(source.Participants);
+    }
+}
