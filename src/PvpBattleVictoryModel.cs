@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Extensions;
 using System.Linq;
 using DORTATIA;
 using DORTATIA.Config;

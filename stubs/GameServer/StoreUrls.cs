@@ -203,7 +203,7 @@ namespace GameServer
             return entries[id];
         }
 
-        private static object PlayerCurrency(Call call, string currencyId)
+        internal static object PlayerCurrency(Call call, string currencyId)
         {
             var currencies = (IDictionary)Obj.Get(call.State.Player, "Currencies");
             if (!currencies.Contains(currencyId))
@@ -215,7 +215,7 @@ namespace GameServer
             return currencies[currencyId];
         }
 
-        private static void Spend(Call call, string currencyId, long cost)
+        internal static void Spend(Call call, string currencyId, long cost)
         {
             var currency = PlayerCurrency(call, currencyId);
             long amount = Obj.Get<long>(currency, "Amount");

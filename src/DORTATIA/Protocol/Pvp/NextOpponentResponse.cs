@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace DORTATIA.Protocol.Pvp
+{
+  /// <summary>
+  /// The answer to pvp/nextopponent; the opponent comes in the profile's PvpActivityInfos.
+  /// </summary>
+  [Serializable]
+  public class NextOpponentResponse : TAbstractBase, TBase
+  {
+
+    public NextOpponentResponse() {
+    }
+
+    public void Read (TProtocol iprot)
+    {
+      TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        TProtocolUtil.Skip(iprot, field.Type);
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("NextOpponentResponse");
+      oprot.WriteStructBegin(struc);
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      StringBuilder __sb = new StringBuilder("NextOpponentResponse(");
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

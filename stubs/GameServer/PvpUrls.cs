@@ -1,0 +1,264 @@
+// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle defeat and continue).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace GameServer
+{
+    /// <summary>
+    /// The pvp battles the server knows (battle instance id -> activity id, continues used) and
+    /// the count of opponents made so far, which names each new one.
+    /// </summary>
+    public class PvpWorld
+    {
+        private static readonly ConditionalWeakTable<Server, PvpWorld> worlds = new ConditionalWeakTable<Server, PvpWorld>();
+
+        public Dictionary<string, string> Battles { get; private set; } = new Dictionary<string, string>();
+        public Dictionary<string, int> ContinuesUsed { get; private set; } = new Dictionary<string, int>();
+        public int OpponentCount { get; set; }
+
+        public static PvpWorld Of(Server server)
+        {
+            lock (worlds) return worlds.GetValue(server, s => new PvpWorld());
+        }
+    }
+
+    public static class PvpUrls
+    {
+        public const string EmptySlot = "empty";
+        public const int TeamSize = 5;
+
+        /// <summary>
+        /// Gives the activity's info an opponent built from config for its current floor, with the
+        /// streak running out BetweenBattleSeconds from now. An info that has one already is refused.
+        /// </summary>
+        [Url("pvp/nextopponent", "DORTATIA.Protocol.Pvp.NextOpponentRequest")]
+        public static object NextOpponent(Call call)
+        {
+            var activity = Activity(call);
+            var info = Info(call, activity);
+            if (Obj.Get(info, "Opponent") != null)
+                throw new ServerError("ErrorPopup", "An opponent is waiting already");
+            SetOpponent(call, activity, info);
+            call.ProfileUpdate = call.State.Update("PvpActivityInfos");
+            return Types.New("DORTATIA.Protocol.Pvp.NextOpponentResponse");
+        }
+
+        /// <summary>Swaps the waiting opponent for a new one for one unit of the skip currency.</summary>
+        [Url("pvp/skipopponent", "DORTATIA.Protocol.Pvp.SkipOpponentRequest")]
+        public static object SkipOpponent(Call call)
+        {
+            var activity = Activity(call);
+            var info = Info(call, activity);
+            if (Obj.Get(info, "Opponent") == null)
+                throw new ServerError("ErrorPopup", "No opponent to skip");
+            StoreUrls.Spend(call, Obj.Get<string>(activity, "SkipCurrencyId"), 1);
+            SetOpponent(call, activity, info);
+            call.ProfileUpdate = call.State.Update("Currencies", "PvpActivityInfos");
+            return Types.New("DORTATIA.Protocol.Pvp.SkipOpponentResponse");
+        }
+
+        /// <summary>
+        /// Keeps the defender team: up to five hero slots ("empty" for none) and relics, all owned
+        /// by the player.
+        /// </summary>
+        [Url("pvp/setteam", "DORTATIA.Protocol.Pvp.SetTeamRequest")]
+        public static object SetTeam(Call call)
+        {
+            var player = call.State.Player;
+            var heroIds = (IList<string>)Obj.Get(call.Request, "HeroIds");
+            var relicIds = (IList<string>)Obj.Get(call.Request, "RelicIds");
+            if (heroIds.Count > TeamSize)
+                throw new ServerError("ErrorPopup", "A defender team has " + TeamSize + " slots");
+            CheckOwned(heroIds, (IDictionary)Obj.Get(player, "Heroes"));
+            CheckOwned(relicIds, (IDictionary)Obj.Get(player, "Relics"));
+
+            var team = Types.New("DORTATIA.Protocol.Pvp.DefenderTeamInfo");
+            Obj.Set(team, "HeroIds", Obj.Get(call.Request, "HeroIds"));
+            Obj.Set(team, "RelicIds", Obj.Get(call.Request, "RelicIds"));
+            Obj.Set(player, "PvpDefenderTeamInfo", team);
+            call.ProfileUpdate = call.State.Update("PvpDefenderTeamInfo");
+            return Types.New("DORTATIA.Protocol.Pvp.SetTeamResponse");
+        }
+
+        /// <summary>
+        /// The streak ran out: the waiting opponent is dropped and the streak counts as lost (see
+        /// Lose). Refused while the streak still has time.
+        /// </summary>
+        [Url("pvp/resetstreak", "DORTATIA.Protocol.Pvp.ResetStreakRequest")]
+        public static object ResetStreak(Call call)
+        {
+            var activity = Activity(call);
+            var info = Info(call, activity);
+            var expiration = Obj.Get(info, "StreakExpirationTime");
+            if (expiration != null && (DateTime)expiration.GetType().GetMethod("ToDateTime").Invoke(expiration, null) > DateTime.UtcNow)
+                throw new ServerError("ErrorPopup", "The streak has not run out");
+            Lose(call, activity, info);
+            call.ProfileUpdate = call.State.Update("PvpActivityInfos");
+            return Types.New("DORTATIA.Protocol.Pvp.ResetStreakResponse");
+        }
+
+        /// <summary>Gives up a known battle: it ends and counts as lost. An unknown battle is refused.</summary>
+        [Url("pvp/battledefeat", "DORTATIA.Protocol.Pvp.BattleDefeatRequest")]
+        public static object BattleDefeat(Call call)
+        {
+            var world = PvpWorld.Of(call.Server);
+            string battleId = Battle(call, world);
+            var activity = ActivityOf(call, world.Battles[battleId]);
+            world.Battles.Remove(battleId);
+            world.ContinuesUsed.Remove(battleId);
+            Lose(call, activity, Info(call, activity));
+            call.ProfileUpdate = call.State.Update("PvpActivityInfos");
+            return Types.New("DORTATIA.Protocol.Pvp.BattleDefeatResponse");
+        }
+
+        /// <summary>
+        /// Continues a known battle for the attack cost (boosted cost for a power attack), at most
+        /// AllowedContinues times.
+        /// </summary>
+        [Url("pvp/battlecontinue", "DORTATIA.Protocol.Pvp.BattleContinueRequest")]
+        public static object BattleContinue(Call call)
+        {
+            var world = PvpWorld.Of(call.Server);
+            string battleId = Battle(call, world);
+            var activity = ActivityOf(call, world.Battles[battleId]);
+            int used;
+            world.ContinuesUsed.TryGetValue(battleId, out used);
+            if (used >= Obj.Get<int>(activity, "AllowedContinues"))
+                throw new ServerError("ErrorPopup", "No continues left");
+            bool boosted = Obj.Get<bool>(call.Request, "IsPowerAttack");
+            StoreUrls.Spend(call, Obj.Get<string>(activity, "AttackCurrencyId"),
+                Obj.Get<int>(activity, boosted ? "BoostedCurrencyCost" : "AttackCurrencyCost"));
+            world.ContinuesUsed[battleId] = used + 1;
+            call.ProfileUpdate = call.State.Update("Currencies");
+            return Types.New("DORTATIA.Protocol.Pvp.BattleContinueResponse");
+        }
+
+        private static string Battle(Call call, PvpWorld world)
+        {
+            string battleId = Obj.Get<string>(call.Request, "BattleInstanceId") ?? "";
+            if (!world.Battles.ContainsKey(battleId))
+                throw new ServerError("ErrorPopup", "No battle " + battleId);
+            return battleId;
+        }
+
+        private static object Activity(Call call)
+        {
+            return ActivityOf(call, Obj.Get<string>(call.Request, "ActivityId"));
+        }
+
+        private static object ActivityOf(Call call, string activityId)
+        {
+            var activities = (IDictionary)Obj.Get(call.Server.Config, "PvpActivities");
+            if (activityId == null || activities == null || !activities.Contains(activityId))
+                throw new ServerError("ErrorPopup", "Unknown pvp activity " + activityId);
+            return activities[activityId];
+        }
+
+        /// <summary>The player's info of the activity; a first one starts on the first floor of its first tower.</summary>
+        private static object Info(Call call, object activity)
+        {
+            var player = call.State.Player;
+            var infos = (IDictionary)Obj.Get(player, "PvpActivityInfos");
+            if (infos == null)
+            {
+                infos = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "PvpActivityInfos").PropertyType);
+                Obj.Set(player, "PvpActivityInfos", infos);
+            }
+            string activityId = Obj.Get<string>(activity, "PvpActivityId");
+            if (!infos.Contains(activityId))
+            {
+                var info = Types.New("DORTATIA.Profile.PvpActivityInfo");
+                Obj.Set(info, "ActivityId", activityId);
+                Obj.Set(info, "FloorId", Floors(call, activity)[0]);
+                infos[activityId] = info;
+            }
+            return infos[activityId];
+        }
+
+        /// <summary>The floor ids of the activity's first tower, lowest first.</summary>
+        private static List<string> Floors(Call call, object activity)
+        {
+            var config = call.Server.Config;
+            string groupId = ((IList<string>)Obj.Get(activity, "PvpGroupIds"))[0];
+            var group = ((IDictionary)Obj.Get(config, "PvpGroups"))[groupId];
+            string towerId = ((IList<string>)Obj.Get(group, "PvpTowerIds"))[0];
+            var tower = ((IDictionary)Obj.Get(config, "PvpTowers"))[towerId];
+            return new List<string>((IList<string>)Obj.Get(tower, "PvpFloorIds"));
+        }
+
+        /// <summary>
+        /// An opponent from config: the config heroes in id order (up to five), each at a level
+        /// of five per floor, and a solo currency prize of ten per floor.
+        /// </summary>
+        private static void SetOpponent(Call call, object activity, object info)
+        {
+            var world = PvpWorld.Of(call.Server);
+            int n = ++world.OpponentCount;
+            int floor = Floors(call, activity).IndexOf(Obj.Get<string>(info, "FloorId")) + 1;
+
+            var social = Types.New("DORTATIA.Profile.SocialBasicInfo");
+            Obj.Set(social, "GamerId", "stranger-" + n);
+            Obj.Set(social, "Display", "Stranger " + n);
+
+            var opponent = Types.New("DORTATIA.Profile.PvpOpponent");
+            var heroes = (IList)Activator.CreateInstance(Obj.Property(opponent.GetType(), "Heroes").PropertyType);
+            var configHeroes = (IDictionary)Obj.Get(call.Server.Config, "Heroes");
+            foreach (string configHeroId in configHeroes.Keys.Cast<string>().OrderBy(id => id, StringComparer.Ordinal).Take(TeamSize))
+            {
+                var hero = Types.New("DORTATIA.Profile.Hero");
+                Obj.Set(hero, "HeroId", "stranger-" + n + "-" + configHeroId);
+                Obj.Set(hero, "ConfigHeroId", configHeroId);
+                Obj.Set(hero, "Level", 5 * floor);
+                heroes.Add(hero);
+            }
+            Obj.Set(opponent, "SocialBasicInfo", social);
+            Obj.Set(opponent, "Heroes", heroes);
+            Obj.Set(opponent, "Relics", Activator.CreateInstance(Obj.Property(opponent.GetType(), "Relics").PropertyType));
+            Obj.Set(opponent, "SoloCurrencyAmount", 10L * floor);
+            Obj.Set(info, "Opponent", opponent);
+
+            var fromDateTime = Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime");
+            Obj.Set(info, "StreakExpirationTime", fromDateTime.Invoke(null, new object[] { DateTime.UtcNow.AddSeconds(Obj.Get<long>(activity, "BetweenBattleSeconds")) }));
+        }
+
+        /// <summary>
+        /// A lost streak: the opponent and the streak time are dropped and a loss is counted; at
+        /// DemotionLossCount losses the player drops a floor (not below the first) and the count
+        /// starts again.
+        /// </summary>
+        private static void Lose(Call call, object activity, object info)
+        {
+            ClearOptional(info, "Opponent");
+            ClearOptional(info, "StreakExpirationTime");
+            int losses = Obj.Get<int>(info, "Losses") + 1;
+            if (losses >= Obj.Get<int>(activity, "DemotionLossCount"))
+            {
+                var floors = Floors(call, activity);
+                int at = floors.IndexOf(Obj.Get<string>(info, "FloorId"));
+                if (at > 0) Obj.Set(info, "FloorId", floors[at - 1]);
+                losses = 0;
+            }
+            Obj.Set(info, "Losses", losses);
+        }
+
+        private static void ClearOptional(object target, string field)
+        {
+            Obj.Set(target, field, null);
+            var flag = Obj.IssetFlag(target.GetType(), field);
+            var isset = target.GetType().GetField("__isset").GetValue(target);
+            flag.SetValue(isset, false);
+            target.GetType().GetField("__isset").SetValue(target, isset);
+        }
+
+        private static void CheckOwned(IList<string> ids, IDictionary owned)
+        {
+            if (ids == null) return;
+            foreach (string id in ids)
+                if (id != EmptySlot && !string.IsNullOrEmpty(id) && (owned == null || !owned.Contains(id)))
+                    throw new ServerError("ErrorPopup", "Not owned: " + id);
+        }
+    }
+}
