@@ -219,10 +219,10 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
         SetupTexts();
         
         // manually control which dark button is shown depending on the battle type of pvp
-        attackButtonGroup.gameObject.SetActive(model.pvpOpponentType == PvpOpponentType.Attack && !model.isMidBattleWinModal);
+        attackButtonGroup.gameObject.SetActive(model.pvpOpponentType == PvpOpponentType.Tower && !model.isMidBattleWinModal);
         revengeButtonGroup.gameObject.SetActive(model.pvpOpponentType == PvpOpponentType.Revenge);
-        winButtonGroup.gameObject.SetActive(model.pvpOpponentType == PvpOpponentType.Attack && model.isMidBattleWinModal);
-        if (model.pvpOpponentType == PvpOpponentType.Attack && !model.isMidBattleWinModal)
+        winButtonGroup.gameObject.SetActive(model.pvpOpponentType == PvpOpponentType.Tower && model.isMidBattleWinModal);
+        if (model.pvpOpponentType == PvpOpponentType.Tower && !model.isMidBattleWinModal)
         {
             attackButtonGroup.Setup(model.pvpActivity, assetLoader, blankTemplates);
             attackButton.Setup(OnContinuePressed, null, "attack");
@@ -230,7 +230,7 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
             // null.
             boostedAttackButton.Setup(OnContinuePressed, "true", "boosted-attack");
         }
-        else if (model.pvpOpponentType == PvpOpponentType.Attack && model.isMidBattleWinModal)
+        else if (model.pvpOpponentType == PvpOpponentType.Tower && model.isMidBattleWinModal)
         {
             winClaimButton.Setup(OnWinClaimOverkillPressed, null, null);
             winContinueOverkillButton.Setup(OnWinContinueOverkillPressed, null, null);
@@ -396,7 +396,7 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
 
         // Once in overkill, the bottom row is shown checked and the button reads as ending the
         // battle instead of giving up.
-        if (model.pvpOpponentType == PvpOpponentType.Attack)
+        if (model.pvpOpponentType == PvpOpponentType.Tower)
         {
             topCheckboxRow.title = (string)LocalizedPvpStrings.PVP_STEAL_REWARDS;
             topCheckboxRow.subtitle = (string)LocalizedPvpStrings.PVP_STEAL_DETAILS;
@@ -605,7 +605,7 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
     private void ShowInsufficientCurrencyModal(PvpOpponentType opponentType, bool isPowerAttack)
     {
         PvpActivity activity = model.pvpActivity;
-        string currencyId = opponentType == PvpOpponentType.Attack ? activity.AttackCurrencyId : activity.RevengeCurrencyId;
+        string currencyId = opponentType == PvpOpponentType.Tower ? activity.AttackCurrencyId : activity.RevengeCurrencyId;
         DORTATIA.Config.Currency currency = ConfigManager.Data.Currencies[currencyId];
         // Boosted continues are priced at BoostedCurrencyCost and plain ones at
         // AttackCurrencyCost, whichever currency applies.

@@ -71,7 +71,7 @@ public class PvpContinueModalModel : SceneModel, IBattleContinueProvider
             battleInstanceId = missionProvider.missionInstanceId,
             missionWaves = missionProvider.GetMissionWaves(),
             currentWaveIndex = currentWaveIndex,
-            pvpOpponentType = missionProvider.battleContinueType == BattleContinueType.PvpRevenge ? PvpOpponentType.Revenge : PvpOpponentType.Attack,
+            pvpOpponentType = missionProvider.battleContinueType == BattleContinueType.PvpRevenge ? PvpOpponentType.Revenge : PvpOpponentType.Tower,
             displayRewards = new List<Reward>(),
             topRewards = new List<Reward>(),
             bottomRewards= new List<Reward>(),

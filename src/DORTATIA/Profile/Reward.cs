@@ -19,6 +19,12 @@ namespace DORTATIA.Profile
     public Reward() {
     }
 
+    public Reward(string id, int amount, LootItemType type) : this() {
+      this.Id = id;
+      this.Amount = amount;
+      this.Type = type;
+    }
+
     [DataMember(Index = 1)]
     public string Id { get; set; }
 
