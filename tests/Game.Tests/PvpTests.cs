@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+using DORTATIA.Protocol.Pvp;
+using Thrift.Protocol;
+using UnityEngine;
+using Xunit;
+
+// PvP on the config and profile the app loads from the server stand-in at start.
+[Collection("Engine")]
+public class PvpTests
+{
+    static GameServer.Server server;
+
+    class Runner : MonoBehaviour { }
+
+    static bool Until(Func<bool> done, double seconds = 30)
+    {
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    static void StartUp()
+    {
+        if (server == null)
+        {
+            EngineHost.Reset();
+            server = new GameServer.Server();
+            server.Start();
+        }
+        if (LocalConfig.ServerUrl == server.BaseUrl && ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        bool started = false;
+        new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+        Assert.True(Until(() => started));
+    }
+
+    static ThriftServer.ResponseWithErrors<T> Post<T>(string url, TBase payload) where T : TBase, new()
+    {
+        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
+        Assert.True(Until(() => response.done));
+        return response;
+    }
+
+    // J31/J32: the tower's requests: an opponent is revealed with a streak time, the defender team
+    // is kept as sent (5 slots padded with "empty"), a skip costs one skip currency and brings
+    // another opponent, and the streak cannot be reset while it has time.
+    [Fact]
+    public void OpponentTeamAndSkipReachTheProfile()
+    {
+        StartUp();
+        var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
+        Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        Assert.NotNull(info.Opponent);
+        Assert.NotEmpty(info.Opponent.Heroes);
+        Assert.True(info.StreakExpirationTime.ToDateTime() > DateTime.UtcNow);
+        Assert.NotNull(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+
+        var slots = new List<string> { "h1", "h2", "h3", "empty", "empty" };
+        Assert.Null(Post<SetTeamResponse>("pvp/setteam", new SetTeamRequest(slots, new List<string> { "r1" })).error);
+        Assert.Equal(slots, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
+
+        long gems = ProfileManager.Player.Currencies[activity.SkipCurrencyId].Amount;
+        string first = info.Opponent.SocialBasicInfo.GamerId;
+        Assert.Null(Post<SkipOpponentResponse>("pvp/skipopponent", new SkipOpponentRequest("pvp_arena")).error);
+        Assert.Equal(gems - 1, ProfileManager.Player.Currencies[activity.SkipCurrencyId].Amount);
+        Assert.NotEqual(first, ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent.SocialBasicInfo.GamerId);
+
+        Assert.NotNull(Post<ResetStreakResponse>("pvp/resetstreak", new ResetStreakRequest("pvp_arena")).error);
+    }
+
+    // J35: targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
+    [Fact]
+    public void TargetsSortByExpiry()
+    {
+        var now = DateTime.UtcNow;
+        var late = new PvpRevengeTarget { RevengeTargetId = "a", ExpireTime = DateTimeUTC.FromDateTime(now.AddHours(2)) };
+        var early = new PvpRevengeTarget { RevengeTargetId = "b", ExpireTime = DateTimeUTC.FromDateTime(now.AddHours(1)) };
+        var list = new List<object> { late, early };
+        list.Sort(new PvpTargetComparer());
+        Assert.Same(early, list[0]);
+        var sameId = new PvpRevengeTarget { RevengeTargetId = "a", ExpireTime = early.ExpireTime };
+        Assert.Equal(0, new PvpTargetComparer().Compare(late, sameId));
+    }
+
+    // J35: the log appends only rows after the last one held; an empty original gives them all.
+    [Fact]
+    public void LogDiffAddsOnlyNewRows()
+    {
+        var t = DateTimeUTC.FromDateTime(DateTime.UtcNow);
+        var a = new PvpRevengeLog("A", t, "a", false);
+        var b = new PvpRevengeLog("B", t, "b", true);
+        var c = new PvpRevengeLog("C", t, "c", false);
+        var all = new List<PvpRevengeLog> { a, b, c };
+        Assert.Equal(all, LogDiffUtils.FindAddedElements(new List<PvpRevengeLog>(), all));
+        Assert.Equal(new List<PvpRevengeLog> { c }, LogDiffUtils.FindAddedElements(new List<PvpRevengeLog> { a, b }, all));
+    }
+
+    // J36: overkill starts at the fourth wave of a full five-wave run.
+    [Fact]
+    public void OverkillWaves()
+    {
+        Assert.True(BattleStartResponse.IsInOverkill(3, 5));
+        Assert.False(BattleStartResponse.IsInOverkill(2, 5));
+        Assert.True(BattleStartResponse.IsInOverkill(1, 3));
+        Assert.Equal(2, BattleStartResponse.InitialWaveIndex(3));
+        Assert.Equal(0, BattleStartResponse.InitialWaveIndex(7));
+        Assert.Equal(2, BattleStartResponse.NumberOfWavesUntilOverkill(1, 5));
+    }
+}
