@@ -34,13 +34,12 @@ public class PvpTests
 
     static void StartUp()
     {
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         if (server == null)
         {
-            EngineHost.Reset();
             server = new GameServer.Server();
             server.Start();
         }
-        if (LocalConfig.ServerUrl == server.BaseUrl && ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
