@@ -38,8 +38,7 @@ public class BattleModelTests
     {
         if (ConfigManager.Data == null || ProfileManager.Player == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
             LocalConfig.ServerUrl = server.BaseUrl;
             EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
             Directory.CreateDirectory(EngineHost.PrefsFolder);

@@ -36,8 +36,7 @@ public class CraftingRecipeTests
         EngineHost.Reset();
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "crafting-tests-" + Environment.ProcessId);

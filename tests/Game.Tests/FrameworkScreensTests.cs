@@ -39,8 +39,7 @@ public class FrameworkScreensTests
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "framework-tests-" + Environment.ProcessId);

@@ -45,8 +45,7 @@ public class GuildTests
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "guild-tests-" + Environment.ProcessId);

@@ -190,8 +190,7 @@ public class RulesConfigTests
     {
         if (ConfigManager.Data == null || ProfileManager.Player == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
             LocalConfig.ServerUrl = server.BaseUrl;
             EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "rules-tests-" + Environment.ProcessId);
             Directory.CreateDirectory(EngineHost.PrefsFolder);

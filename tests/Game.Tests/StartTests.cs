@@ -41,8 +41,7 @@ public class StartTests
     static void StartUp()
     {
         if (server != null) return;
-        server = new GameServer.Server();
-        server.Start();
+        server = TestServer.Shared;
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);

@@ -37,8 +37,7 @@ public class StoreTests
         if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "store-tests-" + Environment.ProcessId);

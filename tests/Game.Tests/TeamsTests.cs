@@ -36,8 +36,7 @@ public class TeamsTests
         if (server == null)
         {
             EngineHost.Reset();
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = server.BaseUrl;
