@@ -28,6 +28,7 @@ public static class Program
         // The scene table: one line per scene whose controller is in the build. Each part adds its
         // scenes' lines here.
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

@@ -19,7 +19,7 @@ public class BattleModelTests
 
     class Runner : MonoBehaviour { }
 
-    static bool Run(IEnumerator routine, double seconds = 30)
+    internal static bool Run(IEnumerator routine, double seconds = 30)
     {
         bool done = false;
         var runner = new GameObject("battle-test").AddComponent<Runner>();
@@ -34,17 +34,19 @@ public class BattleModelTests
         after();
     }
 
-    static Data StartUp()
+    // The app starts once, and again after another test's engine reset dropped its session.
+    internal static Data StartUp()
     {
-        if (ConfigManager.Data == null || ProfileManager.Player == null)
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
+        if (server == null)
         {
             server = new GameServer.Server();
             server.Start();
-            LocalConfig.ServerUrl = server.BaseUrl;
-            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(EngineHost.PrefsFolder);
-            Assert.True(Run(WomApp.WaitForAppInit()));
         }
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        Assert.True(Run(WomApp.WaitForAppInit()));
         return ConfigManager.Data;
     }
 

@@ -1,0 +1,43 @@
+using System;
+using System.Threading;
+using UnityEngine;
+using DORTATIA;
+using DORTATIA.Config;
+using DORTATIA.Protocol;
+using Xunit;
+
+// The battle scene as SceneManager runs it, against the server stand-in.
+[Collection("Engine")]
+public class BattleSceneTests
+{
+    static bool Until(Func<bool> done)
+    {
+        return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, 3000);
+    }
+
+    // J18: a quest battle pushed as a scene asks the server for the mission (mission/start), builds
+    // its waves from the answer and comes up: set up, running, WaveStart skills offered.
+    [Fact]
+    public void BattlePushedAsASceneStartsFromTheServersWaves()
+    {
+        var data = BattleModelTests.StartUp();
+        // A session of the server the app talks to now (another test may have left a stale one).
+        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
+        Assert.True(BattleModelTests.Run(ThriftServer.instance.InitSession()));
+        EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
+        var model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.Quest };
+        model.missionResponse = model.RequestStart<StartMissionResponse>(ProtocolConstants.StartMissionUrl, new StartMissionRequest("mission_1"));
+        DORTATIA.SceneManager.instance.PushScene(model);
+
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
+        Battle battle = BattleController.instance.battle;
+        Assert.Null(model.startResponse.error);
+        Assert.StartsWith("mission-", model.missionProvider.missionInstanceId);
+        Assert.Equal(2, battle.waves.Count);
+        Assert.Equal(MissionWaveType.Boss, battle.waves[1].WaveType);
+        Assert.Equal(new[] { "enemy_imp", "enemy_slime" }, battle.waves[0].enemies.ConvertAll(e => e.enemy.EnemyId).ToArray());
+        Assert.Equal(data.Missions["mission_1"].Display, BattleController.instance.missionName.text);
+        DORTATIA.SceneManager.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+}
