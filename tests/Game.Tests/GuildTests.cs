@@ -45,8 +45,7 @@ public class GuildTests
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "guild-tests-" + Environment.ProcessId);
@@ -141,5 +140,21 @@ public class GuildTests
         var model = new GuildWarSeasonResultModel("gw_season1");
         Assert.Equal(-1, model.yourGuildPosition);
         Assert.Null(model.yourGuildLeague);
+    }
+
+    // J44: the gift screen's members come from guild/members; the leader is the member of the
+    // leader type, and the guild's member count follows the list (the caller's guild is copied).
+    [Fact]
+    public void GiftRecipientsAreTheGuildsMembers()
+    {
+        StartUp();
+        var info = new GuildInfo { GuildId = "guild-dragons", Display = "Dragons", MemberCount = 1 };
+        var model = new GuildGiftRecipientsSceneModel(info, new List<SocialBasicInfo>(), "gift_gems", 10);
+        Assert.True(Run(WaitFor(() => model.response.done)));
+        model.ParseResponsePayload();
+        Assert.Equal(3, model.guildMembers.Count);
+        Assert.Equal("gamer-0101", model.leader.GamerId);
+        Assert.Equal(3, model.guildInfo.MemberCount);
+        Assert.Equal(1, info.MemberCount);
     }
 }
