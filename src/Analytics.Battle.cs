@@ -19,4 +19,20 @@ public partial class Analytics
         e.Partp = model.gameMode.ToString();
         LogEvent(e.Ec + e.En, "event", e);
     }
+
+    /// <summary>
+    /// A guild war battle started: against whom, with which team, from which wave, in which match.
+    /// </summary>
+    public void GuildWarBattleStart(int waveIndex, int teamIndex, string enemyGamerId, DORTATIA.Protocol.IBattleStartMissionProvider provider,
+        DORTATIA.Profile.GuildWarMatchDetails matchDetails, DORTATIA.Config.Scroll[] scrolls)
+    {
+        var e = new Events.GuildWar.GuildWarBattleStart();
+        e.Enemygamerid = enemyGamerId;
+        e.Iid = provider.missionInstanceId;
+        e.Teamid = teamIndex.ToString();
+        e.Waveid = waveIndex.ToString();
+        e.Actid = matchDetails.ActivityId;
+        e.Gwd = matchDetails.ContextString;
+        LogEvent(e.Ec + e.En, "event", e);
+    }
 }

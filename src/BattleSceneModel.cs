@@ -35,6 +35,11 @@ public class BattleSceneModel : SceneModel
     /// </summary>
     public double powerAttackDamageMultiplier = 1.0;
     public int battleStartWaveIndex;
+    /// <summary>
+    /// In a guild war battle: the player attacked, and the match it is fought in.
+    /// </summary>
+    public DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo GuildWarEnemyPlayer;
+    public GuildWarMatchDetails GuildWarMatchDetails;
     public string GemPackAssetPath { get; set; }
 
     public ThriftServer.ResponseWithErrors<StartMissionResponse> missionResponse;
