@@ -27,6 +27,11 @@ namespace DORTATIA.Protocol.Pvp
     public DefenderTeamInfo() {
     }
 
+    public DefenderTeamInfo(List<string> heroIds, List<string> relicIds) : this() {
+      this.HeroIds = heroIds;
+      this.RelicIds = relicIds;
+    }
+
     [DataMember(Index = 1)]
     public List<string> HeroIds {
       get {
