@@ -34,16 +34,18 @@ public class BattleModelTests
         after();
     }
 
+    // The app starts once, and again after another test's engine reset dropped its session.
     internal static Data StartUp()
     {
-        if (ConfigManager.Data == null || ProfileManager.Player == null)
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
+        if (server == null)
         {
             server = TestServer.Shared;
-            LocalConfig.ServerUrl = server.BaseUrl;
-            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(EngineHost.PrefsFolder);
-            Assert.True(Run(WomApp.WaitForAppInit()));
         }
+        LocalConfig.ServerUrl = server.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        Assert.True(Run(WomApp.WaitForAppInit()));
         return ConfigManager.Data;
     }
 
