@@ -43,6 +43,8 @@ public class StartTests
         if (server != null) return;
         server = new GameServer.Server();
         server.Start();
+        // An app another test class started keeps its server (and the session it holds there).
+        if (DORTATIA.ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
