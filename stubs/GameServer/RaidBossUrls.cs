@@ -73,7 +73,7 @@ namespace GameServer
         {
             foreach (var boss in (IList)Obj.Get(call.State.Player, "RaidBosses") ?? new ArrayList())
                 if (Obj.Get<string>(boss, "Id") == id) return boss;
-            throw new ServerError("RaidBoss_NotFound", "No raid boss " + id);
+            throw new ServerError("RaidBoss_BossNotOnList", "No raid boss " + id);
         }
 
         private static object Participants(Call call, string bossId, Type type)
@@ -120,7 +120,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Starts a battle on a living raid boss: takes the activity's battle energy (the power
+        /// Starts a battle on a living raid boss that has not escaped and has room: takes the activity's battle energy (the power
         /// attack's cost for a power attack) and opens a battle the attack is dealt through.
         /// </summary>
         [Url("rb/battlestart", "DORTATIA.Protocol.RB.RBBattleStartRequest")]
@@ -128,17 +128,25 @@ namespace GameServer
         {
             var boss = Boss(call, Obj.Get<string>(call.Request, "RaidBossId"));
             if (Obj.Get<int>(boss, "CurrentHealth") <= 0)
-                throw new ServerError("RaidBoss_Dead", "The raid boss is dead");
+                throw new ServerError("RaidBoss_BossIsDead", "The raid boss is dead");
             var config = ConfigBoss(call, boss);
             object activity = null;
             foreach (var a in ((IDictionary)Obj.Get(call.Server.Config, "RaidBossActivities")).Values)
                 if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrency")) activity = a;
             if (activity == null) throw new ServerError("ErrorPopup", "No activity for raid boss " + Obj.Get(boss, "ConfigId"));
+            var spawn = (DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null);
+            if (DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds")))
+                throw new ServerError("RaidBoss_BossHasEscaped", "The raid boss has escaped");
+            // Room for the finder and the friends they may rally; one who has fought it may fight on.
+            List<KeyValuePair<string, long>> fought;
+            if (World(call).Damage.TryGetValue(Obj.Get<string>(boss, "Id"), out fought) && !fought.Any(p => p.Key == call.State.GamerId) &&
+                fought.Count >= Obj.Get<int>(activity, "MaxRallyFriends") + 1)
+                throw new ServerError("RaidBoss_ParticipantListIsFull", "The raid boss has no room left");
             int cost = Obj.Get<bool>(call.Request, "PowerAttack") ? Obj.Get<int>(activity, "PowerAttackEnergyCost") : Obj.Get<int>(activity, "BattleEnergyCost");
             var currencies = (IDictionary)Obj.Get(call.State.Player, "Currencies");
             string energyId = Obj.Get<string>(activity, "BattleEnergyId");
             long energy = currencies.Contains(energyId) ? Obj.Get<long>(currencies[energyId], "Amount") : 0;
-            if (energy < cost) throw new ServerError("RaidBoss_NoEnergy", "Attack costs " + cost + ", energy is " + energy);
+            if (energy < cost) throw new ServerError("ErrorPopup", "Attack costs " + cost + ", energy is " + energy);
             Obj.Set(currencies[energyId], "Amount", energy - cost);
 
             string battleId = "rbb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -166,7 +174,7 @@ namespace GameServer
             string battleId = Obj.Get<string>(call.Request, "BattleInstanceId") ?? "";
             string bossId;
             if (!world.Battles.TryGetValue(battleId, out bossId))
-                throw new ServerError("RaidBoss_BattleNotFound", "No open raid battle " + battleId);
+                throw new ServerError("RaidBoss_BattleIsOver", "No open raid battle " + battleId);
             world.Battles.Remove(battleId);
             var boss = Boss(call, bossId);
             int damage = Math.Max(0, Obj.Get<int>(call.Request, "Damage"));
@@ -205,7 +213,7 @@ namespace GameServer
             bool killed = Obj.Get<int>(boss, "CurrentHealth") <= 0;
             var spawn = ((DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null));
             bool escaped = !killed && DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds"));
-            if (!killed && !escaped) throw new ServerError("RaidBoss_NotFinished", "The raid boss is still alive");
+            if (!killed && !escaped) throw new ServerError("ErrorPopup", "The raid boss is still alive");
 
             var fields = new List<string> { "RaidBosses" };
             if (killed)

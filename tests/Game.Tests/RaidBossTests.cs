@@ -39,11 +39,20 @@ public class RaidBossTests
 
     static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         if (server == null)
         {
             server = new GameServer.Server();
             server.Start();
+        }
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null)
+        {
+            // The app another test class started may be talking to its own server: sign in to this one.
+            if (!server.State.Sessions.Contains(ThriftServer.instance.activeSession.sessionToken))
+            {
+                LocalConfig.ServerUrl = server.BaseUrl;
+                Assert.True(Run(ThriftServer.instance.InitSession()));
+            }
+            return;
         }
         LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "raid-tests-" + Environment.ProcessId);
@@ -55,12 +64,13 @@ public class RaidBossTests
     {
         var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
         Assert.True(Run(WaitFor(() => response.done)));
-        Assert.Null(response.error);
+        Assert.True(response.error == null, response.error == null ? "" : response.error.ErrorReason + ": " + response.error.ErrorDetails);
         return response.payload;
     }
 
     // The server's boss falls with attacks: a power attack of half the max health (rounded up)
-    // twice kills it; the player is then the victor, and the claim pays gold and drops the boss.
+    // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
+    // pays gold and drops the boss.
     [Fact]
     public void AttacksKillTheBossAndTheClaimPays()
     {
@@ -75,6 +85,11 @@ public class RaidBossTests
             Assert.Equal(Math.Max(0, boss.MaxHealth - half * (i + 1)), attack.RaidBoss.CurrentHealth);
             Assert.Equal(i == 0 ? RaidBoss.State.MVP : RaidBoss.State.Victory, attack.RaidBoss.GetState());
         }
+        var again = ThriftServer.instance.QueueRequestWithErrors<RBBattleStartResponse>(new ThriftServer.Request { url = "rb/battlestart", payload = new RBBattleStartRequest(boss.Id, false) });
+        Assert.True(Run(WaitFor(() => again.done)));
+        Assert.Equal(DORTATIA.Protocol.ErrorReason.RaidBoss_BossIsDead, again.error.ErrorReason);
+        Assert.Equal("This boss has already been defeated.", RaidBoss.ErrorDetailsForResponseErrorReason(again.error.ErrorReason));
+
         long gold = ProfileManager.Player.Currencies["gold"].Amount;
         Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
         Assert.Equal(gold + 2 * 102, ProfileManager.Player.Currencies["gold"].Amount);

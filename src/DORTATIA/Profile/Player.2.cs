@@ -36,5 +36,22 @@ namespace DORTATIA.Profile
       }
       return hero;
     }
+
+    /// <summary>
+    /// The raid bosses the player can fight now (New, Active or MVP), in the profile's order.
+    /// </summary>
+    public System.Collections.Generic.List<RaidBoss> GetAvailableRaidBosses()
+    {
+      var available = new System.Collections.Generic.List<RaidBoss>();
+      foreach (RaidBoss raidBoss in RaidBosses ?? new System.Collections.Generic.List<RaidBoss>())
+      {
+        RaidBoss.State state = raidBoss.GetState();
+        if (state == RaidBoss.State.New || state == RaidBoss.State.Active || state == RaidBoss.State.MVP)
+        {
+          available.Add(raidBoss);
+        }
+      }
+      return available;
+    }
 }
 }

@@ -69,6 +69,40 @@ namespace DORTATIA.Profile
       return Damage >= TopDamage ? State.MVP : State.Active;
     }
 
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_TITLE = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_TITLE", "Raid Boss");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_INACTIVE = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_INACTIVE", "This raid is over.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_DEAD = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_DEAD", "This boss has already been defeated.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_ESCAPED = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_ESCAPED", "This boss has escaped.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_FULL = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_FULL", "Too many players are fighting this boss.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_BATTLE_OVER = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_BATTLE_OVER", "This battle is over.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_NOT_ON_LIST = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_NOT_ON_LIST", "This boss is no longer on your list.");
+    static DORTATIA.Config.LocalizedString RAID_BOSS_ERROR_OTHER = DORTATIA.Config.LocalizedString.Create("RAID_BOSS_ERROR_OTHER", "Something went wrong. Please try again.");
+
+    /// <summary>The title of the error popup for a raid boss request that failed.</summary>
+    public static string ErrorTitleForResponseErrorReason(DORTATIA.Protocol.ErrorReason reason) {
+      return RAID_BOSS_ERROR_TITLE;
+    }
+
+    /// <summary>The text of the error popup for a raid boss request that failed, by the reason.</summary>
+    public static string ErrorDetailsForResponseErrorReason(DORTATIA.Protocol.ErrorReason reason) {
+      switch (reason) {
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_ActivityIsInactive:
+          return RAID_BOSS_ERROR_INACTIVE;
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_BossIsDead:
+          return RAID_BOSS_ERROR_DEAD;
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_BossHasEscaped:
+          return RAID_BOSS_ERROR_ESCAPED;
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_ParticipantListIsFull:
+          return RAID_BOSS_ERROR_FULL;
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_BattleIsOver:
+          return RAID_BOSS_ERROR_BATTLE_OVER;
+        case DORTATIA.Protocol.ErrorReason.RaidBoss_BossNotOnList:
+          return RAID_BOSS_ERROR_NOT_ON_LIST;
+        default:
+          return RAID_BOSS_ERROR_OTHER;
+      }
+    }
+
     /// <summary>The boss as list navigation details carry it: "id|config id|level|state".</summary>
     public string AnalyticsSerializeRaidBossListEntry() {
       return string.Format("{0}|{1}|{2}|{3}", Id, ConfigId, Level, GetState());
