@@ -41,8 +41,7 @@ public class RaidBossTests
     {
         if (server == null)
         {
-            server = new GameServer.Server();
-            server.Start();
+            server = TestServer.Shared;
         }
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null)
         {
