@@ -14,8 +14,6 @@ using RaidBoss = DORTATIA.Profile.RaidBoss;
 [Collection("Engine")]
 public class RaidBossTests
 {
-    static GameServer.Server server;
-
     class Runner : MonoBehaviour { }
 
     static IEnumerator Then(IEnumerator routine, Action after)
@@ -39,21 +37,8 @@ public class RaidBossTests
 
     static void StartUp()
     {
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null)
-        {
-            // The app another test class started may be talking to its own server: sign in to this one.
-            if (!server.State.Sessions.Contains(ThriftServer.instance.activeSession.sessionToken))
-            {
-                LocalConfig.ServerUrl = server.BaseUrl;
-                Assert.True(Run(ThriftServer.instance.InitSession()));
-            }
-            return;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
+        LocalConfig.ServerUrl = TestServer.Shared.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "raid-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
         Assert.True(Run(WomApp.WaitForAppInit()));
