@@ -52,7 +52,7 @@ public class RaidBossTests
         return response.payload;
     }
 
-    // The server's boss falls with attacks: a power attack of half the max health (rounded up)
+    // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.
     [Fact]
@@ -61,6 +61,10 @@ public class RaidBossTests
         StartUp();
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
+        Assert.Contains(boss, ProfileManager.Player.GetAvailableRaidBosses());
+        ProfileManager.Player.Currencies["rb_energy"].Amount = 2;
+        Assert.False(boss.PlayerHasBattleEnergy(true));
+        Assert.True(boss.PlayerHasBattleEnergy(false));
         int half = Util.Ceil(boss.MaxHealth / 2.0);
         for (int i = 0; i < 2; i++)
         {

@@ -48,6 +48,26 @@ namespace DORTATIA.Profile
       }
     }
 
+    /// <summary>The battle energy an attack costs: the activity's power attack cost or its battle cost.</summary>
+    public int ComputeBattleEnergyCost(bool isPowerAttack) {
+      var activity = RaidBossActivity;
+      return isPowerAttack ? activity.PowerAttackEnergyCost : activity.BattleEnergyCost;
+    }
+
+    /// <summary>Whether the player holds the battle energy the attack costs.</summary>
+    public bool PlayerHasBattleEnergy(bool isPowerAttack) {
+      Currency energy;
+      var currencies = ProfileManager.Player.Currencies;
+      long amount = currencies != null && currencies.TryGetValue(RaidBossActivity.BattleEnergyId, out energy) ? energy.Amount : 0;
+      return amount >= ComputeBattleEnergyCost(isPowerAttack);
+    }
+
+    /// <summary>Whether the activity sells its battle energy: it names a card offer the config has.</summary>
+    public bool HasPurchaseableBattleEnergy() {
+      string offerId = RaidBossActivity.BattleEnergyCardOfferId;
+      return !string.IsNullOrEmpty(offerId) && ConfigManager.Data.CardOffers != null && ConfigManager.Data.CardOffers.ContainsKey(offerId);
+    }
+
     /// <summary>
     /// The boss's state from its health, its lifespan since spawning, and this player's damage
     /// against the top damage and the activity's room (the finder and the friends they may rally).
