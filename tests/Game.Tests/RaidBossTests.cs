@@ -14,8 +14,6 @@ using RaidBoss = DORTATIA.Profile.RaidBoss;
 [Collection("Engine")]
 public class RaidBossTests
 {
-    static GameServer.Server server;
-
     class Runner : MonoBehaviour { }
 
     static IEnumerator Then(IEnumerator routine, Action after)
@@ -40,11 +38,7 @@ public class RaidBossTests
     static void StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
+        LocalConfig.ServerUrl = TestServer.Shared.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "raid-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
         Assert.True(Run(WomApp.WaitForAppInit()));
@@ -54,18 +48,23 @@ public class RaidBossTests
     {
         var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
         Assert.True(Run(WaitFor(() => response.done)));
-        Assert.Null(response.error);
+        Assert.True(response.error == null, response.error == null ? "" : response.error.ErrorReason + ": " + response.error.ErrorDetails);
         return response.payload;
     }
 
-    // The server's boss falls with attacks: a power attack of half the max health (rounded up)
-    // twice kills it; the player is then the victor, and the claim pays gold and drops the boss.
+    // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
+    // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
+    // pays gold and drops the boss.
     [Fact]
     public void AttacksKillTheBossAndTheClaimPays()
     {
         StartUp();
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
+        Assert.Contains(boss, ProfileManager.Player.GetAvailableRaidBosses());
+        ProfileManager.Player.Currencies["rb_energy"].Amount = 2;
+        Assert.False(boss.PlayerHasBattleEnergy(true));
+        Assert.True(boss.PlayerHasBattleEnergy(false));
         int half = Util.Ceil(boss.MaxHealth / 2.0);
         for (int i = 0; i < 2; i++)
         {
@@ -74,6 +73,11 @@ public class RaidBossTests
             Assert.Equal(Math.Max(0, boss.MaxHealth - half * (i + 1)), attack.RaidBoss.CurrentHealth);
             Assert.Equal(i == 0 ? RaidBoss.State.MVP : RaidBoss.State.Victory, attack.RaidBoss.GetState());
         }
+        var again = ThriftServer.instance.QueueRequestWithErrors<RBBattleStartResponse>(new ThriftServer.Request { url = "rb/battlestart", payload = new RBBattleStartRequest(boss.Id, false) });
+        Assert.True(Run(WaitFor(() => again.done)));
+        Assert.Equal(DORTATIA.Protocol.ErrorReason.RaidBoss_BossIsDead, again.error.ErrorReason);
+        Assert.Equal("This boss has already been defeated.", RaidBoss.ErrorDetailsForResponseErrorReason(again.error.ErrorReason));
+
         long gold = ProfileManager.Player.Currencies["gold"].Amount;
         Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
         Assert.Equal(gold + 2 * 102, ProfileManager.Player.Currencies["gold"].Amount);
