@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using DORTATIA;
 using DORTATIA.Profile;
+using DORTATIA.Protocol;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -30,23 +31,30 @@ public class TeamsTests
         after();
     }
 
+    // The app starts once; a test class that finds it running (on another class's server) uses it.
     static void StartUp()
     {
-        // The app may be running on another test class's server: this class checks its own.
-        if (server == null)
-        {
-            EngineHost.Reset();
-            server = TestServer.Shared;
-        }
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        LocalConfig.ServerUrl = server.BaseUrl;
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "teams-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        bool started = false;
-        new GameObject("teams-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-        Assert.True(Until(() => started));
+        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
+        {
+            if (server == null)
+            {
+                server = TestServer.Shared;
+            }
+            LocalConfig.ServerUrl = server.BaseUrl;
+            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "teams-tests-" + Environment.ProcessId);
+            Directory.CreateDirectory(EngineHost.PrefsFolder);
+            bool started = false;
+            new GameObject("teams-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+            Assert.True(Until(() => started));
+        }
+        // An app started without the chrome scene in the table gets it now.
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Until(() => ChromeManager.instance.chrome != null));
+        }
     }
 
     // J53: a rename and an unequip change the profile's team at once and reach the server when the
@@ -64,7 +72,10 @@ public class TeamsTests
         var response = teams.SyncServerIfNeeded();
         Assert.True(Until(() => response.done));
         Assert.Null(teams.SyncServerIfNeeded());
-        var serverTeam = (Team)((System.Collections.IList)GameServer.Obj.Get(server.State.Player, "Teams"))[0];
+        var fetch = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(new ThriftServer.Request {
+            url = ProtocolConstants.ProfileFetchRequestUrl, payload = new ProfileFetchRequest() });
+        Assert.True(Until(() => fetch.done));
+        var serverTeam = fetch.payload.Player.Teams.Find(team => team.TeamIndex == 0);
         Assert.Equal("night watch", serverTeam.Display);
         Assert.All(serverTeam.RelicIds, id => Assert.Equal(string.Empty, id));
     }
@@ -81,7 +92,7 @@ public class TeamsTests
         Assert.True(Until(() => bar.subtitleText.text == "Warrior, Mystic"));
 
         EngineHost.Scenes["TeamsTestEvolutionHeader"] = typeof(HeroEvolutionInfoHeader);
-        UnityEngine.SceneManagement.SceneManager.LoadScene("TeamsTestEvolutionHeader");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("TeamsTestEvolutionHeader", UnityEngine.SceneManagement.LoadSceneMode.Additive);
         HeroEvolutionInfoHeader header = null;
         Assert.True(Until(() => (header = UnityEngine.Object.FindObjectOfType<HeroEvolutionInfoHeader>()) != null));
         // One catalyst card for the header to clone: the amount text and the catalyst image.
@@ -97,5 +108,6 @@ public class TeamsTests
         var amounts = header.GetComponentsInChildren<CatalystCardInfo>()
             .Select(info => info.GetComponentInChildren<TextMeshProUGUI>().text);
         Assert.Equal(new[] { "3/2", "0/1" }, amounts);
+        UnityEngine.Object.Destroy(header.gameObject);
     }
 }
