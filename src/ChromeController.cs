@@ -36,6 +36,7 @@ public class ChromeController : MonoBehaviour
 
 	public NavigationBar navigationBar;
 	public WaitSpinner waitSpinner;
+	public ChromeCardManager cards;
 	public AudioSource bgSourcePrefab;
 	public AudioSource fxSourcePrefab;
 	public TextMeshProUGUI toastTitleText;

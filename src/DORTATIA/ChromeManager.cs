@@ -23,6 +23,11 @@ namespace DORTATIA
         /// </summary>
         public ChromeController chrome { get; private set; }
 
+        public ChromeCardManager cards
+        {
+            get { return chrome.cards; }
+        }
+
         public NavigationBar NavigationBar
         {
             get { return chrome.navigationBar; }
