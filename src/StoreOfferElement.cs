@@ -1,4 +1,5 @@
 using UnityEngine;
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 
