@@ -111,6 +111,85 @@ public partial class BattleController : SceneController<BattleSceneModel>
 
     #endregion
 
+    #region A battle started on its own, and the end of the last wave (BattleController.2.cs GameEnded)
+
+    /// <summary>
+    /// The game mode of a battle started on its own (DebugSceneModel), which reports nothing to
+    /// the server; null for a battle the game pushed.
+    /// </summary>
+    MissionParentType? debugGameMode;
+
+    /// <summary>
+    /// A battle started on its own: a quest battle of the config's first mission, started at the
+    /// server as a quest is.
+    /// </summary>
+    public override SceneModel DebugSceneModel()
+    {
+        Mission mission = System.Linq.Enumerable.First(ConfigManager.Data.Missions.Values);
+        BattleSceneModel debugModel = new BattleSceneModel { Mission = mission, gameMode = MissionParentType.Quest };
+        debugModel.missionResponse = debugModel.RequestStart<DORTATIA.Protocol.StartMissionResponse>(
+            DORTATIA.Protocol.ProtocolConstants.StartMissionUrl, new DORTATIA.Protocol.StartMissionRequest(mission.MissionId));
+        debugGameMode = debugModel.gameMode;
+        return debugModel;
+    }
+
+    /// <summary>
+    /// The last wave is over: every skill gets its turn end with value 1 (the last wave), which
+    /// ends the enemy skills still active and the hero skills that reset on wave clear, and the
+    /// events that queues are played.
+    /// </summary>
+    IEnumerator EndSkills()
+    {
+        List<AbstractSkill> skills = EachEnemySkill((b, skill) =>
+        {
+            skill.TryTrigger(SkillTriggerType.TurnEnd, 1, AffinityID.Any, string.Empty, null);
+            return true;
+        });
+        skills.AddRange(EachSkill((b, skill) =>
+        {
+            skill.TryTrigger(SkillTriggerType.TurnEnd, 1, AffinityID.Any, string.Empty, null);
+            return true;
+        }));
+        yield return StartCoroutine(ResolveMixedSkills(skills, true));
+    }
+
+    /// <summary>
+    /// Waits for the server's answer to a pvp wave clear; a refusal goes to the pvp error handler.
+    /// </summary>
+    IEnumerator PvpWaveClear(ThriftServer.ResponseWithErrors<DORTATIA.Protocol.Pvp.BattleWaveClearResponse> response)
+    {
+        while (!response.done)
+        {
+            yield return null;
+        }
+        if (response.error != null)
+        {
+            HandlePvpResponseError(response.error);
+        }
+    }
+
+    /// <summary>
+    /// Waits for the server's answer to a guild war wave clear: the match's details as they now
+    /// stand, kept on the model; a refusal goes to the guild war error handler.
+    /// </summary>
+    IEnumerator GvgWaveClear(ThriftServer.ResponseWithErrors<DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse> response)
+    {
+        while (!response.done)
+        {
+            yield return null;
+        }
+        if (response.error != null)
+        {
+            HandleGuildWarResponseError(response.error);
+        }
+        else if (model.GuildWarMatchDetails != null)
+        {
+            model.GuildWarMatchDetails.SetWithResponse(response.payload);
+        }
+    }
+
+    #endregion
+
     protected override void RegisterWithManager()
     {
         instance = this;

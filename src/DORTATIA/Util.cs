@@ -66,6 +66,16 @@ namespace DORTATIA
 			return new Color(Lerp(from.r, to.r, t), Lerp(from.g, to.g, t), Lerp(from.b, to.b, t), Lerp(from.a, to.a, t));
 		}
 
+		/// <summary>
+		/// The matrix that takes a local position into texture space: moved by offset, divided by
+		/// scale, then moved to the pivot. With pivot (0.5, 0.5, 0.5), a box of the given size whose
+		/// centre is at -offset maps onto 0..1.
+		/// </summary>
+		public static Matrix4x4 TextureTransformMatrix(Vector3 pivot, Vector3 scale, Vector3 offset)
+		{
+			return Matrix4x4.Translate(pivot) * Matrix4x4.Scale(new Vector3(1f / scale.x, 1f / scale.y, 1f / scale.z)) * Matrix4x4.Translate(offset);
+		}
+
 		public static bool NearlyEqual(float a, float b)
 		{
 			return Math.Abs(a - b) < NEARLY_EQUAL_EPSILON;

@@ -270,7 +270,26 @@ namespace GameServer
         [Url("guildwar/matchdetails", "DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsRequest")]
         public static object GuildWarMatchDetails(Call call)
         {
-            string matchId = Obj.Get<string>(call.Request, "MatchId");
+            return MatchDetails(call, Obj.Get<string>(call.Request, "MatchId"));
+        }
+
+        /// <summary>
+        /// A wave of a guild war battle is cleared; the battle is fought in the player's current
+        /// match, whose details are the answer (as guildwar/matchdetails gives them).
+        /// </summary>
+        [Url("guildwar/battle/waveclear", "DORTATIA.Protocol.GuildWar.GuildWarBattleWaveClearRequest")]
+        public static object GuildWarBattleWaveClear(Call call)
+        {
+            foreach (DictionaryEntry war in (IDictionary)Obj.Get(call.State.Player, "GuildWars") ?? new Hashtable())
+            {
+                var current = Obj.Get(war.Value, "CurrentMatch");
+                if (current != null) return MatchDetails(call, Obj.Get<string>(current, "MatchId"));
+            }
+            throw new ServerError("GuildWar_BattleEnemy_Expired", "No current match");
+        }
+
+        private static object MatchDetails(Call call, string matchId)
+        {
             object match = null;
             foreach (DictionaryEntry war in (IDictionary)Obj.Get(call.State.Player, "GuildWars") ?? new Hashtable())
             {

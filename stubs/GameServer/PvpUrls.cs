@@ -1,4 +1,4 @@
-// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle defeat and continue).
+// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle wave clear, defeat and continue).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +8,8 @@ using System.Runtime.CompilerServices;
 namespace GameServer
 {
     /// <summary>
-    /// The pvp battles the server knows (battle instance id -> activity id, continues used) and
+    /// The pvp battles the server knows (battle instance id -> activity id, continues used, last
+    /// wave cleared) and
     /// the count of opponents made so far, which names each new one.
     /// </summary>
     public class PvpWorld
@@ -17,6 +18,7 @@ namespace GameServer
 
         public Dictionary<string, string> Battles { get; private set; } = new Dictionary<string, string>();
         public Dictionary<string, int> ContinuesUsed { get; private set; } = new Dictionary<string, int>();
+        public Dictionary<string, int> WavesCleared { get; private set; } = new Dictionary<string, int>();
         public int OpponentCount { get; set; }
 
         public static PvpWorld Of(Server server)
@@ -112,6 +114,19 @@ namespace GameServer
             Lose(call, activity, Info(call, activity));
             call.ProfileUpdate = call.State.Update("PvpActivityInfos");
             return Types.New("DORTATIA.Protocol.Pvp.BattleDefeatResponse");
+        }
+
+        /// <summary>
+        /// A wave of a known battle is cleared: the battle's last cleared wave becomes the wave
+        /// reported. An unknown battle is refused.
+        /// </summary>
+        [Url("pvp/battlewaveclear", "DORTATIA.Protocol.Pvp.BattleWaveClearRequest")]
+        public static object BattleWaveClear(Call call)
+        {
+            var world = PvpWorld.Of(call.Server);
+            string battleId = Battle(call, world);
+            world.WavesCleared[battleId] = Obj.Get<int>(call.Request, "WaveNumber");
+            return Types.New("DORTATIA.Protocol.Pvp.BattleWaveClearResponse");
         }
 
         /// <summary>

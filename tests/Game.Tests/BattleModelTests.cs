@@ -290,4 +290,33 @@ public class BattleModelTests
         Assert.Equal(10f, slime.skills[0].lastDamage);
         UnityEngine.Object.Destroy(controller.gameObject);
     }
+
+    // J27: the end of a pvp battle's wave reports the wave number and the proof of work to the
+    // server (pvp/battlewaveclear), which records the clear on the battle it started.
+    [Fact]
+    public void GameEndReportsTheClearedWaveToTheServer()
+    {
+        var data = StartUp();
+        // A session of the server the app talks to now (another test may have left a stale one).
+        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
+        Assert.True(Run(ThriftServer.instance.InitSession()));
+        var tide = TeamHero(data, "hero_tide", 1);
+        var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 1) }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        var board = controller.gameObject.AddComponent<BoardRenderController>();
+        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
+        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        controller.model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.PvP };
+        controller.model.SetStartResponse(new DORTATIA.Protocol.Pvp.BattleStartResponse { BattleInstanceId = "pvp-battle-27" }, null);
+        // The battle as the server's pvp start leaves it.
+        GameServer.PvpWorld.Of(TestServer.Shared).Battles["pvp-battle-27"] = "pvp_arena";
+
+        Assert.True(Run(controller.GameEnded()));
+
+        Assert.Equal(1, GameServer.PvpWorld.Of(TestServer.Shared).WavesCleared["pvp-battle-27"]);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
 }
