@@ -13,6 +13,11 @@ public partial class BattleController : SceneController<BattleSceneModel> {
     /// decides what happens next.
     /// </summary>
     protected IEnumerator Start() {
+        // A battle scene started on its own waits for the app and takes its DebugSceneModel, as
+        // every scene does.
+        if (!managedByManager) {
+            yield return StartCoroutine(base.Start());
+        }
         introLoader = new AssetLoader("BattleController-IntroLoader");
         assetLoader.AddSync<BattleEnvironment>(
             model.Mission.EnvironmentAsset.BundleId,
