@@ -3,10 +3,27 @@ using DORTATIA.Config;
 
 /// <summary>
 /// Pooled card of one currency: its icon on the AsyncImage children and its amount on the child
-/// named "Amount", when the prefab has one.
+/// named "Amount", when the prefab has one. A button is added on demand.
 /// </summary>
 public class CurrencyCard : PoolableObject
 {
+	private RectTransform _rectTransform;
+	private DarkenButton _darkenButton;
+
+	public RectTransform rectTransform => _rectTransform ?? (_rectTransform = GetComponent<RectTransform>());
+
+	public DarkenButton Button
+	{
+		get
+		{
+			if (_darkenButton == null)
+			{
+				_darkenButton = gameObject.GetOrAddComponent<DarkenButton>();
+			}
+			return _darkenButton;
+		}
+	}
+
 	/// <summary>
 	/// The currency of the last Setup, or null on a card not set up since it left the pool.
 	/// </summary>
@@ -23,7 +40,33 @@ public class CurrencyCard : PoolableObject
 			image.SetStartingColor(showScrim ? Color.gray : Color.white);
 			image.Setup(currency.Asset, source);
 		}
+		SetupAmount(amount);
+	}
 
+	/// <summary>
+	/// Queues the currency's icon on the loader, for the Setup that takes the loader.
+	/// </summary>
+	public void AssetsForCurrency(Currency currency, AssetLoader loader)
+	{
+		loader.AddSync<Sprite>(currency.Asset);
+	}
+
+	/// <summary>
+	/// Takes the icon from the loader, which AssetsForCurrency filled.
+	/// </summary>
+	public void Setup(Currency currency, AssetLoader loader, long amount, bool showScrim)
+	{
+		LastConfiguredCurrency = currency;
+		foreach (var image in GetComponentsInChildren<AsyncImage>(true))
+		{
+			image.SetStartingColor(showScrim ? Color.gray : Color.white);
+			image.Setup(currency.Asset, loader, this);
+		}
+		SetupAmount(amount);
+	}
+
+	private void SetupAmount(long amount)
+	{
 		Transform child = transform.FindChild("Amount");
 		if (child)
 		{
@@ -33,6 +76,10 @@ public class CurrencyCard : PoolableObject
 
 	public override void ResetForPool()
 	{
+		if (_darkenButton != null)
+		{
+			_darkenButton.Reset();
+		}
 		LastConfiguredCurrency = null;
 	}
 }

@@ -39,6 +39,7 @@ public enum Scene
 	GuildWarSeasonResult,
 	HeroDetails,
 	HeroMaxModal,
+	HorizontalRewardsModal,
 	InputFieldModal,
 	LoadingScreen,
 	MainMenu,

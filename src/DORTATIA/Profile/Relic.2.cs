@@ -15,6 +15,20 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
+    /// A relic the player does not own (a reward, an offer), shown as a card or in details: no
+    /// RelicId, linked to the loaded config. Takes xp in the shape of Hero.TempHero; the profile
+    /// relic keeps none.
+    /// </summary>
+    public static Relic TempRelic(string configRelicId, int xp, int level) {
+      var relic = new Relic();
+      relic.RelicId = string.Empty;
+      relic.ConfigRelicId = configRelicId;
+      relic.Level = level;
+      relic.Setup(ConfigManager.Data);
+      return relic;
+    }
+
+    /// <summary>
     /// The relic's power at its level, as shown.
     /// </summary>
     public int DisplayPower {
