@@ -123,7 +123,10 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
-            return Descendants(includeInactive).SelectMany(g => g.components).Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+            var found = Descendants(includeInactive).SelectMany(g => g.components).Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+            // A placeholder holding none stands for content that would hold one, as for GetComponentInChildren.
+            if (found.Length == 0 && placeholder && (includeInactive || activeInHierarchy) && GetComponent(typeof(T)) is T added) return new[] { added };
+            return found;
         }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
         public void GetComponentsInChildren<T>(List<T> result) { GetComponentsInChildren(false, result); }

@@ -200,7 +200,9 @@ namespace UnityEngine
             var c = go.CreateComponentRaw(type);
             int budget = MaxObjects;
             Fill(c, new HashSet<Type> { type }, ref budget);
-            if (go.activeInHierarchy) Lifecycle.Activate(c);
+            // It stands for one the content held from its making: on an object that has been
+            // active (a behaviour on it has woken), it wakes now even if the object is inactive.
+            if (go.activeInHierarchy || go.components.Exists(o => o is MonoBehaviour mb && mb.awoken)) Lifecycle.Activate(c);
             return c;
         }
 
