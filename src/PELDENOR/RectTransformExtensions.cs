@@ -112,6 +112,14 @@ namespace PELDENOR {
 			trans.anchoredPosition = Vector2.zero;
 		}
 
+		/// <summary>
+		/// Sets both width and height against the current anchors.
+		/// </summary>
+		public static void SetDimensionsWithCurrentAnchors(this RectTransform trans, float width, float height) {
+			trans.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width);
+			trans.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, height);
+		}
+
 		public static void SetInsetAndSize(this RectTransform trans, float leftInset, float topInset, float width, float height) {
 			trans.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, leftInset, width);
 			trans.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, topInset, height);
