@@ -15,6 +15,18 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
+    /// A hero with its id, config id, level, experience and awakening level. The profile hero
+    /// keeps no acquisition time: acquired is taken for the callers that build heroes with one.
+    /// </summary>
+    public Hero(string heroId, string configHeroId, int level, int xp, DORTATIA.Config.DateTimeUTC acquired, int awakeningLevel) : this() {
+      this.HeroId = heroId;
+      this.ConfigHeroId = configHeroId;
+      this.Level = level;
+      this.Xp = xp;
+      this.AwakeningLevel = awakeningLevel;
+    }
+
+    /// <summary>
     /// A hero the player does not own (a reward, an offer, an evolution target), shown as a card
     /// or in details: no HeroId, linked to the loaded config.
     /// </summary>

@@ -15,6 +15,20 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
+    /// A relic the player does not own (a reward, an offer, an opponent's), shown as a card or in
+    /// details: no RelicId, at the given level, linked to the loaded config. The second number is
+    /// the relic's experience, which the profile relic does not keep (the callers pass 0).
+    /// </summary>
+    public static Relic TempRelic(string configRelicId, int xp, int level) {
+      var relic = new Relic();
+      relic.RelicId = string.Empty;
+      relic.ConfigRelicId = configRelicId;
+      relic.Level = level;
+      relic.Setup(ConfigManager.Data);
+      return relic;
+    }
+
+    /// <summary>
     /// The relic's power at its level, as shown.
     /// </summary>
     public int DisplayPower {
