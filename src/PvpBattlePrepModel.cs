@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
+using Currency = DORTATIA.Profile.Currency;
 
 /// <summary>
 /// The scene model for the Pvp battle prep scene.

@@ -9,6 +9,8 @@ using DORTATIA.Config;
 using DORTATIA.Protocol.Pvp;
 using DORTATIA.Profile;
 using TMPro;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 	public NWScrollRect scrollRect;
@@ -539,7 +541,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 				opponentTransform.SetDimensionsWithCurrentAnchors(opponentAnchor.GetWidth(), opponentAnchor.GetHeight());
 
 				// setup reward item
-				if (towerFloor.FeaturedRewardType != LootItemType.None) {
+				if (towerFloor.FeaturedRewardType != LootItemType.Nothing) {
 					GameObject rewardCard = LootUtils.CardForLootItem(towerFloor.FeaturedRewardType, towerFloor.FeaturedRewardId, towerFloor.FeaturedRewardAmount, false, false);
 					emblemView.rewardView = rewardCard.GetComponent<PoolableObject>();
 					RectTransform rewardAnchor = emblemView.rewardAnchor;
@@ -670,7 +672,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 					// Multiplying the comparison by -1 sorts strongest first. GetRange then keeps
 					// at most maxRelicsPerTeam, or fewer when fewer relics exist.
 					allRelics.Sort((x, y) => x.DisplayPower.CompareTo(y.DisplayPower) * -1);
-					pvpRelics = allRelics.GetRange(0, Math.Min(player.maxRelicsPerTeam, allRelics.Count));
+					pvpRelics = allRelics.GetRange(0, Math.Min(player.Stats.MaxRelicsPerTeam, allRelics.Count));
 				}
 
 				List<Hero> heroes = new List<Hero>();
