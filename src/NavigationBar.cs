@@ -14,7 +14,7 @@ public class NavigationBar : MonoBehaviour
 	public TextMeshProUGUI subtitleText;
 	public GameObject titleAndSubtitleGroup;
 	public GameObject titleOnlyGroup;
-	public GameObject currenciesLayout;
+	public CurrenciesLayout currenciesLayout;
 	public RectTransform middleContainer;
 
 	public NavigationBarLayout layout { get; private set; }
@@ -38,7 +38,7 @@ public class NavigationBar : MonoBehaviour
 		}
 		if (currenciesLayout != null)
 		{
-			currenciesLayout.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
+			currenciesLayout.gameObject.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
 		}
 	}
 
