@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using DORTATIA;
 
 /// <summary>
 /// Animator events drive a queue of attacks, played one at a time: the card flies in, the view
@@ -333,7 +334,7 @@ public class RaidBossInstanceViewAnimator : PoolableObject, IStaticLocalizer
         animatingBannerTask = StartCoroutine(AnimateBannerViewCR(fromEdge, from, to, duration, delay, ease));
     }
 
-    public void AnimateBannerViewOut(RectTransform.Edge fromEdge, float duration, float delay, PennerEasingFunctionType ease)
+    public void AnimateBannerViewOut(RectTransform.Edge fromEdge, float duration, float delay = 0.0f, PennerEasingFunctionType ease = PennerEasingFunctionType.Linear)
     {
         if (animatingBannerView)
             return;
@@ -368,7 +369,7 @@ public class RaidBossInstanceViewAnimator : PoolableObject, IStaticLocalizer
         RectTransform rt = layoutRoot.GetComponent<RectTransform>();
 
         // Runs on unscaled time, so the slide still plays when the time scale is changed.
-        rectTransformTask = StartCoroutine(rt.MoveFromParentEdge(fromEdge, insetFrom, insetTo, duration, delay, useUnscaledTime: true, ease: ease, cancel: false));
+        rectTransformTask = StartCoroutine(rt.MoveFromParentEdge(fromEdge, insetFrom, insetTo, duration, delay, useUnscaledTime: true, easing: ease));
         yield return rectTransformTask;
         rectTransformTask = null;
         animatingBannerTask = null;
