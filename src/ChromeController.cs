@@ -35,6 +35,7 @@ public class ChromeController : MonoBehaviour
 	}
 
 	public NavigationBar navigationBar;
+	public TabBar tabBar;
 	public WaitSpinner waitSpinner;
 	public ChromeCardManager cards;
 	public AudioSource bgSourcePrefab;
@@ -53,6 +54,31 @@ public class ChromeController : MonoBehaviour
 	public int queuedToastCount
 	{
 		get { return toasts.Count; }
+	}
+
+	/// <summary>
+	/// An input field's character filter: a character that isn't one a player types as text (a
+	/// control character or half of an emoji's surrogate pair) is dropped.
+	/// </summary>
+	public static char ValidateInput(string text, int charIndex, char addedChar)
+	{
+		if (char.IsControl(addedChar) || char.IsSurrogate(addedChar))
+		{
+			return '\0';
+		}
+		return addedChar;
+	}
+
+	/// <summary>
+	/// As ValidateInput, but emoji (surrogate pairs) get through.
+	/// </summary>
+	public static char ValidateInputAllowEmoji(string text, int charIndex, char addedChar)
+	{
+		if (char.IsControl(addedChar))
+		{
+			return '\0';
+		}
+		return addedChar;
 	}
 
 	private void Awake()

@@ -137,7 +137,7 @@ public class GuildCreateEditSceneController : SceneController<GuildCreateEditSce
 			// Edit mode never checks the unlock flag; only creation is gated.
 			unlockedGroup.SetActive(true);
 
-			NavigationBar nav = Singleton<ChromeManager>.instance.chrome.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
+			NavigationBar nav = Singleton<ChromeManager>.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
 			nav.SetupNavigationItems(OnCancelButtonPressed, GUILD_CREATE_TITLE, string.Empty, null);
 
 			SetupButton(Object.Instantiate<GameObject>(buttonPrefab), CANCEL, false, OnCancelButtonPressed);

@@ -16,6 +16,7 @@ public class NavigationBar : MonoBehaviour
 	public GameObject titleOnlyGroup;
 	public GameObject currenciesLayout;
 	public RectTransform middleContainer;
+	public SegmentedBar segmentedBar;
 
 	public NavigationBarLayout layout { get; private set; }
 	public string context { get; private set; }
@@ -35,6 +36,10 @@ public class NavigationBar : MonoBehaviour
 		if (titleAndSubtitleGroup != null)
 		{
 			titleAndSubtitleGroup.SetActive(layout != NavigationBarLayout.TitleOnly);
+		}
+		if (segmentedBar != null)
+		{
+			segmentedBar.gameObject.SetActive(layout == NavigationBarLayout.SegmentedBar);
 		}
 		if (currenciesLayout != null)
 		{

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using UnityEngine;
 using DORTATIA.Config;
 
 /// <summary>
@@ -9,6 +11,43 @@ public class TutorialManager : Singleton<TutorialManager>
     /// The tutorial overrides of the current config.
     /// </summary>
     protected TutorialOverrides overrides;
+
+    /// <summary>
+    /// Tutorial pointers set up by the scene on screen, waiting to be shown.
+    /// </summary>
+    private readonly List<GameObject> instances = new List<GameObject>();
+
+    /// <summary>
+    /// Whether the player is in the tutorial state (one of the profile's TutorialStates).
+    /// </summary>
+    public bool IsTutorialState(string tutorialStateId)
+    {
+        return ProfileManager.Player != null && ProfileManager.Player.TutorialStates != null && ProfileManager.Player.TutorialStates.Contains(tutorialStateId);
+    }
+
+    /// <summary>
+    /// Keeps a tutorial pointer hidden until ActivateInstances.
+    /// </summary>
+    public void AddInstance(GameObject instance)
+    {
+        instance.SetActive(false);
+        instances.Add(instance);
+    }
+
+    /// <summary>
+    /// Shows the tutorial pointers set up so far; scenes call it once they accept input.
+    /// </summary>
+    public void ActivateInstances()
+    {
+        foreach (GameObject instance in instances)
+        {
+            if (instance != null)
+            {
+                instance.SetActive(true);
+            }
+        }
+        instances.Clear();
+    }
 
     /// <summary>
     /// Called once a new config is in place: takes its tutorial overrides.

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
@@ -58,6 +59,48 @@ namespace DORTATIA
         {
             chrome.navigationBar.SetLayout(layout, context);
             return chrome.navigationBar;
+        }
+
+        /// <summary>
+        /// The tabs of the navigation bar of a player outside a guild, in their order on the bar.
+        /// </summary>
+        public enum NoGuildSegmentedBar
+        {
+            Search,
+            Create
+        }
+
+        private static readonly DORTATIA.Config.LocalizedString NO_GUILD_SEARCH = DORTATIA.Config.LocalizedString.Create("GUILD_SEGMENT_SEARCH", "SEARCH");
+        private static readonly DORTATIA.Config.LocalizedString NO_GUILD_CREATE = DORTATIA.Config.LocalizedString.Create("GUILD_SEGMENT_CREATE", "CREATE");
+
+        /// <summary>
+        /// The navigation bar as the search and create tabs of a player outside a guild, the
+        /// selected one lit; tapping the other puts its scene in place of the one on top.
+        /// </summary>
+        public void SetToNoGuildSegmentedBar(string context, NoGuildSegmentedBar selected)
+        {
+            SegmentedBar segments = NavigationBarForLayout(NavigationBarLayout.SegmentedBar, context).segmentedBar;
+            segments.buttonCount = 2;
+            segments.SetButtonText(NO_GUILD_SEARCH, NO_GUILD_CREATE);
+            segments.selectedIndex = (int)selected;
+            for (int i = 0; i < segments.buttons.Length; i++)
+            {
+                NoGuildSegmentedBar segment = (NoGuildSegmentedBar)i;
+                segments.buttons[i].darkenButton.Setup(delegate
+                {
+                    if (segment != selected)
+                    {
+                        SceneModel model = segment == NoGuildSegmentedBar.Search ? (SceneModel)new GuildSearchSceneModel(true) : new GuildCreateEditSceneModel(null, true);
+                        List<SceneRecord> records = new List<SceneRecord>(Singleton<SceneManager>.instance.navigationStack);
+                        if (records.Count > 0)
+                        {
+                            records.RemoveAt(records.Count - 1);
+                        }
+                        records.Add(new SceneRecord(model));
+                        Singleton<SceneManager>.instance.LoadSceneRecordStack(records);
+                    }
+                });
+            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using DORTATIA.Profile;
 using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 
@@ -85,6 +86,23 @@ namespace DORTATIA
 		public void LoadSceneRecordStack(List<SceneRecord> records)
 		{
 			Enqueue(LoadSceneRecordStackCR(new List<SceneRecord>(records)));
+		}
+
+		/// <summary>
+		/// After the player's guild changed: the records showing that guild's details get the
+		/// player's guild as it is now, so they show it when popped back to.
+		/// </summary>
+		public void UpdateNavigationStackWithPlayerGuild()
+		{
+			GuildInfo guildInfo = ProfileManager.Player.GuildInfo;
+			foreach (SceneRecord record in navigationStack)
+			{
+				GuildDetailsSceneModel details = record.model as GuildDetailsSceneModel;
+				if (details != null && details.guildInfo != null && guildInfo != null && details.guildInfo.GuildId == guildInfo.GuildId)
+				{
+					details.guildInfo = guildInfo;
+				}
+			}
 		}
 
 		public SceneRecord PeekScene()
