@@ -126,11 +126,11 @@ public class ObjectPool
 	}
 
 	/// <summary>
-	/// Destroys pooled copies until at most keep are left.
+	/// Destroys pooled copies until at most containerCount are left.
 	/// </summary>
-	public void Purge(int keep)
+	public void Purge(int containerCount)
 	{
-		while (pooled.Count > keep)
+		while (pooled.Count > containerCount)
 		{
 			GameObject obj = pooled.Pop();
 			tracked.Remove(obj);

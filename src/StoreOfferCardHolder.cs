@@ -1,7 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 
 /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>

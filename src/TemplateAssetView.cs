@@ -16,6 +16,11 @@ public class TemplateAssetView : PoolableObject, TemplateSource
 	private Dictionary<string, string> replacementsSource = new Dictionary<string, string>();
 
 	/// <summary>
+	/// What the view shows, for analytics; handed to every element as its analyticsFromInfo.
+	/// </summary>
+	public string analyticsInfo { get; protected set; }
+
+	/// <summary>
 	/// Symbols a subclass adds from its model, by kind; used by the tools that check templates.
 	/// </summary>
 	public virtual void PromiseImplicits(Action<TemplateSymbolType, string> addImplicit)
@@ -28,9 +33,10 @@ public class TemplateAssetView : PoolableObject, TemplateSource
 
 	/// <summary>
 	/// source is the behaviour the elements report as their owner (this view when null);
-	/// withImplicits lets the subclass add its symbols.
+	/// withImplicits lets the subclass add its symbols. suppressTabToasts is passed by views shown
+	/// inside a tab (the store's offers), whose tab toasts are not raised; no element here raises one.
 	/// </summary>
-	public virtual void Setup(AssetLoader loader, List<string> templateIds, object source = null, bool withImplicits = true)
+	public virtual void Setup(AssetLoader loader, List<string> templateIds, object source = null, bool withImplicits = true, bool suppressTabToasts = false)
 	{
 		InitReplacements(templateIds, withImplicits);
 
@@ -42,6 +48,7 @@ public class TemplateAssetView : PoolableObject, TemplateSource
 		foreach (ITemplateAssetElement element in GetComponentsInChildren<ITemplateAssetElement>(true))
 		{
 			element.analyticsFromScene = Singleton<DORTATIA.SceneManager>.instance.CurrentScene;
+			element.analyticsFromInfo = analyticsInfo;
 			element.Setup(loader, this, sourceBehaviour);
 		}
 	}
