@@ -23,6 +23,7 @@ namespace GameServer
             var offer = Lookup(call.Server.Config, "CardOffers", offerId);
 
             var player = call.State.Player;
+            RestockDue(call);
             var purchased = (IDictionary)Obj.Get(player, "CardOffersPurchased");
             if (purchased == null)
             {
@@ -37,6 +38,9 @@ namespace GameServer
             Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
             var reward = Give(call, Obj.Get(offer, "ProductType").ToString(), Obj.Get<string>(offer, "ProductId"), Obj.Get<int>(offer, "ProductAmount"));
             purchased[offerId] = bought + 1;
+            long period = RestockPeriod(call.Server.Config, offerId);
+            if (period >= 0)
+                lock (countedInPeriod) countedInPeriod[offerId] = period;
             call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased");
 
             var response = Types.New("DORTATIA.Protocol.PurchaseOfferResponse");
@@ -121,6 +125,50 @@ namespace GameServer
             }
             call.ProfileUpdate = call.State.Update("CardOffersPurchased");
             return Types.New("DORTATIA.Protocol.RestockStoreResponse");
+        }
+
+        // The restock period in which each restocking card offer's purchases were counted.
+        private static readonly Dictionary<string, long> countedInPeriod = new Dictionary<string, long>();
+
+        /// <summary>
+        /// Timed restocks: the purchase counts of a card offer in a store with a restock timer start
+        /// over once that store's restock time (the client's Store.GetNextRestockTime: whole
+        /// RestockTimerMinutes from the Unix epoch) has passed since they were counted.
+        /// </summary>
+        internal static void RestockDue(Call call)
+        {
+            var purchased = (IDictionary)Obj.Get(call.State.Player, "CardOffersPurchased");
+            if (purchased == null) return;
+            lock (countedInPeriod)
+            {
+                foreach (var offerId in new List<string>(countedInPeriod.Keys))
+                {
+                    if (countedInPeriod[offerId] == RestockPeriod(call.Server.Config, offerId)) continue;
+                    purchased.Remove(offerId);
+                    countedInPeriod.Remove(offerId);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The number of the restock period now for a card offer that restocks (not DoesNotRestock,
+        /// in a store with a restock timer; the first such store counts), else -1.
+        /// </summary>
+        private static long RestockPeriod(object config, string offerId)
+        {
+            var offers = (IDictionary)Obj.Get(config, "CardOffers");
+            if (offers == null || !offers.Contains(offerId) || Obj.Get<bool>(offers[offerId], "DoesNotRestock")) return -1;
+            foreach (DictionaryEntry entry in (IDictionary)Obj.Get(config, "StoreInventories") ?? new Hashtable())
+            {
+                double minutes = Obj.Get<double>(Lookup(config, "Stores", (string)entry.Key), "RestockTimerMinutes");
+                if (minutes <= 0) continue;
+                foreach (var item in (IEnumerable)entry.Value)
+                {
+                    if (Obj.Get(item, "OfferType").ToString() == "Card" && Obj.Get<string>(item, "OfferId") == offerId)
+                        return (long)Math.Floor((DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds / (minutes * 60.0));
+                }
+            }
+            return -1;
         }
 
         // Purchase records already delivered, so one payment gives once.
