@@ -25,6 +25,13 @@ public class BattleSceneTests
         if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
         Assert.True(BattleModelTests.Run(ThriftServer.instance.InitSession()));
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
+        // The battle's setup purges the chrome's card pools: an app started without the chrome scene gets it now.
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Until(() => ChromeManager.instance.chrome != null));
+        }
         var model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.Quest };
         model.missionResponse = model.RequestStart<StartMissionResponse>(ProtocolConstants.StartMissionUrl, new StartMissionRequest("mission_1"));
         DORTATIA.SceneManager.instance.PushScene(model);
