@@ -128,6 +128,8 @@ public class GachaCardModernAnimator : MonoBehaviour
     private FsmInt _idx = new FsmInt();
     /// <summary> Tells the card when to start shuffling away. </summary>
     private FsmBool _animate = new FsmBool();
+    /// <summary> Set once the card has played its whole reveal. </summary>
+    private FsmBool _allDone = new FsmBool();
 
     // temp variables
     private Vector3 tempScale;
@@ -145,6 +147,7 @@ public class GachaCardModernAnimator : MonoBehaviour
         fsm.BindFsmVar(ref _idx, "idx");
         fsm.BindFsmVar(ref _animate, "animate");
         fsm.BindFsmVar(ref _solo, "solo");
+        fsm.BindFsmVar(ref _allDone, "allDone");
         // The card holds still until something turns animate on.
         animate = false;
     }
@@ -189,6 +192,9 @@ public class GachaCardModernAnimator : MonoBehaviour
         get { return _idx.Value; }
         set { _idx.Value = value; }
     }
+
+    /// <summary> Whether the card has played its whole reveal. </summary>
+    public bool allDone { get { return _allDone.Value; } }
 
     /// <summary> Whether or not the card should be animating to its detail position. </summary>
     public bool animate

@@ -342,7 +342,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         // IAP offers have no currency, so the currency sprite is loaded only for currency offers.
         if (!gachaOffer.IsIAP)
         {
-            Currency currency = ConfigManager.Data.Currencies[gachaOffer.CurrencyId];
+            DORTATIA.Config.Currency currency = ConfigManager.Data.Currencies[gachaOffer.CurrencyId];
             Asset currencyAsset = currency.Asset;
 
             assetLoader.AddSync<Sprite>(currencyAsset);
@@ -361,6 +361,10 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
     }
 
     public override IEnumerator SetupLayout() {
+        buyButton.Setup(BuyButtonPressed);
+        continueButton.Setup(ContinuePressed);
+        skipAllButton.Setup(OnSkipAllPressed);
+
         // The heroes known before the purchase are cached so reward lookups work without querying
         // the profile again.
         Dictionary<string, DORTATIA.Profile.Hero> heroes = ProfileManager.Player.Heroes;
@@ -611,6 +615,30 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         }
     }
 
+    /// <summary>
+    /// Clears what an earlier spin left before the next opening starts: its cards go back to their
+    /// pools, the buy and continue buttons slide away and the summary table is emptied.
+    /// </summary>
+    private IEnumerator ResetVisuals()
+    {
+        doingOpening = true;
+        foreach (GachaCardModernAnimator animator in waitingForPool.Values)
+        {
+            maybePoolAnimator(animator);
+        }
+        waitingForPool.Clear();
+        revealQueue.Clear();
+        cardNeedsPool.Clear();
+        cardRevealDone.Clear();
+        revealIndex = 0;
+
+        yield return StartCoroutine(AnimateDismissButton(false));
+        if (sections.Count > 0)
+        {
+            yield return StartCoroutine(HideSummary());
+        }
+    }
+
     private void ContinuePressed(object param)
     {
         if (model.gachaOffer.IsLootBox())
@@ -764,7 +792,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                         extraInfo = (string)crate.Display;
                         break;
                     case LootItemType.Currency:
-                        Currency currency = ConfigManager.Data.Currencies[reward.ItemId];
+                        DORTATIA.Config.Currency currency = ConfigManager.Data.Currencies[reward.ItemId];
                         extraInfo = (string)currency.Display;
                         break;
                     case LootItemType.Gift:

@@ -53,5 +53,16 @@ namespace DORTATIA.Config
     public EventInfo GetEventInfo() {
       return UnlockUtils.GetEventInfo(this.EventIds, this.EventPhases, false);
     }
+
+    /// <summary>
+    /// Whether the offer can still be bought: one without events always can; one with events while
+    /// an event is live past its preview.
+    /// </summary>
+    public bool IsValidAndEnabled {
+      get {
+        EventInfo eventInfo = GetEventInfo();
+        return eventInfo != null && eventInfo.phase != EventPhase.Preview;
+      }
+    }
   }
 }

@@ -12,6 +12,53 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
+    /// The config of the offer's loot box; only for a loot box offer.
+    /// </summary>
+    public LootBox LootBox
+    {
+      get { return ConfigManager.Data.LootBoxes[this.LootBoxId]; }
+    }
+
+    public bool IsGuildLootBox()
+    {
+      return IsLootBox() && LootBox.BoxType == LootBoxType.Guild;
+    }
+
+    /// <summary>
+    /// The popup the box asks for after a purchase, given the player's box before it and now: the
+    /// box's completed popup when the box has just been completed, else its skip popup when a skip
+    /// has just become available; null when neither (or the box names no such popup).
+    /// </summary>
+    private string LootBoxPromptId(DORTATIA.Profile.LootBoxInfo before, DORTATIA.Profile.LootBoxInfo now)
+    {
+      if (!IsLootBox() || now == null)
+        return null;
+      LootBox lootBox = LootBox;
+      if (now.Status == DORTATIA.Profile.LootBoxStatus.Completed && (before == null || before.Status != DORTATIA.Profile.LootBoxStatus.Completed) && !string.IsNullOrEmpty(lootBox.CompletedBoxPopupId))
+        return lootBox.CompletedBoxPopupId;
+      if (now.SkipAvailable && (before == null || !before.SkipAvailable) && !string.IsNullOrEmpty(lootBox.SkipBoxPopupId))
+        return lootBox.SkipBoxPopupId;
+      return null;
+    }
+
+    public bool CanShowLootBoxPrompt(DORTATIA.Profile.LootBoxInfo before, DORTATIA.Profile.LootBoxInfo now)
+    {
+      return LootBoxPromptId(before, now) != null;
+    }
+
+    /// <summary>
+    /// Shows the box's popup (see LootBoxPromptId) as a modal; returns whether one was shown.
+    /// </summary>
+    public bool ShowLootBoxPrompt(DORTATIA.Profile.LootBoxInfo before, DORTATIA.Profile.LootBoxInfo now)
+    {
+      string popupId = LootBoxPromptId(before, now);
+      if (popupId == null)
+        return false;
+      Singleton<ModalManager>.instance.PushModal(new PopupMessageModalModel { popupMessageId = popupId });
+      return true;
+    }
+
+    /// <summary>
     /// Whether the player's loot box can still be drawn from: it is open (Active), neither locked
     /// behind its prerequisite box nor emptied (Completed).
     /// </summary>

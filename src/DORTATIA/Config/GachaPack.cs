@@ -149,5 +149,12 @@ namespace DORTATIA.Config
     public void Setup(Data data) {
     }
 
+    /// <summary>
+    /// The animation asset of the pack's loot box, used when its offer names none.
+    /// </summary>
+    public string AssetForAnimId {
+      get { return ConfigManager.Data.LootBoxes[LootBoxId].AssetForAnimId; }
+    }
+
   }
 }

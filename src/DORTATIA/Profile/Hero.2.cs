@@ -30,6 +30,13 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
+    /// The level as shown to the player, counted from 1.
+    /// </summary>
+    public int levelDisplay {
+      get { return Level + 1; }
+    }
+
+    /// <summary>
     /// The hero's own power: its attack, recovery and health at its level and awakening, weighted
     /// by its PvP type's costs and floored.
     /// </summary>
