@@ -61,6 +61,17 @@ namespace DORTATIA
         }
 
         /// <summary>
+        /// Shows the navigation bar again while it serves the screen named by context.
+        /// </summary>
+        public void SetNavigationBarVisible(string context)
+        {
+            if (chrome.navigationBar.context == context)
+            {
+                chrome.navigationBar.gameObject.SetActive(chrome.navigationBar.layout != NavigationBarLayout.None);
+            }
+        }
+
+        /// <summary>
         /// Shows the spinner once delay seconds have passed, until SpinnerDone gets the request back.
         /// </summary>
         public WaitSpinner.Request RequestSpinner(float delay = 0f, string title = null)

@@ -93,6 +93,19 @@ namespace DORTATIA
 		}
 
 		/// <summary>
+		/// A scene whose model changed its layout asks for it again: while the model's scene is the
+		/// one on screen, the navigation bar is set to the model's layout.
+		/// </summary>
+		public void UpdateSceneLayout(SceneModel model)
+		{
+			SceneRecord top = PeekScene();
+			if (top != null && top.model == model)
+			{
+				Singleton<ChromeManager>.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
+			}
+		}
+
+		/// <summary>
 		/// Called from a scene controller's Awake, while its scene loads. A scene loaded by this
 		/// manager gets the model it was pushed with; any other is left to start on its own.
 		/// </summary>
