@@ -20,6 +20,8 @@ public class CraftingViewTests
     public void CraftAllCraftsEveryCraftableRecipeAtOnce()
     {
         CraftingRecipeTests.StartUp();
+        // Lets the answers to requests still out (an earlier test's) arrive before counting.
+        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
         var player = ProfileManager.Player;
         long gold = player.Currencies["gold"].Amount, gems = player.Currencies["gems"].Amount;
         var go = new GameObject("craft-all");
