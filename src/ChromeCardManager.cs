@@ -3,9 +3,11 @@ using DORTATIA.Config;
 
 /// <summary>
 /// The chrome's card prefabs, shared by every scene that shows cards, and a pool of each kind of
-/// card. A pool is made from its prefab, under this object, the first time it is asked for.
+/// card. A pool is made from its prefab, under this object, the first time it is asked for, or by
+/// its Setup...PoolForUi under the container given there. A store view keeps its own manager with
+/// the chrome's prefabs (ChromeCardManager.2.cs, with the store's 3-wide item view).
 /// </summary>
-public class ChromeCardManager : MonoBehaviour
+public partial class ChromeCardManager : MonoBehaviour
 {
 	/// <summary>
 	/// The modal shown when a store item costs more than the player holds.
@@ -19,6 +21,9 @@ public class ChromeCardManager : MonoBehaviour
 	public CrateCard crateCardPrefab;
 	public CurrencyCard currencyCardPrefab;
 	public GiftCard giftCardPrefab;
+	public GachaCard gachaMediumCardPrefab;
+	public GachaCard gachaLargeCardPrefab;
+	public StorePack storeItemPackPrefab;
 
 	/// <summary>
 	/// The frames of small card thumbnails, by rarity: rarity 1 is at index 0.
@@ -32,6 +37,10 @@ public class ChromeCardManager : MonoBehaviour
 	private ObjectPool _crateCardObjectPool;
 	private ObjectPool _currencyCardObjectPool;
 	private ObjectPool _giftCardObjectPool;
+	private ObjectPool _gachaMediumCardObjectPool;
+	private ObjectPool _gachaLargeCardObjectPool;
+	private ObjectPool _storeItemPackObjectPool;
+	private ObjectPool _storeInventory3WideLargeObjectPool;
 
 	public ObjectPool heroCardObjectPool
 	{
@@ -77,7 +86,8 @@ public class ChromeCardManager : MonoBehaviour
 		{
 			return System.Array.FindAll(new ObjectPool[] {
 				_heroCardObjectPool, _relicCardObjectPool, _scrollCardObjectPool, _catalystCardObjectPool,
-				_crateCardObjectPool, _currencyCardObjectPool, _giftCardObjectPool
+				_crateCardObjectPool, _currencyCardObjectPool, _giftCardObjectPool, _gachaMediumCardObjectPool,
+				_gachaLargeCardObjectPool, _storeItemPackObjectPool, _storeInventory3WideLargeObjectPool
 			}, pool => pool != null);
 		}
 	}
@@ -147,6 +157,110 @@ public class ChromeCardManager : MonoBehaviour
 		card.nameText.gameObject.SetActive(!smallThumb);
 		card.amountText.gameObject.SetActive(!smallThumb);
 		return card;
+	}
+
+	/// <summary>
+	/// The card of a gacha offer in its large store view.
+	/// </summary>
+	public GachaCard CardLargeForGacha(GachaOffer offer)
+	{
+		if (_gachaLargeCardObjectPool == null)
+		{
+			_gachaLargeCardObjectPool = PoolFor(gachaLargeCardPrefab);
+		}
+		GachaCard card = _gachaLargeCardObjectPool.SpawnObject().GetComponent<GachaCard>();
+		card.Setup(offer, card);
+		return card;
+	}
+
+	/// <summary>
+	/// The card of a gacha offer in its medium store view.
+	/// </summary>
+	public GachaCard CardMediumForGacha(GachaOffer offer)
+	{
+		if (_gachaMediumCardObjectPool == null)
+		{
+			_gachaMediumCardObjectPool = PoolFor(gachaMediumCardPrefab);
+		}
+		GachaCard card = _gachaMediumCardObjectPool.SpawnObject().GetComponent<GachaCard>();
+		card.Setup(offer, card);
+		return card;
+	}
+
+	/// <summary>
+	/// The pack of a store inventory item (an inbox campaign's).
+	/// </summary>
+	public StorePack PackForStoreInventoryItem(StoreInventoryItem item)
+	{
+		if (_storeItemPackObjectPool == null)
+		{
+			_storeItemPackObjectPool = PoolFor(storeItemPackPrefab);
+		}
+		StorePack pack = _storeItemPackObjectPool.SpawnObject().GetComponent<StorePack>();
+		pack.Setup(item, pack);
+		return pack;
+	}
+
+	// Each Setup...PoolForUi makes its pool under poolContainerOverride (else this object) unless
+	// it is already made, then readies it for UI: at least animatorCount copies, parked off rootRT.
+
+	public void SetupHeroPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _heroCardObjectPool, heroCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupRelicPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _relicCardObjectPool, relicCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupScrollPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _scrollCardObjectPool, scrollCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupCatalystPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _catalystCardObjectPool, catalystCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupCratePoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _crateCardObjectPool, crateCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupCurrencyPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _currencyCardObjectPool, currencyCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupGiftPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _giftCardObjectPool, giftCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupGachaMediumPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _gachaMediumCardObjectPool, gachaMediumCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupGachaLargePoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _gachaLargeCardObjectPool, gachaLargeCardPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	public void SetupStoreItemPackPoolForUi(int animatorCount, RectTransform rootRT, GameObject poolContainerOverride = null)
+	{
+		SetupPoolForUi(ref _storeItemPackObjectPool, storeItemPackPrefab, animatorCount, rootRT, poolContainerOverride);
+	}
+
+	private void SetupPoolForUi(ref ObjectPool pool, Component prefab, int animatorCount, RectTransform rootRT, GameObject poolContainerOverride)
+	{
+		if (pool == null)
+		{
+			pool = new ObjectPool(prefab.gameObject, 0, poolContainerOverride != null ? poolContainerOverride : gameObject);
+		}
+		pool.OptimizeForUi(false, false, animatorCount, rootRT);
 	}
 
 	private ObjectPool PoolFor(Component prefab)
