@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using DORTATIA.Profile;
 using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 
@@ -87,9 +88,39 @@ namespace DORTATIA
 			Enqueue(LoadSceneRecordStackCR(new List<SceneRecord>(records)));
 		}
 
+		/// <summary>
+		/// After the player's guild changed: the records showing that guild's details get the
+		/// player's guild as it is now, so they show it when popped back to.
+		/// </summary>
+		public void UpdateNavigationStackWithPlayerGuild()
+		{
+			GuildInfo guildInfo = ProfileManager.Player.GuildInfo;
+			foreach (SceneRecord record in navigationStack)
+			{
+				GuildDetailsSceneModel details = record.model as GuildDetailsSceneModel;
+				if (details != null && details.guildInfo != null && guildInfo != null && details.guildInfo.GuildId == guildInfo.GuildId)
+				{
+					details.guildInfo = guildInfo;
+				}
+			}
+		}
+
 		public SceneRecord PeekScene()
 		{
 			return navigationStack.Count > 0 ? navigationStack[navigationStack.Count - 1] : null;
+		}
+
+		/// <summary>
+		/// A scene whose model changed its layout asks for it again: while the model's scene is the
+		/// one on screen, the navigation bar is set to the model's layout.
+		/// </summary>
+		public void UpdateSceneLayout(SceneModel model)
+		{
+			SceneRecord top = PeekScene();
+			if (top != null && top.model == model)
+			{
+				Singleton<ChromeManager>.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
+			}
 		}
 
 		/// <summary>

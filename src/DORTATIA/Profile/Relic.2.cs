@@ -15,9 +15,9 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
-    /// A relic the player does not own (a reward, an offer), shown as a card or in details: no
-    /// RelicId, linked to the loaded config. Takes xp in the shape of Hero.TempHero; the profile
-    /// relic keeps none.
+    /// A relic the player does not own (a reward, an offer, an opponent's), shown as a card or in
+    /// details: no RelicId, at the given level, linked to the loaded config. The second number is
+    /// the relic's experience, which the profile relic does not keep (the callers pass 0).
     /// </summary>
     public static Relic TempRelic(string configRelicId, int xp, int level) {
       var relic = new Relic();
