@@ -17,6 +17,7 @@ namespace DORTATIA.Config
     /// Only the two optional fields have explicit backing fields, because their setters must also
     /// raise a flag in __isset.
     /// </summary>
+    private int _socialAsleepMinutes;
     private string _defaultGachaBoxRevealFXAssetId;
     private string _defaultGachaBoxSkyAssetId;
 
@@ -337,6 +338,21 @@ namespace DORTATIA.Config
     [DataMember(Index = 130)]
     public int SocialRestingMinutes { get; set; }
 
+    /// <summary>
+    /// Optional field 131: minutes without activity after which a player shows as asleep, between
+    /// resting (130) and inactive (132).
+    /// </summary>
+    [DataMember(Index = 131)]
+    public int SocialAsleepMinutes {
+      get {
+        return _socialAsleepMinutes;
+      }
+      set {
+        __isset.socialAsleepMinutes = true;
+        this._socialAsleepMinutes = value;
+      }
+    }
+
     [DataMember(Index = 132)]
     public int SocialInactiveMinutes { get; set; }
 
@@ -533,11 +549,12 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// Presence flags exist only for the two optional fields, 300 and 301. Required fields have no
+    /// Presence flags exist only for the optional fields, 131, 300 and 301. Required fields have no
     /// stored flag; Read tracks them in locals for the length of one call.
     /// </summary>
     [Serializable]
     public struct Isset {
+      public bool socialAsleepMinutes;
       public bool defaultGachaBoxRevealFXAssetId;
       public bool defaultGachaBoxSkyAssetId;
     }
@@ -551,7 +568,7 @@ namespace DORTATIA.Config
 
     /// <summary>
     /// Fills this object from a Thrift struct, taking fields in any order. Every field from 10
-    /// through 290 is required, and 300 and 301 are optional. If any required field is absent or
+    /// through 290 but 131 is required, and 131, 300 and 301 are optional. If any required field is absent or
     /// arrived with the wrong type, it throws TProtocolException with INVALID_DATA after the struct
     /// has been fully consumed.
     /// </summary>
@@ -1016,6 +1033,13 @@ namespace DORTATIA.Config
             if(field.Type == TType.I32) {
               SocialRestingMinutes = iprot.ReadI32();
               isset_socialRestingMinutes = true;
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 131:
+            if(field.Type == TType.I32) {
+              SocialAsleepMinutes = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -1805,6 +1829,14 @@ namespace DORTATIA.Config
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(SocialRestingMinutes);
       oprot.WriteFieldEnd();
+      if (__isset.socialAsleepMinutes) {
+        field.Name = "socialAsleepMinutes";
+        field.Type = TType.I32;
+        field.ID = 131;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(SocialAsleepMinutes);
+        oprot.WriteFieldEnd();
+      }
       field.Name = "socialInactiveMinutes";
       field.Type = TType.I32;
       field.ID = 132;
@@ -2047,7 +2079,7 @@ namespace DORTATIA.Config
         oprot.WriteString(DefaultGachaBoxRevealFXAssetId);
         oprot.WriteFieldEnd();
       }
-      // Same condition as field 300. Both optional fields come after 290, which keeps the output
+      // Same condition as field 300. Both come after 290, which keeps the output
       // in ascending ID order.
       if (DefaultGachaBoxSkyAssetId != null && __isset.defaultGachaBoxSkyAssetId) {
         field.Name = "defaultGachaBoxSkyAssetId";
@@ -2156,6 +2188,10 @@ namespace DORTATIA.Config
       __sb.Append(QuestMapPathDots);
       __sb.Append(", SocialRestingMinutes: ");
       __sb.Append(SocialRestingMinutes);
+      if (__isset.socialAsleepMinutes) {
+        __sb.Append(", SocialAsleepMinutes: ");
+        __sb.Append(SocialAsleepMinutes);
+      }
       __sb.Append(", SocialInactiveMinutes: ");
       __sb.Append(SocialInactiveMinutes);
       __sb.Append(", SocialMaxInactiveMinutes: ");
