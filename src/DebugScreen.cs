@@ -12,6 +12,7 @@ using DORTATIA.Protocol.IAP;
 using TMPro;
 using UnityEngine.UI;
 using Thrift.Protocol;
+using RaidBoss = DORTATIA.Profile.RaidBoss;
 
 public class DebugScreen : SceneController<DebugSceneModel>
 {

@@ -109,10 +109,16 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 	}
 
 	/// <summary>
-	/// The model used when this scene is started on its own. Scenes that can run alone override it.
+	/// The model used when this scene is started on its own: a model that needs nothing set on it
+	/// (a public parameterless constructor, as the debug screen's) serves as is; other scenes that
+	/// can run alone override this.
 	/// </summary>
 	public virtual SceneModel DebugSceneModel()
 	{
+		if (typeof(T).GetConstructor(System.Type.EmptyTypes) != null)
+		{
+			return System.Activator.CreateInstance<T>();
+		}
 		throw new System.NotSupportedException(GetType().Name + " has no DebugSceneModel and cannot be started on its own");
 	}
 

@@ -37,6 +37,7 @@ public class FrameworkScreensTests
         EngineHost.Scenes["AppInfoModal"] = typeof(AppInfoModalController);
         EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
+        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
         if (server == null)
         {
             server = TestServer.Shared;
@@ -151,5 +152,33 @@ public class FrameworkScreensTests
         NWAudioManager.instance.musicVolume = 1f;
         Assert.Equal(0.8f, NWAudioManager.instance.effectsVolume);
         Assert.Equal(1f, NWAudioManager.instance.musicVolume);
+    }
+
+    private static DarkenButton ButtonWithText(MonoBehaviour root, string text)
+    {
+        return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
+    }
+
+    // J76: a request button sends its debug url and releases the spinner; a push button opens its scene.
+    [Fact]
+    public void DebugScreenSendsItsRequestAndPushesItsScenes()
+    {
+        Boot();
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        scenes.PushScene(new DebugSceneModel(), false);
+        Assert.True(EngineHost.RunUntil(() => scenes.sceneController is DebugScreen && scenes.interactionEnabled, 300));
+        var debug = (DebugScreen)scenes.sceneController;
+        var spinner = ChromeManager.instance.chrome.waitSpinner;
+        // The player owns every configured hero, so the answer's hero update replaces the
+        // collection without adding to it.
+        var heroes = ProfileManager.Player.Heroes;
+
+        ButtonWithText(debug, "Give Heroes").SimulateClick(false);
+        Assert.Equal(1, spinner.requestCount);
+        Assert.True(EngineHost.RunUntil(() => spinner.requestCount == 0, 600));
+        Assert.NotSame(heroes, ProfileManager.Player.Heroes);
+
+        ButtonWithText(debug, "Time Travel").SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => scenes.PeekScene().model is DebugTimeTravelModel, 300));
     }
 }
