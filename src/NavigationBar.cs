@@ -14,8 +14,9 @@ public class NavigationBar : MonoBehaviour
 	public TextMeshProUGUI subtitleText;
 	public GameObject titleAndSubtitleGroup;
 	public GameObject titleOnlyGroup;
-	public GameObject currenciesLayout;
+	public NavigationBarCurrencies currenciesLayout;
 	public RectTransform middleContainer;
+	public SegmentedBar segmentedBar;
 
 	public NavigationBarLayout layout { get; private set; }
 	public string context { get; private set; }
@@ -36,9 +37,13 @@ public class NavigationBar : MonoBehaviour
 		{
 			titleAndSubtitleGroup.SetActive(layout != NavigationBarLayout.TitleOnly);
 		}
+		if (segmentedBar != null)
+		{
+			segmentedBar.gameObject.SetActive(layout == NavigationBarLayout.SegmentedBar);
+		}
 		if (currenciesLayout != null)
 		{
-			currenciesLayout.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
+			currenciesLayout.gameObject.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
 		}
 	}
 
