@@ -37,6 +37,7 @@ public static class Program
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

@@ -38,6 +38,7 @@ public class FrameworkScreensTests
         EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         if (server == null)
         {
             server = TestServer.Shared;
@@ -180,5 +181,30 @@ public class FrameworkScreensTests
 
         ButtonWithText(debug, "Time Travel").SimulateClick(false);
         Assert.True(EngineHost.RunUntil(() => scenes.PeekScene().model is DebugTimeTravelModel, 300));
+    }
+
+    // J55: the count text (singular for one, the format for none); a change to sort alone closes
+    // without the callback, Set always calls it.
+    [Fact]
+    public void CardFilterCountsAndClosesWithoutCallbackOnSortOnly()
+    {
+        Boot();
+        int calls = 0;
+        var one = new List<DORTATIA.Profile.Hero> { ProfileManager.Player.HeroesList[0] };
+        var filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(one), filterCallback = spec => calls++ });
+        Assert.Equal("1 hero found", filter.resultsText.text);
+        // The table has room for every row (the placeholder row is a screen high).
+        filter.tableRect.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 10 * Screen.height);
+        filter.sortItem.button.SimulateClick(false);
+        filter.tableRect.content.GetComponentsInChildren<CardFilterWidgetView>(false).Single(row => row.text.text == "Level").button.SimulateClick(false);
+        Assert.Equal("Level", filter.sortItem.text.text);
+        filter.closeButton.SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        Assert.Equal(0, calls);
+
+        filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(new List<DORTATIA.Profile.Hero>()), filterCallback = spec => calls++ });
+        Assert.Equal("0 heroes found", filter.resultsText.text);
+        filter.setFiltersButton.SimulateClick(false);
+        Assert.Equal(1, calls);
     }
 }
