@@ -166,7 +166,7 @@ namespace UnityEngine
     // references (public and [SerializeField] fields of a Component type or GameObject; on a stand-in
     // component, its public settable properties of such types) get fresh child objects of the
     // declared type, recursively; a type already on the path is not made again; lists and arrays
-    // stay empty.
+    // are empty (never null).
     static class SceneBuilder
     {
         const int MaxObjects = 20000;
@@ -231,6 +231,13 @@ namespace UnityEngine
                 }
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
+                    // Serialized arrays and lists are never null in loaded content: empty ones.
+                    if (!f.IsInitOnly && CloneHelper.IsSerialized(f) && f.GetValue(c) == null && (f.FieldType.IsArray ||
+                        (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))))
+                    {
+                        f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+                        continue;
+                    }
                     if (f.IsInitOnly || !CloneHelper.IsSerialized(f) || !IsReferenceType(f.FieldType)) continue;
                     if (f.GetValue(c) is Object existing && existing != null) continue;
                     var made = Make(c, f.Name, f.FieldType, path, ref budget);

@@ -24,7 +24,17 @@ namespace UnityEngine
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
         public Transform root { get { var t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
+        public Transform GetChild(int index)
+        {
+            // A placeholder stands for content that holds the child asked for (a page or row
+            // template): it makes placeholder children up to it.
+            while (index >= children.Count && gameObject.placeholder)
+            {
+                var child = new GameObject(name + " child " + children.Count) { placeholder = true };
+                child.transform.SetParent(this, false);
+            }
+            return children[index];
+        }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         public bool hasChanged { get; set; }
 
