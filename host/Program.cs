@@ -38,6 +38,7 @@ public static class Program
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

@@ -38,6 +38,10 @@ public class ChromeController : MonoBehaviour
 	public TabBar tabBar;
 	public WaitSpinner waitSpinner;
 	public ChromeCardManager cards;
+	/// <summary>
+	/// The medium hero card, which screens ask for the assets a hero's card needs.
+	/// </summary>
+	public HeroCard heroCardMedium;
 	public AudioSource bgSourcePrefab;
 	public AudioSource fxSourcePrefab;
 	public TextMeshProUGUI toastTitleText;

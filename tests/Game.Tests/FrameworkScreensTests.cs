@@ -39,6 +39,7 @@ public class FrameworkScreensTests
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         if (server == null)
         {
             server = TestServer.Shared;
@@ -206,5 +207,27 @@ public class FrameworkScreensTests
         Assert.Equal("0 heroes found", filter.resultsText.text);
         filter.setFiltersButton.SimulateClick(false);
         Assert.Equal(1, calls);
+    }
+
+    // J54: select hands the callback the page in view at the press, then the modal pops.
+    [Fact]
+    public void TeamSelectorReturnsTheVisiblePage()
+    {
+        Boot();
+        var teams = ProfileManager.Player.Teams;
+        teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
+        try
+        {
+            int selected = -1;
+            var selector = ShowModal<TeamSelectorModalController>(new TeamSelectorModalModel { selectCallback = page => selected = page });
+            selector.teamScrollRect.GoToPage(1, false);
+            selector.selectButton.GetComponent<DarkenButton>().SimulateClick(false);
+            Assert.Equal(1, selected);
+            Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        }
+        finally
+        {
+            teams.RemoveAt(1);
+        }
     }
 }
