@@ -18,6 +18,7 @@ namespace DORTATIA.Config
     private int _currencyCost;
     private List<string> _catalystIds;
     private List<int> _catalystAmounts;
+    private string _sourceHeroId;
 
     public Isset __isset;
     [Serializable]
@@ -26,6 +27,7 @@ namespace DORTATIA.Config
       public bool currencyCost;
       public bool catalystIds;
       public bool catalystAmounts;
+      public bool sourceHeroId;
     }
 
     public HeroEvolutionRecipe() {
@@ -78,6 +80,20 @@ namespace DORTATIA.Config
       set {
         __isset.catalystAmounts = true;
         this._catalystAmounts = value;
+      }
+    }
+
+    /// <summary>
+    /// The config hero that evolves (the recipe's key in Data.HeroEvolutionRecipes).
+    /// </summary>
+    [DataMember(Index = 7)]
+    public string SourceHeroId {
+      get {
+        return _sourceHeroId;
+      }
+      set {
+        __isset.sourceHeroId = true;
+        this._sourceHeroId = value;
       }
     }
 
@@ -158,6 +174,13 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 7:
+            if (field.Type == TType.String) {
+              SourceHeroId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -233,6 +256,14 @@ namespace DORTATIA.Config
         }
         oprot.WriteFieldEnd();
       }
+      if (SourceHeroId != null && __isset.sourceHeroId) {
+        field.Name = "sourceHeroId";
+        field.Type = TType.String;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(SourceHeroId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -258,6 +289,10 @@ namespace DORTATIA.Config
       if (CatalystAmounts != null && __isset.catalystAmounts) {
         __sb.Append(", CatalystAmounts: ");
         __sb.Append(CatalystAmounts);
+      }
+      if (SourceHeroId != null && __isset.sourceHeroId) {
+        __sb.Append(", SourceHeroId: ");
+        __sb.Append(SourceHeroId);
       }
       __sb.Append(")");
       return __sb.ToString();

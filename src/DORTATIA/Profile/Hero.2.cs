@@ -30,7 +30,7 @@ namespace DORTATIA.Profile
     /// A hero the player does not own (a reward, an offer, an evolution target), shown as a card
     /// or in details: no HeroId, linked to the loaded config.
     /// </summary>
-    public static Hero TempHero(string configHeroId, int level, int awakeningLevel, int xp) {
+    public static Hero TempHero(string configHeroId, int level = 0, int awakeningLevel = 0, int xp = 0) {
       var hero = new Hero();
       hero.HeroId = string.Empty;
       hero.ConfigHeroId = configHeroId;
