@@ -1,0 +1,122 @@
+// Stands in for the game server: the debug screen's cheats on the player's state (debug/*).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+namespace GameServer
+{
+    public static class DebugUrls
+    {
+        /// <summary>Forgets when gifts were last taken from friends and raid bosses last shared with them.</summary>
+        [Url("debug/resetsocialcooldowntimers", "DORTATIA.Protocol.Debug.ResetSocialCooldownTimersRequest")]
+        public static object ResetSocialCooldownTimers(Call call)
+        {
+            Empty(call.State.Player, "FriendLastTakenTimes");
+            Empty(call.State.Player, "FriendLastRBShareTimes");
+            call.ProfileUpdate = call.State.Update("FriendLastTakenTimes", "FriendLastRBShareTimes");
+            return Types.New("DORTATIA.Protocol.Debug.ResetSocialCooldownTimersResponse");
+        }
+
+        /// <summary>
+        /// Sells every hero in no team: each brings its config hero's sell price at its level in
+        /// the hero's sell currency.
+        /// </summary>
+        [Url("debug/sellallunequippedheroes", "DORTATIA.Protocol.Debug.SellAllUnequippedHeroesRequest")]
+        public static object SellAllUnequippedHeroes(Call call)
+        {
+            var player = call.State.Player;
+            var equipped = new HashSet<string>();
+            foreach (var team in (IList)Obj.Get(player, "Teams"))
+                foreach (string heroId in (IList)Obj.Get(team, "HeroIds")) equipped.Add(heroId);
+
+            var heroes = (IDictionary)Obj.Get(player, "Heroes");
+            var currencies = (IDictionary)Obj.Get(player, "Currencies");
+            var configHeroes = (IDictionary)Obj.Get(call.Server.Config, "Heroes");
+            foreach (string heroId in new List<string>((IEnumerable<string>)heroes.Keys))
+            {
+                if (equipped.Contains(heroId)) continue;
+                var hero = heroes[heroId];
+                var config = configHeroes[Obj.Get<string>(hero, "ConfigHeroId")];
+                int price = (int)config.GetType().GetMethod("SellAtLevel").Invoke(config, new object[] { Obj.Get<int>(hero, "Level") });
+                var currency = currencies[Obj.Get<string>(config, "SellCurrencyId")];
+                if (currency != null) Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + price);
+                heroes.Remove(heroId);
+            }
+            call.ProfileUpdate = call.State.Update("Heroes", "Currencies");
+            return Types.New("DORTATIA.Protocol.Debug.SellAllUnequippedHeroesResponse");
+        }
+
+        /// <summary>One more of every configured gift.</summary>
+        [Url("debug/givegifts", "DORTATIA.Protocol.Debug.GiveGiftsRequest")]
+        public static object GiveGifts(Call call)
+        {
+            var gifts = (IDictionary)Obj.Get(call.State.Player, "Gifts");
+            foreach (string giftId in ((IDictionary)Obj.Get(call.Server.Config, "Gifts")).Keys)
+                gifts[giftId] = (gifts.Contains(giftId) ? (int)gifts[giftId] : 0) + 1;
+            call.ProfileUpdate = call.State.Update("Gifts");
+            return Types.New("DORTATIA.Protocol.Debug.GiveGiftsResponse");
+        }
+
+        /// <summary>Forgets the card and gacha offers bought, so limited offers can be bought again.</summary>
+        [Url("debug/resetpurchasehistory", "DORTATIA.Protocol.Debug.ResetPurchaseHistoryRequest")]
+        public static object ResetPurchaseHistory(Call call)
+        {
+            Empty(call.State.Player, "CardOffersPurchased");
+            Empty(call.State.Player, "GachaOffersPurchased");
+            call.ProfileUpdate = call.State.Update("CardOffersPurchased", "GachaOffersPurchased");
+            return Types.New("DORTATIA.Protocol.Debug.ResetPurchaseHistoryResponse");
+        }
+
+        /// <summary>Sets the player's stamina (the config's stamina currency) to 0.</summary>
+        [Url("debug/depletestamina", "DORTATIA.Protocol.Debug.DepleteStaminaRequest")]
+        public static object DepleteStamina(Call call)
+        {
+            string staminaId = Obj.Get<string>(Obj.Get(call.Server.Config, "Settings"), "StaminaCurrencyId");
+            var stamina = ((IDictionary)Obj.Get(call.State.Player, "Currencies"))[staminaId];
+            if (stamina == null) throw new ServerError("Unknown", "No currency " + staminaId);
+            Obj.Set(stamina, "Amount", 0L);
+            call.ProfileUpdate = call.State.Update("Currencies");
+            return Types.New("DORTATIA.Protocol.Debug.DepleteStaminaResponse");
+        }
+
+        /// <summary>Popup messages the player hid show again. Answered as the screen reads it, with the tutorial states' response.</summary>
+        [Url("debug/clearpopupmessagesblacklist", "DORTATIA.Protocol.Debug.ClearPopupMessagesBlacklistRequest")]
+        public static object ClearPopupMessagesBlacklist(Call call)
+        {
+            Obj.Set(call.State.Player, "PopupMessagesBlacklist", new List<string>());
+            call.ProfileUpdate = call.State.Update("PopupMessagesBlacklist");
+            return Types.New("DORTATIA.Protocol.Debug.ClearAllTutorialStatesResponse");
+        }
+
+        /// <summary>Raises the player's rank (Stats.Level) by one.</summary>
+        [Url("debug/levelup", "DORTATIA.Protocol.Debug.LevelUpRequest")]
+        public static object LevelUp(Call call)
+        {
+            var stats = Obj.Get(call.State.Player, "Stats");
+            Obj.Set(stats, "Level", Obj.Get<int>(stats, "Level") + 1);
+            call.ProfileUpdate = call.State.Update("Stats");
+            return Types.New("DORTATIA.Protocol.Debug.LevelUpResponse");
+        }
+
+        /// <summary>
+        /// The player's game state starts over from the starting profile, under the same gamer id;
+        /// the whole profile is sent back.
+        /// </summary>
+        [Url("debug/resetplaytestgamestate", "DORTATIA.Protocol.Debug.ResetPlaytestGameStateRequest")]
+        public static object ResetPlaytestGameState(Call call)
+        {
+            var basicInfo = Obj.Get(call.State.Player, "BasicInfo");
+            call.State.Player = PlayerState.Load(Path.Combine(call.Server.DataFolder, "profile.json")).Player;
+            Obj.Set(call.State.Player, "BasicInfo", basicInfo);
+            call.ProfileUpdate = call.State.Player;
+            return Types.New("DORTATIA.Protocol.Debug.ResetPlaytestGameStateResponse");
+        }
+
+        /// <summary>Replaces a collection of the player's with an empty one of its type.</summary>
+        private static void Empty(object player, string field)
+        {
+            Obj.Set(player, field, Activator.CreateInstance(Obj.Property(player.GetType(), field).PropertyType));
+        }
+    }
+}
