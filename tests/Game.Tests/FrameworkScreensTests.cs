@@ -230,4 +230,22 @@ public class FrameworkScreensTests
             teams.RemoveAt(1);
         }
     }
+
+    // J77: a scene started on its own (as the host starts one) takes its debug model: the debug
+    // screen a fresh DebugSceneModel, the card filter one over the player's heroes.
+    [Fact]
+    public void ScenesStartedAloneTakeTheirDebugModels()
+    {
+        Boot();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        Assert.True(EngineHost.RunUntil(() => scenes.PeekScene() != null && scenes.PeekScene().model is DebugSceneModel, 300));
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene("CardFilterModal", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is CardFilterModalController, 300));
+        Frames(30);
+        var filter = (CardFilterModalController)ModalManager.instance.modalController;
+        Assert.Equal("Sort Heroes", filter.headerText.text);
+        Assert.Equal(ProfileManager.Player.HeroesList.Count + " heroes found", filter.resultsText.text);
+    }
 }
