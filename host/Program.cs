@@ -37,6 +37,9 @@ public static class Program
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
+        EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
+        EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
