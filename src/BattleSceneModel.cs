@@ -13,7 +13,7 @@ using Thrift.Protocol;
 /// made. The battle scene waits for responseReady, then builds the battle from the response's
 /// waves (missionProvider).
 /// </summary>
-public class BattleSceneModel : SceneModel
+public partial class BattleSceneModel : SceneModel
 {
     /// <summary>
     /// The start response as the battle scene reads it: the error, if the request failed, and

@@ -1,4 +1,4 @@
-// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle wave clear, defeat and continue).
+// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle start, wave clear, defeat and continue).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,6 +100,100 @@ namespace GameServer
             Lose(call, activity, info);
             call.ProfileUpdate = call.State.Update("PvpActivityInfos");
             return Types.New("DORTATIA.Protocol.Pvp.ResetStreakResponse");
+        }
+
+        /// <summary>
+        /// Starts a battle against the tower's waiting opponent, or against a revenge target when
+        /// RevengeTargetId is set, for the attack (or revenge) cost, boosted for a power attack. The
+        /// battle is known from then on (see Battles). Its waves are the full run of five, each the
+        /// opponent's heroes at their config base attack and health; winning gives the opponent's
+        /// solo currency prize.
+        /// </summary>
+        [Url("pvp/battlestart", "DORTATIA.Protocol.Pvp.BattleStartRequest")]
+        public static object BattleStart(Call call)
+        {
+            var activity = Activity(call);
+            var info = Info(call, activity);
+            string targetId = Obj.Get<string>(call.Request, "RevengeTargetId");
+            object opponent = targetId == null ? Obj.Get(info, "Opponent") : Obj.Get(RevengeTarget(call, activity, targetId), "Opponent");
+            if (opponent == null)
+                throw new ServerError("ErrorPopup", "No opponent to battle");
+            bool boosted = Obj.Get<bool>(call.Request, "IsPowerAttack");
+            StoreUrls.Spend(call, Obj.Get<string>(activity, targetId == null ? "AttackCurrencyId" : "RevengeCurrencyId"),
+                Obj.Get<int>(activity, boosted ? "BoostedCurrencyCost" : "AttackCurrencyCost"));
+
+            var world = PvpWorld.Of(call.Server);
+            string battleId = "pvpb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            world.Battles[battleId] = Obj.Get<string>(activity, "PvpActivityId");
+
+            var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");
+            Obj.Set(response, "BattleInstanceId", battleId);
+            var waves = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "MissionWaves").PropertyType);
+            for (int wave = 0; wave < TotalWaves; wave++)
+                waves.Add(Wave(call, opponent, wave));
+            Obj.Set(response, "MissionWaves", waves);
+            Obj.Set(response, "DefenderRelics", Obj.Get(opponent, "Relics"));
+            var victory = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "VictoryRewards").PropertyType);
+            var prize = Types.New("DORTATIA.Profile.Reward");
+            Obj.Set(prize, "Id", Obj.Get<string>(activity, "SoloCurrencyId"));
+            Obj.Set(prize, "Amount", (int)Obj.Get<long>(opponent, "SoloCurrencyAmount"));
+            Obj.Set(prize, "Type", Enum.Parse(Obj.Property(prize.GetType(), "Type").PropertyType, "Currency"));
+            victory.Add(prize);
+            Obj.Set(response, "VictoryRewards", victory);
+            Obj.Set(response, "StolenRewards", Activator.CreateInstance(Obj.Property(response.GetType(), "StolenRewards").PropertyType));
+            call.ProfileUpdate = call.State.Update("Currencies");
+            return response;
+        }
+
+        public const int TotalWaves = 5;
+
+        /// <summary>
+        /// One wave of the opponent's heroes, in the first enemy formation; each hero takes the
+        /// effects of the config enemy drawn with the same art (or of the first enemy).
+        /// </summary>
+        private static object Wave(Call call, object opponent, int wave)
+        {
+            var config = call.Server.Config;
+            var result = Types.New("DORTATIA.Protocol.Battle.PvPBattleWave");
+            Obj.Set(result, "WaveNumber", wave);
+            Obj.Set(result, "EnemyFormationId", ((IDictionary)Obj.Get(config, "EnemyFormations")).Keys.Cast<string>().First());
+            var enemies = (IList)Activator.CreateInstance(Obj.Property(result.GetType(), "Enemies").PropertyType);
+            var configHeroes = (IDictionary)Obj.Get(config, "Heroes");
+            var configEnemies = ((IDictionary)Obj.Get(config, "Enemies")).Values.Cast<object>().ToList();
+            int n = 0;
+            foreach (var hero in (IEnumerable)Obj.Get(opponent, "Heroes"))
+            {
+                if (hero == null) continue;
+                string configHeroId = Obj.Get<string>(hero, "ConfigHeroId");
+                var configHero = configHeroes[configHeroId];
+                var look = configEnemies.FirstOrDefault(e => Obj.Get<string>(e, "HeroAssetId") == configHeroId) ?? configEnemies[0];
+                var enemy = Types.New("Common.Overrides.PvPEnemy");
+                Obj.Set(enemy, "EnemyInstanceId", wave * TeamSize + n++);
+                Obj.Set(enemy, "HeroAssetId", configHeroId);
+                Obj.Set(enemy, "HeroTypeIds", Obj.Get(configHero, "HeroTypeIds"));
+                Obj.Set(enemy, "Turn", Obj.Get<int>(look, "Turn"));
+                Obj.Set(enemy, "InitialTurn", Obj.Get<int>(look, "InitialTurn"));
+                Obj.Set(enemy, "Attack", (long)Obj.Get<int>(configHero, "AttackBase"));
+                Obj.Set(enemy, "Defense", 0L);
+                Obj.Set(enemy, "Health", (long)Obj.Get<int>(configHero, "HealthBase"));
+                Obj.Set(enemy, "EnemyFxAssetId", Obj.Get<string>(look, "EnemyFxAssetId"));
+                Obj.Set(enemy, "DeathFxAssetId", Obj.Get<string>(look, "DeathFxAssetId"));
+                Obj.Set(enemy, "SkillIds", Activator.CreateInstance(Obj.Property(enemy.GetType(), "SkillIds").PropertyType));
+                Obj.Set(enemy, "Rewards", Activator.CreateInstance(Obj.Property(enemy.GetType(), "Rewards").PropertyType));
+                enemies.Add(enemy);
+            }
+            Obj.Set(result, "Enemies", enemies);
+            return result;
+        }
+
+        private static object RevengeTarget(Call call, object activity, string targetId)
+        {
+            var infos = (IDictionary)Obj.Get(call.State.Player, "PvpRevengeInfos");
+            string activityId = Obj.Get<string>(activity, "PvpActivityId");
+            var targets = infos != null && infos.Contains(activityId) ? (IEnumerable)Obj.Get(infos[activityId], "RevengeTargets") : null;
+            foreach (var target in targets ?? new object[0])
+                if (Obj.Get<string>(target, "RevengeTargetId") == targetId) return target;
+            throw new ServerError("ErrorPopup", "No revenge target " + targetId);
         }
 
         /// <summary>Gives up a known battle: it ends and counts as lost. An unknown battle is refused.</summary>
