@@ -34,17 +34,48 @@ public class PvpTests
 
     static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        if (server == null)
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
-            server = TestServer.Shared;
+            if (server == null)
+            {
+                server = TestServer.Shared;
+            }
+            LocalConfig.ServerUrl = server.BaseUrl;
+            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
+            Directory.CreateDirectory(EngineHost.PrefsFolder);
+            bool started = false;
+            new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+            Assert.True(Until(() => started));
         }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        bool started = false;
-        new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-        Assert.True(Until(() => started));
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Until(() => ChromeManager.instance.chrome != null));
+        }
+    }
+
+    // The arena with no opponent waiting: one left by another test is fought and given up.
+    static PvpActivityInfo NoOpponent()
+    {
+        if (ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent != null)
+        {
+            var start = Post<BattleStartResponse>("pvp/battlestart", new BattleStartRequest("pvp_arena", false));
+            Assert.Null(start.error);
+            Assert.Null(Post<BattleDefeatResponse>("pvp/battledefeat", new BattleDefeatRequest(start.payload.BattleInstanceId)).error);
+        }
+        return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+    }
+
+    // The tower pushed as the app pushes it, once it has set up its floors.
+    static PvpTowerSceneController ShowTower()
+    {
+        Singleton<DORTATIA.SceneManager>.instance.PushScene(new PvpTowerSceneModel("pvp_arena"));
+        PvpTowerSceneController tower = null;
+        Assert.True(Until(() => (tower = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpTowerSceneController) != null
+            && tower.opponentButtonOverlay.bannerButtonText.text != ""));
+        return tower;
     }
 
     static ThriftServer.ResponseWithErrors<T> Post<T>(string url, TBase payload) where T : TBase, new()
@@ -61,6 +92,7 @@ public class PvpTests
     public void OpponentTeamAndSkipReachTheProfile()
     {
         StartUp();
+        NoOpponent();
         var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
         Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
         var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
@@ -80,6 +112,28 @@ public class PvpTests
         Assert.NotEqual(first, ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent.SocialBasicInfo.GamerId);
 
         Assert.NotNull(Post<ResetStreakResponse>("pvp/resetstreak", new ResetStreakRequest("pvp_arena")).error);
+    }
+
+    // J31: a tap on the tower asks pvp/nextopponent and shows the opponent on its floor; the
+    // suggested defenders go to the server as five hero slots padded with "empty".
+    [Fact]
+    public void TowerRevealsTheOpponentAndSendsPaddedDefenders()
+    {
+        StartUp();
+        NoOpponent();
+        var tower = ShowTower();
+        tower.opponentButtonOverlay.overlay.GetComponent<DarkenButton>().SimulateClick(false);
+        Assert.True(Until(() => ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent != null));
+        string name = ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent.SocialBasicInfo.Display;
+        Assert.True(Until(() => tower.opponentButtonOverlay.topText.text == name));
+        Assert.Contains(tower.GetComponentsInChildren<PvpOpponentView>(true), view => view.displayText.text == name);
+
+        var suggested = new DefenderTeamInfo(new List<string> { "h2", "h3" }, new List<string>());
+        suggested.Setup(ConfigManager.Data);
+        typeof(PvpTowerSceneController).GetMethod("OnEditTeamContinuePressed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(tower, new object[] { suggested });
+        Assert.True(Until(() => ProfileManager.Player.PvpDefenderTeamInfo.HeroIds.IndexOf("h2") == 0));
+        Assert.Equal(new List<string> { "h2", "h3", "empty", "empty", "empty" }, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
     }
 
     // J35: targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
