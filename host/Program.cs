@@ -37,6 +37,10 @@ public static class Program
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
+        EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
+        EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
+        EngineHost.Scenes["PvpRevengeTargets"] = typeof(PvpRevengeTargetsSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

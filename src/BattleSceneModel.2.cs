@@ -12,7 +12,7 @@ public partial class BattleSceneModel
 {
     /// <summary>
     /// Sends the start request; once the response is in, it is given what the battle, continue
-    /// and victory screens read beside the wire fields (activity, tower, info, both sides). A power
+    /// and victory screens read beside the wire fields (activity, tower, info, both sides, the continue type). A power
     /// attack scales the team by the activity's BoostedPowerMultiplier.
     /// </summary>
     public static BattleSceneModel CreatePvpModel(PvpActivity activity, PvpTower tower, PvpOpponent opponent, PvpRevengeTarget target, PvpOpponentType opponentType, bool isPowerAttack, int teamIndex, List<Scroll> scrolls, PvpActivityInfo activityInfo)
@@ -38,6 +38,7 @@ public partial class BattleSceneModel
                 response.tower = tower;
                 response.activityInfo = activityInfo;
                 response.opponent = opponent;
+                response.battleContinueType = opponentType == PvpOpponentType.Revenge ? DORTATIA.Protocol.Battle.BattleContinueType.PvpRevenge : DORTATIA.Protocol.Battle.BattleContinueType.PvpTower;
                 response.player = ProfileManager.Player.GetSocialBasicInfo();
                 response.player.ProfileHero = ProfileManager.Player.GetLeaderHero();
             }

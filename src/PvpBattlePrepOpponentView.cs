@@ -5,6 +5,8 @@ using DORTATIA.Config;
 using DORTATIA.Profile;
 using UnityEngine.UI;
 using TMPro;
+using Currency = DORTATIA.Config.Currency;
+using Leaderboard = DORTATIA.Profile.Leaderboard;
 
 /// <summary>
 /// The pvp battle prep opponent view.

@@ -4,6 +4,8 @@ using System.Linq;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 
 /// <summary>

@@ -5,17 +5,13 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Com.Mivitor.Dragon.Timeline.Play;
 using DORTATIA;
 using DORTATIA.Config;
-using WM.Magnet.Protocol.Etc;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
 using DORTATIA.Protocol.Battle;
 using DORTATIA.Protocol.Pvp;
 
-using Nx;
-using Share;
 
 public class PvpBattleVictoryController : SceneController<PvpBattleVictoryModel>, ITableDataSource {
 

@@ -147,7 +147,7 @@ public class PvpRevengeLogSceneController : SceneController<PvpRevengeLogSceneMo
 		NavigationBar navigationBar = ChromeManager.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
 		navigationBar.SetupNavigationItems (OnBackButtonPressed, REVENGE_TEXT, string.Empty);
 
-		PvpActivity activity = model.activity;
+		DORTATIA.Config.PvpActivity activity = model.activity;
 		navigationBar.currenciesLayout.LoadCurrencies(activity.DisplayBattleRevengeCurrencyIds, assetLoader);
 		
 		segmentedBar.buttonCount = 2;

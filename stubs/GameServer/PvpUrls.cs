@@ -1,4 +1,4 @@
-// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle start, wave clear, defeat and continue).
+// Stands in for the game server: the pvp tower urls (opponents, defender team, streak, battle start, wave clear, defeat and continue; the social data poll).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -243,6 +243,17 @@ namespace GameServer
             world.ContinuesUsed[battleId] = used + 1;
             call.ProfileUpdate = call.State.Update("Currencies");
             return Types.New("DORTATIA.Protocol.Pvp.BattleContinueResponse");
+        }
+
+        /// <summary>
+        /// The social data that others change (the pvp infos, revenge targets and logs), sent again
+        /// as they stand; the poll tags are not needed for that.
+        /// </summary>
+        [Url("socialdata/poll", "DORTATIA.Protocol.PollSocialDataRequest")]
+        public static object PollSocialData(Call call)
+        {
+            call.ProfileUpdate = call.State.Update("PvpActivityInfos", "PvpRevengeInfos");
+            return Types.New("DORTATIA.Protocol.PollSocialDataResponse");
         }
 
         private static string Battle(Call call, PvpWorld world)

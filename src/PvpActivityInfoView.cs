@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+
+/// <summary>
+/// Where the player stands in a pvp activity: the tower and floor of the info.
+/// </summary>
+public class PvpActivityInfoView : MonoBehaviour
+{
+    public TextMeshProUGUI towerText;
+    public TextMeshProUGUI floorText;
+
+    public PvpActivityInfo info { get; private set; }
+
+    public void Setup(PvpActivityInfo info, AssetLoader loader, List<string> withTemplates)
+    {
+        this.info = info;
+        towerText.text = info.Tower.Display;
+        floorText.text = info.Floor.Display;
+    }
+}
