@@ -8,6 +8,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
+using DORTATIA.Protocol.Battle;
 using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,8 @@ public class PvpTests
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
+        EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
             if (server == null)
@@ -68,13 +71,30 @@ public class PvpTests
         return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
     }
 
+    // A tower battle started as battle prep starts it (no battle scene), once the server has answered.
+    static BattleSceneModel TowerBattle()
+    {
+        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        if (info.Opponent == null)
+        {
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        }
+        var battle = BattleSceneModel.CreatePvpModel(ConfigManager.Data.PvpActivities["pvp_arena"], info.Tower, info.Opponent, null,
+            PvpOpponentType.Tower, false, 0, new List<Scroll>(), info);
+        Assert.True(Until(() => battle.responseReady));
+        Assert.Null(battle.startResponse.error);
+        return battle;
+    }
+
     // The tower pushed as the app pushes it, once it has set up its floors.
     static PvpTowerSceneController ShowTower()
     {
-        Singleton<DORTATIA.SceneManager>.instance.PushScene(new PvpTowerSceneModel("pvp_arena"));
+        var model = new PvpTowerSceneModel("pvp_arena");
+        Singleton<DORTATIA.SceneManager>.instance.PushScene(model);
         PvpTowerSceneController tower = null;
         Assert.True(Until(() => (tower = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpTowerSceneController) != null
-            && tower.opponentButtonOverlay.bannerButtonText.text != ""));
+            && tower.model == model && tower.opponentButtonOverlay.bannerButtonText.text != ""));
         return tower;
     }
 
@@ -134,6 +154,57 @@ public class PvpTests
             .Invoke(tower, new object[] { suggested });
         Assert.True(Until(() => ProfileManager.Player.PvpDefenderTeamInfo.HeroIds.IndexOf("h2") == 0));
         Assert.Equal(new List<string> { "h2", "h3", "empty", "empty", "empty" }, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
+    }
+
+    // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
+    // over) still closes the modal, after a poll of the social data.
+    [Fact]
+    public void GivingUpEndsTheBattleAndAFailedDefeatClosesAfterAPoll()
+    {
+        StartUp();
+        var battle = TowerBattle();
+        PvpContinueModalController GiveUp()
+        {
+            ModalManager.instance.PushModal(PvpContinueModalModel.CreateModel(battle.missionProvider, 0, false));
+            PvpContinueModalController modal = null;
+            Assert.True(Until(() => (modal = ModalManager.instance.modalController as PvpContinueModalController) != null));
+            modal.giveUpButton.SimulateClick(false);
+            Assert.True(Until(() => ModalManager.instance.modalStackCount == 0 && ModalManager.instance.modalController == null));
+            return modal;
+        }
+
+        Assert.Null(GiveUp().model.requestError);
+        Assert.Null(ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent);
+
+        var polledBefore = ProfileManager.Player.pvpRevengeTargetsLastUpdated;
+        Assert.NotNull(GiveUp().model.requestError);
+        Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
+    }
+
+    // J34: leaving the victory screen flags the tower records on the stack for their win
+    // animation, but not after a revenge win.
+    [Fact]
+    public void VictoryMarksTheTowerButNotForRevenge()
+    {
+        StartUp();
+        var tower = ShowTower().model;
+        var response = (BattleStartResponse)TowerBattle().missionProvider;
+        void Continue()
+        {
+            Singleton<DORTATIA.SceneManager>.instance.PushScene(PvpBattleVictoryModel.CreateModelWithMissionProvider(response));
+            PvpBattleVictoryController victory = null;
+            Assert.True(Until(() => (victory = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattleVictoryController) != null));
+            Until(() => false, 0.5);
+            victory.continueButton.SimulateClick(false);
+            Assert.True(Until(() => Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpTowerSceneController));
+        }
+
+        response.battleContinueType = BattleContinueType.PvpRevenge;
+        Continue();
+        Assert.False(tower.fromBattleVictory);
+        response.battleContinueType = BattleContinueType.PvpTower;
+        Continue();
+        Assert.True(tower.fromBattleVictory);
     }
 
     // J35: targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
