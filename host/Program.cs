@@ -39,6 +39,11 @@ public static class Program
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
+        EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
+        EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
+        EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
+        EngineHost.Scenes["PvpRevengeTargets"] = typeof(PvpRevengeTargetsSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
