@@ -217,6 +217,11 @@ namespace DORTATIA.Profile
       return SlotValue(HeroIds, position, heroes);
     }
 
+    /// <summary>True when no slot names a hero.</summary>
+    public bool EmptyTeam {
+      get { return HeroIds == null || HeroIds.TrueForAll(string.IsNullOrEmpty); }
+    }
+
     public Relic GetRelicAt(int position, Dictionary<string, Relic> relics) {
       return SlotValue(RelicIds, position, relics);
     }
