@@ -44,6 +44,7 @@ public class BattleSceneModel : SceneModel
 
     public ThriftServer.ResponseWithErrors<StartMissionResponse> missionResponse;
     public ThriftServer.ResponseWithErrors<RBBattleStartResponse> raidBossResponse;
+    public RaidBossObservable raidBossObservable;
 
     Func<StartResponse> pollStart;
     StartResponse _startResponse;
@@ -98,6 +99,22 @@ public class BattleSceneModel : SceneModel
     public void SetStartResponse(IBattleStartMissionProvider provider, Error error)
     {
         _startResponse = new StartResponse { error = error, provider = provider };
+    }
+
+    /// <summary>
+    /// A raid boss battle against the observed boss; a power attack scales the team by the
+    /// activity's multiplier.
+    /// </summary>
+    public static BattleSceneModel CreateRaidBossModel(RaidBossObservable raidBossObservable, int teamIndex, bool isPowerAttack, List<Scroll> scrolls)
+    {
+        var model = new BattleSceneModel { gameMode = MissionParentType.RaidBoss, teamIndex = teamIndex, scrolls = scrolls.ToArray(), raidBossObservable = raidBossObservable };
+        if (isPowerAttack)
+        {
+            model.powerAttackDamageMultiplier = raidBossObservable.RaidBoss.RaidBossActivity.PowerAttackDamageMultiplier;
+        }
+        var payload = new RBBattleStartRequest(raidBossObservable.RaidBoss.Id, isPowerAttack) { TeamIndex = teamIndex };
+        model.raidBossResponse = model.RequestStart<RBBattleStartResponse>("rb/battlestart", payload);
+        return model;
     }
 
     public override Scene scene
