@@ -37,6 +37,7 @@ public class ChromeController : MonoBehaviour
 	public NavigationBar navigationBar;
 	public WaitSpinner waitSpinner;
 	public ChromeCardManager cards;
+	public GamerHudBar gamerHudBar;
 	public AudioSource bgSourcePrefab;
 	public AudioSource fxSourcePrefab;
 	public TextMeshProUGUI toastTitleText;
