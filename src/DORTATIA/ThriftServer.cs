@@ -73,6 +73,7 @@ namespace DORTATIA
         public class Response<T> : BaseResponse where T : TBase, new()
         {
             public T payload { get; set; }
+            public TBase payloadBase { get { return payload; } }
 
             public void Finish()
             {
