@@ -44,7 +44,7 @@ namespace GameServer
                 energies.Add(Obj.Get<string>(activity, "BattleEnergyId"));
             foreach (DictionaryEntry entry in (IDictionary)Obj.Get(config, "RaidBosses") ?? new Hashtable())
             {
-                if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrency"))) continue;
+                if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrencyId"))) continue;
                 if (bosses.Cast<object>().Any(b => Obj.Get<string>(b, "ConfigId") == (string)entry.Key)) continue;
                 bosses.Add(Spawn(call, (string)entry.Key, entry.Value));
             }
@@ -132,7 +132,7 @@ namespace GameServer
             var config = ConfigBoss(call, boss);
             object activity = null;
             foreach (var a in ((IDictionary)Obj.Get(call.Server.Config, "RaidBossActivities")).Values)
-                if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrency")) activity = a;
+                if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrencyId")) activity = a;
             if (activity == null) throw new ServerError("ErrorPopup", "No activity for raid boss " + Obj.Get(boss, "ConfigId"));
             var spawn = (DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null);
             if (DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds")))

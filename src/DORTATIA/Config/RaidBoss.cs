@@ -126,7 +126,7 @@ namespace DORTATIA.Config
     }
 
     [DataMember(Index = 7)]
-    public string DerivedAttackCurrency {
+    public string DerivedAttackCurrencyId {
       get {
         return _derivedAttackCurrency;
       }
@@ -406,7 +406,7 @@ namespace DORTATIA.Config
             break;
           case 7:
             if (field.Type == TType.String) {
-              DerivedAttackCurrency = iprot.ReadString();
+              DerivedAttackCurrencyId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -633,12 +633,12 @@ namespace DORTATIA.Config
         oprot.WriteI32(LifespanSeconds);
         oprot.WriteFieldEnd();
       }
-      if (DerivedAttackCurrency != null && __isset.derivedAttackCurrency) {
+      if (DerivedAttackCurrencyId != null && __isset.derivedAttackCurrency) {
         field.Name = "derivedAttackCurrency";
         field.Type = TType.String;
         field.ID = 7;
         oprot.WriteFieldBegin(field);
-        oprot.WriteString(DerivedAttackCurrency);
+        oprot.WriteString(DerivedAttackCurrencyId);
         oprot.WriteFieldEnd();
       }
       if (SkillIds != null && __isset.skillIds) {
@@ -832,9 +832,9 @@ namespace DORTATIA.Config
         __sb.Append(", LifespanSeconds: ");
         __sb.Append(LifespanSeconds);
       }
-      if (DerivedAttackCurrency != null && __isset.derivedAttackCurrency) {
-        __sb.Append(", DerivedAttackCurrency: ");
-        __sb.Append(DerivedAttackCurrency);
+      if (DerivedAttackCurrencyId != null && __isset.derivedAttackCurrency) {
+        __sb.Append(", DerivedAttackCurrencyId: ");
+        __sb.Append(DerivedAttackCurrencyId);
       }
       if (SkillIds != null && __isset.skillIds) {
         __sb.Append(", SkillIds: ");
@@ -857,9 +857,23 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// A raid boss refers to its skills, objectives and rewards by id only.
+    /// The currency an attack on the boss costs (its activity's battle energy), from the id on
+    /// the wire, and the card offer that sells it (that activity's).
+    /// </summary>
+    public Currency DerivedAttackCurrency { get; private set; }
+    public string DerivedAttackCurrencyCardOfferId { get; private set; }
+
+    /// <summary>
+    /// A raid boss refers to its skills, objectives and rewards by id only; its attack currency
+    /// and that currency's offer are looked up here.
     /// </summary>
     public void Setup(Data data) {
+      DerivedAttackCurrency = data.Currencies[DerivedAttackCurrencyId];
+      foreach (RaidBossActivity activity in data.RaidBossActivities.Values) {
+        if (activity.BattleEnergyId == DerivedAttackCurrencyId) {
+          DerivedAttackCurrencyCardOfferId = activity.BattleEnergyCardOfferId;
+        }
+      }
     }
 
   }

@@ -43,7 +43,7 @@ namespace DORTATIA.Profile
     /// </summary>
     public DORTATIA.Config.RaidBossActivity RaidBossActivity {
       get {
-        string energyId = ConfigRaidBoss.DerivedAttackCurrency;
+        string energyId = ConfigRaidBoss.DerivedAttackCurrencyId;
         return ConfigManager.Data.RaidBossActivities.Values.FirstOrDefault(a => a.BattleEnergyId == energyId);
       }
     }
