@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ThriftCommon;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
@@ -11,6 +10,7 @@ using DORTATIA.Protocol;
 using DORTATIA.Protocol.RB;
 using TMPro;
 using Spine;
+using PELDENOR;
 using RaidBoss = DORTATIA.Profile.RaidBoss;
 using RaidBossConfig = DORTATIA.Config.RaidBoss;
 
@@ -659,7 +659,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 	
 	public override void ControllerDidDisappear () {
 		scrollsView.scrollCardPressed.RemoveListener(OnTeamScrollCardPressed);
-		tableRect.RecycleChildren(destroy: true);
+		tableRect.RecycleChildren(true);
 	}
 
 	void SetupNavigationBarInfo () {
@@ -1028,7 +1028,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 
 		if (reloadFull) {
 			tableRect.ReloadData();
-			tableRect.ReloadUI(animated: false);
+			tableRect.ReloadUI(false);
 		} else if (reloadParticipants) {
 			// Only fully visible rows are reconfigured here. Other rows pick up the new list when
 			// Item is next called for them as they scroll in.
