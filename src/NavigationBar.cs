@@ -14,7 +14,7 @@ public class NavigationBar : MonoBehaviour
 	public TextMeshProUGUI subtitleText;
 	public GameObject titleAndSubtitleGroup;
 	public GameObject titleOnlyGroup;
-	public CurrenciesLayout currenciesLayout;
+	public NavigationBarCurrencies currenciesLayout;
 	public RectTransform middleContainer;
 
 	public NavigationBarLayout layout { get; private set; }
