@@ -31,6 +31,14 @@ namespace GameServer
         [Url("rb/list", "DORTATIA.Protocol.RB.RBListRequest")]
         public static object List(Call call)
         {
+            SpawnBosses(call);
+            call.ProfileUpdate = call.State.Update("RaidBosses");
+            return Types.New("DORTATIA.Protocol.RB.RBListResponse");
+        }
+
+        /// <summary>The spawning rb/list does; the profile fetch does it too, so a profile always carries its bosses.</summary>
+        public static void SpawnBosses(Call call)
+        {
             var player = call.State.Player;
             var bosses = (IList)Obj.Get(player, "RaidBosses");
             if (bosses == null)
@@ -48,8 +56,6 @@ namespace GameServer
                 if (bosses.Cast<object>().Any(b => Obj.Get<string>(b, "ConfigId") == (string)entry.Key)) continue;
                 bosses.Add(Spawn(call, (string)entry.Key, entry.Value));
             }
-            call.ProfileUpdate = call.State.Update("RaidBosses");
-            return Types.New("DORTATIA.Protocol.RB.RBListResponse");
         }
 
         private static object Spawn(Call call, string configId, object config)

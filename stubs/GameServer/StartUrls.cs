@@ -22,6 +22,7 @@ namespace GameServer
         [Url("profile/fetch", "DORTATIA.Protocol.ProfileFetchRequest")]
         public static object FetchProfile(Call call)
         {
+            RaidBossUrls.SpawnBosses(call);
             var response = Types.New("DORTATIA.Protocol.ProfileFetchResponse");
             Obj.Set(response, "Player", call.State.Player);
             Obj.Set(response, "ConfigVersion", call.Server.ConfigVersion);
