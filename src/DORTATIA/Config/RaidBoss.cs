@@ -36,6 +36,7 @@ namespace DORTATIA.Config
     private double _healthGrowth;
     private string _enemyFormationId;
     private double _battleTimerSeconds;
+    private string _raidBossRarityId;
 
     public Isset __isset;
     [Serializable]
@@ -62,6 +63,7 @@ namespace DORTATIA.Config
       public bool healthGrowth;
       public bool enemyFormationId;
       public bool battleTimerSeconds;
+      public bool raidBossRarityId;
     }
 
     public RaidBoss() {
@@ -348,6 +350,20 @@ namespace DORTATIA.Config
       }
     }
 
+    [DataMember(Index = 32)]
+    public string RaidBossRarityId
+    {
+      get
+      {
+        return _raidBossRarityId;
+      }
+      set
+      {
+        __isset.raidBossRarityId = true;
+        this._raidBossRarityId = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_raidBossId = false;
@@ -568,6 +584,13 @@ namespace DORTATIA.Config
           case 31:
             if (field.Type == TType.Double) {
               BattleTimerSeconds = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 32:
+            if (field.Type == TType.String) {
+              RaidBossRarityId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -802,6 +825,14 @@ namespace DORTATIA.Config
         field.ID = 31;
         oprot.WriteFieldBegin(field);
         oprot.WriteDouble(BattleTimerSeconds);
+        oprot.WriteFieldEnd();
+      }
+      if (RaidBossRarityId != null && __isset.raidBossRarityId) {
+        field.Name = "raidBossRarityId";
+        field.Type = TType.String;
+        field.ID = 32;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(RaidBossRarityId);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();
