@@ -37,6 +37,7 @@ public static class Program
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
+        EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

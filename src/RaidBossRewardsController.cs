@@ -668,7 +668,7 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 		// Input stays blocked until the claim request is done.
 		inputBlocker = Singleton<BlockableEventSystem>.instance.SceneInputBlocker ();
 		WaitSpinner.Request spinnerRequest;
-		spinnerRequest = Singleton<ChromeManager>.instance.RequestSpinner (amount:2f, localizedString:spinnerText);
+		spinnerRequest = Singleton<ChromeManager>.instance.RequestSpinner (2f, spinnerText);
 		while (!response.done) {
 			yield return null;
 		}

@@ -52,6 +52,86 @@ public class RaidBossTests
         return response.payload;
     }
 
+    static DORTATIA.SceneManager Scenes { get { return Singleton<DORTATIA.SceneManager>.instance; } }
+
+    // The shown row of a boss (of any boss when id is null).
+    static RaidBossInstanceView Row(string id = null)
+    {
+        return UnityEngine.Object.FindObjectsOfType<RaidBossInstanceView>().FirstOrDefault(v => v.raidBoss != null && (id == null || v.raidBoss.Id == id));
+    }
+
+    // The list of the server's activity, pushed as the game pushes it, with the player's boss shown.
+    static void OpenList()
+    {
+        StartUp();
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Run(WaitFor(() => ChromeManager.instance.chrome != null)));
+        }
+        Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
+        Scenes.PushScene(new RaidBossListModel("rb_weekly"));
+        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null)));
+    }
+
+    static void Leave(Scene scene)
+    {
+        Scenes.PopScene();
+        Assert.True(Run(WaitFor(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut)));
+    }
+
+    // J37: a pressed boss opens rewards when it is over for the player (killed, escaped, full),
+    // details while it can be fought.
+    [Fact]
+    public void ListOpensRewardsOrDetailsByState()
+    {
+        OpenList();
+        var cases = new (Action<RaidBoss> set, Scene scene)[] {
+            (b => { }, Scene.RaidBossDetails),
+            (b => b.Damage = 10, Scene.RaidBossDetails),
+            (b => b.CurrentHealth = 0, Scene.RaidBossRewards),
+            (b => b.SpawnTime = DORTATIA.Config.DateTimeUTC.FromDateTime(DateTime.UtcNow.AddDays(-2)), Scene.RaidBossRewards),
+            (b => b.ParticipantCount = 6, Scene.RaidBossRewards),
+        };
+        foreach (var c in cases)
+        {
+            var row = Row();
+            var boss = row.raidBoss;
+            boss.CurrentHealth = boss.MaxHealth;
+            boss.Damage = boss.TopDamage = boss.ParticipantCount = 0;
+            boss.SpawnTime = DORTATIA.Config.DateTimeUTC.Now;
+            c.set(boss);
+            row.GetComponent<DarkenButton>().SimulateClick(false);
+            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == c.scene)));
+            Leave(c.scene);
+            Assert.True(Run(WaitFor(() => Scenes.sceneController != null && Row() != null)));
+        }
+        Leave(Scene.RaidBossList);
+    }
+
+    // J37: the dismiss (claim) button of a won boss slides its row out at once, and the row leaves
+    // the list once the claim is sent.
+    [Fact]
+    public void DismissedBossLeavesTheList()
+    {
+        OpenList();
+        var row = Row();
+        var claim = row.GetComponentInChildren<RaidBossInstanceButtonClaim>();
+        string id = row.raidBoss.Id;
+        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
+        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(id, false));
+        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        Assert.Equal(RaidBoss.State.Victory, ProfileManager.Player.RaidBosses.Single(b => b.Id == id).GetState());
+
+        claim.OnPointerClick(null);
+        Assert.True(row.GetComponent<RaidBossInstanceViewAnimator>().animatingBannerView);
+        Assert.True(Run(WaitFor(() => Row(id) == null)));
+        Assert.DoesNotContain(ProfileManager.Player.RaidBosses, b => b.Id == id);
+        Leave(Scene.RaidBossList);
+    }
+
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.
