@@ -23,6 +23,7 @@ namespace GameServer
         public static object FetchProfile(Call call)
         {
             RaidBossUrls.SpawnBosses(call);
+            StoreUrls.RestockDue(call);
             var response = Types.New("DORTATIA.Protocol.ProfileFetchResponse");
             Obj.Set(response, "Player", call.State.Player);
             Obj.Set(response, "ConfigVersion", call.Server.ConfigVersion);
