@@ -216,6 +216,8 @@ namespace UnityEngine
             var type = c.GetType();
             // A placeholder Animation stands for one that holds its (blank) clip.
             if (c is Animation anim && anim.clip == null) anim.clip = new AnimationClip { name = c.name };
+            // A placeholder SpriteRenderer stands for one that shows its (blank) sprite.
+            if (c is SpriteRenderer sr && sr.sprite == null) sr.sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0f, 0f, 1f, 1f), Vector2.zero);
             for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
             {
                 if (t.Assembly == typeof(Object).Assembly)
