@@ -38,6 +38,7 @@ public static class Program
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
+        EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

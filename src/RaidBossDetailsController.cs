@@ -114,6 +114,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 
 	private bool isSetup;
 
+	[SerializeField]
 	private bool showDebugSection;
 	public GameObject debugButtonPrefab;
 	private ObjectPool debugButtonPool;

@@ -132,6 +132,73 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
+    // J38: details polls rb/details, the debug attack deals half the max health rounded up (1001
+    // gives 501), hero capacity is checked before energy, and Attack pushes the raid battle.
+    [Fact]
+    public void DetailsPollsAttacksAndChecksCapacityFirst()
+    {
+        EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
+        OpenList();
+        var poll = ConfigManager.Data.PollSettings.RaidBossIntervalFrequentSeconds;
+        ConfigManager.Data.PollSettings.RaidBossIntervalFrequentSeconds = 0.1;
+        PELDENOR.Constants.showDebugOptions = true;
+        try
+        {
+            Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 5));
+            // The screen's debug section is switched on as its scene loads (an inspector setting).
+            RaidBossDetailsController details = null;
+            UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loaded = (scene, mode) => {
+                details = scene.GetRootGameObjects().Select(o => o.GetComponent<RaidBossDetailsController>()).FirstOrDefault(c => c != null) ?? details;
+                if (details != null) typeof(RaidBossDetailsController).GetField("showDebugSection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(details, true);
+            };
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += loaded;
+            Row().GetComponent<DarkenButton>().SimulateClick(false);
+            Assert.True(Run(WaitFor(() => details != null)));
+            // The player scrolls to the debug section.
+            var table = (TableRect)typeof(RaidBossDetailsController).GetField("tableRect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(details);
+            var debugRow = new TableRect.IndexPath { section = 2, index = 0 };
+            Assert.True(Run(WaitFor(() => table.dataSource != null && (table.verticalNormalizedPosition = table.GetVerticalNormalizedPositionToIndexPath(debugRow, TableRect.TableRectScrollPosition.Top)) >= 0 && table.ItemAt(debugRow) != null)));
+            var massive = table.ItemAt(debugRow).GetComponentInChildren<TMPro.TextMeshProUGUI>();
+            Assert.Equal("MASSIVE ATTACK", massive.text);
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= loaded;
+            var observed = ((RaidBossDetailsModel)Scenes.PeekScene().model).raidBossInstance;
+            Assert.Equal(1001, observed.RaidBoss.CurrentHealth);
+
+            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(observed.RaidBoss.Id, false));
+            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 1 });
+            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000)));
+            massive.GetComponentInParent<DarkenButton>().SimulateClick(false);
+            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000 - 501)));
+
+            var team = Singleton<TeamUtil>.instance.GetTeamForSituation(observed.RaidBoss.ConfigRaidBoss);
+            if (team.EmptyTeam) team.HeroIds[0] = ProfileManager.Player.Heroes.Keys.First();
+            var stats = ProfileManager.Player.Stats;
+            int maxHeroes = stats.MaxHeroes;
+            long energy = ProfileManager.Player.Currencies["rb_energy"].Amount;
+            stats.MaxHeroes = 0;
+            ProfileManager.Player.Currencies["rb_energy"].Amount = 0;
+            details.attackButton.SimulateClick(false);
+            stats.MaxHeroes = maxHeroes;
+            ProfileManager.Player.Currencies["rb_energy"].Amount = energy;
+            Assert.IsType<HeroMaxModel>(Singleton<ModalManager>.instance.PeekScene().model);
+            Singleton<ModalManager>.instance.PopModal();
+
+            EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
+            details.attackButton.SimulateClick(false);
+            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.BattleTraversal)));
+            if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
+            Assert.True(((BattleSceneModel)Scenes.PeekScene().model).raidBossResponse != null);
+            Leave(Scene.BattleTraversal);
+            Leave(Scene.RaidBossDetails);
+            Leave(Scene.RaidBossList);
+        }
+        finally
+        {
+            ConfigManager.Data.PollSettings.RaidBossIntervalFrequentSeconds = poll;
+            PELDENOR.Constants.showDebugOptions = false;
+        }
+    }
+
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.
