@@ -44,6 +44,9 @@ public static class Program
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
         EngineHost.Scenes["PvpRevengeTargets"] = typeof(PvpRevengeTargetsSceneController);
+        EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
+        EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
+        EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

@@ -42,6 +42,7 @@ public class ChromeController : MonoBehaviour
 	/// The medium hero card, which screens ask for the assets a hero's card needs.
 	/// </summary>
 	public HeroCard heroCardMedium;
+	public GamerHudBar gamerHudBar;
 	public AudioSource bgSourcePrefab;
 	public AudioSource fxSourcePrefab;
 	public TextMeshProUGUI toastTitleText;

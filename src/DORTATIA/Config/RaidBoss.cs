@@ -37,6 +37,7 @@ namespace DORTATIA.Config
     private double _healthGrowth;
     private string _enemyFormationId;
     private double _battleTimerSeconds;
+    private string _raidBossRarityId;
 
     public Isset __isset;
     [Serializable]
@@ -64,6 +65,7 @@ namespace DORTATIA.Config
       public bool healthGrowth;
       public bool enemyFormationId;
       public bool battleTimerSeconds;
+      public bool raidBossRarityId;
     }
 
     public RaidBoss() {
@@ -128,7 +130,7 @@ namespace DORTATIA.Config
     }
 
     [DataMember(Index = 7)]
-    public string DerivedAttackCurrency {
+    public string DerivedAttackCurrencyId {
       get {
         return _derivedAttackCurrency;
       }
@@ -361,6 +363,20 @@ namespace DORTATIA.Config
       }
     }
 
+    [DataMember(Index = 32)]
+    public string RaidBossRarityId
+    {
+      get
+      {
+        return _raidBossRarityId;
+      }
+      set
+      {
+        __isset.raidBossRarityId = true;
+        this._raidBossRarityId = value;
+      }
+    }
+
     public void Read (TProtocol iprot)
     {
       bool isset_raidBossId = false;
@@ -419,7 +435,7 @@ namespace DORTATIA.Config
             break;
           case 7:
             if (field.Type == TType.String) {
-              DerivedAttackCurrency = iprot.ReadString();
+              DerivedAttackCurrencyId = iprot.ReadString();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -592,6 +608,13 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 32:
+            if (field.Type == TType.String) {
+              RaidBossRarityId = iprot.ReadString();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -653,12 +676,12 @@ namespace DORTATIA.Config
         oprot.WriteI32(LifespanSeconds);
         oprot.WriteFieldEnd();
       }
-      if (DerivedAttackCurrency != null && __isset.derivedAttackCurrency) {
+      if (DerivedAttackCurrencyId != null && __isset.derivedAttackCurrency) {
         field.Name = "derivedAttackCurrency";
         field.Type = TType.String;
         field.ID = 7;
         oprot.WriteFieldBegin(field);
-        oprot.WriteString(DerivedAttackCurrency);
+        oprot.WriteString(DerivedAttackCurrencyId);
         oprot.WriteFieldEnd();
       }
       if (SkillIds != null && __isset.skillIds) {
@@ -832,6 +855,14 @@ namespace DORTATIA.Config
         oprot.WriteDouble(BattleTimerSeconds);
         oprot.WriteFieldEnd();
       }
+      if (RaidBossRarityId != null && __isset.raidBossRarityId) {
+        field.Name = "raidBossRarityId";
+        field.Type = TType.String;
+        field.ID = 32;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(RaidBossRarityId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -860,9 +891,9 @@ namespace DORTATIA.Config
         __sb.Append(", LifespanSeconds: ");
         __sb.Append(LifespanSeconds);
       }
-      if (DerivedAttackCurrency != null && __isset.derivedAttackCurrency) {
-        __sb.Append(", DerivedAttackCurrency: ");
-        __sb.Append(DerivedAttackCurrency);
+      if (DerivedAttackCurrencyId != null && __isset.derivedAttackCurrency) {
+        __sb.Append(", DerivedAttackCurrencyId: ");
+        __sb.Append(DerivedAttackCurrencyId);
       }
       if (SkillIds != null && __isset.skillIds) {
         __sb.Append(", SkillIds: ");
@@ -889,9 +920,23 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// A raid boss refers to its skills, objectives and rewards by id only.
+    /// The currency an attack on the boss costs (its activity's battle energy), from the id on
+    /// the wire, and the card offer that sells it (that activity's).
+    /// </summary>
+    public Currency DerivedAttackCurrency { get; private set; }
+    public string DerivedAttackCurrencyCardOfferId { get; private set; }
+
+    /// <summary>
+    /// A raid boss refers to its skills, objectives and rewards by id only; its attack currency
+    /// and that currency's offer are looked up here.
     /// </summary>
     public void Setup(Data data) {
+      DerivedAttackCurrency = data.Currencies[DerivedAttackCurrencyId];
+      foreach (RaidBossActivity activity in data.RaidBossActivities.Values) {
+        if (activity.BattleEnergyId == DerivedAttackCurrencyId) {
+          DerivedAttackCurrencyCardOfferId = activity.BattleEnergyCardOfferId;
+        }
+      }
     }
 
   }
