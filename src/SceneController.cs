@@ -6,7 +6,8 @@ using DORTATIA;
 /// <summary>
 /// Root of a scene. SceneManager hands it the model it was pushed with (in Awake, while the scene
 /// loads), then runs Appear: SetupAssetDependencies, the wait for those assets, SetupLayout,
-/// SetupTutorial, AnimateControllerAppear and ControllerDidAppear. Popping runs Disappear:
+/// AnimateControllerAppear and ControllerDidAppear (a scene with a tutorial starts its
+/// SetupTutorial itself, from its layout). Popping runs Disappear:
 /// ControllerWillDisappear, AnimateControllerDisappear and ControllerDidDisappear, then the scene is
 /// unloaded. A scene started on its own, with no model handed in, waits for the app's start-up and
 /// takes its DebugSceneModel().
@@ -96,7 +97,6 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 		yield return StartCoroutine(SetupAssetDependencies());
 		yield return StartCoroutine(assetLoader.WaitForLoad());
 		yield return StartCoroutine(SetupLayout());
-		yield return StartCoroutine(SetupTutorial());
 		yield return StartCoroutine(AnimateControllerAppear(transition));
 		ControllerDidAppear();
 	}

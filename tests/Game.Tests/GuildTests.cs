@@ -7,6 +7,7 @@ using System.Threading;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using DORTATIA.Protocol.Guild;
 using UnityEngine;
 using Xunit;
 using ButtonState = GuildUtils.ButtonState;
@@ -42,7 +43,8 @@ public class GuildTests
     // The app starts once, and again after another test's engine reset dropped its session.
     static Data StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return ConfigManager.Data;
         if (server == null)
         {
             server = TestServer.Shared;
@@ -51,7 +53,124 @@ public class GuildTests
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "guild-tests-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
         Assert.True(Run(WomApp.WaitForAppInit()));
+        // An app started without the chrome scene in the table gets it now.
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Run(WaitFor(() => ChromeManager.instance.chrome != null)));
+        }
         return ConfigManager.Data;
+    }
+
+    // The scene pushed onto the stack, once it is up and takes input.
+    static T Show<T>(SceneModel model) where T : MonoBehaviour
+    {
+        DORTATIA.SceneManager.instance.PushScene(model);
+        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled)));
+        return (T)DORTATIA.SceneManager.instance.sceneController;
+    }
+
+    static void Frames(int count)
+    {
+        EngineHost.RunUntil(() => false, count);
+    }
+
+    // The player leads a guild of its own (made once through guild/create).
+    static void OwnGuild()
+    {
+        StartUp();
+        if (ProfileManager.Player.InGuild) return;
+        var response = ThriftServer.instance.QueueRequest<GuildCreateResponse>(new ThriftServer.Request {
+            url = "guild/create",
+            payload = new GuildCreateRequest("Testers", "TST", "", GuildJoinType.AutoJoin, "loc_any", "emblem_none")
+        });
+        Assert.True(Run(WaitFor(() => response.done && ProfileManager.Player.InGuild)));
+    }
+
+    // Runs the action with the player outside any guild, on the server stand-in too.
+    static void OutsideAGuild(Action action)
+    {
+        var players = new[] { (Player)TestServer.Shared.State.Player, ProfileManager.Player };
+        var saved = Array.ConvertAll(players, p => (p.GuildBasicInfo, p.GuildInfo));
+        foreach (var p in players) { p.GuildBasicInfo = null; p.GuildInfo = null; }
+        try { action(); }
+        finally { for (int i = 0; i < players.Length; i++) (players[i].GuildBasicInfo, players[i].GuildInfo) = saved[i]; }
+    }
+
+    // J41: a submit checks every field, each showing its own error, and a location is required;
+    // a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left".
+    [Fact]
+    public void CreateChecksEachFieldAndFlagsATakenName()
+    {
+        StartUp();
+        OutsideAGuild(CreateChecks);
+    }
+
+    static void CreateChecks()
+    {
+        EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
+        var screen = Show<GuildCreateEditSceneController>(new GuildCreateEditSceneModel(null, true));
+        var create = screen.buttonGroup.transform.GetChild(0).GetComponent<DarkenButton>();
+        screen.displayInputField.text = "ab";
+        screen.tagInputField.text = "TOOLONG";
+        screen.descriptionInputField.text = new string('d', 201);
+        create.SimulateClick(false);
+        Assert.Equal("at least 3 characters", screen.displayErrorText.text);
+        Assert.Equal("4 characters max", screen.tagErrorText.text);
+        Assert.Equal("200 characters max", screen.descriptionErrorText.text);
+        Assert.Equal("required", screen.locationErrorText.text);
+
+        screen.displayInputField.text = " Dragons ";
+        screen.tagInputField.text = "NEWT";
+        screen.descriptionInputField.text = "";
+        screen.model.guildInfo.LocationId = "loc_any";
+        create.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => screen.model.lastUsedInvalidDisplay != string.Empty)));
+        Assert.Equal("Dragons", screen.model.lastUsedInvalidDisplay);
+        Assert.Equal("guild name taken", screen.displayErrorText.text);
+        Assert.Equal("", screen.tagErrorText.text);
+
+        screen.displayInputField.text = new string('n', 19);
+        Assert.Equal("1 character left", screen.displayStatusText.text);
+        Assert.Equal("", screen.displayErrorText.text);
+    }
+
+    // J42: a blank term can't be searched; a search opens the guild found, or says "not found".
+    [Fact]
+    public void SearchOpensTheGuildOrSaysNotFound()
+    {
+        StartUp();
+        EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
+        var screen = Show<GuildSearchSceneController>(new GuildSearchSceneModel(true));
+        screen.guildSearchInputField.text = "   ";
+        Assert.True(screen.guildSearchButton.Disabled);
+
+        screen.guildSearchInputField.text = "nobody";
+        Assert.False(screen.guildSearchButton.Disabled);
+        screen.guildSearchButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => ModalManager.instance.PeekScene() != null)));
+        Assert.Equal("GUILD NOT FOUND", ((AlertViewModalModel)ModalManager.instance.PeekScene().model).title);
+        ModalManager.instance.ClearAllModals();
+
+        screen.guildSearchInputField.text = " wolves";
+        screen.guildSearchButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.GuildDetails)));
+        Assert.Equal("guild-wolves", ((GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model).guildInfo.GuildId);
+    }
+
+    // J52: the create popup closes and goes to the guild tab's root: the player's own guild.
+    [Fact]
+    public void CreatePopupGoesToTheGuildRoot()
+    {
+        OwnGuild();
+        var popup = new GameObject("popup").AddComponent<GuildCreatePopup>();
+        popup.button = popup.gameObject.AddComponent<DarkenButton>();
+        Frames(2);
+        popup.button.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.interactionEnabled)));
+        Assert.Single(DORTATIA.SceneManager.instance.navigationStack);
+        var root = (GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
+        Assert.Equal("Testers", root.guildInfo.Display);
     }
 
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
@@ -136,10 +255,18 @@ public class GuildTests
     public void SeasonResultHasNoPositionOutsideAGuild()
     {
         StartUp();
-        Assert.False(ProfileManager.Player.InGuild);
-        var model = new GuildWarSeasonResultModel("gw_season1");
-        Assert.Equal(-1, model.yourGuildPosition);
-        Assert.Null(model.yourGuildLeague);
+        var guild = ProfileManager.Player.GuildBasicInfo;
+        ProfileManager.Player.GuildBasicInfo = null;
+        try
+        {
+            var model = new GuildWarSeasonResultModel("gw_season1");
+            Assert.Equal(-1, model.yourGuildPosition);
+            Assert.Null(model.yourGuildLeague);
+        }
+        finally
+        {
+            ProfileManager.Player.GuildBasicInfo = guild;
+        }
     }
 
     // J44: the gift screen's members come from guild/members; the leader is the member of the
