@@ -14,7 +14,7 @@ public class NavigationBar : MonoBehaviour
 	public TextMeshProUGUI subtitleText;
 	public GameObject titleAndSubtitleGroup;
 	public GameObject titleOnlyGroup;
-	public GameObject currenciesLayout;
+	public NavigationBarCurrencies currenciesLayout;
 	public RectTransform middleContainer;
 	public SegmentedBar segmentedBar;
 
@@ -43,7 +43,7 @@ public class NavigationBar : MonoBehaviour
 		}
 		if (currenciesLayout != null)
 		{
-			currenciesLayout.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
+			currenciesLayout.gameObject.SetActive(layout == NavigationBarLayout.TitleAndCurrencies);
 		}
 	}
 
