@@ -342,7 +342,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 
 	public override IEnumerator SetupLayout()
 	{
-		Singleton<global::AudioManager>.instance.PlayNonBattleMusic(false);
+		Singleton<AudioManager>.instance.PlayNonBattleMusic(false);
 
 		IPvpActivity pvpActivity = null;
 		var navigationTitle = string.Empty;

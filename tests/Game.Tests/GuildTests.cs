@@ -173,6 +173,19 @@ public class GuildTests
         Assert.Equal("Testers", root.guildInfo.Display);
     }
 
+    // J51: the defender screen of a guild war, or of a PvP tower, names one defender situation.
+    [Fact]
+    public void DefenderScreenNamesOneDefenderSituation()
+    {
+        var data = StartUp();
+        EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
+        var screen = Show<DefenderTeamManagementController>(new DefenderTeamManagementModel("gw_season1", DefenderTeamManagementModel.ActivityType.GuildWar));
+        Assert.Equal(new[] { data.Settings.DefenderSituationId }, screen.GetDefenderSituationIds());
+        Assert.Empty(screen.GetAttackerSituationIds());
+        screen = Show<DefenderTeamManagementController>(new DefenderTeamManagementModel("pvp_arena", DefenderTeamManagementModel.ActivityType.PvpTower));
+        Assert.Equal(new[] { data.PvpSettings.DefenderSituationId }, screen.GetDefenderSituationIds());
+    }
+
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
     // right after co-leader; with CreateRank 3, rank 2 may be made leader and rank 1 not.
     [Fact]
