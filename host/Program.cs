@@ -40,6 +40,7 @@ public static class Program
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
+        EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
+using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>
@@ -527,7 +528,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
                 //That is, player is in top league - case A
                 var txt = !string.IsNullOrEmpty(model.leaderboard.TopLeagueText)
                         ? model.leaderboard.TopLeagueText
-                        : model.leaderboard.LocalizedTopLeagueText;
+                        : (string)model.leaderboard.LocalizedTopLeagueText;
                 // Format arguments: {0} player league, {1} division id, {2} league above, {3}
                 // league below. A non-empty text on the leaderboard config is used in place of the
                 // localized default.
@@ -542,7 +543,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
                 //That is, player is in bottom league - case B
                 var txt = !string.IsNullOrEmpty(model.leaderboard.BottomLeagueText)
                         ? model.leaderboard.BottomLeagueText
-                        : model.leaderboard.LocalizedBottomLeagueText;
+                        : (string)model.leaderboard.LocalizedBottomLeagueText;
                 rewardExplanationText.text = Util.Format(txt,
                                                             playerLeague.Display,
                                                             profileLeaderboard.DivisionId,
@@ -554,7 +555,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
                 //Player is somewhere in the middle - case C
                 var txt = !string.IsNullOrEmpty(model.leaderboard.MiddleLeagueText)
                         ? model.leaderboard.MiddleLeagueText
-                        : model.leaderboard.LocalizedMiddleLeagueText;
+                        : (string)model.leaderboard.LocalizedMiddleLeagueText;
                 rewardExplanationText.text = Util.Format(txt,
                                                             playerLeague.Display,
                                                             profileLeaderboard.DivisionId,
@@ -567,7 +568,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
             //player is not in a guild or has no standing on this leaderboard - case D
             var txt = !string.IsNullOrEmpty(model.leaderboard.NoLeagueText)
                         ? model.leaderboard.NoLeagueText
-                        : model.leaderboard.LocalizedNoLeagueText;
+                        : (string)model.leaderboard.LocalizedNoLeagueText;
             rewardExplanationText.text = txt;
         }
        

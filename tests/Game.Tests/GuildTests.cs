@@ -186,6 +186,23 @@ public class GuildTests
         Assert.Equal(new[] { data.PvpSettings.DefenderSituationId }, screen.GetDefenderSituationIds());
     }
 
+    // J47: a section per league after the explanation's; the gold league's top rewards (ember,
+    // gold, ember, ember for members; two for the leader) merge the embers into one card of 3.
+    [Fact]
+    public void LeagueRewardsHaveASectionPerLeagueAndMergeEqualHeroes()
+    {
+        StartUp();
+        EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
+        var screen = Show<GuildLeaderboardLeagueRewardsSceneController>(new GuildLeaderboardLeagueRewardsSceneModel { leaderboardId = "glb_war" });
+        var table = (ITableDataSource)screen;
+        Assert.Equal(3, table.NumberOfSections(screen.tableRect));
+        Assert.Equal(2 + 2 + 3, table.NumberOfItems(screen.tableRect, 1));
+        Assert.Equal(0 + 0 + 3, table.NumberOfItems(screen.tableRect, 2));
+        var ember = table.Item(screen.tableRect, 1, 1).GetComponent<LeaderboardRewardView>();
+        Assert.Equal("x3", ember.countText.text);
+        Assert.Equal("", table.Item(screen.tableRect, 1, 2).GetComponent<LeaderboardRewardView>().countText.text);
+    }
+
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
     // right after co-leader; with CreateRank 3, rank 2 may be made leader and rank 1 not.
     [Fact]
