@@ -39,6 +39,7 @@ public static class Program
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
         EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
 

@@ -50,4 +50,11 @@ public static class DictionaryExtensions {
 		}
 		return dictionary.Values.ElementAt(random.Next(dictionary.Count));
 	}
+
+	/// <summary>
+	/// The values, in the dictionary's order, as an array of their own.
+	/// </summary>
+	public static TValue[] ValueArray<TKey, TValue>(this IDictionary<TKey, TValue> dictionary) {
+		return dictionary.Values.ToArray();
+	}
 }

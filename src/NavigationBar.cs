@@ -17,6 +17,10 @@ public class NavigationBar : MonoBehaviour
 	public NavigationBarCurrencies currenciesLayout;
 	public RectTransform middleContainer;
 	public SegmentedBar segmentedBar;
+	public RectTransform leftDecoration;
+	public RectTransform rightDecoration;
+	public DarkenButton sortFilterButton;
+	public ToggleImage sortFilterToggle;
 
 	public NavigationBarLayout layout { get; private set; }
 	public string context { get; private set; }
@@ -58,5 +62,13 @@ public class NavigationBar : MonoBehaviour
 		subtitleText.text = subtitle ?? string.Empty;
 		backButton.Setup(backCallback, backParam);
 		backButton.gameObject.SetActive(backCallback != null);
+	}
+
+	/// <summary>
+	/// The sort button's icon shows whether the screen's sort spec filters anything out.
+	/// </summary>
+	public void UpdateSortIcon(bool hasSetFilters)
+	{
+		sortFilterToggle.UpdateImage(hasSetFilters ? ToggleImage.State.ToggledOn : ToggleImage.State.Default);
 	}
 }

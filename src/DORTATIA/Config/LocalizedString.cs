@@ -124,6 +124,13 @@ namespace DORTATIA.Config
       return localized;
     }
 
+    /// <summary>
+    /// Orders by the text shown, as two strings compare.
+    /// </summary>
+    public int CompareTo(LocalizedString other) {
+      return string.Compare(Value, other == null ? null : other.Value);
+    }
+
     public static implicit operator LocalizedString(string value) {
       return value == null ? null : new LocalizedString(value);
     }
