@@ -42,6 +42,7 @@ public static class Program
         EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
         EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
+        EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
