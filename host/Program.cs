@@ -50,6 +50,10 @@ public static class Program
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
+        EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
+        EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
