@@ -31,9 +31,60 @@ public class ObjectPool
 		}
 	}
 
-	public static ObjectPool MakeFor(GameObject prefab)
+	/// <summary>
+	/// Starts a pool of the prefab; the calls that follow set it up and MakeReady makes it.
+	/// </summary>
+	public static Maker MakeFor(GameObject prefab)
 	{
-		return new ObjectPool(prefab, 0, prefab.transform.parent != null ? prefab.transform.parent.gameObject : null);
+		return new Maker(prefab);
+	}
+
+	public class Maker
+	{
+		private readonly GameObject prefab;
+		private int count;
+		private RectTransform container;
+
+		public Maker(GameObject prefab)
+		{
+			this.prefab = prefab;
+		}
+
+		public Maker WithInitialSize(int count)
+		{
+			this.count = count;
+			return this;
+		}
+
+		/// <summary>
+		/// The copies go under the container, and parked copies sit off it (pooledObjectPosition).
+		/// </summary>
+		public Maker WithContainer(RectTransform container)
+		{
+			this.container = container;
+			return this;
+		}
+
+		/// <summary>
+		/// Makes the pool with its initial copies, under the container, or the prefab's parent when
+		/// none was given. leaveActive makes it a UI pool (OptimizeForUi) when it has a container. resizeParticles asks for the
+		/// copies' particle systems to be scaled to the UI; nothing is drawn here, so it changes nothing.
+		/// </summary>
+		public ObjectPool MakeReady(bool resizeParticles, bool leaveActive)
+		{
+			GameObject parent = container != null ? container.gameObject : (prefab.transform.parent != null ? prefab.transform.parent.gameObject : null);
+			bool uiPool = leaveActive && container != null;
+			ObjectPool pool = new ObjectPool(prefab, uiPool ? 0 : count, parent);
+			if (uiPool)
+			{
+				pool.OptimizeForUi(false, false, count, container);
+			}
+			else if (container != null)
+			{
+				pool.pooledObjectPosition = PooledObjectPositionFromRT(container);
+			}
+			return pool;
+		}
 	}
 
 	/// <summary>
