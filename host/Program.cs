@@ -36,6 +36,7 @@ public static class Program
         EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
+        EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

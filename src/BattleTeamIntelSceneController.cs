@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
