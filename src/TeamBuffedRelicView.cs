@@ -1,36 +1,37 @@
 using System.Collections.Generic;
-using TMPro;
+using System.Linq;
 using UnityEngine;
+using TMPro;
 using DORTATIA.Config;
-using Hero = DORTATIA.Profile.Hero;
-using Relic = DORTATIA.Profile.Relic;
 
 /// <summary>
-/// A row of a team's intel: one of its relics, its level and what its skills do at the relic's
-/// power. Setup is handed the team's heroes too; the row shows the relic alone.
+/// A row of a team's intel: an equipped relic, its level and skills, and the heroes of the team
+/// its skills buff within its gear target.
 /// </summary>
-public class TeamBuffedRelicView : MonoBehaviour
+public class TeamBuffedRelicView : PoolableObject
 {
-	private static LocalizedString LEVEL_FORMAT = LocalizedString.Create("TEAM_BUFFED_RELIC_LEVEL_FORMAT", "LV {0}");
-
-	public TextMeshProUGUI nameLabel;
+	public TextMeshProUGUI relicName;
 	public TextMeshProUGUI levelLabel;
-	public TextMeshProUGUI descriptionLabel;
+	public TextMeshProUGUI skillDescription;
+	public TextMeshProUGUI buffedHeroes;
+	public GameObject bottomDivider;
 
-	/// <summary>
-	/// The relic's skills, each described at the relic's power, one a line.
-	/// </summary>
-	public void Setup(Relic relic, List<Hero> heroes)
+	public override void ResetForPool()
 	{
-		DORTATIA.Config.Relic configRelic = relic.ConfigRelic;
-		nameLabel.text = configRelic.Display;
-		levelLabel.text = Util.Format(LEVEL_FORMAT, relic.Level);
+		relicName.text = string.Empty;
+		levelLabel.text = string.Empty;
+		skillDescription.text = string.Empty;
+		buffedHeroes.text = string.Empty;
+	}
 
-		List<string> lines = new List<string>();
-		foreach (Skill skill in configRelic.SkillsUi)
-		{
-			lines.Add(skill.GetFormattedDescription(relic.DisplayPower));
-		}
-		descriptionLabel.text = string.Join("\n", lines);
+	public void Setup(DORTATIA.Profile.Relic relic, List<DORTATIA.Profile.Hero> heroesOnTeam)
+	{
+		Relic config = relic.ConfigRelic;
+		relicName.text = config.Display;
+		levelLabel.text = string.Format("Lv {0}", relic.Level + 1);
+		skillDescription.text = string.Join("\n", config.SkillsUi.Select(skill => (string)skill.Description));
+		buffedHeroes.text = string.Join(", ", heroesOnTeam
+			.Where(hero => config.Skills.Any(skill => skill.CanApplyToHero(hero.ConfigHero, true, config.GearTarget)))
+			.Select(hero => (string)hero.ConfigHero.Display));
 	}
 }
