@@ -24,7 +24,6 @@ namespace DORTATIA.Config
     private List<string> _objectiveIds;
     private List<string> _rewardIds;
     private List<TemplatePrefetch> _templatePrefetch;
-    private string _raidBossRarityId;
     private List<int> _heroTypeIds;
     private int _turn;
     private long _attack;
@@ -52,7 +51,6 @@ namespace DORTATIA.Config
       public bool objectiveIds;
       public bool rewardIds;
       public bool templatePrefetch;
-      public bool raidBossRarityId;
       public bool heroTypeIds;
       public bool turn;
       public bool attack;
@@ -181,17 +179,6 @@ namespace DORTATIA.Config
       set {
         __isset.templatePrefetch = true;
         this._templatePrefetch = value;
-      }
-    }
-
-    [DataMember(Index = 12)]
-    public string RaidBossRarityId {
-      get {
-        return _raidBossRarityId;
-      }
-      set {
-        __isset.raidBossRarityId = true;
-        this._raidBossRarityId = value;
       }
     }
 
@@ -509,13 +496,6 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
-          case 12:
-            if (field.Type == TType.String) {
-              RaidBossRarityId = iprot.ReadString();
-            } else { 
-              TProtocolUtil.Skip(iprot, field.Type);
-            }
-            break;
           case 20:
             if (field.Type == TType.List) {
               {
@@ -744,14 +724,6 @@ namespace DORTATIA.Config
         }
         oprot.WriteFieldEnd();
       }
-      if (RaidBossRarityId != null && __isset.raidBossRarityId) {
-        field.Name = "raidBossRarityId";
-        field.Type = TType.String;
-        field.ID = 12;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteString(RaidBossRarityId);
-        oprot.WriteFieldEnd();
-      }
       if (__isset.heroTypeIds && HeroTypeIds != null) {
         field.Name = "heroTypeIds";
         field.Type = TType.List;
@@ -910,10 +882,6 @@ namespace DORTATIA.Config
       if (TemplatePrefetch != null && __isset.templatePrefetch) {
         __sb.Append(", TemplatePrefetch: ");
         __sb.Append(TemplatePrefetch);
-      }
-      if (RaidBossRarityId != null && __isset.raidBossRarityId) {
-        __sb.Append(", RaidBossRarityId: ");
-        __sb.Append(RaidBossRarityId);
       }
       __sb.Append(")");
       return __sb.ToString();
