@@ -233,8 +233,8 @@ namespace UnityEngine
                 }
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    // Serialized arrays and lists are never null in loaded content: empty ones.
-                    if (!f.IsInitOnly && CloneHelper.IsSerialized(f) && f.GetValue(c) == null && (f.FieldType.IsArray ||
+                    // Serialized arrays (one-dimensional: the engine keeps no other) and lists are never null in loaded content: empty ones.
+                    if (!f.IsInitOnly && CloneHelper.IsSerialized(f) && f.GetValue(c) == null && ((f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1) ||
                         (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))))
                     {
                         f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
