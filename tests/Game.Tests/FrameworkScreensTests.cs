@@ -214,8 +214,10 @@ public class FrameworkScreensTests
     public void TeamSelectorReturnsTheVisiblePage()
     {
         Boot();
-        var teams = ProfileManager.Player.Teams;
-        teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
+        // The second team is the server's too, so that a profile update arriving meanwhile keeps it.
+        var serverTeams = ((DORTATIA.Profile.Player)TestServer.Shared.State.Player).Teams;
+        foreach (var teams in new[] { ProfileManager.Player.Teams, serverTeams })
+            teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
         try
         {
             int selected = -1;
@@ -227,7 +229,8 @@ public class FrameworkScreensTests
         }
         finally
         {
-            teams.RemoveAt(1);
+            ProfileManager.Player.Teams.RemoveAll(team => team.TeamIndex == 1);
+            serverTeams.RemoveAll(team => team.TeamIndex == 1);
         }
     }
 
