@@ -37,6 +37,7 @@ public static class Program
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
+        EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

@@ -1784,6 +1784,14 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         layoutElement = smallCardsRow.GetComponent<LayoutElement>();
         smallCardsRowSize = new Rect(0f, 0f, layoutElement.preferredWidth, layoutElement.preferredHeight);
         smallItemsPerRow = smallCardsRow.cards.Length;
+        if (smallCardsRowObjectPool == null)
+        {
+            // The summary rows are pooled like the group headers in PrepareRewards.
+            mediumCardsRowObjectPool = new ObjectPool(mediumCardsRow.gameObject, 1, mainPanel.gameObject, false);
+            mediumCardsRowObjectPool.OptimizeForUi(false, false, 3, mainPanel);
+            smallCardsRowObjectPool = new ObjectPool(smallCardsRow.gameObject, 1, mainPanel.gameObject, false);
+            smallCardsRowObjectPool.OptimizeForUi(false, false, 3, mainPanel);
+        }
 
         tableRect.dataSource = this;
         tableRect.stickyHeaders = false;

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 namespace GameServer
@@ -32,7 +33,8 @@ namespace GameServer
         /// Buys a gacha offer with its currency (store/purchase with OfferType Gacha): takes the cost,
         /// then each of the offer's packs draws its count from its loot box. A draw picks a group of
         /// the box (in a box the player holds, by the draws each group has left, which it then uses;
-        /// a box with none left is completed) and one of the group's items, and gives it.
+        /// a box with none left is completed) and one of the group's items, and gives it. A hero
+        /// reward names the player's new hero (its HeroId) at its level.
         /// </summary>
         public static object Purchase(Call call, string offerId)
         {
@@ -82,7 +84,16 @@ namespace GameServer
                     if (groupId == null)
                         throw new ServerError("ErrorPopup", "Loot box " + boxId + " is empty");
                     var group = table[boxId][groupId];
+                    var heroes = (IDictionary)Obj.Get(player, "Heroes");
+                    var heroIds = new HashSet<object>(heroes.Keys.Cast<object>());
                     var reward = CraftingUrls.Give(call, group.ItemType, group.ItemIds[random.Next(group.ItemIds.Count)], 1);
+                    if (group.ItemType == "Hero")
+                    {
+                        // A drawn hero is named by the player's new hero, at its level (0).
+                        foreach (var heroId in heroes.Keys)
+                            if (!heroIds.Contains(heroId)) Obj.Set(reward, "ItemId", heroId);
+                        Obj.Set(reward, "ItemAmount", 0);
+                    }
                     Obj.Set(reward, "LootBoxGroupId", groupId);
                     rewards.Add(reward);
                 }

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using UnityEngine;
@@ -12,6 +15,69 @@ public class GachaTests
     class Ids : TemplateSource
     {
         public string GetReplacement(string symbol, bool isString = false) { return symbol; }
+    }
+
+    // J58: the results screen buys through store/purchase; with its first card up, Skip All shows
+    // every reward in the summary, 4 to a row (7 make 2 rows), heroes by rarity, power, then name;
+    // buying again is logged as a respin, the first purchase is not.
+    [Fact]
+    public void ResultsScreenBuysRevealsAndSummarizes()
+    {
+        CraftingRecipeTests.StartUp();
+        // A start-up over a reset engine signs in again: the purchase needs the new session.
+        Assert.True(CraftingRecipeTests.Until(() => ThriftServer.instance.IsAuthenticated && ProfileManager.Player != null && ChromeManager.instance.chrome != null));
+        EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
+        var log = new List<string>();
+        Application.LogCallback record = (message, stack, type) => log.Add(message);
+        Application.logMessageReceived += record;
+        try
+        {
+            long gold = ProfileManager.Player.Currencies["gold"].Amount;
+            var buy = OffersManager.instance.BuyOffer(new PurchasableOffer(PurchasableOfferType.Gacha, "gacha-heroes"));
+            ConfigManager.Data.GachaOffers["gacha-heroes"].PushRevealSceneForGachaOffer("gacha-heroes", "test", buy);
+            GachaResultsModernSceneController screen = null;
+            Assert.True(CraftingRecipeTests.Until(() => (screen = DORTATIA.SceneManager.instance.sceneController as GachaResultsModernSceneController) != null && screen.responseReady));
+            Assert.Equal(gold - 10, ProfileManager.Player.Currencies["gold"].Amount);
+            var rewards = buy.Pack.Rewards;
+            Assert.Equal(7, rewards.Count);
+            Assert.All(rewards, reward => Assert.True(ProfileManager.Player.Heroes.ContainsKey(reward.ItemId)));
+
+            // The small summary rows hold 4 cards each; the scene's own rows have no slots here.
+            screen.mediumCardsRow.cards = new TemplateAssetGenericCard[0];
+            var row = screen.smallCardsRow;
+            row.GetComponent<LayoutElement>().preferredWidth = 1000;
+            row.GetComponent<LayoutElement>().preferredHeight = 100;
+            row.cards = Enumerable.Range(0, 4).Select(i => {
+                var slot = new GameObject("slot" + i, typeof(RectTransform));
+                slot.transform.SetParent(row.transform, false);
+                slot.AddComponent<Image>();
+                slot.AddComponent<HeroCard>().heroImage = slot.GetComponent<Image>();
+                return slot.AddComponent<TemplateAssetGenericCardSmall>();
+            }).ToArray();
+
+            // The scene's state machine starts the reveal once the response is in; the first card rises.
+            screen.RevealRewards();
+            screen.skipAllButton.SimulateClick(true);
+            var content = screen.tableRect.content;
+            var rows = new List<GachaResultsModernRewardRowSmall>();
+            Assert.True(CraftingRecipeTests.Until(() => (rows = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<GachaResultsModernRewardRowSmall>()).ToList()).Count == 2
+                && rows.All(r => r.cards.All(c => !c.gameObject.activeSelf || c.GetComponent<HeroCard>().LastConfiguredHero != null))));
+            Assert.Equal(new[] { 4, 3 }, rows.Select(r => r.cards.Count(c => c.gameObject.activeSelf)));
+            var keys = rows.SelectMany(r => r.cards.Where(c => c.gameObject.activeSelf)).Select(c => c.genericCardId).ToList();
+            var heroes = rewards.Select(reward => ProfileManager.Player.Heroes[reward.ItemId])
+                .OrderByDescending(hero => hero.ConfigHero.RarityId).ThenByDescending(hero => hero.Power).ThenBy(hero => (string)hero.ConfigHero.Display, System.StringComparer.Ordinal);
+            Assert.Equal(heroes.Select(hero => TemplateAssetGenericCard.KeyForLoot(LootItemType.Hero, hero.ConfigHeroId, 1, 0, false)), keys);
+
+            screen.buyButton.SimulateClick(true);
+            Assert.True(CraftingRecipeTests.Until(() => log.Count(m => m.Contains("Id: gacha-heroes")) == 2));
+            var reasons = log.Where(m => m.Contains("Id: gacha-heroes")).Select(m => m.Contains("Reason: Respin") ? "Respin" : "Purchase");
+            Assert.Equal(new[] { "Purchase", "Respin" }, reasons);
+            Assert.Equal(gold - 20, ProfileManager.Player.Currencies["gold"].Amount);
+        }
+        finally
+        {
+            Application.logMessageReceived -= record;
+        }
     }
 
     // J59: the skip button checks the box again at press time: an unavailable skip sends nothing;
