@@ -36,11 +36,26 @@ public static class Program
         EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
+        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
+        EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
+        EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
+        EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
+        EngineHost.Scenes["PvpRevengeTargets"] = typeof(PvpRevengeTargetsSceneController);
+        EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
+        EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
+        EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
+        EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
+        EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
