@@ -104,6 +104,27 @@ namespace DORTATIA
         }
 
         /// <summary>
+        /// The tabs of the navigation bar of the team screens, in their order on the bar.
+        /// </summary>
+        public enum TeamSegmentedBar
+        {
+            Team
+        }
+
+        private static readonly DORTATIA.Config.LocalizedString TEAM_SEGMENT_TEAM = DORTATIA.Config.LocalizedString.Create("TEAM_SEGMENT_TEAM", "TEAMS");
+
+        /// <summary>
+        /// The navigation bar as the tabs of the team screens, the selected one lit.
+        /// </summary>
+        public void SetToTeamSegmentedBar(string context, TeamSegmentedBar selected)
+        {
+            SegmentedBar segments = NavigationBarForLayout(NavigationBarLayout.SegmentedBar, context).segmentedBar;
+            segments.buttonCount = 1;
+            segments.SetButtonText(TEAM_SEGMENT_TEAM);
+            segments.selectedIndex = (int)selected;
+        }
+
+        /// <summary>
         /// Shows the navigation bar again while it serves the screen named by context.
         /// </summary>
         public void SetNavigationBarVisible(string context)
