@@ -810,7 +810,7 @@ public class TeamManagementController : SceneController<TeamManagementSceneModel
   // Update Fields
   private void RefreshHeroSectionHeaderText()
   {
-    var textField = cardsSectionHeader.GetComponentInChildren<TextMeshProUGUI>();
+    var textField = cardsSectionHeader.GetComponentInChildren<TextMeshProUGUI>(true);
     // The header shows owned count / MaxHeroes, for example "YOUR HEROES (12/50)".
     textField.text = Util.Format(HERO_SECTION_HEADER_TITLE_FORMAT, ProfileManager.Player.Heroes.Count, ProfileManager.Player.Stats.MaxHeroes);
   }
