@@ -77,9 +77,11 @@ namespace UnityEngine
             }
             return Coroutines.Start(this, routine);
         }
-        // Starts routine; hands back null when it already ended within its first step (nothing to wait for).
+        // Starts routine; hands back null when there is none or it already ended within its first
+        // step (nothing to wait for).
         public Coroutine StartCoroutine_FastNull(IEnumerator routine)
         {
+            if (routine == null) return null;
             Coroutine co = StartCoroutine(routine);
             return co != null && co.done ? null : co;
         }

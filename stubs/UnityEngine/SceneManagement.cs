@@ -211,6 +211,12 @@ namespace UnityEngine
             return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
         }
 
+        static bool IsReferenceList(Type t)
+        {
+            if (t.IsArray) return t.GetArrayRank() == 1 && IsReferenceType(t.GetElementType());
+            return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && IsReferenceType(t.GetGenericArguments()[0]);
+        }
+
         static void Fill(Component c, HashSet<Type> path, ref int budget)
         {
             var type = c.GetType();
@@ -231,7 +237,14 @@ namespace UnityEngine
                 }
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || !CloneHelper.IsSerialized(f) || !IsReferenceType(f.FieldType)) continue;
+                    if (f.IsInitOnly || !CloneHelper.IsSerialized(f)) continue;
+                    // A serialized array or list of references is there, empty.
+                    if (f.GetValue(c) == null && IsReferenceList(f.FieldType))
+                    {
+                        f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+                        continue;
+                    }
+                    if (!IsReferenceType(f.FieldType)) continue;
                     if (f.GetValue(c) is Object existing && existing != null) continue;
                     var made = Make(c, f.Name, f.FieldType, path, ref budget);
                     if (made != null) f.SetValue(c, made);
