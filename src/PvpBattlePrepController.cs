@@ -7,6 +7,8 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 public class PvpBattlePrepController : SceneController<PvpBattlePrepModel>, ITableDataSource
 {
@@ -203,7 +205,7 @@ public class PvpBattlePrepController : SceneController<PvpBattlePrepModel>, ITab
 		tableRect.sectionSpacing = 0f;
 		tableRect.bottomMargin = 100f;
 		tableRect.ReloadData();
-		tableRect.ReloadUI(immediate: false);
+		tableRect.ReloadUI(false);
 
 		yield break;
 	}
