@@ -6,7 +6,8 @@ using DORTATIA;
 /// <summary>
 /// Root of a scene. SceneManager hands it the model it was pushed with (in Awake, while the scene
 /// loads), then runs Appear: SetupAssetDependencies, the wait for those assets, SetupLayout,
-/// SetupTutorial, AnimateControllerAppear and ControllerDidAppear. Popping runs Disappear:
+/// AnimateControllerAppear and ControllerDidAppear (a scene with a tutorial starts its
+/// SetupTutorial itself, from its layout). Popping runs Disappear:
 /// ControllerWillDisappear, AnimateControllerDisappear and ControllerDidDisappear, then the scene is
 /// unloaded. A scene started on its own, with no model handed in, waits for the app's start-up and
 /// takes its DebugSceneModel().
@@ -96,7 +97,6 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 		yield return StartCoroutine(SetupAssetDependencies());
 		yield return StartCoroutine(assetLoader.WaitForLoad());
 		yield return StartCoroutine(SetupLayout());
-		yield return StartCoroutine(SetupTutorial());
 		yield return StartCoroutine(AnimateControllerAppear(transition));
 		ControllerDidAppear();
 	}
@@ -109,10 +109,16 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 	}
 
 	/// <summary>
-	/// The model used when this scene is started on its own. Scenes that can run alone override it.
+	/// The model used when this scene is started on its own: a model that needs nothing set on it
+	/// (a public parameterless constructor, as the debug screen's) serves as is; other scenes that
+	/// can run alone override this.
 	/// </summary>
 	public virtual SceneModel DebugSceneModel()
 	{
+		if (typeof(T).GetConstructor(System.Type.EmptyTypes) != null)
+		{
+			return System.Activator.CreateInstance<T>();
+		}
 		throw new System.NotSupportedException(GetType().Name + " has no DebugSceneModel and cannot be started on its own");
 	}
 

@@ -166,7 +166,7 @@ namespace UnityEngine
     // references (public and [SerializeField] fields of a Component type or GameObject; on a stand-in
     // component, its public settable properties of such types) get fresh child objects of the
     // declared type, recursively; a type already on the path is not made again; lists and arrays
-    // stay empty.
+    // are empty (never null).
     static class SceneBuilder
     {
         const int MaxObjects = 20000;
@@ -211,17 +211,13 @@ namespace UnityEngine
             return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters);
         }
 
-        static bool IsReferenceList(Type t)
-        {
-            if (t.IsArray) return t.GetArrayRank() == 1 && IsReferenceType(t.GetElementType());
-            return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && IsReferenceType(t.GetGenericArguments()[0]);
-        }
-
         static void Fill(Component c, HashSet<Type> path, ref int budget)
         {
             var type = c.GetType();
             // A placeholder Animation stands for one that holds its (blank) clip.
             if (c is Animation anim && anim.clip == null) anim.clip = new AnimationClip { name = c.name };
+            // A placeholder SpriteRenderer stands for one that shows its (blank) sprite.
+            if (c is SpriteRenderer sr && sr.sprite == null) sr.sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0f, 0f, 1f, 1f), Vector2.zero);
             for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
             {
                 if (t.Assembly == typeof(Object).Assembly)
@@ -237,14 +233,14 @@ namespace UnityEngine
                 }
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || !CloneHelper.IsSerialized(f)) continue;
-                    // A serialized array or list of references is there, empty.
-                    if (f.GetValue(c) == null && IsReferenceList(f.FieldType))
+                    // Serialized arrays and lists are never null in loaded content: empty ones.
+                    if (!f.IsInitOnly && CloneHelper.IsSerialized(f) && f.GetValue(c) == null && (f.FieldType.IsArray ||
+                        (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))))
                     {
                         f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
                         continue;
                     }
-                    if (!IsReferenceType(f.FieldType)) continue;
+                    if (f.IsInitOnly || !CloneHelper.IsSerialized(f) || !IsReferenceType(f.FieldType)) continue;
                     if (f.GetValue(c) is Object existing && existing != null) continue;
                     var made = Make(c, f.Name, f.FieldType, path, ref budget);
                     if (made != null) f.SetValue(c, made);
