@@ -2,13 +2,15 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using UnityEngine.Extensions;
+
 
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 
-using SceneManager = WM.SceneManager;
+using SceneManager = DORTATIA.SceneManager;
+using Hero = DORTATIA.Profile.Hero;
+using Relic = DORTATIA.Profile.Relic;
 
 public partial class PvpBattleTeamIntelController : SceneController<PvpBattleTeamIntelModel>, ITableDataSource
 {

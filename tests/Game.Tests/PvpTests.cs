@@ -37,6 +37,7 @@ public class PvpTests
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpBattlePrep"] = typeof(PvpBattlePrepController);
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
@@ -154,6 +155,50 @@ public class PvpTests
             .Invoke(tower, new object[] { suggested });
         Assert.True(Until(() => ProfileManager.Player.PvpDefenderTeamInfo.HeroIds.IndexOf("h2") == 0));
         Assert.Equal(new List<string> { "h2", "h3", "empty", "empty", "empty" }, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
+    }
+
+    // J32: battle prep checks the hero cap before the currency, offers no Skip against a revenge
+    // target, and Battle pushes the battle scene in its place.
+    [Fact]
+    public void BattlePrepChecksCapsFirstAndPushesTheBattle()
+    {
+        StartUp();
+        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        if (info.Opponent == null)
+        {
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        }
+        PvpBattlePrepController ShowPrep(PvpBattlePrepModel model)
+        {
+            Singleton<DORTATIA.SceneManager>.instance.PushScene(model);
+            PvpBattlePrepController prep = null;
+            Assert.True(Until(() => (prep = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattlePrepController) != null
+                && prep.model == model && prep.tableRect.dataSource != null));
+            return prep;
+        }
+
+        var target = new PvpRevengeTarget("target-1", info.Opponent, DateTimeUTC.FromDateTime(DateTime.UtcNow.AddHours(1)), 10, 10, info.FloorId, info.Opponent.SocialBasicInfo, 100);
+        Assert.False(ShowPrep(PvpBattlePrepModel.ModelForRevenge(target, "pvp_arena")).skipButtonGroup.activeSelf);
+
+        var tower = ShowPrep(PvpBattlePrepModel.ModelForTower(info));
+        Assert.True(tower.skipButtonGroup.activeSelf);
+        var player = ProfileManager.Player;
+        int maxHeroes = player.Stats.MaxHeroes;
+        long energy = player.Currencies["pvp_energy"].Amount;
+        player.Stats.MaxHeroes = player.Heroes.Count - 1;
+        player.Currencies["pvp_energy"].Amount = 0;
+        tower.attackButton.SimulateClick(false);
+        player.Stats.MaxHeroes = maxHeroes;
+        player.Currencies["pvp_energy"].Amount = energy;
+        Assert.IsType<HeroMaxModel>(ModalManager.instance.PeekScene().model);
+        ModalManager.instance.ClearAllModals();
+
+        tower.attackButton.SimulateClick(false);
+        var stack = Singleton<DORTATIA.SceneManager>.instance.navigationStack;
+        Assert.True(Until(() => stack.Exists(record => record.model is BattleSceneModel)));
+        Assert.True(tower.model.removeFromStack);
+        Assert.True(Until(() => ((BattleSceneModel)stack.Find(record => record.model is BattleSceneModel).model).responseReady));
     }
 
     // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
