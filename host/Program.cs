@@ -41,6 +41,7 @@ public static class Program
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
         EngineHost.Scenes["PvpBattlePrep"] = typeof(PvpBattlePrepController);
+        EngineHost.Scenes["PvpBattleTeamIntel"] = typeof(PvpBattleTeamIntelController);
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
