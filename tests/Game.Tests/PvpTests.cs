@@ -13,7 +13,8 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// PvP on the config and profile the app loads from the server stand-in at start.
+// PvP through its screens (tower, battle prep, continue modal, victory) and rules, on the app
+// started against the shared server stand-in.
 [Collection("Engine")]
 public class PvpTests
 {
