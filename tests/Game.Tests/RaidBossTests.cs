@@ -199,6 +199,33 @@ public class RaidBossTests
         }
     }
 
+    // J39: a boss killed with the player's help opens rewards from the list with 1 + objectives + 1
+    // sections; Claim marks it claimed at once, posts rb/claim and leaves the screen.
+    [Fact]
+    public void RewardsClaimAKilledBoss()
+    {
+        EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
+        OpenList();
+        var row = Row();
+        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
+        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
+        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        row.raidBoss.CurrentHealth = 0;
+        row.raidBoss.Damage = 0;
+        row.GetComponent<DarkenButton>().SimulateClick(false);
+        RaidBossRewardsController rewards = null;
+        RaidBoss boss = null;
+        // The screen takes the boss as the server has it (won by the player) from rb/details.
+        Assert.True(Run(WaitFor(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
+            && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory)));
+        Assert.Equal(1 + boss.ConfigRaidBoss.ObjectiveIds.Count + 1, ((ITableDataSource)rewards).NumberOfSections(null));
+        Assert.Equal("CLAIM", rewards.claimDismissButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+        rewards.claimDismissButton.GetComponentInChildren<DarkenButton>().SimulateClick(false);
+        Assert.True(boss.claimed);
+        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && !ProfileManager.Player.RaidBosses.Exists(b => b.Id == boss.Id))));
+        Leave(Scene.RaidBossList);
+    }
+
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.

@@ -9,11 +9,12 @@ namespace DORTATIA.Profile
   public partial class RaidBoss
   {
     /// <summary>
-    /// Where a raid boss stands for this player. None: claimed (or dismissed) here. New, Active
-    /// and MVP can be fought: not yet attacked, attacked, attacked with the top damage. Full: no
-    /// room left for this player. Victory: killed with this player's help; Killed: killed
-    /// without it; Escaped: its lifespan ran out first. Available is named by the screens but
-    /// reckoned by none of these rules.
+    /// Where a raid boss stands for this player. New, Active and MVP can be fought: not yet
+    /// attacked, attacked, attacked with the top damage. Full: no room left for this player.
+    /// Victory: killed with this player's help; Killed: killed without it; Escaped: its lifespan
+    /// ran out first. None and Available are named by the screens but reckoned by none of these
+    /// rules; a claim leaves the state as it was (the rewards screen reads it after marking the
+    /// boss claimed).
     /// </summary>
     public enum State
     {
@@ -28,7 +29,7 @@ namespace DORTATIA.Profile
       Escaped,
     }
 
-    /// <summary>Set once the player claims or dismisses the boss, before the server answers.</summary>
+    /// <summary>Set once the player claims or dismisses the boss, before the server answers; the list then leaves its row alone.</summary>
     public bool claimed;
 
     public DORTATIA.Config.RaidBoss ConfigRaidBoss {
@@ -73,9 +74,6 @@ namespace DORTATIA.Profile
     /// against the top damage and the activity's room (the finder and the friends they may rally).
     /// </summary>
     public State GetState() {
-      if (claimed) {
-        return State.None;
-      }
       if (CurrentHealth <= 0) {
         return Damage > 0 ? State.Victory : State.Killed;
       }
