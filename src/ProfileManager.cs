@@ -309,7 +309,8 @@ public class ProfileManager : Singleton<ProfileManager> {
 
 	/// <summary>
 	/// Every boss gets the same timestamp. Because this runs over the merged profile, the
-	/// timestamps reset on every update, not only when bosses arrive.
+	/// timestamps reset on every update, not only when bosses arrive. The last striker's hero is
+	/// linked to its config, for the card the list shows it on.
 	/// </summary>
 	void SetupRaidBosses( Data data, Player player ) {
 		if( player.RaidBosses != null ) {
@@ -317,6 +318,9 @@ public class ProfileManager : Singleton<ProfileManager> {
 			player.raidBossesLastUpdated = nowTime;
 			foreach( var raidBoss in player.RaidBosses ) {
 				raidBoss.lastUpdated = nowTime;
+				if( raidBoss.LastStrikeGamer != null && raidBoss.LastStrikeGamer.ProfileHero != null ) {
+					raidBoss.LastStrikeGamer.ProfileHero.Setup( data );
+				}
 			}
 		}
 	}

@@ -48,13 +48,19 @@ public partial class RaidBossListController
 		}
 
 		bool sameRows = ids.Count == raidBossInstanceIds.Count && ids.TrueForAll(id => raidBossInstanceIds.Contains(id));
+		// The profile's update time moves with every profile change; a boss has changed only when
+		// its revision has.
+		bool changed = !sameRows || ids.Exists(id => raidBossMap[id].Revision != map[id].Revision);
 		bool wasEmpty = raidBossInstanceIds.Count == 0;
 		raidBossInstanceIds = ids;
 		raidBossMap = map;
 
 		if (sameRows)
 		{
-			RefreshBossRows();
+			if (changed)
+			{
+				RefreshBossRows();
+			}
 			return;
 		}
 

@@ -192,6 +192,14 @@ namespace GameServer
             var gamer = Types.New("DORTATIA.Profile.SocialBasicInfo");
             Obj.Set(gamer, "GamerId", call.State.GamerId);
             Obj.Set(gamer, "Display", Obj.Get(Obj.Get(call.State.Player, "BasicInfo"), "Display"));
+            // As others see the striker: their name (no guild tag here) and their first hero as leader.
+            Obj.Set(gamer, "DisplayWithTag", Obj.Get(gamer, "Display"));
+            var leader = ((IDictionary)Obj.Get(call.State.Player, "Heroes")).Values.Cast<object>().FirstOrDefault();
+            if (leader != null)
+            {
+                Obj.Set(gamer, "LeaderConfigHeroId", Obj.Get<string>(leader, "ConfigHeroId"));
+                Obj.Set(gamer, "ProfileHero", leader);
+            }
             world.Gamers[call.State.GamerId] = gamer;
             List<KeyValuePair<string, long>> list;
             if (!world.Damage.TryGetValue(bossId, out list)) world.Damage[bossId] = list = new List<KeyValuePair<string, long>>();

@@ -226,6 +226,40 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
+    // J40: hits on a listed boss play one at a time: each shows on its row when its card lands, and
+    // the next starts when the row's animator is back at idle.
+    [Fact]
+    public void ListRowPlaysAttacksOneAtATime()
+    {
+        OpenList();
+        var row = Row();
+        var animator = row.GetComponent<RaidBossInstanceViewAnimator>();
+        var engineAnimator = row.GetComponent<Animator>();
+        int health = row.raidBoss.CurrentHealth;
+        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 2));
+        for (int i = 0; i < 2; i++)
+        {
+            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
+            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 10 });
+        }
+        // The second hit waits behind the first, the animator sped up to catch up.
+        Assert.True(Run(WaitFor(() => engineAnimator.speed == 5f)));
+        Assert.Equal(health, row.raidBoss.CurrentHealth);
+
+        foreach (int shown in new[] { health - 10, health - 20 })
+        {
+            animator.AnimatorEventHook("attack-start");
+            Assert.Equal("Attacked by: Player One", animator.attackedByText.text);
+            animator.AnimatorEventHook("card-landed");
+            Assert.Equal(shown, row.raidBoss.CurrentHealth);
+            animator.AnimatorEventHook("explosion-end");
+            animator.AnimatorEventHook("card-offscreen");
+            engineAnimator.GetBehaviour<RaidBossListItemStateIdle>().OnStateEnter(engineAnimator, default(AnimatorStateInfo), 0);
+            Assert.Equal(1f, engineAnimator.speed);
+        }
+        Leave(Scene.RaidBossList);
+    }
+
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.
