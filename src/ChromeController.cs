@@ -38,6 +38,10 @@ public class ChromeController : MonoBehaviour
 	public TabBar tabBar;
 	public WaitSpinner waitSpinner;
 	public ChromeCardManager cards;
+	/// <summary>
+	/// The medium hero card, which screens ask for the assets a hero's card needs.
+	/// </summary>
+	public HeroCard heroCardMedium;
 	public GamerHudBar gamerHudBar;
 	public AudioSource bgSourcePrefab;
 	public AudioSource fxSourcePrefab;
@@ -85,6 +89,21 @@ public class ChromeController : MonoBehaviour
 	private void Awake()
 	{
 		DORTATIA.ChromeManager.instance.RegisterChrome(this);
+	}
+
+	/// <summary>
+	/// The layout the chrome was last moved to.
+	/// </summary>
+	public ChromeLayout layout { get; private set; }
+
+	/// <summary>
+	/// Moves the chrome to the layout; the coroutine ends when the chrome is there (at once: the
+	/// chrome here has no transition to play).
+	/// </summary>
+	public System.Collections.IEnumerator TransitionWithLayout(ChromeLayout value)
+	{
+		layout = value;
+		yield break;
 	}
 
 	/// <summary>

@@ -8,6 +8,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
+using DORTATIA.Protocol.Battle;
 using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
@@ -34,17 +35,67 @@ public class PvpTests
 
     static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        if (server == null)
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
+        EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
+        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
-            server = TestServer.Shared;
+            if (server == null)
+            {
+                server = TestServer.Shared;
+            }
+            LocalConfig.ServerUrl = server.BaseUrl;
+            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
+            Directory.CreateDirectory(EngineHost.PrefsFolder);
+            bool started = false;
+            new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
+            Assert.True(Until(() => started));
         }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        bool started = false;
-        new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-        Assert.True(Until(() => started));
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Until(() => ChromeManager.instance.chrome != null));
+        }
+    }
+
+    // The arena with no opponent waiting: one left by another test is fought and given up.
+    static PvpActivityInfo NoOpponent()
+    {
+        if (ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent != null)
+        {
+            var start = Post<BattleStartResponse>("pvp/battlestart", new BattleStartRequest("pvp_arena", false));
+            Assert.Null(start.error);
+            Assert.Null(Post<BattleDefeatResponse>("pvp/battledefeat", new BattleDefeatRequest(start.payload.BattleInstanceId)).error);
+        }
+        return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+    }
+
+    // A tower battle started as battle prep starts it (no battle scene), once the server has answered.
+    static BattleSceneModel TowerBattle()
+    {
+        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        if (info.Opponent == null)
+        {
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        }
+        var battle = BattleSceneModel.CreatePvpModel(ConfigManager.Data.PvpActivities["pvp_arena"], info.Tower, info.Opponent, null,
+            PvpOpponentType.Tower, false, 0, new List<Scroll>(), info);
+        Assert.True(Until(() => battle.responseReady));
+        Assert.Null(battle.startResponse.error);
+        return battle;
+    }
+
+    // The tower pushed as the app pushes it, once it has set up its floors.
+    static PvpTowerSceneController ShowTower()
+    {
+        var model = new PvpTowerSceneModel("pvp_arena");
+        Singleton<DORTATIA.SceneManager>.instance.PushScene(model);
+        PvpTowerSceneController tower = null;
+        Assert.True(Until(() => (tower = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpTowerSceneController) != null
+            && tower.model == model && tower.opponentButtonOverlay.bannerButtonText.text != ""));
+        return tower;
     }
 
     static ThriftServer.ResponseWithErrors<T> Post<T>(string url, TBase payload) where T : TBase, new()
@@ -61,6 +112,7 @@ public class PvpTests
     public void OpponentTeamAndSkipReachTheProfile()
     {
         StartUp();
+        NoOpponent();
         var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
         Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
         var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
@@ -80,6 +132,79 @@ public class PvpTests
         Assert.NotEqual(first, ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent.SocialBasicInfo.GamerId);
 
         Assert.NotNull(Post<ResetStreakResponse>("pvp/resetstreak", new ResetStreakRequest("pvp_arena")).error);
+    }
+
+    // J31: a tap on the tower asks pvp/nextopponent and shows the opponent on its floor; the
+    // suggested defenders go to the server as five hero slots padded with "empty".
+    [Fact]
+    public void TowerRevealsTheOpponentAndSendsPaddedDefenders()
+    {
+        StartUp();
+        NoOpponent();
+        var tower = ShowTower();
+        tower.opponentButtonOverlay.overlay.GetComponent<DarkenButton>().SimulateClick(false);
+        Assert.True(Until(() => ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent != null));
+        string name = ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent.SocialBasicInfo.Display;
+        Assert.True(Until(() => tower.opponentButtonOverlay.topText.text == name));
+        Assert.Contains(tower.GetComponentsInChildren<PvpOpponentView>(true), view => view.displayText.text == name);
+
+        var suggested = new DefenderTeamInfo(new List<string> { "h2", "h3" }, new List<string>());
+        suggested.Setup(ConfigManager.Data);
+        typeof(PvpTowerSceneController).GetMethod("OnEditTeamContinuePressed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(tower, new object[] { suggested });
+        Assert.True(Until(() => ProfileManager.Player.PvpDefenderTeamInfo.HeroIds.IndexOf("h2") == 0));
+        Assert.Equal(new List<string> { "h2", "h3", "empty", "empty", "empty" }, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
+    }
+
+    // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
+    // over) still closes the modal, after a poll of the social data.
+    [Fact]
+    public void GivingUpEndsTheBattleAndAFailedDefeatClosesAfterAPoll()
+    {
+        StartUp();
+        var battle = TowerBattle();
+        PvpContinueModalController GiveUp()
+        {
+            ModalManager.instance.PushModal(PvpContinueModalModel.CreateModel(battle.missionProvider, 0, false));
+            PvpContinueModalController modal = null;
+            Assert.True(Until(() => (modal = ModalManager.instance.modalController as PvpContinueModalController) != null));
+            modal.giveUpButton.SimulateClick(false);
+            Assert.True(Until(() => ModalManager.instance.modalStackCount == 0 && ModalManager.instance.modalController == null));
+            return modal;
+        }
+
+        Assert.Null(GiveUp().model.requestError);
+        Assert.Null(ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent);
+
+        var polledBefore = ProfileManager.Player.pvpRevengeTargetsLastUpdated;
+        Assert.NotNull(GiveUp().model.requestError);
+        Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
+    }
+
+    // J34: leaving the victory screen flags the tower records on the stack for their win
+    // animation, but not after a revenge win.
+    [Fact]
+    public void VictoryMarksTheTowerButNotForRevenge()
+    {
+        StartUp();
+        var tower = ShowTower().model;
+        var response = (BattleStartResponse)TowerBattle().missionProvider;
+        void Continue()
+        {
+            Singleton<DORTATIA.SceneManager>.instance.PushScene(PvpBattleVictoryModel.CreateModelWithMissionProvider(response));
+            PvpBattleVictoryController victory = null;
+            Assert.True(Until(() => (victory = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattleVictoryController) != null));
+            Until(() => false, 0.5);
+            victory.continueButton.SimulateClick(false);
+            Assert.True(Until(() => Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpTowerSceneController));
+        }
+
+        response.battleContinueType = BattleContinueType.PvpRevenge;
+        Continue();
+        Assert.False(tower.fromBattleVictory);
+        response.battleContinueType = BattleContinueType.PvpTower;
+        Continue();
+        Assert.True(tower.fromBattleVictory);
     }
 
     // J35: targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
