@@ -30,7 +30,7 @@ public partial class Analytics : Singleton<Analytics>
     /// <summary>
     /// A button that leads from one screen to another.
     /// </summary>
-    public void NavigationButtonPress(string fromScene, string fromInfo, string toScene, string toInfo)
+    public void NavigationButtonPress(string fromScene, string fromInfo, string toScene, string toInfo = "")
     {
         var e = new DORTATIA.Analytics.Events.NavigationButtonPress();
         e.Details = string.Format("{0}|{1}", fromScene, fromInfo);
