@@ -47,6 +47,7 @@ public static class Program
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
         EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
+        EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);

@@ -5,6 +5,8 @@ using DORTATIA;
 using SceneManager = DORTATIA.SceneManager;
 using TMPro;
 using Object = UnityEngine.Object;
+using Profile = DORTATIA.Profile;
+using Config = DORTATIA.Config;
 
 /// <summary>
 /// Raid-preparation screen with two tabs. Selector shows one team page, and Intel lists stats,

@@ -12,7 +12,7 @@ namespace DORTATIA.Config
   /// A raid boss: its art, skills, lifespan, objectives and rewards.
   /// </summary>
   [Serializable]
-  public partial class RaidBoss : IConfigSetup, TAbstractBase, TBase
+  public partial class RaidBoss : IConfigSetup, ISituationProvider, TAbstractBase, TBase
   {
     private LocalizedString _display;
     private string _heroAssetId;
@@ -903,8 +903,32 @@ namespace DORTATIA.Config
       foreach (RaidBossActivity activity in data.RaidBossActivities.Values) {
         if (activity.BattleEnergyId == DerivedAttackCurrencyId) {
           DerivedAttackCurrencyCardOfferId = activity.BattleEnergyCardOfferId;
+          raidBossActivity = activity;
         }
       }
+      skillTypes = new HashSet<string>();
+      foreach (string skillId in SkillIds ?? new List<string>()) {
+        skillTypes.UnionWith(data.EnemySkills[skillId].Types);
+      }
+    }
+
+    private RaidBossActivity raidBossActivity;
+    private HashSet<string> skillTypes;
+
+    /// <summary>The boss is fought in its activity's situations (the team and gear buffs that apply).</summary>
+    public IEnumerable<string> GetAttackerSituationIds() {
+      return raidBossActivity.GetAttackerSituationIds();
+    }
+
+    public IEnumerable<string> GetDefenderSituationIds() {
+      return raidBossActivity.GetDefenderSituationIds();
+    }
+
+    /// <summary>
+    /// The heroes (in the order given) with a counter skill for a type of one of the boss's skills.
+    /// </summary>
+    public List<Profile.Hero> FilterHeroesWithCounters(List<Profile.Hero> heroes) {
+      return heroes.FindAll(hero => hero.ConfigHero.CounterTypes.Overlaps(skillTypes));
     }
 
   }
