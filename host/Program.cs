@@ -36,6 +36,9 @@ public static class Program
         EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
         EngineHost.Scenes["HeroMaxModal"] = typeof(HeroMaxModalController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
+        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
+        EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
+        EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);

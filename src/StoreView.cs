@@ -259,7 +259,7 @@ public class StoreView : MonoBehaviour, ITableDataSource
 
   /// <summary>
   /// For example, StoreId "S1" and OfferId "O7" give "S1_O7". Two items with the same pair map to
-  /// one key, and Add below throws for the second.
+  /// one key, so NonTableRefresh finds the second already showing and shows one object for both.
   /// </summary>
   string NonTableItemKey(StoreInventoryItem item)
   {

@@ -1,5 +1,9 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using DORTATIA;
 using DORTATIA.Config;
+using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -39,5 +43,128 @@ public class StoreOffersTests
         prefab.AddComponent<DarkenButton>();
         OffersManager.instance.ConfigureUnaffordablePrefabInstance(prefab, ConfigManager.Data.StoreInventories["store_honor"][0]);
         Assert.Equal("Collect 180 more for 300.", description.text);
+    }
+
+    // An item holder as the store's prefab composes it: the offer's name, cost and stock.
+    static TemplateStoreItemView Holder()
+    {
+        var holder = new GameObject("holder").AddComponent<TemplateStoreItemView>();
+        var offer = new GameObject("offer");
+        offer.transform.SetParent(holder.transform, false);
+        offer.AddComponent<TemplateStoreItemElement>();
+        Part<StoreOfferText>(offer.transform).GetComponent<TextMeshProUGUI>().text = "{display}: {currency.cost}, {stock}";
+        holder.gameObject.SetActive(false);
+        return holder;
+    }
+
+    static T Part<T>(Transform parent) where T : Component
+    {
+        var part = new GameObject(typeof(T).Name).AddComponent<T>();
+        part.transform.SetParent(parent, false);
+        return part;
+    }
+
+    // The store scene with its scene file's content: item holders of the game's offer elements.
+    class StoreScene : StoreCurrenciesSceneController
+    {
+        public override IEnumerator SetupLayout()
+        {
+            storeView.itemHolderPrefab = Holder();
+            return base.SetupLayout();
+        }
+    }
+
+    // J62: the store, pushed as StoreWidget pushes it, lists the config's offers with their cost and
+    // stock.
+    [Fact]
+    public void TheStoreSceneListsTheConfigOffers()
+    {
+        StoreTests.StartUp();
+        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreScene);
+        try
+        {
+            Singleton<DORTATIA.SceneManager>.instance.PushScene(new StoreCurrenciesSceneModel("store_stamina"), false);
+            string[] shown = null;
+            Assert.True(StoreTests.Until(() => Object.FindObjectOfType<StoreScene>() is StoreScene scene &&
+                (shown = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray()).Length == 2));
+            Assert.StartsWith("Arena Energy: 20, ", shown[0]);
+            Assert.StartsWith("Raid Energy: 20, ", shown[1]);
+            Assert.EndsWith(" left", shown[0]);
+        }
+        finally
+        {
+            EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
+        }
+    }
+
+    static DarkenButton BuyButton(StoreView view, string storeId, string offerId)
+    {
+        var item = ConfigManager.Data.StoreInventories[storeId].Find(i => i.OfferId == offerId);
+        var button = new GameObject("buy").AddComponent<StoreOfferButton>();
+        button.SetupStoreView(view);
+        button.SetupCardOffer(null, item.Card, item, ProfileManager.Player, button, null);
+        return button.GetComponent<DarkenButton>();
+    }
+
+    // J63: a card offer's buy button: sold out in a store restocked by hand opens the restock
+    // question; sold out elsewhere does nothing; in stock but unaffordable asks for more of the
+    // currency; affordable buys.
+    [Fact]
+    public void CardBuyButtonTakesItsFourBranches()
+    {
+        StoreTests.StartUp();
+        var player = ProfileManager.Player;
+        var kept = player.CardOffersPurchased;
+        var gemStore = ConfigManager.Data.Stores["store_gems"];
+        var view = StoreTests.NewView();
+        view.Setup(gemStore, new AssetLoader("store-test"), view);
+        player.CardOffersPurchased = new Dictionary<string, int>(kept ?? new Dictionary<string, int>()) { ["gem_pack_1"] = 1, ["pvp_energy_offer"] = 5 };
+        gemStore.CanBeRestockedManually = true;
+        try
+        {
+            BuyButton(view, "store_gems", "gem_pack_1").SimulateClick(true);
+            Assert.Equal("RESTOCK", ((AlertViewPopupModel)PopupManager.instance.currentPopup).title);
+            PopupManager.instance.PopPopup();
+
+            BuyButton(view, "store_stamina", "pvp_energy_offer").SimulateClick(true);
+            EngineHost.RunFrame();
+            Assert.Null(PopupManager.instance.currentPopup);
+            Assert.Equal(0, ModalManager.instance.modalStackCount);
+        }
+        finally
+        {
+            gemStore.CanBeRestockedManually = false;
+            player.CardOffersPurchased = kept;
+        }
+
+        BuyButton(view, "store_honor", "honor_pouch").SimulateClick(true);
+        Assert.True(StoreTests.Until(() => ModalManager.instance.PeekScene()?.model is GenericPrefabModel need && need.title == "NEED MORE Honor"));
+        ModalManager.instance.ClearAllModals();
+
+        long gems = player.Currencies["gems"].Amount;
+        BuyButton(view, "store_stamina", "rb_energy_offer").SimulateClick(true);
+        Assert.True(StoreTests.Until(() => ProfileManager.Player.Currencies["gems"].Amount == gems - 20));
+    }
+
+    // J64: an IAP offer's price shows once the app store has sent it (asked again after 0.25 s);
+    // visibility follows the card's stock kind.
+    [Fact]
+    public void PriceAndVisibilityElementsFollowTheOffer()
+    {
+        StoreTests.StartUp();
+        var price = Part<StoreOfferPriceText>(new GameObject("offer").transform);
+        price.SetupGemPassOffer(null, ConfigManager.Data.GemPassOffers["gems_pass_offer"], null, ProfileManager.Player, price, null);
+        var text = price.GetComponent<UnityEngine.UI.Text>();
+        Assert.Equal("", text.text);
+        IAPStoreEvents.Instance().onProductDetailsRefreshed("[{\"productId\":\"com.game.gems_pass\",\"price\":\"$4.99\"}]");
+        Assert.True(EngineHost.RunUntil(() => text.text == "$4.99", 30));
+
+        var unlimited = Part<StoreOfferVisibility>(new GameObject("offer").transform);
+        unlimited.showCondition = StoreOfferVisibility.StoreOfferShowCodition.CardUnlimited;
+        foreach (var (offerId, shown) in new[] { ("honor_pouch", true), ("pvp_energy_offer", false) })
+        {
+            unlimited.SetupCardOffer(null, ConfigManager.Data.CardOffers[offerId], null, ProfileManager.Player, unlimited, null);
+            Assert.Equal(shown, unlimited.gameObject.activeSelf);
+        }
     }
 }

@@ -34,7 +34,13 @@ public class StoreTests
     // The app starts once, and again after another test's engine reset dropped its session.
     internal static void StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null) return;
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
+        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null)
+        {
+            LoadChrome();
+            return;
+        }
         if (server == null)
         {
             server = TestServer.Shared;
@@ -45,6 +51,14 @@ public class StoreTests
         bool started = false;
         new GameObject("store-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
         Assert.True(Until(() => started));
+        LoadChrome();
+    }
+
+    static void LoadChrome()
+    {
+        if (ChromeManager.instance.chrome != null) return;
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        Assert.True(Until(() => ChromeManager.instance.chrome != null));
     }
 
     static long Gems { get { return ProfileManager.Player.Currencies["gems"].Amount; } }
@@ -155,5 +169,45 @@ public class StoreTests
         var hourly = new Store { StoreId = "hourly", EventIds = new List<string> { "event_hourly" }, EventPhases = EventPhases.PreviewMainRecap };
         Assert.True(StoreUtil.IsEndTimerActive(hourly));
         Assert.InRange((hourly.GetEndTime() - DateTime.UtcNow).TotalMinutes, 0, 60);
+    }
+
+    // A store view as a scene holds it, its item holders made of the game's offer elements.
+    internal static StoreView NewView(TemplateStoreItemView holder = null)
+    {
+        var view = new GameObject("store view").AddComponent<StoreView>();
+        view.GetComponent<UnityEngine.UI.ScrollRect>().content = new GameObject("content").AddComponent<RectTransform>();
+        view.itemHolderPrefab = holder ?? new GameObject("holder").AddComponent<TemplateStoreItemView>();
+        return view;
+    }
+
+    // J62: the view refreshes itself at the store's next restock; two items with the same store
+    // and offer ids make one key, so one object shows for both.
+    [Fact]
+    public void StoreViewRefreshesAtRestockAndKeysItemsByStoreAndOffer()
+    {
+        StartUp();
+        var timed = new Store { StoreId = "store_timed", RestockTimerMinutes = 2, EventIds = new List<string>(), HideRank = 999 };
+        var view = NewView();
+        int refreshes = 0;
+        view.DidRefresh = v => refreshes++;
+        double due = (timed.GetNextRestockTime() - Singleton<ServerTimeManager>.instance.GetUTC()).TotalSeconds;
+        view.Setup(timed, new AssetLoader("store-test"), view);
+        float start = Time.unscaledTime;
+        Assert.True(EngineHost.RunUntil(() => refreshes == 2, 4000));
+        Assert.InRange(Time.unscaledTime - start, due - 0.5, due + 0.5);
+
+        var item = ConfigManager.Data.StoreInventories["store_honor"][0];
+        ConfigManager.Data.StoreInventories["store_twice"] = new List<StoreInventoryItem> { item, item };
+        try
+        {
+            var twice = new Store { StoreId = "store_twice", EventIds = new List<string>(), HideRank = 999 };
+            var view2 = NewView();
+            view2.Setup(twice, new AssetLoader("store-test"), null);
+            Assert.Equal(1, view2.GetComponent<UnityEngine.UI.ScrollRect>().content.childCount);
+        }
+        finally
+        {
+            ConfigManager.Data.StoreInventories.Remove("store_twice");
+        }
     }
 }
