@@ -171,12 +171,12 @@ public class StoreTests
         Assert.InRange((hourly.GetEndTime() - DateTime.UtcNow).TotalMinutes, 0, 60);
     }
 
-    // A store view as a scene holds it, its item holders made of the game's offer elements.
-    internal static StoreView NewView(TemplateStoreItemView holder = null)
+    // A store view without a table, its items laid out under its scroll content.
+    internal static StoreView NewView()
     {
         var view = new GameObject("store view").AddComponent<StoreView>();
         view.GetComponent<UnityEngine.UI.ScrollRect>().content = new GameObject("content").AddComponent<RectTransform>();
-        view.itemHolderPrefab = holder ?? new GameObject("holder").AddComponent<TemplateStoreItemView>();
+        view.itemHolderPrefab = new GameObject("holder").AddComponent<TemplateStoreItemView>();
         return view;
     }
 
