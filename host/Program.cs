@@ -40,6 +40,8 @@ public static class Program
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
+        EngineHost.Scenes["PvpBattlePrep"] = typeof(PvpBattlePrepController);
+        EngineHost.Scenes["PvpBattleTeamIntel"] = typeof(PvpBattleTeamIntelController);
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         EngineHost.Scenes["PvpRevengeLogs"] = typeof(PvpRevengeLogSceneController);
@@ -47,8 +49,12 @@ public static class Program
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
         EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
+        EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
+        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
+        EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
+        EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
