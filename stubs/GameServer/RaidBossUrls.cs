@@ -31,6 +31,14 @@ namespace GameServer
         [Url("rb/list", "DORTATIA.Protocol.RB.RBListRequest")]
         public static object List(Call call)
         {
+            SpawnBosses(call);
+            call.ProfileUpdate = call.State.Update("RaidBosses");
+            return Types.New("DORTATIA.Protocol.RB.RBListResponse");
+        }
+
+        /// <summary>The spawning rb/list does; the profile fetch does it too, so a profile always carries its bosses.</summary>
+        public static void SpawnBosses(Call call)
+        {
             var player = call.State.Player;
             var bosses = (IList)Obj.Get(player, "RaidBosses");
             if (bosses == null)
@@ -44,12 +52,10 @@ namespace GameServer
                 energies.Add(Obj.Get<string>(activity, "BattleEnergyId"));
             foreach (DictionaryEntry entry in (IDictionary)Obj.Get(config, "RaidBosses") ?? new Hashtable())
             {
-                if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrency"))) continue;
+                if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrencyId"))) continue;
                 if (bosses.Cast<object>().Any(b => Obj.Get<string>(b, "ConfigId") == (string)entry.Key)) continue;
                 bosses.Add(Spawn(call, (string)entry.Key, entry.Value));
             }
-            call.ProfileUpdate = call.State.Update("RaidBosses");
-            return Types.New("DORTATIA.Protocol.RB.RBListResponse");
         }
 
         private static object Spawn(Call call, string configId, object config)
@@ -132,7 +138,7 @@ namespace GameServer
             var config = ConfigBoss(call, boss);
             object activity = null;
             foreach (var a in ((IDictionary)Obj.Get(call.Server.Config, "RaidBossActivities")).Values)
-                if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrency")) activity = a;
+                if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrencyId")) activity = a;
             if (activity == null) throw new ServerError("ErrorPopup", "No activity for raid boss " + Obj.Get(boss, "ConfigId"));
             var spawn = (DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null);
             if (DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds")))

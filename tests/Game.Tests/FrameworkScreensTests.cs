@@ -37,6 +37,9 @@ public class FrameworkScreensTests
         EngineHost.Scenes["AppInfoModal"] = typeof(AppInfoModalController);
         EngineHost.Scenes["TutorialAnimaticModal"] = typeof(TutorialAnimaticModalController);
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
+        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         if (server == null)
         {
             server = TestServer.Shared;
@@ -151,5 +154,98 @@ public class FrameworkScreensTests
         NWAudioManager.instance.musicVolume = 1f;
         Assert.Equal(0.8f, NWAudioManager.instance.effectsVolume);
         Assert.Equal(1f, NWAudioManager.instance.musicVolume);
+    }
+
+    private static DarkenButton ButtonWithText(MonoBehaviour root, string text)
+    {
+        return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
+    }
+
+    // J76: a request button sends its debug url and releases the spinner; a push button opens its scene.
+    [Fact]
+    public void DebugScreenSendsItsRequestAndPushesItsScenes()
+    {
+        Boot();
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        scenes.PushScene(new DebugSceneModel(), false);
+        Assert.True(EngineHost.RunUntil(() => scenes.sceneController is DebugScreen && scenes.interactionEnabled, 300));
+        var debug = (DebugScreen)scenes.sceneController;
+        var spinner = ChromeManager.instance.chrome.waitSpinner;
+        // The player owns every configured hero, so the answer's hero update replaces the
+        // collection without adding to it.
+        var heroes = ProfileManager.Player.Heroes;
+
+        ButtonWithText(debug, "Give Heroes").SimulateClick(false);
+        Assert.Equal(1, spinner.requestCount);
+        Assert.True(EngineHost.RunUntil(() => spinner.requestCount == 0, 600));
+        Assert.NotSame(heroes, ProfileManager.Player.Heroes);
+
+        ButtonWithText(debug, "Time Travel").SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => scenes.PeekScene().model is DebugTimeTravelModel, 300));
+    }
+
+    // J55: the count text (singular for one, the format for none); a change to sort alone closes
+    // without the callback, Set always calls it.
+    [Fact]
+    public void CardFilterCountsAndClosesWithoutCallbackOnSortOnly()
+    {
+        Boot();
+        int calls = 0;
+        var one = new List<DORTATIA.Profile.Hero> { ProfileManager.Player.HeroesList[0] };
+        var filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(one), filterCallback = spec => calls++ });
+        Assert.Equal("1 hero found", filter.resultsText.text);
+        // The table has room for every row (the placeholder row is a screen high).
+        filter.tableRect.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 10 * Screen.height);
+        filter.sortItem.button.SimulateClick(false);
+        filter.tableRect.content.GetComponentsInChildren<CardFilterWidgetView>(false).Single(row => row.text.text == "Level").button.SimulateClick(false);
+        Assert.Equal("Level", filter.sortItem.text.text);
+        filter.closeButton.SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        Assert.Equal(0, calls);
+
+        filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(new List<DORTATIA.Profile.Hero>()), filterCallback = spec => calls++ });
+        Assert.Equal("0 heroes found", filter.resultsText.text);
+        filter.setFiltersButton.SimulateClick(false);
+        Assert.Equal(1, calls);
+    }
+
+    // J54: select hands the callback the page in view at the press, then the modal pops.
+    [Fact]
+    public void TeamSelectorReturnsTheVisiblePage()
+    {
+        Boot();
+        var teams = ProfileManager.Player.Teams;
+        teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
+        try
+        {
+            int selected = -1;
+            var selector = ShowModal<TeamSelectorModalController>(new TeamSelectorModalModel { selectCallback = page => selected = page });
+            selector.teamScrollRect.GoToPage(1, false);
+            selector.selectButton.GetComponent<DarkenButton>().SimulateClick(false);
+            Assert.Equal(1, selected);
+            Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        }
+        finally
+        {
+            teams.RemoveAt(1);
+        }
+    }
+
+    // J77: a scene started on its own (as the host starts one) takes its debug model: the debug
+    // screen a fresh DebugSceneModel, the card filter one over the player's heroes.
+    [Fact]
+    public void ScenesStartedAloneTakeTheirDebugModels()
+    {
+        Boot();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        Assert.True(EngineHost.RunUntil(() => scenes.PeekScene() != null && scenes.PeekScene().model is DebugSceneModel, 300));
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene("CardFilterModal", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is CardFilterModalController, 300));
+        Frames(30);
+        var filter = (CardFilterModalController)ModalManager.instance.modalController;
+        Assert.Equal("Sort Heroes", filter.headerText.text);
+        Assert.Equal(ProfileManager.Player.HeroesList.Count + " heroes found", filter.resultsText.text);
     }
 }
