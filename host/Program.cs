@@ -55,9 +55,6 @@ public static class Program
         EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
-        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
-        EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
-        EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
