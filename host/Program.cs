@@ -55,6 +55,7 @@ public static class Program
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
         EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
+        EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

@@ -274,8 +274,8 @@ public class ProfileManager : Singleton<ProfileManager> {
 	}
 
 	/// <summary>
-	/// Binds heroes, currencies, relics, defender teams, raid bosses and PvP opponents to the given
-	/// config data.
+	/// Binds heroes, currencies, relics, friends' leader heroes, defender teams, raid bosses and PvP
+	/// opponents to the given config data.
 	/// </summary>
 	void SetupProfile( Data data, Player player ) {
 		if( player.Heroes != null ) {
@@ -291,6 +291,13 @@ public class ProfileManager : Singleton<ProfileManager> {
 		if( player.Relics != null ) {
 			foreach( var relic in player.Relics.Values ) {
 				relic.Setup( data );
+			}
+		}
+		if( player.Friends != null ) {
+			foreach( var friend in player.Friends.Values ) {
+				if( friend.ProfileHero != null ) {
+					friend.ProfileHero.Setup( data );
+				}
 			}
 		}
 		if( player.GuildWarDefenderTeamInfo != null ) {

@@ -203,6 +203,28 @@ public class GuildTests
         Assert.Equal("", table.Item(screen.tableRect, 1, 2).GetComponent<LeaderboardRewardView>().countText.text);
     }
 
+    // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
+    // posts guild/invite/send and the friend's card shows sent.
+    [Fact]
+    public void InviteSendsTheDefaultMessageAndMarksTheCardSent()
+    {
+        OwnGuild();
+        EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        var screen = Show<GuildInviteFriendController>(new GuildInviteFriendModel());
+        var card = ((ITableDataSource)screen).Item(screen.tableRect, 0, 0).GetComponent<GuildInviteSelectionHeroCard>();
+        Assert.Equal("gamer-0301", card.socialInfo.GamerId);
+        card.inviteButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null)));
+        var message = ((GenericPrefabModalController)ModalManager.instance.modalController).prefabInstance.GetComponent<InputGuildCustomMessage>();
+        Assert.Equal("Elm, join Testers [TST]!", message.messageInputField.text);
+
+        message.sendButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => card.inviteButton.Disabled)));
+        Assert.Equal("INVITE SENT", card.inviteButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+        Assert.Contains(new KeyValuePair<string, string>("gamer-0301", "Elm, join Testers [TST]!"), GameServer.GuildWorld.Of(TestServer.Shared).Invites);
+    }
+
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
     // right after co-leader; with CreateRank 3, rank 2 may be made leader and rank 1 not.
     [Fact]
