@@ -8,6 +8,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
 using DORTATIA;
+using WM.MessageBus;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.GuildWar;
@@ -970,7 +971,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             Singleton<DORTATIA.SceneManager>.instance.PushScene(addModel);
         } else {
             //Team Relic
-            PlayerStats pStats = ProfileManager.Player.Stats;
+            Stats pStats = ProfileManager.Player.Stats;
             List<Relic> relics = new List<Relic>();
             int relicIndex=0;
             Team currentTeam = ProfileManager.Player.Teams[pageIndex];

@@ -24,6 +24,23 @@ public abstract class SceneController<T> : MonoBehaviour, ISceneController where
 	protected Rect emptyRect = new Rect();
 	protected List<string> emptyTemplates = new List<string>();
 
+	/// <summary>
+	/// Scrolls the scene's table to the normalized position (1 the top): at once, or animated
+	/// through the table's scrollTarget.
+	/// </summary>
+	protected void ScrollToVerticalPosition(float position, bool animated)
+	{
+		TableRect table = GetComponentInChildren<TableRect>();
+		if (animated)
+		{
+			table.scrollTarget = position;
+		}
+		else
+		{
+			table.verticalNormalizedPosition = position;
+		}
+	}
+
 	private AssetLoader _assetLoader;
 
 	/// <summary>

@@ -15,6 +15,7 @@ public class TeamBuffedLeaderSkillView : PoolableObject
 	public TextMeshProUGUI skillDescription;
 	public TextMeshProUGUI buffedHeroes;
 	public GameObject bottomDivider;
+	public UnityEngine.UI.RawImage frameBackground;
 
 	public override void ResetForPool()
 	{

@@ -15,6 +15,8 @@ public class TeamBuffedRelicView : PoolableObject
 	public TextMeshProUGUI skillDescription;
 	public TextMeshProUGUI buffedHeroes;
 	public GameObject bottomDivider;
+	public TextMeshProUGUI setProgress;
+	public UnityEngine.UI.RawImage frameBackground;
 
 	public override void ResetForPool()
 	{
@@ -22,6 +24,7 @@ public class TeamBuffedRelicView : PoolableObject
 		levelLabel.text = string.Empty;
 		skillDescription.text = string.Empty;
 		buffedHeroes.text = string.Empty;
+		setProgress.text = string.Empty;
 	}
 
 	public void Setup(DORTATIA.Profile.Relic relic, List<DORTATIA.Profile.Hero> heroesOnTeam)
@@ -33,5 +36,14 @@ public class TeamBuffedRelicView : PoolableObject
 		buffedHeroes.text = string.Join(", ", heroesOnTeam
 			.Where(hero => config.Skills.Any(skill => skill.CanApplyToHero(hero.ConfigHero, true, config.GearTarget)))
 			.Select(hero => (string)hero.ConfigHero.Display));
+	}
+
+	/// <summary>
+	/// A relic set row: how many of the set's relics the team has against the count its bonus
+	/// needs (e.g. "2/3"); the row then shows the set's first relic through Setup.
+	/// </summary>
+	public void SetupForSet(int requiredTotal, int setTotal, DORTATIA.Profile.Relic[] relics)
+	{
+		setProgress.text = string.Format("{0}/{1}", setTotal, requiredTotal);
 	}
 }

@@ -13,12 +13,14 @@ public class TeamBuffedScrollView : PoolableObject
 	public TextMeshProUGUI skillDescription;
 	public TextMeshProUGUI buffedHeroes;
 	public GameObject bottomDivider;
+	public TextMeshProUGUI setProgress;
 
 	public override void ResetForPool()
 	{
 		scrollName.text = string.Empty;
 		skillDescription.text = string.Empty;
 		buffedHeroes.text = string.Empty;
+		setProgress.text = string.Empty;
 	}
 
 	public void Setup(Scroll scroll, List<DORTATIA.Profile.Hero> heroesOnTeam)
@@ -28,5 +30,14 @@ public class TeamBuffedScrollView : PoolableObject
 		buffedHeroes.text = string.Join(", ", heroesOnTeam
 			.Where(hero => scroll.CanApplyToHero(hero))
 			.Select(hero => (string)hero.ConfigHero.Display));
+	}
+
+	/// <summary>
+	/// A scroll set row: the weight of the team's scrolls of the set against the weight its best
+	/// bonus needs; the row then shows the set's first scroll through Setup.
+	/// </summary>
+	public void SetupForSet(int requiredTotal, int setTotal, Scroll[] scrolls)
+	{
+		setProgress.text = string.Format("{0}/{1}", setTotal, requiredTotal);
 	}
 }

@@ -66,6 +66,15 @@ public class TeamUtil : Singleton<TeamUtil>
     }
 
     /// <summary>
+    /// The faction the team's heroes make up, whose relic and scroll sets then count in its intel.
+    /// No hero of the config belongs to a faction, so no team has one.
+    /// </summary>
+    public WM.MessageBus.Faction GetFactionFromTeam(Player player, Team team)
+    {
+        return null;
+    }
+
+    /// <summary>
     /// The team last used for a situation (a mission, a raid boss, a pvp or guild war activity):
     /// the one kept for that very situation, else the one kept for its kind, else the default team.
     /// </summary>

@@ -41,6 +41,7 @@ namespace TMPro
         public float characterSpacing { get; set; }
         public Vector4 margin { get; set; }
         public int maxVisibleCharacters { get; set; } = 99999;
+        public VertexGradient colorGradient { get; set; }
         public int maxVisibleLines { get; set; } = 99999;
         public bool isRightToLeftText { get; set; }
         public float alpha { get { return color.a; } set { var c = color; c.a = value; color = c; } }
@@ -141,5 +142,22 @@ namespace TMPro
         public SelectionEvent onDeselect { get; set; } = new SelectionEvent();
         public void ActivateInputField() { isFocused = true; onSelect.Invoke(m_Text); }
         public void DeactivateInputField() { if (!isFocused) return; isFocused = false; onEndEdit.Invoke(m_Text); onDeselect.Invoke(m_Text); }
+    }
+
+    /// <summary>The four corner colours of a text's gradient.</summary>
+    public struct VertexGradient
+    {
+        public Color topLeft;
+        public Color topRight;
+        public Color bottomLeft;
+        public Color bottomRight;
+
+        public VertexGradient(Color topLeft, Color topRight, Color bottomLeft, Color bottomRight)
+        {
+            this.topLeft = topLeft;
+            this.topRight = topRight;
+            this.bottomLeft = bottomLeft;
+            this.bottomRight = bottomRight;
+        }
     }
 }

@@ -38,6 +38,7 @@ namespace UnityEngine
         public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
         public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
         public Color GetPixel(int x, int y) { return Color.clear; }
+        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * (width - 1)), (int)(v * (height - 1))); }
         public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }

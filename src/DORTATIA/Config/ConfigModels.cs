@@ -59,6 +59,10 @@ namespace DORTATIA.Config {
 	public bool IsGuildWarDefenderRelic { get; private set; }
 	public bool IsPvpDefenderRelic { get; private set; }
 	public TemplatePrefab DetailsFooterPrefab { get; private set; }
+	/// <summary>
+	/// The relic set the relic belongs to (Data.GetConfigRelicSetById); null for a relic of no set.
+	/// </summary>
+	public string SetId { get; set; }
 	public int LevelMax {
 		get {
 			global::System.Collections.Generic.List<HeroLevelCurve> curve = ConfigManager.Data.HeroLevelCurves[LevelCurveId];

@@ -10,6 +10,22 @@ namespace DORTATIA.Config
   public partial class Data : TAbstractBase, TBase
   {
     /// <summary>
+    /// Relic sets and scroll sets by id. No config data names a set, so both stay empty.
+    /// </summary>
+    public Dictionary<string, WM.MessageBus.ConfigRelicSet> ConfigRelicSets { get; } = new Dictionary<string, WM.MessageBus.ConfigRelicSet>();
+    public Dictionary<string, WM.MessageBus.ConfigScrollSet> ConfigScrollSets { get; } = new Dictionary<string, WM.MessageBus.ConfigScrollSet>();
+
+    public WM.MessageBus.ConfigRelicSet GetConfigRelicSetById(string id) {
+      WM.MessageBus.ConfigRelicSet set;
+      return ConfigRelicSets.TryGetValue(id, out set) ? set : null;
+    }
+
+    public WM.MessageBus.ConfigScrollSet GetConfigScrollSetById(string id) {
+      WM.MessageBus.ConfigScrollSet set;
+      return ConfigScrollSets.TryGetValue(id, out set) ? set : null;
+    }
+
+    /// <summary>
     /// Deprecated entries, and a few others, keep a backing field plus an __isset flag, so a reader
     /// can tell a value that was never assigned from one assigned null or empty. Only the property
     /// setter raises the flag. Writing _storeInventoriesDeprecated directly leaves the flag false.

@@ -16,7 +16,7 @@ namespace DORTATIA.Config
   /// to loaded data.
   /// </summary>
   [Serializable]
-  public class Scroll : IConfigSetup, TBase{
+  public partial class Scroll : IConfigSetup, TBase{
     private string _gachaBoxRevealFXAssetId;
 
     /// <summary>

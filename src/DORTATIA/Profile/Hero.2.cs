@@ -77,6 +77,47 @@ namespace DORTATIA.Profile
       return power;
     }
 
+    public bool HasLeaderSkill {
+      get { return ConfigHero.LeaderSkill != null; }
+    }
+
+    public int GetCalculatedAttributeValue(WM.MessageBus.HeroAttribute.Type attribute) {
+      switch (attribute) {
+        case WM.MessageBus.HeroAttribute.Type.Power:
+          return Power;
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// The hero and its level, as a button's analytics id names the hero pressed.
+    /// </summary>
+    public string AnalyticsHeroButtonDetails {
+      get { return string.Format("{0}_{1}", ConfigHeroId, levelDisplay); }
+    }
+
+    /// <summary>
+    /// The relics this hero carries in a pvp-style battle, by slot; set by ConfigureForPvpActivity.
+    /// </summary>
+    public System.Collections.Generic.List<string> EquippedRelicIds { get; private set; } = new System.Collections.Generic.List<string>();
+
+    public bool IsRelicEquipped(int slot) {
+      return slot < EquippedRelicIds.Count && !string.IsNullOrEmpty(EquippedRelicIds[slot]);
+    }
+
+    /// <summary>
+    /// Readies the hero as one of a pvp-style team (an attacker's or a defender's) in the
+    /// activity: it carries those of the team's relics whose gear target takes it.
+    /// </summary>
+    public void ConfigureForPvpActivity(DORTATIA.Config.IPvpActivity activity, System.Collections.Generic.List<Relic> relics, bool isAttacker, System.Collections.Generic.List<Hero> teamHeroes) {
+      EquippedRelicIds = new System.Collections.Generic.List<string>();
+      foreach (var relic in relics) {
+        if (relic != null && RelicFits(relic, ConfigHero)) {
+          EquippedRelicIds.Add(relic.RelicId);
+        }
+      }
+    }
+
     /// <summary>
     /// Whether the relic's gear target takes the hero: all heroes, those of its affinity (Clear
     /// takes any) or those of its hero type (0 takes any).

@@ -35,6 +35,31 @@ namespace DORTATIA.Protocol.GuildWar
     [DataMember(Index = 7)]
     public bool IsUnderAttack { get; set; }
 
+    /// <summary>
+    /// The scrolls the player takes into the war; the match details carry none, so it stays empty.
+    /// </summary>
+    public List<DORTATIA.Config.Scroll> Scrolls { get; set; } = new List<DORTATIA.Config.Scroll>();
+
+    /// <summary>
+    /// Whether the defender hero is killed (HeroesKilled at its index in Heroes).
+    /// </summary>
+    public bool HasBeenKilled(DORTATIA.Profile.Hero hero) {
+      int index = Heroes.IndexOf(hero);
+      return index >= 0 && index < HeroesKilled.Count && HeroesKilled[index];
+    }
+
+    /// <summary>
+    /// Whether the relic went down with a killed hero that carried it.
+    /// </summary>
+    public bool HasBeenKilled(DORTATIA.Profile.Relic relic) {
+      for (int i = 0; i < Heroes.Count && i < HeroesKilled.Count; i++) {
+        if (HeroesKilled[i] && Heroes[i].EquippedRelicIds.Contains(relic.RelicId)) {
+          return true;
+        }
+      }
+      return false;
+    }
+
     public void Read (TProtocol iprot)
     {
       TField field;

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using DORTATIA.Config;
+using DORTATIA.Profile;
+using DORTATIA.Protocol.Battle;
+using DORTATIA.Protocol.GuildWar;
+
+/// <summary>
+/// The guild war battle against a defender of the match, and the practice battle against another
+/// player's defenders (the guild war enemy details screen starts both).
+/// </summary>
+public partial class BattleSceneModel
+{
+    /// <summary>
+    /// Sends guildwar/battle/start for the defender with the team and scrolls; the battle keeps the
+    /// match and the defender for the waves and results.
+    /// </summary>
+    public static BattleSceneModel CreateGuildWarModel(GuildWarMatchDetails matchDetails, GuildWarPlayerInfo enemyPlayer, int teamIndex, List<Scroll> scrolls)
+    {
+        var model = new BattleSceneModel { gameMode = MissionParentType.GuildWar, teamIndex = teamIndex, scrolls = scrolls.ToArray(),
+            GuildWarEnemyPlayer = enemyPlayer, GuildWarMatchDetails = matchDetails };
+        var payload = new GuildWarBattleStartRequest(matchDetails.MatchId, enemyPlayer.SocialBasicInfo.GamerId, teamIndex);
+        model.RequestStart<GuildWarBattleStartResponse>(Protocol_GuildWarConstants.GuildWarBattleStartUrl, payload);
+        return model;
+    }
+
+    /// <summary>
+    /// Sends practice/battle/start against the player's defenders with the team; no scrolls (null)
+    /// go into a practice battle unless given.
+    /// </summary>
+    public static BattleSceneModel CreatePracticeModel(GuildWarPlayerInfo enemyPlayer, string targetGamerId, int teamIndex, List<Scroll> scrolls)
+    {
+        var model = new BattleSceneModel { gameMode = MissionParentType.Practice, teamIndex = teamIndex,
+            scrolls = scrolls != null ? scrolls.ToArray() : new Scroll[0], GuildWarEnemyPlayer = enemyPlayer };
+        model.RequestStart<PracticeBattleStartResponse>(Protocol_BattleConstants.PracticeBattleStartUrl, new PracticeBattleStartRequest(targetGamerId, teamIndex));
+        return model;
+    }
+}
