@@ -336,4 +336,48 @@ public class GuildTests
         Assert.Equal(3, model.guildInfo.MemberCount);
         Assert.Equal(1, info.MemberCount);
     }
+
+    // J48: a defeated target shows KILLED and no team picker, an under-attack one UNDER ATTACK with
+    // the picker; own team intel has no battle button; ATTACK pushes the guild war battle.
+    [Fact]
+    public void EnemyDetailsFollowTheTargetStateAndPushTheWarBattle()
+    {
+        StartUp();
+        EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
+        Func<string, DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> info = id => new DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo {
+            SocialBasicInfo = new SocialBasicInfo { GamerId = id }, Heroes = new List<DORTATIA.Profile.Hero>(),
+            HeroesKilled = new List<bool>(), Relics = new List<DORTATIA.Profile.Relic>(), RemainingAttacks = 2 };
+        var enemy = info("enemy-48");
+        string me = ProfileManager.Player.BasicInfo.GamerId;
+        var details = new GuildWarMatchDetails("match-48", "gw_season1");
+        details.SetWithResponse(new DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse {
+            Match = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1" },
+            OurPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { info(me) },
+            TheirPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { enemy } });
+        Func<string, bool, GuildWarEnemyDetailsController> show = (id, own) => Show<GuildWarEnemyDetailsController>(
+            GuildWarEnemyDetailsModel.ModelForGuildWar(id, details, own, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity)));
+        var bar = ChromeManager.instance.chrome.navigationBar;
+
+        enemy.IsDefeated = true;
+        var screen = show("enemy-48", false);
+        Assert.Equal("KILLED", screen.battleButtonLabel.text);
+        Assert.Equal("DEFENDERS", bar.titleText.text);
+        enemy.IsDefeated = false;
+        enemy.IsUnderAttack = true;
+        screen = show("enemy-48", false);
+        Assert.Equal("UNDER ATTACK", screen.battleButtonLabel.text);
+        Assert.Equal("CHOOSE YOUR TEAM", bar.middleContainer.GetComponentInChildren<NavigationBarMiddleTextImage>().title.text);
+        Assert.False(show(me, true).battleButton.gameObject.activeSelf);
+
+        enemy.IsUnderAttack = false;
+        screen = show("enemy-48", false);
+        Assert.Equal("ATTACK", screen.battleButtonLabel.text);
+        EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
+        screen.battleButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.BattleTraversal)));
+        if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
+        var model = (BattleSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
+        Assert.Equal(MissionParentType.GuildWar, model.gameMode);
+        Assert.Same(enemy, model.GuildWarEnemyPlayer);
+    }
 }
