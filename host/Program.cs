@@ -54,6 +54,7 @@ public static class Program
         EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
+        EngineHost.Scenes["TeamManagement"] = typeof(TeamManagementController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);

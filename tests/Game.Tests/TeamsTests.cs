@@ -57,27 +57,51 @@ public class TeamsTests
         }
     }
 
-    // J53: a rename and an unequip change the profile's team at once and reach the server when the
-    // team screen syncs; with nothing edited there is nothing to send.
+    // J53: on the team screen the edit modal's rename names the team (shown upper case) and its
+    // unequip empties it, in the profile at once through TeamUtil; leaving the screen syncs the
+    // server, after which there is nothing left to send.
     [Fact]
-    public void TeamEditsReachTheProfileAndTheServer()
+    public void TeamScreenEditsReachTheProfileAndTheServer()
     {
         StartUp();
-        var teams = Singleton<TeamUtil>.instance;
-        teams.SetTeamDisplay(0, "night watch");
-        teams.UnequipAll(0);
-        Assert.Equal("night watch", ProfileManager.Player.Teams[0].Display);
-        Assert.All(ProfileManager.Player.Teams[0].HeroIds, id => Assert.Equal(string.Empty, id));
+        EngineHost.Scenes["TeamManagement"] = typeof(TeamManagementController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        var modals = Singleton<ModalManager>.instance;
+        scenes.PushScene(new TeamManagementSceneModel(), false);
+        TeamManagementController screen = null;
+        Assert.True(Until(() => (screen = scenes.sceneController as TeamManagementController) != null && scenes.interactionEnabled));
 
-        var response = teams.SyncServerIfNeeded();
-        Assert.True(Until(() => response.done));
-        Assert.Null(teams.SyncServerIfNeeded());
+        GenericPrefabModalController EditChoice()
+        {
+            screen.pencilButton.GetComponent<DarkenButton>().SimulateClick(false);
+            GenericPrefabModalController choice = null;
+            Assert.True(Until(() => (choice = modals.modalController as GenericPrefabModalController) != null && choice.prefabInstance != null));
+            return choice;
+        }
+        EditChoice().prefabInstance.GetComponent<TeamEditChoiceView>().renameButton.SimulateClick(false);
+        SingleInputFieldModalController input = null;
+        Assert.True(Until(() => (input = modals.modalController as SingleInputFieldModalController) != null && input.okButton != null));
+        input.inputField.text = "night watch";
+        input.okButton.SimulateClick(false);
+        Assert.Equal("night watch", ProfileManager.Player.Teams[0].Display);
+        Assert.Equal("NIGHT WATCH", screen.teamSectionNameRoot.GetComponentInChildren<TextMeshProUGUI>().text);
+        Assert.True(Until(() => modals.modalController == null));
+
+        EditChoice().prefabInstance.GetComponent<TeamEditChoiceView>().unequipButton.SimulateClick(false);
+        Assert.All(ProfileManager.Player.Teams[0].HeroIds, id => Assert.Equal(string.Empty, id));
+        Assert.True(Until(() => modals.modalController == null));
+
+        scenes.PopScene();
+        Assert.True(Until(() => !(scenes.sceneController is TeamManagementController) && scenes.interactionEnabled));
+        Assert.Null(Singleton<TeamUtil>.instance.SyncServerIfNeeded());
         var fetch = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(new ThriftServer.Request {
             url = ProtocolConstants.ProfileFetchRequestUrl, payload = new ProfileFetchRequest() });
         Assert.True(Until(() => fetch.done));
         var serverTeam = fetch.payload.Player.Teams.Find(team => team.TeamIndex == 0);
         Assert.Equal("night watch", serverTeam.Display);
-        Assert.All(serverTeam.RelicIds, id => Assert.Equal(string.Empty, id));
+        Assert.All(serverTeam.HeroIds, id => Assert.Equal(string.Empty, id));
     }
 
     // J56: the details subtitle lists the hero's types without the hidden one; the evolution
