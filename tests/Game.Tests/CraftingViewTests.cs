@@ -37,8 +37,12 @@ public class CraftingViewTests
         Assert.Equal(gold - 1000, player.Currencies["gold"].Amount);
         Assert.Equal(gems + 55, player.Currencies["gems"].Amount);
 
+        var sent = new List<string>();
+        Application.LogCallback record = (message, stack, type) => { if (message.Contains("forge/craftall")) sent.Add(message); };
+        Application.logMessageReceived += record;
         button.SimulateClick(true);
         for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
-        Assert.Equal(gems + 55, player.Currencies["gems"].Amount);
+        Application.logMessageReceived -= record;
+        Assert.Empty(sent);
     }
 }
