@@ -34,6 +34,9 @@ public class CardCelebrationModalController : ModalController<CardCelebrationMod
 		Vector3 mainPanelPosition = camera.WorldToScreenPoint(mainPanel.transform.position);
 		
 		CardCelebrationModalModel model = new CardCelebrationModalModel();
+		// SetupLayout instantiates the model's animation prefab, which callers hand in; alone, the
+		// modal loads the celebration view's prefab by its name.
+		model.animationPrefab = Resources.Load<GameObject>("CardCelebrationView");
 		// For example, a panel at screen (800, 600) puts the input cards at (400, 300). The z
 		// value is halved too.
 		model.inputCardScreenPosition = mainPanelPosition / 2f;

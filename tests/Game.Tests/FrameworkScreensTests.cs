@@ -209,26 +209,18 @@ public class FrameworkScreensTests
         Assert.Equal(1, calls);
     }
 
-    // J54: select hands the callback the page in view at the press, then the modal pops.
+    // J54: select hands the callback the page in view at the press (the player has two teams),
+    // then the modal pops.
     [Fact]
     public void TeamSelectorReturnsTheVisiblePage()
     {
         Boot();
-        var teams = ProfileManager.Player.Teams;
-        teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
-        try
-        {
-            int selected = -1;
-            var selector = ShowModal<TeamSelectorModalController>(new TeamSelectorModalModel { selectCallback = page => selected = page });
-            selector.teamScrollRect.GoToPage(1, false);
-            selector.selectButton.GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.Equal(1, selected);
-            Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
-        }
-        finally
-        {
-            teams.RemoveAt(1);
-        }
+        int selected = -1;
+        var selector = ShowModal<TeamSelectorModalController>(new TeamSelectorModalModel { selectCallback = page => selected = page });
+        selector.teamScrollRect.GoToPage(1, false);
+        selector.selectButton.GetComponent<DarkenButton>().SimulateClick(false);
+        Assert.Equal(1, selected);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
     }
 
     // J77: a scene started on its own (as the host starts one) takes its debug model: the debug
