@@ -40,6 +40,7 @@ public static class Program
         EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);

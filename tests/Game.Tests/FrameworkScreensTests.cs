@@ -39,6 +39,7 @@ public class FrameworkScreensTests
         EngineHost.Scenes["UserPromptModal"] = typeof(UserPromptModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         if (server == null)
         {
@@ -235,7 +236,8 @@ public class FrameworkScreensTests
     }
 
     // J77: a scene started on its own (as the host starts one) takes its debug model: the debug
-    // screen a fresh DebugSceneModel, the card filter one over the player's heroes.
+    // screen a fresh DebugSceneModel, the card filter one over the player's heroes, the card
+    // celebration one of a configured evolution.
     [Fact]
     public void ScenesStartedAloneTakeTheirDebugModels()
     {
@@ -250,5 +252,48 @@ public class FrameworkScreensTests
         var filter = (CardFilterModalController)ModalManager.instance.modalController;
         Assert.Equal("Sort Heroes", filter.headerText.text);
         Assert.Equal(ProfileManager.Player.HeroesList.Count + " heroes found", filter.resultsText.text);
+
+        // The celebration's evolution: the source hero, the recipe's two catalysts and its gold in,
+        // the target hero out.
+        filter.closeButton.SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        UnityEngine.SceneManagement.SceneManager.LoadScene("CardCelebration", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is CardCelebrationModalController, 300));
+        var celebration = ((CardCelebrationModalController)ModalManager.instance.modalController).model;
+        Assert.Equal(4, celebration.inputCardStrings.Count);
+        Assert.StartsWith("Hero|hero_moss|1|", celebration.outputCardStrings.Single());
+    }
+
+    // J57: the view's state machine (played here by the test, as the prefab's FSM would) starts
+    // the animation once Idle; a skip runs it at time scale 10, Finished closes the modal and the
+    // scale is back to 1. An owned level 4 hero shows as 5.
+    [Fact]
+    public void CardCelebrationSkipsFastAndClosesOnFinished()
+    {
+        Boot();
+        var prefab = new GameObject("celebration", typeof(RectTransform), typeof(PlayMakerFSM), typeof(FsmEventHook));
+        var prefabView = prefab.AddComponent<CardCelebrationView>();
+        prefabView.inputCardRoots = new GameObject[0];
+        prefabView.outputCardRoots = new GameObject[0];
+        var model = new CardCelebrationModalModel { animationPrefab = prefab, autoAnimateOnAppear = true };
+        var hero = DORTATIA.Profile.Hero.TempHero(ProfileManager.Player.HeroesList[0].ConfigHeroId, 4);
+        model.AddOwnedObjectToList(hero, model.outputCardStrings);
+        Assert.Contains("|5|", model.outputCardStrings[0]);
+
+        ModalManager.instance.PushModal(model);
+        CardCelebrationView view = null;
+        Assert.True(EngineHost.RunUntil(() => (view = UnityEngine.Object.FindObjectsOfType<CardCelebrationView>().FirstOrDefault(v => v != prefabView)) != null, 300));
+        Frames(5);
+        Assert.Equal("Ready-Animation", view.GetComponent<PlayMakerFSM>().Fsm.LastEventName);
+        view.OnStateEnter(CardCelebrationView.State.Idle);
+        Frames(2);
+        Assert.Equal("Start-Animation", view.GetComponent<PlayMakerFSM>().Fsm.LastEventName);
+        view.OnStateEnter(CardCelebrationView.State.Animating);
+
+        ((CardCelebrationModalController)ModalManager.instance.modalController).OnSkipTapped();
+        Assert.Equal(10f, Time.timeScale);
+        view.OnStateEnter(CardCelebrationView.State.Finished);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
+        Assert.Equal(1f, Time.timeScale);
     }
 }
