@@ -113,6 +113,41 @@ namespace GameServer
             return Types.New("DORTATIA.Protocol.Debug.ResetPlaytestGameStateResponse");
         }
 
+        /// <summary>Every owned hero at the top of its config hero's level curve, with that level's xp.</summary>
+        [Url("debug/maxlevelallownedheroes", "DORTATIA.Protocol.Debug.MaxLevelAllOwnedHeroesRequest")]
+        public static object MaxLevelAllOwnedHeroes(Call call)
+        {
+            var configHeroes = (IDictionary)Obj.Get(call.Server.Config, "Heroes");
+            var curves = (IDictionary)Obj.Get(call.Server.Config, "HeroLevelCurves");
+            foreach (var hero in ((IDictionary)Obj.Get(call.State.Player, "Heroes")).Values)
+            {
+                var curve = (IList)curves[Obj.Get<string>(configHeroes[Obj.Get<string>(hero, "ConfigHeroId")], "HeroLevelCurveId")];
+                Obj.Set(hero, "Level", curve.Count - 1);
+                Obj.Set(hero, "Xp", Obj.Get(curve[curve.Count - 1], "Xp"));
+            }
+            call.ProfileUpdate = call.State.Update("Heroes");
+            return Types.New("DORTATIA.Protocol.Debug.MaxLevelAllOwnedHeroesResponse");
+        }
+
+        /// <summary>
+        /// Gives the next hero capacity upgrade (as upgrades/heromax sells it) at no cost: its slots
+        /// are added to Stats.MaxHeroes and one fewer upgrade is left.
+        /// </summary>
+        [Url("debug/increaseheromax", "DORTATIA.Protocol.Debug.IncreaseHeroMaxRequest")]
+        public static object IncreaseHeroMax(Call call)
+        {
+            var left = Obj.Get(call.State.Player, "HeroMaxUpgrade");
+            long remaining = left == null ? 0 : Obj.Get<long>(left, "Amount");
+            var upgrades = (IList)Obj.Get(call.Server.Config, "HeroMaxUpgrades");
+            int index = upgrades.Count - (int)remaining;
+            if (remaining <= 0 || index < 0) throw new ServerError("ErrorPopup", "No hero capacity upgrade left");
+            var stats = Obj.Get(call.State.Player, "Stats");
+            Obj.Set(stats, "MaxHeroes", Obj.Get<int>(stats, "MaxHeroes") + Obj.Get<int>(upgrades[index], "Amount"));
+            Obj.Set(left, "Amount", remaining - 1);
+            call.ProfileUpdate = call.State.Update("Stats", "HeroMaxUpgrade");
+            return Types.New("DORTATIA.Protocol.Debug.IncreaseHeroMaxResponse");
+        }
+
         /// <summary>Replaces a collection of the player's with an empty one of its type.</summary>
         private static void Empty(object player, string field)
         {
