@@ -56,9 +56,6 @@ public static class Program
         EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
-        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
-        EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
-        EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
@@ -66,6 +63,7 @@ public static class Program
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
         EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
+        EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
