@@ -40,6 +40,7 @@ public static class Program
         EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
@@ -54,6 +55,7 @@ public static class Program
         EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
+        EngineHost.Scenes["TeamManagement"] = typeof(TeamManagementController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
