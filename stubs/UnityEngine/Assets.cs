@@ -199,7 +199,7 @@ namespace UnityEngine
     {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-        public static Object Load(string path, Type systemTypeInstance) { return Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
+        public static Object Load(string path, Type systemTypeInstance) { return Prefabs.Load(path, systemTypeInstance) ?? Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
         public static ResourceRequest LoadAsync(string path, Type type)

@@ -45,18 +45,6 @@ public class StoreOffersTests
         Assert.Equal("Collect 180 more for 300.", description.text);
     }
 
-    // An item holder as the store's prefab composes it: the offer's name, cost and stock.
-    static TemplateStoreItemView Holder()
-    {
-        var holder = new GameObject("holder").AddComponent<TemplateStoreItemView>();
-        var offer = new GameObject("offer");
-        offer.transform.SetParent(holder.transform, false);
-        offer.AddComponent<TemplateStoreItemElement>();
-        Part<StoreOfferText>(offer.transform).GetComponent<TextMeshProUGUI>().text = "{display}: {currency.cost}, {stock}";
-        holder.gameObject.SetActive(false);
-        return holder;
-    }
-
     static T Part<T>(Transform parent) where T : Component
     {
         var part = new GameObject(typeof(T).Name).AddComponent<T>();
@@ -64,37 +52,19 @@ public class StoreOffersTests
         return part;
     }
 
-    // The store scene with its scene file's content: item holders of the game's offer elements.
-    class StoreScene : StoreCurrenciesSceneController
-    {
-        public override IEnumerator SetupLayout()
-        {
-            storeView.itemHolderPrefab = Holder();
-            return base.SetupLayout();
-        }
-    }
-
-    // J62: the store, pushed as StoreWidget pushes it, lists the config's offers with their cost and
-    // stock.
+    // J62: the store, pushed as StoreWidget pushes it, lists the config's offers in their prefab
+    // (the items' asset): name, cost and stock.
     [Fact]
     public void TheStoreSceneListsTheConfigOffers()
     {
         StoreTests.StartUp();
-        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreScene);
-        try
-        {
-            Singleton<DORTATIA.SceneManager>.instance.PushScene(new StoreCurrenciesSceneModel("store_stamina"), false);
-            string[] shown = null;
-            Assert.True(StoreTests.Until(() => Object.FindObjectOfType<StoreScene>() is StoreScene scene &&
-                (shown = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray()).Length == 2));
-            Assert.StartsWith("Arena Energy: 20, ", shown[0]);
-            Assert.StartsWith("Raid Energy: 20, ", shown[1]);
-            Assert.EndsWith(" left", shown[0]);
-        }
-        finally
-        {
-            EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
-        }
+        Singleton<DORTATIA.SceneManager>.instance.PushScene(new StoreCurrenciesSceneModel("store_stamina"), false);
+        string[] shown = null;
+        Assert.True(StoreTests.Until(() => Object.FindObjectOfType<StoreCurrenciesSceneController>() is StoreCurrenciesSceneController scene &&
+            (shown = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray()).Length == 6));
+        Assert.Equal(new[] { "Arena Energy", "20" }, shown.Take(2));
+        Assert.Equal(new[] { "Raid Energy", "20" }, shown.Skip(3).Take(2));
+        Assert.EndsWith(" left", shown[2]);
     }
 
     static DarkenButton BuyButton(StoreView view, string storeId, string offerId)
@@ -115,14 +85,14 @@ public class StoreOffersTests
         StoreTests.StartUp();
         var player = ProfileManager.Player;
         var kept = player.CardOffersPurchased;
-        var gemStore = ConfigManager.Data.Stores["store_gems"];
+        var honorStore = ConfigManager.Data.Stores["store_honor"];
         var view = StoreTests.NewView();
-        view.Setup(gemStore, new AssetLoader("store-test"), view);
-        player.CardOffersPurchased = new Dictionary<string, int>(kept ?? new Dictionary<string, int>()) { ["gem_pack_1"] = 1, ["pvp_energy_offer"] = 5 };
-        gemStore.CanBeRestockedManually = true;
+        view.Setup(honorStore, new AssetLoader("store-test"), view);
+        player.CardOffersPurchased = new Dictionary<string, int>(kept ?? new Dictionary<string, int>()) { ["honor_elixir"] = 1, ["pvp_energy_offer"] = 5 };
+        honorStore.CanBeRestockedManually = true;
         try
         {
-            BuyButton(view, "store_gems", "gem_pack_1").SimulateClick(true);
+            BuyButton(view, "store_honor", "honor_elixir").SimulateClick(true);
             Assert.Equal("RESTOCK", ((AlertViewPopupModel)PopupManager.instance.currentPopup).title);
             PopupManager.instance.PopPopup();
 
@@ -133,7 +103,7 @@ public class StoreOffersTests
         }
         finally
         {
-            gemStore.CanBeRestockedManually = false;
+            honorStore.CanBeRestockedManually = false;
             player.CardOffersPurchased = kept;
         }
 

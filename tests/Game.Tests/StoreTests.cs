@@ -158,7 +158,7 @@ public class StoreTests
     public void StoreTimersFollowRestockAndEvents()
     {
         StartUp();
-        var daily = ConfigManager.Data.Stores["store_gems"];
+        var daily = ConfigManager.Data.Stores["store_honor"];
         Assert.Equal(DateTime.MaxValue, daily.GetEndTime());
         Assert.False(StoreUtil.IsEndTimerActive(daily));
         double toRestock = (daily.GetNextRestockTime() - DateTime.UtcNow).TotalSeconds;
