@@ -40,6 +40,7 @@ public static class Program
         EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
         EngineHost.Scenes["PvpTower"] = typeof(PvpTowerSceneController);
@@ -54,10 +55,8 @@ public static class Program
         EngineHost.Scenes["RaidBossDetails"] = typeof(RaidBossDetailsController);
         EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
         EngineHost.Scenes["BattleTeamIntel"] = typeof(BattleTeamIntelSceneController);
+        EngineHost.Scenes["TeamManagement"] = typeof(TeamManagementController);
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
-        EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
-        EngineHost.Scenes["StoreGems"] = typeof(StoreCurrenciesModalController);
-        EngineHost.Scenes["StoreStamina"] = typeof(StoreCurrenciesModalController);
         EngineHost.Scenes["GuildCreateEdit"] = typeof(GuildCreateEditSceneController);
         EngineHost.Scenes["GuildSearch"] = typeof(GuildSearchSceneController);
         EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
@@ -65,6 +64,7 @@ public static class Program
         EngineHost.Scenes["DefenderTeamManagement"] = typeof(DefenderTeamManagementController);
         EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
+        EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
