@@ -1,4 +1,4 @@
-// Stand-in for the game's prefab assets under Resources: a prefab shipped as UnityEngine/Resources/<path>.json (an object tree: name, components by type name with their field values, children) is built as a loaded asset.
+// Stand-in for the engine's prefab loading under Resources: a prefab the game ships as UnityEngine/Resources/<path>.json (src/Resources) (an object tree: name, components by type name with their field values, children) is built as a loaded asset.
 using System;
 using System.IO;
 using System.Linq;
