@@ -19,7 +19,6 @@ namespace UnityEngine
             using (var doc = JsonDocument.Parse(File.ReadAllText(file)))
             {
                 var root = Build(doc.RootElement, null);
-                root.isAsset = true;
                 if (type == null || type == typeof(Object) || type == typeof(GameObject)) return root;
                 return root.GetComponent(type);
             }
@@ -27,7 +26,8 @@ namespace UnityEngine
 
         static GameObject Build(JsonElement node, Transform parent)
         {
-            var go = new GameObject(node.GetProperty("name").GetString(), true);
+            // An asset from its making: nothing on it wakes until an instance is made.
+            var go = new GameObject(node.GetProperty("name").GetString(), true) { isAsset = parent == null };
             if (parent != null) go.transform.SetParent(parent, false);
             if (node.TryGetProperty("components", out var components))
             {
