@@ -189,6 +189,7 @@ public class PvpBattlePrepModel : SceneModel
         PvpFloor pvpFloor = pvpActivity.PvpGroups.First ().PvpTowers.First ().PvpFloors.First ();
         PvpActivityInfo activityInfo = new PvpActivityInfo (pvpActivity.PvpActivityId, pvpFloor.PvpFloorId, 0);
         activityInfo.Opponent = opponent;
+        opponent.Setup (ConfigManager.Data, pvpActivity, PvpOpponentType.Tower);
 
         PvpBattlePrepModel model = PvpBattlePrepModel.ModelForTower (activityInfo);
         model.IsDebug = true;

@@ -106,12 +106,12 @@ public class PvpContinueModalModel : SceneModel, IBattleContinueProvider
 
     public static PvpContinueModalModel CreateDebugModel()
     {
-        // Uses the first configured activity, so at least one must exist or indexing throws. Only
-        // pvpActivity is set; the other fields keep their defaults.
+        // Uses the first configured activity, so at least one must exist or indexing throws. The
+        // waves and reward lists are empty; the other fields keep their defaults.
         string pvpActivityId = ConfigManager.Data.PvpActivities.Keys.ToArray()[0];
         PvpActivity pvpActivity = ConfigManager.Data.PvpActivities[pvpActivityId];
 
-        var model = new PvpContinueModalModel { pvpActivity = pvpActivity };
+        var model = new PvpContinueModalModel { pvpActivity = pvpActivity, missionWaves = new List<MissionWave>(), topRewards = new List<Reward>(), bottomRewards = new List<Reward>() };
         model.isPowerAttack = false;
 
         return model;
