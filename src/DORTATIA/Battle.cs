@@ -326,6 +326,14 @@ namespace DORTATIA
                     powEvents.Add(Protocol.POW.EventType.GameOver);
                     powEvents.Add(Protocol.POW.EventType.AppEvent);
                     break;
+                case MissionParentType.PvP:
+                    var pvpResponse = (Protocol.Pvp.BattleStartResponse)model.missionProvider;
+                    newMissionInstanceId = pvpResponse.BattleInstanceId;
+                    if (pvpResponse.__isset.powEvents)
+                    {
+                        powEvents = new HashSet<Protocol.POW.EventType>(pvpResponse.PowEvents);
+                    }
+                    break;
                 default:
                     var missionResponse = model.missionResponse;
                     newMissionInstanceId = missionResponse.payload.MissionInstanceId;

@@ -334,6 +334,7 @@ namespace GameServer
                 Obj.Set(hero, "Level", 5 * floor);
                 heroes.Add(hero);
             }
+            Obj.Set(social, "ProfileHero", heroes[0]);
             Obj.Set(opponent, "SocialBasicInfo", social);
             Obj.Set(opponent, "Heroes", heroes);
             Obj.Set(opponent, "Relics", Activator.CreateInstance(Obj.Property(opponent.GetType(), "Relics").PropertyType));

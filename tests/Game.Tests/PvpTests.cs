@@ -41,6 +41,7 @@ public class PvpTests
         EngineHost.Scenes["PvpBattlePrep"] = typeof(PvpBattlePrepController);
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
+        EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
             if (server == null)
@@ -199,7 +200,14 @@ public class PvpTests
         var stack = Singleton<DORTATIA.SceneManager>.instance.navigationStack;
         Assert.True(Until(() => stack.Exists(record => record.model is BattleSceneModel)));
         Assert.True(tower.model.removeFromStack);
-        Assert.True(Until(() => ((BattleSceneModel)stack.Find(record => record.model is BattleSceneModel).model).responseReady));
+        // The battle comes up with the waves of the server's pvp start: the opponent's heroes.
+        var battleModel = (BattleSceneModel)stack.Find(record => record.model is BattleSceneModel).model;
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
+        var waves = ((BattleStartResponse)battleModel.missionProvider).MissionWaves;
+        Assert.Equal(waves.Count, BattleController.instance.battle.waves.Count);
+        Assert.Equal(waves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
+        Singleton<DORTATIA.SceneManager>.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
     }
 
     // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is

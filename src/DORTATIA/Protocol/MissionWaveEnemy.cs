@@ -294,6 +294,8 @@ namespace DORTATIA.Protocol
       this.Level = level;
       this.InitialTurn = initialTurn;
       this.Rewards = rewards;
+      // An enemy made on the client (a PvP defender, a raid boss, a spawned enemy) drops no loot.
+      this.LootRewards = new List<LootReward>();
     }
 
   }
