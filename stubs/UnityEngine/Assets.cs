@@ -38,6 +38,7 @@ namespace UnityEngine
         public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
         public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
         public Color GetPixel(int x, int y) { return Color.clear; }
+        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * (width - 1)), (int)(v * (height - 1))); }
         public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -199,7 +200,7 @@ namespace UnityEngine
     {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-        public static Object Load(string path, Type systemTypeInstance) { return Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
+        public static Object Load(string path, Type systemTypeInstance) { return Prefabs.Load(path, systemTypeInstance) ?? Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
         public static ResourceRequest LoadAsync(string path, Type type)

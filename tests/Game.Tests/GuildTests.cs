@@ -203,6 +203,28 @@ public class GuildTests
         Assert.Equal("", table.Item(screen.tableRect, 1, 2).GetComponent<LeaderboardRewardView>().countText.text);
     }
 
+    // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
+    // posts guild/invite/send and the friend's card shows sent.
+    [Fact]
+    public void InviteSendsTheDefaultMessageAndMarksTheCardSent()
+    {
+        OwnGuild();
+        EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        var screen = Show<GuildInviteFriendController>(new GuildInviteFriendModel());
+        var card = ((ITableDataSource)screen).Item(screen.tableRect, 0, 0).GetComponent<GuildInviteSelectionHeroCard>();
+        Assert.Equal("gamer-0301", card.socialInfo.GamerId);
+        card.inviteButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null)));
+        var message = ((GenericPrefabModalController)ModalManager.instance.modalController).prefabInstance.GetComponent<InputGuildCustomMessage>();
+        Assert.Equal("Elm, join Testers [TST]!", message.messageInputField.text);
+
+        message.sendButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => card.inviteButton.Disabled)));
+        Assert.Equal("INVITE SENT", card.inviteButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+        Assert.Contains(new KeyValuePair<string, string>("gamer-0301", "Elm, join Testers [TST]!"), GameServer.GuildWorld.Of(TestServer.Shared).Invites);
+    }
+
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
     // right after co-leader; with CreateRank 3, rank 2 may be made leader and rank 1 not.
     [Fact]
@@ -313,5 +335,49 @@ public class GuildTests
         Assert.Equal("gamer-0101", model.leader.GamerId);
         Assert.Equal(3, model.guildInfo.MemberCount);
         Assert.Equal(1, info.MemberCount);
+    }
+
+    // J48: a defeated target shows KILLED and no team picker, an under-attack one UNDER ATTACK with
+    // the picker; own team intel has no battle button; ATTACK pushes the guild war battle.
+    [Fact]
+    public void EnemyDetailsFollowTheTargetStateAndPushTheWarBattle()
+    {
+        StartUp();
+        EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
+        Func<string, DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> info = id => new DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo {
+            SocialBasicInfo = new SocialBasicInfo { GamerId = id }, Heroes = new List<DORTATIA.Profile.Hero>(),
+            HeroesKilled = new List<bool>(), Relics = new List<DORTATIA.Profile.Relic>(), RemainingAttacks = 2 };
+        var enemy = info("enemy-48");
+        string me = ProfileManager.Player.BasicInfo.GamerId;
+        var details = new GuildWarMatchDetails("match-48", "gw_season1");
+        details.SetWithResponse(new DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse {
+            Match = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1" },
+            OurPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { info(me) },
+            TheirPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { enemy } });
+        Func<string, bool, GuildWarEnemyDetailsController> show = (id, own) => Show<GuildWarEnemyDetailsController>(
+            GuildWarEnemyDetailsModel.ModelForGuildWar(id, details, own, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity)));
+        var bar = ChromeManager.instance.chrome.navigationBar;
+
+        enemy.IsDefeated = true;
+        var screen = show("enemy-48", false);
+        Assert.Equal("KILLED", screen.battleButtonLabel.text);
+        Assert.Equal("DEFENDERS", bar.titleText.text);
+        enemy.IsDefeated = false;
+        enemy.IsUnderAttack = true;
+        screen = show("enemy-48", false);
+        Assert.Equal("UNDER ATTACK", screen.battleButtonLabel.text);
+        Assert.Equal("CHOOSE YOUR TEAM", bar.middleContainer.GetComponentInChildren<NavigationBarMiddleTextImage>().title.text);
+        Assert.False(show(me, true).battleButton.gameObject.activeSelf);
+
+        enemy.IsUnderAttack = false;
+        screen = show("enemy-48", false);
+        Assert.Equal("ATTACK", screen.battleButtonLabel.text);
+        EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
+        screen.battleButton.SimulateClick(false);
+        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.BattleTraversal)));
+        if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
+        var model = (BattleSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
+        Assert.Equal(MissionParentType.GuildWar, model.gameMode);
+        Assert.Same(enemy, model.GuildWarEnemyPlayer);
     }
 }
