@@ -27,9 +27,11 @@ namespace DORTATIA
 
 		/// <summary>
 		/// Formats with string.Format; LocalizedString arguments are put in as their localized text.
+		/// The spec "+" ("{0:+}") shows a number with its sign: "+12", "-3", "0".
 		/// </summary>
 		public static LocalizedString Format(string format, params object[] args)
 		{
+			format = format.Replace(":+}", ":+#,0;-#,0;0}");
 			object[] formatArgs = new object[args.Length];
 			for (int i = 0; i < args.Length; i++)
 			{
