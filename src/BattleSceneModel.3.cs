@@ -16,7 +16,10 @@ public partial class BattleSceneModel
     /// </summary>
     public static BattleSceneModel CreateGuildWarModel(GuildWarMatchDetails matchDetails, GuildWarPlayerInfo enemyPlayer, int teamIndex, List<Scroll> scrolls)
     {
+        GuildWarActivity activity = matchDetails.GuildWarActivity;
         var model = new BattleSceneModel { gameMode = MissionParentType.GuildWar, teamIndex = teamIndex, scrolls = scrolls.ToArray(),
+            Mission = BattleMission(activity.GuildWarActivityId, activity.Display, activity.EnvironmentAssetIds, activity.MusicAssetId,
+                activity.AffinityPercentageInitial, activity.AffinityPercentageGeneral),
             GuildWarEnemyPlayer = enemyPlayer, GuildWarMatchDetails = matchDetails };
         var payload = new GuildWarBattleStartRequest(matchDetails.MatchId, enemyPlayer.SocialBasicInfo.GamerId, teamIndex);
         model.RequestStart<GuildWarBattleStartResponse>(Protocol_GuildWarConstants.GuildWarBattleStartUrl, payload);
@@ -29,9 +32,24 @@ public partial class BattleSceneModel
     /// </summary>
     public static BattleSceneModel CreatePracticeModel(GuildWarPlayerInfo enemyPlayer, string targetGamerId, int teamIndex, List<Scroll> scrolls)
     {
+        PracticeBattleSettings settings = ConfigManager.Data.PracticeBattleSettings;
         var model = new BattleSceneModel { gameMode = MissionParentType.Practice, teamIndex = teamIndex,
+            Mission = BattleMission("practice", settings.LocalizedDisplay, settings.EnvironmentAssetIds, settings.MusicAssetId,
+                settings.AffinityPercentageInitial, settings.AffinityPercentageGeneral),
             scrolls = scrolls != null ? scrolls.ToArray() : new Scroll[0], GuildWarEnemyPlayer = enemyPlayer };
         model.RequestStart<PracticeBattleStartResponse>(Protocol_BattleConstants.PracticeBattleStartUrl, new PracticeBattleStartRequest(targetGamerId, teamIndex));
         return model;
+    }
+
+    /// <summary>
+    /// The battle scene takes its name, music, board odds and environment from a mission: here the
+    /// guild war activity's or the practice settings' (their first environment).
+    /// </summary>
+    static Mission BattleMission(string missionId, LocalizedString display, List<string> environmentAssetIds, string musicAssetId, List<double> affinityInitial, List<double> affinityGeneral)
+    {
+        var mission = new Mission { MissionId = missionId, Display = display, MusicAssetId = musicAssetId, EnvironmentAssetId = environmentAssetIds[0],
+            AffinityPercentageInitial = affinityInitial.ConvertAll(p => (int)p), AffinityPercentageGeneral = affinityGeneral.ConvertAll(p => (int)p) };
+        mission.Setup(ConfigManager.Data);
+        return mission;
     }
 }

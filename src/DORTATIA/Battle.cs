@@ -302,8 +302,8 @@ namespace DORTATIA
             string newMissionInstanceId = string.Empty;
             HashSet<Protocol.POW.EventType> powEvents = null;
             // Raid boss battles record a fixed set of event types. Other modes use the set from
-            // the mission response, or none when powEvents is not set there, which leaves the
-            // ledger empty.
+            // the mission (or pvp or guild war start) response, or none when powEvents is not set
+            // there, which leaves the ledger empty. A practice battle has no instance id and none.
             switch (model.gameMode)
             {
                 case MissionParentType.RaidBoss:
@@ -333,6 +333,16 @@ namespace DORTATIA
                     {
                         powEvents = new HashSet<Protocol.POW.EventType>(pvpResponse.PowEvents);
                     }
+                    break;
+                case MissionParentType.GuildWar:
+                    var guildWarResponse = (Protocol.GuildWar.GuildWarBattleStartResponse)model.missionProvider;
+                    newMissionInstanceId = guildWarResponse.BattleInstanceId;
+                    if (guildWarResponse.__isset.powEvents)
+                    {
+                        powEvents = new HashSet<Protocol.POW.EventType>(guildWarResponse.PowEvents);
+                    }
+                    break;
+                case MissionParentType.Practice:
                     break;
                 default:
                     var missionResponse = model.missionResponse;

@@ -263,9 +263,9 @@ namespace GameServer
         }
             /// <summary>
         /// The details of one of the player's current guild war matches: the match from the
-        /// player's guild wars, each side's players from the guild members the server knows (every
-        /// attack of the activity left, none defeated), and each side's score on the activity's
-        /// guild leaderboard.
+        /// player's guild wars, each side's players from the guild members the server knows (see
+        /// PlayerInfo; every attack of the activity left, none defeated), and each side's score on
+        /// the activity's guild leaderboard.
         /// </summary>
         [Url("guildwar/matchdetails", "DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsRequest")]
         public static object GuildWarMatchDetails(Call call)
@@ -274,29 +274,111 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A wave of a guild war battle is cleared; the battle is fought in the player's current
-        /// match, whose details are the answer (as guildwar/matchdetails gives them).
+        /// Starts a guild war battle in one of the player's current matches against a player of
+        /// the match's enemy guild. The battle is known from then on (see GuildWorld.Battles); its
+        /// one wave is the defender's team (see PlayerInfo).
+        /// </summary>
+        [Url("guildwar/battle/start", "DORTATIA.Protocol.GuildWar.GuildWarBattleStartRequest")]
+        public static object GuildWarBattleStart(Call call)
+        {
+            string matchId = Obj.Get<string>(call.Request, "MatchId");
+            var enemyGuild = Obj.Get(CurrentMatch(call, matchId), "EnemyGuild");
+            var defender = Player(call, enemyGuild == null ? null : Obj.Get<string>(enemyGuild, "GuildId"), Obj.Get<string>(call.Request, "TargetGamerId"));
+            if (defender == null)
+                throw new ServerError("GuildWar_BattleEnemy_Expired", "No enemy " + Obj.Get<string>(call.Request, "TargetGamerId") + " in match " + matchId);
+
+            string battleId = "gwb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            GuildWorld.Of(call.Server).Battles[battleId] = matchId;
+            var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse");
+            Obj.Set(response, "BattleInstanceId", battleId);
+            Obj.Set(response, "MissionWaves", DefenderWaves(call, response, defender));
+            Obj.Set(response, "ParticipationRewards", Activator.CreateInstance(Obj.Property(response.GetType(), "ParticipationRewards").PropertyType));
+            Obj.Set(response, "DefenderRelics", Obj.Get(defender, "Relics"));
+            return response;
+        }
+
+        /// <summary>A practice battle against the defender team of any guild member the server knows.</summary>
+        [Url("practice/battle/start", "DORTATIA.Protocol.Battle.PracticeBattleStartRequest")]
+        public static object PracticeBattleStart(Call call)
+        {
+            string targetId = Obj.Get<string>(call.Request, "TargetGamerId");
+            object defender = null;
+            foreach (string guildId in GuildWorld.Of(call.Server).Members.Keys)
+                defender = defender ?? Player(call, guildId, targetId);
+            if (defender == null)
+                throw new ServerError("ErrorPopup", "No player " + targetId);
+            var response = Types.New("DORTATIA.Protocol.Battle.PracticeBattleStartResponse");
+            Obj.Set(response, "MissionWaves", DefenderWaves(call, response, defender));
+            Obj.Set(response, "DefenderRelics", Obj.Get(defender, "Relics"));
+            return response;
+        }
+
+        private static object DefenderWaves(Call call, object response, object defender)
+        {
+            var waves = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "MissionWaves").PropertyType);
+            waves.Add(PvpUrls.Wave(call, defender, 0));
+            return waves;
+        }
+
+        /// <summary>
+        /// A wave of a known guild war battle is cleared; the answer is the details of the match
+        /// the battle is fought in (as guildwar/matchdetails gives them). An unknown battle is refused.
         /// </summary>
         [Url("guildwar/battle/waveclear", "DORTATIA.Protocol.GuildWar.GuildWarBattleWaveClearRequest")]
         public static object GuildWarBattleWaveClear(Call call)
         {
+            string matchId;
+            string battleId = Obj.Get<string>(call.Request, "BattleInstanceId") ?? "";
+            if (!GuildWorld.Of(call.Server).Battles.TryGetValue(battleId, out matchId))
+                throw new ServerError("ErrorPopup", "No battle " + battleId);
+            return MatchDetails(call, matchId);
+        }
+
+        /// <summary>The player's current guild war match of that id.</summary>
+        private static object CurrentMatch(Call call, string matchId)
+        {
             foreach (DictionaryEntry war in (IDictionary)Obj.Get(call.State.Player, "GuildWars") ?? new Hashtable())
             {
                 var current = Obj.Get(war.Value, "CurrentMatch");
-                if (current != null) return MatchDetails(call, Obj.Get<string>(current, "MatchId"));
+                if (current != null && Obj.Get<string>(current, "MatchId") == matchId) return current;
             }
-            throw new ServerError("GuildWar_BattleEnemy_Expired", "No current match");
+            throw new ServerError("GuildWar_BattleEnemy_Expired", "No current match " + matchId);
+        }
+
+        /// <summary>
+        /// A member of the guild as a guild war player: the defender team the server knows for them
+        /// (none if none), no hero killed, no relics, every attack of the activity left.
+        /// </summary>
+        private static object PlayerInfo(Call call, object member, int attacks)
+        {
+            var player = Types.New("DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo");
+            Obj.Set(player, "SocialBasicInfo", member);
+            IList heroes;
+            if (GuildWorld.Of(call.Server).Defenders.TryGetValue(Obj.Get<string>(member, "GamerId"), out heroes))
+            {
+                Obj.Set(player, "Heroes", heroes);
+                var killed = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "HeroesKilled").PropertyType);
+                foreach (var hero in heroes) killed.Add(false);
+                Obj.Set(player, "HeroesKilled", killed);
+            }
+            Obj.Set(player, "RemainingAttacks", attacks);
+            Obj.FillRequired(player);
+            return player;
+        }
+
+        /// <summary>The guild's member of that gamer id as a guild war player (see PlayerInfo), or null.</summary>
+        private static object Player(Call call, string guildId, string gamerId)
+        {
+            IList members;
+            if (guildId == null || !GuildWorld.Of(call.Server).Members.TryGetValue(guildId, out members)) return null;
+            foreach (var member in members)
+                if (Obj.Get<string>(member, "GamerId") == gamerId) return PlayerInfo(call, member, 0);
+            return null;
         }
 
         private static object MatchDetails(Call call, string matchId)
         {
-            object match = null;
-            foreach (DictionaryEntry war in (IDictionary)Obj.Get(call.State.Player, "GuildWars") ?? new Hashtable())
-            {
-                var current = Obj.Get(war.Value, "CurrentMatch");
-                if (current != null && Obj.Get<string>(current, "MatchId") == matchId) match = current;
-            }
-            if (match == null) throw new ServerError("GuildWar_BattleEnemy_Expired", "No current match " + matchId);
+            var match = CurrentMatch(call, matchId);
 
             var activities = (IDictionary)Obj.Get(call.Server.Config, "GuildWarActivities");
             var activity = activities[Obj.Get<string>(match, "ActivityId")];
@@ -313,13 +395,7 @@ namespace GameServer
                 if (guild != null && GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(guild, "GuildId"), out members))
                 {
                     foreach (var member in members)
-                    {
-                        var player = Types.New("DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo");
-                        Obj.Set(player, "SocialBasicInfo", member);
-                        Obj.Set(player, "RemainingAttacks", attacks);
-                        Obj.FillRequired(player);
-                        players.Add(player);
-                    }
+                        players.Add(PlayerInfo(call, member, attacks));
                 }
                 Obj.Set(response, side[1], players);
                 var standing = guild == null ? null : GuildWorld.Standing(guild, leaderboardId);

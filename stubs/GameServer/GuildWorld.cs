@@ -1,4 +1,4 @@
-// Stands in for the game server: the guilds other than the player's, seeded from data/guilds.json, with their members and the invites sent.
+// Stands in for the game server: the guilds other than the player's, seeded from data/guilds.json, with their members, their defender teams, the invites sent and the guild war battles started.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,9 +9,10 @@ using System.Text.Json;
 namespace GameServer
 {
     /// <summary>
-    /// Every guild the server knows (the player's own once created), its members by guild id, and
-    /// the invites sent (gamer id, message). guilds.json is an array of
-    /// { "Guild": GuildInfo, "Members": [SocialBasicInfo...] }.
+    /// Every guild the server knows (the player's own once created), its members by guild id, the
+    /// members' defender teams by gamer id, the invites sent (gamer id, message) and the guild war
+    /// battles started (battle instance id -> match id). guilds.json is an array of
+    /// { "Guild": GuildInfo, "Members": [SocialBasicInfo...], "Defenders": { gamer id: [Hero...] } }.
     /// </summary>
     public class GuildWorld
     {
@@ -20,6 +21,8 @@ namespace GameServer
         public List<object> Guilds { get; private set; } = new List<object>();
         public Dictionary<string, IList> Members { get; private set; } = new Dictionary<string, IList>();
         public List<KeyValuePair<string, string>> Invites { get; private set; } = new List<KeyValuePair<string, string>>();
+        public Dictionary<string, IList> Defenders { get; private set; } = new Dictionary<string, IList>();
+        public Dictionary<string, string> Battles { get; private set; } = new Dictionary<string, string>();
 
         public static GuildWorld Of(Server server)
         {
@@ -39,6 +42,7 @@ namespace GameServer
         {
             var world = new GuildWorld();
             var membersType = typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Profile.SocialBasicInfo"));
+            var heroesType = typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Profile.Hero"));
             using (var document = JsonDocument.Parse(File.ReadAllText(path)))
             {
                 foreach (var entry in document.RootElement.EnumerateArray())
@@ -46,6 +50,10 @@ namespace GameServer
                     var guild = Json.Map(entry.GetProperty("Guild"), Types.Find("DORTATIA.Profile.GuildInfo"), "guilds.Guild");
                     world.Guilds.Add(guild);
                     world.Members[Obj.Get<string>(guild, "GuildId")] = (IList)Json.Map(entry.GetProperty("Members"), membersType, "guilds.Members");
+                    JsonElement defenders;
+                    if (entry.TryGetProperty("Defenders", out defenders))
+                        foreach (var team in defenders.EnumerateObject())
+                            world.Defenders[team.Name] = (IList)Json.Map(team.Value, heroesType, "guilds.Defenders." + team.Name);
                 }
             }
             return world;

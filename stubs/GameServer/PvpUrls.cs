@@ -148,10 +148,10 @@ namespace GameServer
         public const int TotalWaves = 5;
 
         /// <summary>
-        /// One wave of the opponent's heroes, in the first enemy formation; each hero takes the
+        /// One wave of the opponent's (or a guild war defender's) heroes, in the first enemy formation; each hero takes the
         /// effects of the config enemy drawn with the same art (or of the first enemy).
         /// </summary>
-        private static object Wave(Call call, object opponent, int wave)
+        internal static object Wave(Call call, object opponent, int wave)
         {
             var config = call.Server.Config;
             var result = Types.New("DORTATIA.Protocol.Battle.PvPBattleWave");

@@ -338,7 +338,8 @@ public class GuildTests
     }
 
     // J48: a defeated target shows KILLED and no team picker, an under-attack one UNDER ATTACK with
-    // the picker; own team intel has no battle button; ATTACK pushes the guild war battle.
+    // the picker; own team intel has no battle button; ATTACK pushes the guild war battle, which
+    // comes up running with the server's waves (the target's defender team, data/guilds.json).
     [Fact]
     public void EnemyDetailsFollowTheTargetStateAndPushTheWarBattle()
     {
@@ -347,9 +348,12 @@ public class GuildTests
         Func<string, DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> info = id => new DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo {
             SocialBasicInfo = new SocialBasicInfo { GamerId = id }, Heroes = new List<DORTATIA.Profile.Hero>(),
             HeroesKilled = new List<bool>(), Relics = new List<DORTATIA.Profile.Relic>(), RemainingAttacks = 2 };
-        var enemy = info("enemy-48");
+        var enemy = info("gamer-0201");
         string me = ProfileManager.Player.BasicInfo.GamerId;
         var details = new GuildWarMatchDetails("match-48", "gw_season1");
+        // The match as the server knows it: against the Wolves.
+        ((Player)TestServer.Shared.State.Player).GuildWars = new Dictionary<string, GuildWarInfo> { ["gw_season1"] = new GuildWarInfo { ActivityId = "gw_season1",
+            CurrentMatch = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1", EnemyGuild = new GuildInfo { GuildId = "guild-wolves" } } } };
         details.SetWithResponse(new DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse {
             Match = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1" },
             OurPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { info(me) },
@@ -359,25 +363,30 @@ public class GuildTests
         var bar = ChromeManager.instance.chrome.navigationBar;
 
         enemy.IsDefeated = true;
-        var screen = show("enemy-48", false);
+        var screen = show("gamer-0201", false);
         Assert.Equal("KILLED", screen.battleButtonLabel.text);
         Assert.Equal("DEFENDERS", bar.titleText.text);
         enemy.IsDefeated = false;
         enemy.IsUnderAttack = true;
-        screen = show("enemy-48", false);
+        screen = show("gamer-0201", false);
         Assert.Equal("UNDER ATTACK", screen.battleButtonLabel.text);
         Assert.Equal("CHOOSE YOUR TEAM", bar.middleContainer.GetComponentInChildren<NavigationBarMiddleTextImage>().title.text);
         Assert.False(show(me, true).battleButton.gameObject.activeSelf);
 
         enemy.IsUnderAttack = false;
-        screen = show("enemy-48", false);
+        screen = show("gamer-0201", false);
         Assert.Equal("ATTACK", screen.battleButtonLabel.text);
-        EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
+        EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         screen.battleButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.BattleTraversal)));
-        if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
+        Assert.True(Run(WaitFor(() => BattleController.instance != null && BattleController.instance.running)));
         var model = (BattleSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
         Assert.Equal(MissionParentType.GuildWar, model.gameMode);
         Assert.Same(enemy, model.GuildWarEnemyPlayer);
+        var start = (DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse)model.missionProvider;
+        Assert.Equal(2, start.MissionWaves[0].Enemies.Count);
+        Assert.Equal(start.MissionWaves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
+        Assert.Equal("match-48", GameServer.GuildWorld.Of(TestServer.Shared).Battles[start.BattleInstanceId]);
+        DORTATIA.SceneManager.instance.PopScene();
+        Assert.True(Run(WaitFor(() => BattleController.instance == null)));
     }
 }
