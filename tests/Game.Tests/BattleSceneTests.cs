@@ -15,10 +15,7 @@ public class BattleSceneTests
         return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, 3000);
     }
 
-    // J18: a quest battle pushed as a scene asks the server for the mission (mission/start), builds
-    // its waves from the answer and comes up: set up, running, WaveStart skills offered.
-    [Fact]
-    public void BattlePushedAsASceneStartsFromTheServersWaves()
+    static Data StartUp()
     {
         var data = BattleModelTests.StartUp();
         // A session of the server the app talks to now (another test may have left a stale one).
@@ -32,6 +29,15 @@ public class BattleSceneTests
             UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
             Assert.True(Until(() => ChromeManager.instance.chrome != null));
         }
+        return data;
+    }
+
+    // J18: a quest battle pushed as a scene asks the server for the mission (mission/start), builds
+    // its waves from the answer and comes up: set up, running, WaveStart skills offered.
+    [Fact]
+    public void BattlePushedAsASceneStartsFromTheServersWaves()
+    {
+        var data = StartUp();
         var model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.Quest };
         model.missionResponse = model.RequestStart<StartMissionResponse>(ProtocolConstants.StartMissionUrl, new StartMissionRequest("mission_1"));
         DORTATIA.SceneManager.instance.PushScene(model);
@@ -44,6 +50,23 @@ public class BattleSceneTests
         Assert.Equal(MissionWaveType.Boss, battle.waves[1].WaveType);
         Assert.Equal(new[] { "enemy_imp", "enemy_slime" }, battle.waves[0].enemies.ConvertAll(e => e.enemy.EnemyId).ToArray());
         Assert.Equal(data.Missions["mission_1"].Display, BattleController.instance.missionName.text);
+        DORTATIA.SceneManager.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+
+    // J48: the enemy details screen's practice battle starts from practice/battle/start: one wave
+    // of the target's defender team (data/guilds.json), no instance id, and comes up.
+    [Fact]
+    public void PracticeBattleStartsFromTheTargetsDefenders()
+    {
+        StartUp();
+        var enemy = new DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo { SocialBasicInfo = new DORTATIA.Profile.SocialBasicInfo { GamerId = "gamer-0201" } };
+        var model = BattleSceneModel.CreatePracticeModel(enemy, "gamer-0201", 0, null);
+        DORTATIA.SceneManager.instance.PushScene(model);
+
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
+        Assert.Equal("", BattleController.instance.battle.missionInstanceId);
+        Assert.Equal(new[] { "hero_ember", "hero_moss" }, BattleController.instance.battle.waves[0].enemies.ConvertAll(e => e.enemy.HeroAssetId).ToArray());
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
     }
