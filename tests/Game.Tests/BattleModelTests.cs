@@ -10,42 +10,19 @@ using DORTATIA.Config;
 using DORTATIA.Protocol;
 using POW = DORTATIA.Protocol.POW;
 using Xunit;
+using static TestServer;
 
 // The battle model on the config the app loads from the server stand-in (stubs/GameServer/data).
 [Collection("Engine")]
 public class BattleModelTests
 {
-    static GameServer.Server server;
-
     class Runner : MonoBehaviour { }
-
-    internal static bool Run(IEnumerator routine, double seconds = 30)
-    {
-        bool done = false;
-        var runner = new GameObject("battle-test").AddComponent<Runner>();
-        runner.StartCoroutine(Then(routine, () => done = true));
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
 
     // The app starts once, and again after another test's engine reset dropped its session.
     internal static Data StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "battle-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        Assert.True(Run(WomApp.WaitForAppInit()));
+        TestServer.StartApp("battle-tests");
         return ConfigManager.Data;
     }
 

@@ -5,6 +5,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol;
 using Xunit;
+using static TestServer;
 
 // The battle scene as SceneManager runs it, against the server stand-in.
 [Collection("Engine")]
@@ -20,15 +21,11 @@ public class BattleSceneTests
         var data = BattleModelTests.StartUp();
         // A session of the server the app talks to now (another test may have left a stale one).
         if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
-        Assert.True(BattleModelTests.Run(ThriftServer.instance.InitSession()));
+        Assert.True(TestServer.Run(ThriftServer.instance.InitSession()));
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         // The battle's setup purges the chrome's card pools: an app started without the chrome scene gets it now.
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
-        if (ChromeManager.instance.chrome == null)
-        {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            Assert.True(Until(() => ChromeManager.instance.chrome != null));
-        }
+        TestServer.LoadChrome();
         return data;
     }
 

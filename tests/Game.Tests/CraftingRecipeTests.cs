@@ -7,43 +7,19 @@ using DORTATIA;
 using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 // The crafting rules on the config and profile the app loads from the server stand-in at start.
 [Collection("Engine")]
 public class CraftingRecipeTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    internal static bool Until(Func<bool> done, double seconds = 30)
-    {
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     internal static void StartUp()
     {
         // The screens' spinners and modals need the chrome scene.
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return;
         EngineHost.Reset();
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "crafting-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        bool started = false;
-        new GameObject("crafting-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-        Assert.True(Until(() => started));
+        TestServer.StartApp("crafting-tests");
     }
 
     // J68: an ingredient and its alternatives count together (5 gold and 3 guild points make 8

@@ -5,6 +5,7 @@ using System.Threading;
 using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 [Collection("Engine")]
 public class CraftingViewTests
@@ -31,7 +32,7 @@ public class CraftingViewTests
         craftAll.Setup(null, new Ids(), null);
 
         button.SimulateClick(true);
-        Assert.True(CraftingRecipeTests.Until(() => player.CompletedCraftingRecipeIds.Contains("craft_bonus")));
+        Assert.True(TestServer.Until(() => player.CompletedCraftingRecipeIds.Contains("craft_bonus")));
         Assert.True(player.CompletedCraftingRecipeIds.Contains("craft_gems"));
         Assert.False(player.CompletedCraftingRecipeIds.Contains("craft_ember"));
         Assert.Equal(gold - 1000, player.Currencies["gold"].Amount);

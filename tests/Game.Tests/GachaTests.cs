@@ -7,6 +7,7 @@ using DORTATIA.Profile;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestServer;
 
 // Gacha, crates and loot boxes.
 [Collection("Engine")]
@@ -25,7 +26,7 @@ public class GachaTests
     {
         CraftingRecipeTests.StartUp();
         // A start-up over a reset engine signs in again: the purchase needs the new session.
-        Assert.True(CraftingRecipeTests.Until(() => ThriftServer.instance.IsAuthenticated && ProfileManager.Player != null && ChromeManager.instance.chrome != null));
+        Assert.True(TestServer.Until(() => ThriftServer.instance.IsAuthenticated && ProfileManager.Player != null && ChromeManager.instance.chrome != null));
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
         var log = new List<string>();
         Application.LogCallback record = (message, stack, type) => log.Add(message);
@@ -36,7 +37,7 @@ public class GachaTests
             var buy = OffersManager.instance.BuyOffer(new PurchasableOffer(PurchasableOfferType.Gacha, "gacha-heroes"));
             ConfigManager.Data.GachaOffers["gacha-heroes"].PushRevealSceneForGachaOffer("gacha-heroes", "test", buy);
             GachaResultsModernSceneController screen = null;
-            Assert.True(CraftingRecipeTests.Until(() => (screen = DORTATIA.SceneManager.instance.sceneController as GachaResultsModernSceneController) != null && screen.responseReady));
+            Assert.True(TestServer.Until(() => (screen = DORTATIA.SceneManager.instance.sceneController as GachaResultsModernSceneController) != null && screen.responseReady));
             Assert.Equal(gold - 10, ProfileManager.Player.Currencies["gold"].Amount);
             var rewards = buy.Pack.Rewards;
             Assert.Equal(7, rewards.Count);
@@ -60,7 +61,7 @@ public class GachaTests
             screen.skipAllButton.SimulateClick(true);
             var content = screen.tableRect.content;
             var rows = new List<GachaResultsModernRewardRowSmall>();
-            Assert.True(CraftingRecipeTests.Until(() => (rows = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<GachaResultsModernRewardRowSmall>()).ToList()).Count == 2
+            Assert.True(TestServer.Until(() => (rows = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<GachaResultsModernRewardRowSmall>()).ToList()).Count == 2
                 && rows.All(r => r.cards.All(c => !c.gameObject.activeSelf || c.GetComponent<HeroCard>().LastConfiguredHero != null))));
             Assert.Equal(new[] { 4, 3 }, rows.Select(r => r.cards.Count(c => c.gameObject.activeSelf)));
             var keys = rows.SelectMany(r => r.cards.Where(c => c.gameObject.activeSelf)).Select(c => c.genericCardId).ToList();
@@ -69,7 +70,7 @@ public class GachaTests
             Assert.Equal(heroes.Select(hero => TemplateAssetGenericCard.KeyForLoot(LootItemType.Hero, hero.ConfigHeroId, 1, 0, false)), keys);
 
             screen.buyButton.SimulateClick(true);
-            Assert.True(CraftingRecipeTests.Until(() => log.Count(m => m.Contains("Id: gacha-heroes")) == 2));
+            Assert.True(TestServer.Until(() => log.Count(m => m.Contains("Id: gacha-heroes")) == 2));
             var reasons = log.Where(m => m.Contains("Id: gacha-heroes")).Select(m => m.Contains("Reason: Respin") ? "Respin" : "Purchase");
             Assert.Equal(new[] { "Purchase", "Respin" }, reasons);
             Assert.Equal(gold - 20, ProfileManager.Player.Currencies["gold"].Amount);
@@ -100,7 +101,7 @@ public class GachaTests
 
         info.SkipAvailable = true;
         button.SimulateClick(true);
-        Assert.True(CraftingRecipeTests.Until(() => ProfileManager.Player.LootBoxes["box_1"].Status == LootBoxStatus.Completed));
+        Assert.True(TestServer.Until(() => ProfileManager.Player.LootBoxes["box_1"].Status == LootBoxStatus.Completed));
         Assert.False(ProfileManager.Player.LootBoxes["box_1"].SkipAvailable);
     }
 

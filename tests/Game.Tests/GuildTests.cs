@@ -10,6 +10,7 @@ using DORTATIA.Profile;
 using DORTATIA.Protocol.Guild;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 using ButtonState = GuildUtils.ButtonState;
 
 // Guild rules and guild screens' models on the config and profile the app loads from the server
@@ -17,24 +18,6 @@ using ButtonState = GuildUtils.ButtonState;
 [Collection("Engine")]
 public class GuildTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
-    static bool Run(IEnumerator routine, double seconds = 30)
-    {
-        bool done = false;
-        new GameObject("guild-test").AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
-    }
-
     static IEnumerator WaitFor(Func<bool> done)
     {
         while (!done()) yield return null;
@@ -45,20 +28,8 @@ public class GuildTests
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return ConfigManager.Data;
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "guild-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        Assert.True(Run(WomApp.WaitForAppInit()));
-        // An app started without the chrome scene in the table gets it now.
-        if (ChromeManager.instance.chrome == null)
-        {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            Assert.True(Run(WaitFor(() => ChromeManager.instance.chrome != null)));
-        }
+        TestServer.StartApp("guild-tests");
+        TestServer.LoadChrome();
         return ConfigManager.Data;
     }
 

@@ -12,28 +12,13 @@ using DORTATIA.Protocol.Battle;
 using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 // PvP through its screens (tower, battle prep, continue modal, victory) and rules, on the app
 // started against the shared server stand-in.
 [Collection("Engine")]
 public class PvpTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    static bool Until(Func<bool> done, double seconds = 30)
-    {
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     static void StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
@@ -44,22 +29,9 @@ public class PvpTests
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
         if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
-            if (server == null)
-            {
-                server = TestServer.Shared;
-            }
-            LocalConfig.ServerUrl = server.BaseUrl;
-            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(EngineHost.PrefsFolder);
-            bool started = false;
-            new GameObject("pvp-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-            Assert.True(Until(() => started));
+            TestServer.StartApp("pvp-tests");
         }
-        if (ChromeManager.instance.chrome == null)
-        {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            Assert.True(Until(() => ChromeManager.instance.chrome != null));
-        }
+        TestServer.LoadChrome();
     }
 
     // The arena with no opponent waiting: one left by another test is fought and given up.

@@ -8,28 +8,13 @@ using DORTATIA;
 using DORTATIA.Protocol.RB;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 using RaidBoss = DORTATIA.Profile.RaidBoss;
 
 // Raid bosses on the config and profile the app loads from the server stand-in.
 [Collection("Engine")]
 public class RaidBossTests
 {
-    class Runner : MonoBehaviour { }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
-    static bool Run(IEnumerator routine, double seconds = 30)
-    {
-        bool done = false;
-        new GameObject("raid-test").AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
-    }
-
     static IEnumerator WaitFor(Func<bool> done)
     {
         while (!done()) yield return null;
@@ -38,10 +23,7 @@ public class RaidBossTests
     static void StartUp()
     {
         if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        LocalConfig.ServerUrl = TestServer.Shared.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "raid-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        Assert.True(Run(WomApp.WaitForAppInit()));
+        TestServer.StartApp("raid-tests");
     }
 
     static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
@@ -66,11 +48,7 @@ public class RaidBossTests
         StartUp();
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
-        if (ChromeManager.instance.chrome == null)
-        {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            Assert.True(Run(WaitFor(() => ChromeManager.instance.chrome != null)));
-        }
+        TestServer.LoadChrome();
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         Scenes.PushScene(new RaidBossListModel("rb_weekly"));
         Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null)));

@@ -12,6 +12,7 @@ using DORTATIA.Protocol;
 using DORTATIA.Protocol.Leaderboard;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 using ConfigHero = DORTATIA.Config.Hero;
 using ProfileHero = DORTATIA.Profile.Hero;
 using ProfileCurrency = DORTATIA.Profile.Currency;
@@ -166,35 +167,12 @@ public class RulesTests
 [Collection("Engine")]
 public class RulesConfigTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    static bool Run(IEnumerator routine, double seconds = 30)
-    {
-        bool done = false;
-        var runner = new GameObject("rules-test").AddComponent<Runner>();
-        runner.StartCoroutine(Then(routine, () => done = true));
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     // The app starts once per run (or not at all when another test already started it).
     static Data StartUp()
     {
         if (ConfigManager.Data == null || ProfileManager.Player == null)
         {
-            server = TestServer.Shared;
-            LocalConfig.ServerUrl = server.BaseUrl;
-            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "rules-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(EngineHost.PrefsFolder);
-            Assert.True(Run(WomApp.WaitForAppInit()));
+            TestServer.StartApp("rules-tests");
         }
         return ConfigManager.Data;
     }

@@ -13,6 +13,7 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 [Collection("Engine")]
 public class StartTests
@@ -21,31 +22,12 @@ public class StartTests
 
     class Runner : MonoBehaviour { }
 
-    // Runs the coroutine on a fresh object, frame by frame, until it ends (or the seconds pass).
-    static bool Run(IEnumerator routine, double seconds = 30)
-    {
-        bool done = false;
-        var runner = new GameObject("test").AddComponent<Runner>();
-        runner.StartCoroutine(Then(routine, () => done = true));
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done) Thread.Sleep(1); return done || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done;
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     // The app starts once per run, against the server stand-in; the tests below use its config.
     static void StartUp()
     {
         if (server != null) return;
         server = TestServer.Shared;
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        Assert.True(Run(WomApp.WaitForAppInit()));
+        TestServer.StartApp("start-tests");
     }
 
     [Fact]

@@ -6,6 +6,7 @@ using DORTATIA.Config;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 // Offers bought through OffersManager, on the app StoreTests starts.
 [Collection("Engine")]
@@ -19,7 +20,7 @@ public class StoreOffersTests
         long gems = ProfileManager.Player.Currencies["gems"].Amount;
         long energy = ProfileManager.Player.Currencies["pvp_energy"].Amount;
         var result = OffersManager.instance.BuyOffer(new PurchasableOffer(PurchasableOfferType.Card, "pvp_energy_offer"));
-        Assert.True(StoreTests.Until(() => result.Done));
+        Assert.True(TestServer.Until(() => result.Done));
         Assert.Null(result.Error);
         Assert.Equal(gems - 20, ProfileManager.Player.Currencies["gems"].Amount);
         Assert.Equal(energy + 5, ProfileManager.Player.Currencies["pvp_energy"].Amount);
@@ -60,7 +61,7 @@ public class StoreOffersTests
         StoreTests.StartUp();
         Singleton<DORTATIA.SceneManager>.instance.PushScene(new StoreCurrenciesSceneModel("store_stamina"), false);
         string[] shown = null;
-        Assert.True(StoreTests.Until(() => Object.FindObjectOfType<StoreCurrenciesSceneController>() is StoreCurrenciesSceneController scene &&
+        Assert.True(TestServer.Until(() => Object.FindObjectOfType<StoreCurrenciesSceneController>() is StoreCurrenciesSceneController scene &&
             (shown = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray()).Length == 6));
         Assert.Equal(new[] { "Arena Energy", "20" }, shown.Take(2));
         Assert.Equal(new[] { "Raid Energy", "20" }, shown.Skip(3).Take(2));
@@ -108,12 +109,12 @@ public class StoreOffersTests
         }
 
         BuyButton(view, "store_honor", "honor_pouch").SimulateClick(true);
-        Assert.True(StoreTests.Until(() => ModalManager.instance.PeekScene()?.model is GenericPrefabModel need && need.title == "NEED MORE Honor"));
+        Assert.True(TestServer.Until(() => ModalManager.instance.PeekScene()?.model is GenericPrefabModel need && need.title == "NEED MORE Honor"));
         ModalManager.instance.ClearAllModals();
 
         long gems = player.Currencies["gems"].Amount;
         BuyButton(view, "store_stamina", "rb_energy_offer").SimulateClick(true);
-        Assert.True(StoreTests.Until(() => ProfileManager.Player.Currencies["gems"].Amount == gems - 20));
+        Assert.True(TestServer.Until(() => ProfileManager.Player.Currencies["gems"].Amount == gems - 20));
     }
 
     // J64: an IAP offer's price shows once the app store has sent it (asked again after 0.25 s);

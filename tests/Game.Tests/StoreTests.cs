@@ -9,28 +9,12 @@ using DORTATIA.Config;
 using DORTATIA.Profile;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 // The store on the config and profile the app loads from the server stand-in at start.
 [Collection("Engine")]
 public class StoreTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    // Runs frames until done, giving the server stand-in's thread time to answer.
-    internal static bool Until(Func<bool> done, double seconds = 30)
-    {
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     // The app starts once, and again after another test's engine reset dropped its session.
     internal static void StartUp()
     {
@@ -38,27 +22,11 @@ public class StoreTests
         EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
         if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null)
         {
-            LoadChrome();
+            TestServer.LoadChrome();
             return;
         }
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "store-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-        bool started = false;
-        new GameObject("store-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-        Assert.True(Until(() => started));
-        LoadChrome();
-    }
-
-    static void LoadChrome()
-    {
-        if (ChromeManager.instance.chrome != null) return;
-        UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-        Assert.True(Until(() => ChromeManager.instance.chrome != null));
+        TestServer.StartApp("store-tests");
+        TestServer.LoadChrome();
     }
 
     static long Gems { get { return ProfileManager.Player.Currencies["gems"].Amount; } }

@@ -10,27 +10,12 @@ using DORTATIA.Protocol;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 // Teams and heroes on the config and profile the app loads from the server stand-in at start.
 [Collection("Engine")]
 public class TeamsTests
 {
-    static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
-
-    static bool Until(Func<bool> done, double seconds = 30)
-    {
-        var clock = Stopwatch.StartNew();
-        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
-    }
-
-    static IEnumerator Then(IEnumerator routine, Action after)
-    {
-        yield return routine;
-        after();
-    }
-
     // The app starts once; a test class that finds it running (on another class's server) uses it.
     static void StartUp()
     {
@@ -38,23 +23,9 @@ public class TeamsTests
         EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
         if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
         {
-            if (server == null)
-            {
-                server = TestServer.Shared;
-            }
-            LocalConfig.ServerUrl = server.BaseUrl;
-            EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "teams-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(EngineHost.PrefsFolder);
-            bool started = false;
-            new GameObject("teams-test").AddComponent<Runner>().StartCoroutine(Then(WomApp.WaitForAppInit(), () => started = true));
-            Assert.True(Until(() => started));
+            TestServer.StartApp("teams-tests");
         }
-        // An app started without the chrome scene in the table gets it now.
-        if (ChromeManager.instance.chrome == null)
-        {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-            Assert.True(Until(() => ChromeManager.instance.chrome != null));
-        }
+        TestServer.LoadChrome();
     }
 
     // J53: on the team screen the edit modal's rename names the team (shown upper case) and its

@@ -1,6 +1,15 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DORTATIA;
+using UnityEngine;
+using Xunit;
+
 /// <summary>
 /// The one server stand-in of a test run. The app signs in to it once, so every test class talks
-/// to the same server and session.
+/// to the same server and session. Also the start-up and frame helpers the test classes share.
 /// </summary>
 static class TestServer
 {
@@ -16,6 +25,57 @@ static class TestServer
                 server.Start();
             }
             return server;
+        }
+    }
+
+    class Runner : MonoBehaviour { }
+
+    /// <summary>
+    /// Runs frames until done, giving the server stand-in's thread time to answer (or the seconds pass).
+    /// </summary>
+    public static bool Until(Func<bool> done, double seconds = 30)
+    {
+        var clock = Stopwatch.StartNew();
+        return EngineHost.RunUntil(() => { if (!done()) Thread.Sleep(1); return done() || clock.Elapsed.TotalSeconds > seconds; }, int.MaxValue) && done();
+    }
+
+    /// <summary>
+    /// Runs the coroutine on a fresh object, frame by frame, until it ends (or the seconds pass).
+    /// </summary>
+    public static bool Run(IEnumerator routine, double seconds = 30)
+    {
+        bool done = false;
+        new GameObject("test").AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
+        return Until(() => done, seconds);
+    }
+
+    static IEnumerator Then(IEnumerator routine, Action after)
+    {
+        yield return routine;
+        after();
+    }
+
+    /// <summary>
+    /// Starts the app against the shared server, with its prefs in a folder of the given name.
+    /// </summary>
+    public static void StartApp(string prefsName)
+    {
+        LocalConfig.ServerUrl = Shared.BaseUrl;
+        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), prefsName + "-" + Environment.ProcessId);
+        Directory.CreateDirectory(EngineHost.PrefsFolder);
+        Assert.True(Run(WomApp.WaitForAppInit()));
+    }
+
+    /// <summary>
+    /// An app started without the chrome scene in the table gets it now.
+    /// </summary>
+    public static void LoadChrome()
+    {
+        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        if (ChromeManager.instance.chrome == null)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Chrome", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+            Assert.True(Until(() => ChromeManager.instance.chrome != null));
         }
     }
 }
