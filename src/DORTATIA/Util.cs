@@ -42,9 +42,6 @@ namespace DORTATIA
 		}
 
 		/// <summary>
-		/// Unclamped: t outside 0..1 (an overshooting ease) goes past the ends.
-		/// </summary>
-		/// <summary>
 		/// Starts the FSM over from its start state, as re-enabling a PlayMaker FSM does.
 		/// </summary>
 		public static void RestartFSM(PlayMakerFSM fsm)
@@ -53,6 +50,9 @@ namespace DORTATIA
 			fsm.enabled = true;
 		}
 
+		/// <summary>
+		/// Unclamped: t outside 0..1 (an overshooting ease) goes past the ends.
+		/// </summary>
 		public static float Lerp(float from, float to, float t)
 		{
 			return from + (to - from) * t;
