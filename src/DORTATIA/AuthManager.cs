@@ -12,8 +12,6 @@ namespace DORTATIA
     /// </summary>
     public class AuthManager : Singleton<AuthManager>
     {
-        public const string profileFetchUrl = "profile/fetch";
-
         public NWDeviceAuthToken deviceAuthToken { get; private set; }
 
         /// <summary>
@@ -32,7 +30,7 @@ namespace DORTATIA
         /// </summary>
         public IEnumerator PerformPostAuthUpdate()
         {
-            var request = new ThriftServer.Request { url = profileFetchUrl, payload = new ProfileFetchRequest() };
+            var request = new ThriftServer.Request { url = ProtocolConstants.ProfileFetchRequestUrl, payload = new ProfileFetchRequest() };
             var response = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(request);
             while (!response.done)
             {
@@ -70,7 +68,7 @@ namespace DORTATIA
         /// </summary>
         public IEnumerator DebugResetAccount()
         {
-            var request = new ThriftServer.Request { url = "debug/resetaccount", payload = new DORTATIA.Protocol.Debug.ResetAccountRequest() };
+            var request = new ThriftServer.Request { url = DORTATIA.Protocol.Debug.Protocol_DebugConstants.ResetAccountUrl, payload = new DORTATIA.Protocol.Debug.ResetAccountRequest() };
             var response = ThriftServer.instance.QueueRequest<DORTATIA.Protocol.Debug.ResetAccountResponse>(request);
             while (!response.done)
             {
