@@ -106,15 +106,14 @@ namespace DORTATIA
         public IEnumerator InitSession()
         {
             var authRequest = new AuthRequest(AuthManager.instance.deviceAuthToken.GetDAT(), gameId, grantType);
-            var response = QueueRequestWithErrors<AuthResponse>(new Request { url = Protocol_AuthConstants.AuthUrl, payload = authRequest });
+            var response = QueueRequest<AuthResponse>(new Request { url = Protocol_AuthConstants.AuthUrl, payload = authRequest });
             while (!response.done)
             {
                 yield return null;
             }
 
-            if (response.error != null)
+            if (response.payload == null)
             {
-                Debug.LogErrorFormat("Error {0}-{1}: {2}", response.error.ErrorReason, response.error.ErrorDetails, Protocol_AuthConstants.AuthUrl);
                 yield break;
             }
 
