@@ -7,7 +7,6 @@ namespace WM.MessageBus
   /// </summary>
   public class ConfigScrollSet
   {
-    public string Id { get; set; }
     public FactionPairing FactionPairing { get; set; }
     public List<ScrollAbility> ScrollAbilities { get; set; }
   }
