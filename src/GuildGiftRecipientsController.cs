@@ -230,7 +230,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 		// and the gift is the first one in the config.
 		GuildGiftRecipientsSceneModel model = new GuildGiftRecipientsSceneModel(guildInfo, new List<SocialBasicInfo>(), giftId, 10, false);
 		GuildMemberType leaderType = ConfigManager.Data.GuildSettings.GuildLeaderType;
-		SocialBasicInfo leaderInfo = new SocialBasicInfo { GamerId = "empty", Display = "fool", LastActivity = DateTimeUTC.Now, Level = 0, LeaderConfigHeroId = "r4_Dark_Cyclops_e3" };
+		SocialBasicInfo leaderInfo = new SocialBasicInfo("empty", "fool", DateTimeUTC.Now, 0, 0, 0, 0, "r4_Dark_Cyclops_e3", 0);
 		leaderInfo.GuildBasicInfo = new GuildBasicInfo("guildId", DateTimeUTC.Now, guildInfo.Display, guildInfo.DisplayTag, leaderType, emblemId, frameId);
 
 		model.guildMembers.Add(leaderInfo);
