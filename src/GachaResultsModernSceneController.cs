@@ -10,6 +10,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
+using Currency = DORTATIA.Config.Currency;
 
 public class GachaResultsModernSceneController : SceneController<GachaResultsSceneModel>, ITableDataSource
 {
@@ -342,7 +343,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         // IAP offers have no currency, so the currency sprite is loaded only for currency offers.
         if (!gachaOffer.IsIAP)
         {
-            DORTATIA.Config.Currency currency = ConfigManager.Data.Currencies[gachaOffer.CurrencyId];
+            Currency currency = ConfigManager.Data.Currencies[gachaOffer.CurrencyId];
             Asset currencyAsset = currency.Asset;
 
             assetLoader.AddSync<Sprite>(currencyAsset);
@@ -792,7 +793,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                         extraInfo = (string)crate.Display;
                         break;
                     case LootItemType.Currency:
-                        DORTATIA.Config.Currency currency = ConfigManager.Data.Currencies[reward.ItemId];
+                        Currency currency = ConfigManager.Data.Currencies[reward.ItemId];
                         extraInfo = (string)currency.Display;
                         break;
                     case LootItemType.Gift:

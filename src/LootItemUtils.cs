@@ -3,6 +3,7 @@ using UnityEngine;
 
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Hero = DORTATIA.Profile.Hero;
 
 public class LootItemUtils
 {
@@ -30,7 +31,7 @@ public class LootItemUtils
 			// For hero rewards the amount carries level + 1: amount 1 gives level 0, and amount 5
 			// gives level 4.
 			var level = itemAmount - 1;
-			var hero = DORTATIA.Profile.Hero.TempHero( itemId, 0, level, 0);
+			var hero = Hero.TempHero( itemId, 0, level, 0);
 			heroCard.AssetsForHero( hero, assetLoader);
 		}
 	}
@@ -58,7 +59,7 @@ public class LootItemUtils
 		{
 			var heroCard = gameObject.GetComponent<HeroCard>();
 			var level = itemAmount - 1;
-			var hero = DORTATIA.Profile.Hero.TempHero( itemId, 0, level, 0);
+			var hero = Hero.TempHero( itemId, 0, level, 0);
 
 			heroCard.Setup( hero, assetLoader, showScrim);
 		}
