@@ -114,9 +114,6 @@ public class GachaResultsSceneModel : SceneModel
     /// <summary>The player's heroes by id, kept so the rewards can be looked up after the purchase.</summary>
     public Dictionary<string, DORTATIA.Profile.Hero> cachedHeroes = new Dictionary<string, DORTATIA.Profile.Hero>();
 
-    /// <summary>Where the summary table was scrolled when the scene was left.</summary>
-    public float verticalNormalizedPosition;
-
     public void SetLayoutForVisibleButtons()
     {
         SetLayout(ChromeLayout.BottomNav | ChromeLayout.NavigationBar);
