@@ -5,10 +5,8 @@ using System;
 /// </summary>
 public static class DateTimeExtensions
 {
-    static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-
     public static long MillisecondsSinceEpoch(this DateTime time)
     {
-        return (long)(time.ToUniversalTime() - Epoch).TotalMilliseconds;
+        return (long)(time.ToUniversalTime() - Util.EPOCH_START).TotalMilliseconds;
     }
 }
