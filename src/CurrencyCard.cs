@@ -25,16 +25,10 @@ public class CurrencyCard : PoolableObject
 	}
 
 	/// <summary>
-	/// The currency of the last Setup, or null on a card not set up since it left the pool.
-	/// </summary>
-	public Currency LastConfiguredCurrency { get; private set; }
-
-	/// <summary>
 	/// Fetches the icon from its bundle on the source behaviour; showScrim dims it.
 	/// </summary>
 	public void Setup(Currency currency, MonoBehaviour source, long amount, bool showScrim)
 	{
-		LastConfiguredCurrency = currency;
 		foreach (var image in GetComponentsInChildren<AsyncImage>(true))
 		{
 			image.SetStartingColor(showScrim ? Color.gray : Color.white);
@@ -56,7 +50,6 @@ public class CurrencyCard : PoolableObject
 	/// </summary>
 	public void Setup(Currency currency, AssetLoader loader, long amount, bool showScrim)
 	{
-		LastConfiguredCurrency = currency;
 		foreach (var image in GetComponentsInChildren<AsyncImage>(true))
 		{
 			image.SetStartingColor(showScrim ? Color.gray : Color.white);
@@ -80,6 +73,5 @@ public class CurrencyCard : PoolableObject
 		{
 			_darkenButton.Reset();
 		}
-		LastConfiguredCurrency = null;
 	}
 }

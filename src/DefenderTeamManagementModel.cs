@@ -7,7 +7,7 @@ using DORTATIA.Protocol.Pvp;
 
 /// <summary>
 /// The defender team being edited: the guild war defenders (live or practice) or the PvP tower
-/// defenders (live or practice), as the player's profile holds them. The id lists keep empty
+/// defenders (live or practice), as the player's profile holds them. heroIds keeps empty
 /// slots as empty strings; the non-null lists hold only the filled slots, in order.
 /// </summary>
 public class DefenderTeamManagementModel : SceneModel
@@ -24,7 +24,6 @@ public class DefenderTeamManagementModel : SceneModel
 	public ActivityType activityType { get; private set; }
 
 	public List<string> heroIds { get; private set; }
-	public List<string> relicIds { get; private set; }
 	public List<DORTATIA.Profile.Hero> heroes { get; private set; }
 	public List<DORTATIA.Profile.Relic> relics { get; private set; }
 	public List<string> nonNullHeroIds { get; private set; }
@@ -96,7 +95,6 @@ public class DefenderTeamManagementModel : SceneModel
 			}
 		}
 
-		relicIds = new List<string>();
 		relics = new List<DORTATIA.Profile.Relic>();
 		nonNullRelics = new List<DORTATIA.Profile.Relic>();
 		foreach (string relicId in info.RelicIds ?? new List<string>())
@@ -106,7 +104,6 @@ public class DefenderTeamManagementModel : SceneModel
 			{
 				player.Relics.TryGetValue(relicId, out relic);
 			}
-			relicIds.Add(relic != null ? relicId : string.Empty);
 			relics.Add(relic);
 			if (relic != null)
 			{

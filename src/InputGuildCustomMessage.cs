@@ -7,14 +7,13 @@ using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>
-/// The message field shown in a modal before a guild invite (or application) is sent: the
+/// The message field shown in a modal before a guild invite is sent: the
 /// message starts as the given default text, and the send button hands the field's text to
 /// messageInputtedCallback.
 /// </summary>
 public class InputGuildCustomMessage : MonoBehaviour
 {
 	public static LocalizedString INVITE = LocalizedString.Create("GUILD_CUSTOM_MESSAGE_INVITE", "SEND INVITE");
-	public static LocalizedString APPLY = LocalizedString.Create("GUILD_CUSTOM_MESSAGE_APPLY", "SEND APPLICATION");
 
 	[SerializeField]
 	public InputField messageInputField;

@@ -16,11 +16,6 @@ public class LRUCache<T> : IEnumerable<T>
 		this.capacity = capacity;
 	}
 
-	public int Count
-	{
-		get { return items.Count; }
-	}
-
 	public void Add(T item)
 	{
 		items.Remove(item);
