@@ -453,7 +453,7 @@ namespace DORTATIA.Config
 		/// </summary>
 		public bool Evaluate(ExpressionContext ctx, Battle battle, BattleEnemySkill skill,
 			EnemySkillTriggerType skillEvent = EnemySkillTriggerType.Always, double value = 0,
-		              AffinityID affinity = AffinityID.Clear, string eventname = "", IExpressionContextProvider vs = null)
+		              AffinityID affinity = AffinityID.Neutral, string eventname = "", IExpressionContextProvider vs = null)
 		{
 			foreach (var st in SkillTriggers)
 			{
@@ -570,7 +570,7 @@ namespace DORTATIA.Config
 						// A Neutral skill affinity accepts a match of any affinity. A value of 0
 						// skips the size check. Otherwise the match must reach st.Value truncated
 						// to int: Value 4 rejects 3 and accepts 4 or 5.
-						if (skill.GetSkillAffinity(st.Affinity) != AffinityID.Clear
+						if (skill.GetSkillAffinity(st.Affinity) != AffinityID.Neutral
 							&& skill.GetSkillAffinity(st.Affinity) != affinity)
 							return false;
 						if ((int)value != 0 && (int)value < (int)st.Value)
@@ -677,7 +677,7 @@ namespace DORTATIA.Config
 		{
 			if (gearTarget.Type == GearTargetType.Affinity)
 			{
-				if (gearTarget.AffinityId != AffinityID.Clear
+				if (gearTarget.AffinityId != AffinityID.Neutral
 					&& gearTarget.AffinityId != enemy.AffinityId)
 					return false;
 			}
@@ -697,7 +697,7 @@ namespace DORTATIA.Config
 		{
 			if (gearTarget.Type == GearTargetType.Affinity)
 			{
-				if (gearTarget.AffinityId != AffinityID.Clear
+				if (gearTarget.AffinityId != AffinityID.Neutral
 					&& gearTarget.AffinityId != configHero.AffinityId)
 					return false;
 			}
@@ -899,11 +899,6 @@ namespace DORTATIA.Config
 		#region Thrift serialization
 
 		/// <summary>
-		/// Fields arrive in any order and are dispatched by ID. Unknown IDs and fields of the wrong
-		/// wire type are skipped. Required fields are checked only after the struct end, so a
-		/// required field sent with the wrong type also ends in INVALID_DATA.
-		/// </summary>
-		/// <summary>
 		/// The expression variable target the skill's variable effects bind to (see SkillEffectHandler).
 		/// </summary>
 		[DataMember(Index = 71)]
@@ -917,6 +912,11 @@ namespace DORTATIA.Config
 			}
 		}
 
+		/// <summary>
+		/// Fields arrive in any order and are dispatched by ID. Unknown IDs and fields of the wrong
+		/// wire type are skipped. Required fields are checked only after the struct end, so a
+		/// required field sent with the wrong type also ends in INVALID_DATA.
+		/// </summary>
 		public void Read(TProtocol iprot)
 		{
 			bool isset_enemySkillId = false;

@@ -521,7 +521,7 @@ namespace DORTATIA.Config
             break;
           case SkillTriggerType.Match:
             // A Neutral trigger affinity accepts a match of any affinity.
-            if (skill.GetSkillAffinity(trigger.Affinity) != AffinityID.Clear && skill.GetSkillAffinity(trigger.Affinity) != affinity) return false;
+            if (skill.GetSkillAffinity(trigger.Affinity) != AffinityID.Neutral && skill.GetSkillAffinity(trigger.Affinity) != affinity) return false;
             // A value of 0 skips the minimum-size check. Both sides are truncated: trigger Value 4
             // with value 3.9 fails, and value 0 passes.
             if ((int)value != 0 && (int)value < (int)trigger.Value) return false;
@@ -597,7 +597,7 @@ namespace DORTATIA.Config
     public bool CanApplyToHero(Hero hero, bool targetSelf, GearTarget gearTarget = null){
       if (InheritApplyHero && gearTarget != null) {
         // Use Gear Target
-        if(gearTarget.Type == GearTargetType.Affinity && gearTarget.AffinityId != AffinityID.Clear && gearTarget.AffinityId != hero.AffinityId) {
+        if(gearTarget.Type == GearTargetType.Affinity && gearTarget.AffinityId != AffinityID.Neutral && gearTarget.AffinityId != hero.AffinityId) {
           return false;
         } else if(gearTarget.Type == GearTargetType.HeroType && gearTarget.HeroTypeId != 0 && !hero.HeroTypeIdsSet.Contains(gearTarget.HeroTypeId)) {
           return false;
@@ -975,10 +975,6 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// Fields may arrive in any order. A known id with the wrong wire type is skipped, which leaves
-    /// a required field unmarked and fails the final check.
-    /// </summary>
-    /// <summary>
     /// The expression variable target the skill's variable effects bind to (see SkillEffectHandler).
     /// </summary>
     [DataMember(Index = 82)]
@@ -992,6 +988,10 @@ namespace DORTATIA.Config
       }
     }
 
+    /// <summary>
+    /// Fields may arrive in any order. A known id with the wrong wire type is skipped, which leaves
+    /// a required field unmarked and fails the final check.
+    /// </summary>
     public void Read(TProtocol iprot){
       bool hasSkillId = false;
       bool hasExclusive = false;
@@ -1253,7 +1253,6 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
-          // Unknown field ids are skipped so newer data still loads.
           case 82:
             if (field.Type == TType.String) {
               ExprTarget = iprot.ReadString();
@@ -1261,6 +1260,7 @@ namespace DORTATIA.Config
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          // Unknown field ids are skipped so newer data still loads.
           default:
             TProtocolUtil.Skip(iprot, field.Type);
             break;
