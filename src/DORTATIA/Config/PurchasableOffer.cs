@@ -79,10 +79,7 @@ namespace DORTATIA.Config
     /// </summary>
     public bool IsGuildLootBox()
     {
-      if (this.OfferType != PurchasableOfferType.Gacha)
-        return false;
-      GachaOffer gachaOffer = ConfigManager.Data.GachaOffers[this.OfferId];
-      return gachaOffer.IsLootBox() && ConfigManager.Data.LootBoxes[gachaOffer.LootBoxId].BoxType == LootBoxType.Guild;
+      return this.OfferType == PurchasableOfferType.Gacha && ConfigManager.Data.GachaOffers[this.OfferId].IsGuildLootBox();
     }
   }
 }

@@ -31,12 +31,7 @@ namespace DORTATIA.Profile
     /// or in details: no HeroId, linked to the loaded config.
     /// </summary>
     public static Hero TempHero(string configHeroId, int level = 0, int awakeningLevel = 0, int xp = 0) {
-      var hero = new Hero();
-      hero.HeroId = string.Empty;
-      hero.ConfigHeroId = configHeroId;
-      hero.Level = level;
-      hero.AwakeningLevel = awakeningLevel;
-      hero.Xp = xp;
+      var hero = new Hero(string.Empty, configHeroId, level, xp, null, awakeningLevel);
       hero.Setup(ConfigManager.Data);
       return hero;
     }

@@ -22,19 +22,11 @@ namespace DORTATIA.Profile
     /// missing team.
     /// </summary>
     public Hero GetHeroAt(int teamIndex, int slot) {
-      if (Teams == null) {
+      Team team = Teams == null ? null : Teams.Find(t => t.TeamIndex == teamIndex);
+      if (team == null || Heroes == null) {
         return null;
       }
-      Team team = Teams.Find(t => t.TeamIndex == teamIndex);
-      if (team == null || team.HeroIds == null || slot < 0 || slot >= team.HeroIds.Count) {
-        return null;
-      }
-      string heroId = team.HeroIds[slot];
-      Hero hero;
-      if (string.IsNullOrEmpty(heroId) || Heroes == null || !Heroes.TryGetValue(heroId, out hero)) {
-        return null;
-      }
-      return hero;
+      return team.GetHeroAt(slot, Heroes);
     }
 
     /// <summary>

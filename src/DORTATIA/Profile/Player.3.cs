@@ -20,7 +20,7 @@ namespace DORTATIA.Profile
       {
         return null;
       }
-      return Teams[0].GetHeroAt(0, Heroes);
+      return Teams[0].GetLeaderHero(Heroes);
     }
   }
 }

@@ -18,13 +18,7 @@ namespace DORTATIA.Profile
       this.LastActivity = lastActivity;
       this.Level = level;
       this.LeaderConfigHeroId = leaderConfigHeroId;
-      Hero hero = new Hero();
-      hero.HeroId = string.Empty;
-      hero.ConfigHeroId = leaderConfigHeroId;
-      hero.Xp = heroXp;
-      hero.Level = heroLevel;
-      hero.AwakeningLevel = heroAwakeningLevel;
-      this.ProfileHero = hero;
+      this.ProfileHero = new Hero(string.Empty, leaderConfigHeroId, heroLevel, heroXp, null, heroAwakeningLevel);
     }
   }
 }
