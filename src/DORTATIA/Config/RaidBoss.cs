@@ -903,7 +903,7 @@ namespace DORTATIA.Config
       foreach (RaidBossActivity activity in data.RaidBossActivities.Values) {
         if (activity.BattleEnergyId == DerivedAttackCurrencyId) {
           DerivedAttackCurrencyCardOfferId = activity.BattleEnergyCardOfferId;
-          raidBossActivity = activity;
+          RaidBossActivity = activity;
         }
       }
       skillTypes = new HashSet<string>();
@@ -912,16 +912,17 @@ namespace DORTATIA.Config
       }
     }
 
-    private RaidBossActivity raidBossActivity;
+    /// <summary>The activity the boss is fought in: the one whose battle energy is the boss's attack currency.</summary>
+    public RaidBossActivity RaidBossActivity { get; private set; }
     private HashSet<string> skillTypes;
 
     /// <summary>The boss is fought in its activity's situations (the team and gear buffs that apply).</summary>
     public IEnumerable<string> GetAttackerSituationIds() {
-      return raidBossActivity.GetAttackerSituationIds();
+      return RaidBossActivity.GetAttackerSituationIds();
     }
 
     public IEnumerable<string> GetDefenderSituationIds() {
-      return raidBossActivity.GetDefenderSituationIds();
+      return RaidBossActivity.GetDefenderSituationIds();
     }
 
     /// <summary>

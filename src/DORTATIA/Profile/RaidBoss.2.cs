@@ -1,6 +1,3 @@
-using System;
-using System.Linq;
-
 namespace DORTATIA.Profile
 {
   /// <summary>
@@ -39,13 +36,11 @@ namespace DORTATIA.Profile
     }
 
     /// <summary>
-    /// The activity the boss is fought in: the one whose battle energy is the boss's attack
-    /// currency.
+    /// The activity the boss is fought in, as its config entry found it in Setup.
     /// </summary>
     public DORTATIA.Config.RaidBossActivity RaidBossActivity {
       get {
-        string energyId = ConfigRaidBoss.DerivedAttackCurrencyId;
-        return ConfigManager.Data.RaidBossActivities.Values.FirstOrDefault(a => a.BattleEnergyId == energyId);
+        return ConfigRaidBoss.RaidBossActivity;
       }
     }
 
