@@ -1,5 +1,3 @@
-using DORTATIA.Config;
-
 namespace DORTATIA.Profile
 {
   /// <summary>

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using DORTATIA.Config;
 
 namespace DORTATIA.Protocol
