@@ -14,7 +14,7 @@ namespace DORTATIA.Config
   [Serializable]
   public class Settings : TAbstractBase, TBase {
     /// <summary>
-    /// Only the two optional fields have explicit backing fields, because their setters must also
+    /// Only the optional fields have explicit backing fields, because their setters must also
     /// raise a flag in __isset.
     /// </summary>
     private int _socialAsleepMinutes;

@@ -67,8 +67,8 @@ namespace DORTATIA.Config {
 		WaveStart = 13,
 		GemCount = 48,
 		/// <summary>
-		/// UnusedEnumSize below is 50, one above OnCompare 49. Raise it past any new maximum. 11 to
-		/// 14, 26, 42 and 47 have no member.
+		/// UnusedEnumSize below is 50, one above OnCompare 49. Raise it past any new maximum. 14,
+		/// 26, 42 and 47 have no member.
 		/// </summary>
 		OnCompare = 49, // Check an expression.
 
