@@ -6,8 +6,9 @@ namespace DORTATIA.Config
   public partial class Store
   {
     /// <summary>
-    /// Set when the store's restock time has come and cleared when the player's purchases are
-    /// counted again; while set, its card offers show their full stock (CardOffer.HasBeenRestocked).
+    /// Whether the store has just been restocked; while set, its card offers show their full stock
+    /// (CardOffer.HasBeenRestocked). Nothing in the client sets it: a restock reaches it as a
+    /// profile update of the purchase counts.
     /// </summary>
     public bool HasBeenRestocked { get; set; }
   }
