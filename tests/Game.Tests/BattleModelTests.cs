@@ -16,8 +16,6 @@ using static TestServer;
 [Collection("Engine")]
 public class BattleModelTests
 {
-    class Runner : MonoBehaviour { }
-
     // The app starts once, and again after another test's engine reset dropped its session.
     internal static Data StartUp()
     {
@@ -274,9 +272,7 @@ public class BattleModelTests
     public void GameEndReportsTheClearedWaveToTheServer()
     {
         var data = StartUp();
-        // A session of the server the app talks to now (another test may have left a stale one).
-        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
-        Assert.True(Run(ThriftServer.instance.InitSession()));
+        NewSession();
         var tide = TeamHero(data, "hero_tide", 1);
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 1) }, null);
         battle.CreateMissionProxies(null, null);

@@ -11,20 +11,12 @@ using static TestServer;
 [Collection("Engine")]
 public class BattleSceneTests
 {
-    static bool Until(Func<bool> done)
-    {
-        return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, 3000);
-    }
-
     static Data StartUp()
     {
         var data = BattleModelTests.StartUp();
-        // A session of the server the app talks to now (another test may have left a stale one).
-        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
-        Assert.True(TestServer.Run(ThriftServer.instance.InitSession()));
+        NewSession();
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         // The battle's setup purges the chrome's card pools: an app started without the chrome scene gets it now.
-        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         TestServer.LoadChrome();
         return data;
     }

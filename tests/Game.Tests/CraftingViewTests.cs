@@ -10,11 +10,6 @@ using static TestServer;
 [Collection("Engine")]
 public class CraftingViewTests
 {
-    class Ids : TemplateSource
-    {
-        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
-    }
-
     // J69: Craft All sends one forge/craftall for every recipe of its list still craftable and
     // uncrafted (the server crafts them all); with none left a press sends nothing.
     [Fact]
@@ -22,7 +17,7 @@ public class CraftingViewTests
     {
         CraftingRecipeTests.StartUp();
         // Lets the answers to requests still out (an earlier test's) arrive before counting.
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+        Frames(30);
         var player = ProfileManager.Player;
         long gold = player.Currencies["gold"].Amount, gems = player.Currencies["gems"].Amount;
         var go = new GameObject("craft-all");
@@ -42,7 +37,7 @@ public class CraftingViewTests
         Application.LogCallback record = (message, stack, type) => { if (message.Contains("forge/craftall")) sent.Add(message); };
         Application.logMessageReceived += record;
         button.SimulateClick(true);
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+        Frames(30);
         Application.logMessageReceived -= record;
         Assert.Empty(sent);
     }

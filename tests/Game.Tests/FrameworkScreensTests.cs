@@ -19,12 +19,6 @@ using PELDENOR;
 [Collection("Engine")]
 public class FrameworkScreensTests
 {
-    private static GameServer.Server server;
-
-    private class CoroutineHost : MonoBehaviour
-    {
-    }
-
     /// <summary>
     /// A fresh engine with the framework's scenes, the app started (or its session renewed) against
     /// the server stand-in and the chrome loaded.
@@ -41,37 +35,12 @@ public class FrameworkScreensTests
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
-        if (server == null)
-        {
-            server = TestServer.Shared;
-        }
-        LocalConfig.ServerUrl = server.BaseUrl;
-        EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), "framework-tests-" + Environment.ProcessId);
-        Directory.CreateDirectory(EngineHost.PrefsFolder);
-
-        bool done = false;
-        new GameObject("test").AddComponent<CoroutineHost>().StartCoroutine(BootCR(() => done = true));
-        Assert.True(EngineHost.RunUntil(() => done, 5000));
-    }
-
-    private static IEnumerator BootCR(Action done)
-    {
-        yield return WomApp.WaitForAppInit();
+        TestServer.StartApp("framework-tests");
         if (!ThriftServer.instance.IsAuthenticated)
         {
-            AuthManager.instance.InitializeDAT();
-            yield return ThriftServer.instance.InitSession();
+            TestServer.NewSession();
         }
-        while (!ChromeManager.instance.isInitialized || !NWAudioManager.instance.ready)
-        {
-            yield return null;
-        }
-        done();
-    }
-
-    private static void Frames(int count)
-    {
-        EngineHost.RunUntil(() => false, count);
+        Assert.True(TestServer.Until(() => ChromeManager.instance.isInitialized && NWAudioManager.instance.ready));
     }
 
     /// <summary>
@@ -81,7 +50,7 @@ public class FrameworkScreensTests
     {
         ModalManager.instance.PushModal(model);
         Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is T, 300));
-        Frames(30);
+        TestServer.Frames(30);
         return ModalManager.instance.modalController as T;
     }
 
@@ -98,7 +67,7 @@ public class FrameworkScreensTests
         Assert.Equal(0f, Time.timeScale);
 
         pause.OnScrimPressedCallback();
-        Frames(10);
+        TestServer.Frames(10);
         Assert.Same(pause, ModalManager.instance.modalController);
 
         pause.resumeButton.SimulateClick(false);
@@ -136,15 +105,15 @@ public class FrameworkScreensTests
     public void UserPromptReportsTheSameHintOnAcceptAndDecline()
     {
         Boot();
-        server.State.ShownHints.Clear();
+        TestServer.Shared.State.ShownHints.Clear();
         var prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
         typeof(UserPromptModalController).GetMethod("OnAccept", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prompt, new object[] { null });
-        Assert.True(EngineHost.RunUntil(() => server.State.ShownHints.Count == 1 && ModalManager.instance.modalController == null, 600));
+        Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 1 && ModalManager.instance.modalController == null, 600));
 
         prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
         prompt.OnScrimPressedCallback();
-        Assert.True(EngineHost.RunUntil(() => server.State.ShownHints.Count == 2, 600));
-        Assert.All(server.State.ShownHints, hint => Assert.Equal(ConfigManager.Data.TutorialOverrides.NotificationHintId, hint));
+        Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 2, 600));
+        Assert.All(TestServer.Shared.State.ShownHints, hint => Assert.Equal(ConfigManager.Data.TutorialOverrides.NotificationHintId, hint));
     }
 
     [Fact]
@@ -248,7 +217,7 @@ public class FrameworkScreensTests
 
         UnityEngine.SceneManagement.SceneManager.LoadScene("CardFilterModal", UnityEngine.SceneManagement.LoadSceneMode.Additive);
         Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is CardFilterModalController, 300));
-        Frames(30);
+        TestServer.Frames(30);
         var filter = (CardFilterModalController)ModalManager.instance.modalController;
         Assert.Equal("Sort Heroes", filter.headerText.text);
         Assert.Equal(ProfileManager.Player.HeroesList.Count + " heroes found", filter.resultsText.text);
@@ -283,10 +252,10 @@ public class FrameworkScreensTests
         ModalManager.instance.PushModal(model);
         CardCelebrationView view = null;
         Assert.True(EngineHost.RunUntil(() => (view = UnityEngine.Object.FindObjectsOfType<CardCelebrationView>().FirstOrDefault(v => v != prefabView)) != null, 300));
-        Frames(5);
+        TestServer.Frames(5);
         Assert.Equal("Ready-Animation", view.GetComponent<PlayMakerFSM>().Fsm.LastEventName);
         view.OnStateEnter(CardCelebrationView.State.Idle);
-        Frames(2);
+        TestServer.Frames(2);
         Assert.Equal("Start-Animation", view.GetComponent<PlayMakerFSM>().Fsm.LastEventName);
         view.OnStateEnter(CardCelebrationView.State.Animating);
 

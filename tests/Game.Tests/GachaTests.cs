@@ -13,11 +13,6 @@ using static TestServer;
 [Collection("Engine")]
 public class GachaTests
 {
-    class Ids : TemplateSource
-    {
-        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
-    }
-
     // J58: the results screen buys through store/purchase; with its first card up, Skip All shows
     // every reward in the summary, 4 to a row (7 make 2 rows), heroes by rarity, power, then name;
     // buying again is logged as a respin, the first purchase is not.
@@ -96,7 +91,7 @@ public class GachaTests
 
         info.SkipAvailable = false;
         button.SimulateClick(true);
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+        Frames(30);
         Assert.Equal(LootBoxStatus.Active, ProfileManager.Player.LootBoxes["box_1"].Status);
 
         info.SkipAvailable = true;

@@ -41,11 +41,6 @@ public class GuildTests
         return (T)DORTATIA.SceneManager.instance.sceneController;
     }
 
-    static void Frames(int count)
-    {
-        EngineHost.RunUntil(() => false, count);
-    }
-
     // The player leads a guild of its own (made once through guild/create).
     static void OwnGuild()
     {

@@ -73,13 +73,6 @@ public class PvpTests
         return tower;
     }
 
-    static ThriftServer.ResponseWithErrors<T> Post<T>(string url, TBase payload) where T : TBase, new()
-    {
-        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
-        Assert.True(Until(() => response.done));
-        return response;
-    }
-
     // J31/J32: the tower's requests: an opponent is revealed with a streak time, the defender team
     // is kept as sent (5 slots padded with "empty"), a skip costs one skip currency and brings
     // another opponent, and the streak cannot be reset while it has time.

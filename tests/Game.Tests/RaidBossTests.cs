@@ -28,10 +28,21 @@ public class RaidBossTests
 
     static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
     {
-        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
-        Assert.True(Run(WaitFor(() => response.done)));
+        var response = TestServer.Post<T>(url, payload);
         Assert.True(response.error == null, response.error == null ? "" : response.error.ErrorReason + ": " + response.error.ErrorDetails);
         return response.payload;
+    }
+
+    static void GiveEnergy(int amount)
+    {
+        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", amount));
+    }
+
+    // A battle started on the boss and one attack of the damage, as the raid battle sends them.
+    static RBBattleAttackResponse Attack(string bossId, int damage)
+    {
+        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(bossId, false));
+        return Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = damage });
     }
 
     static DORTATIA.SceneManager Scenes { get { return Singleton<DORTATIA.SceneManager>.instance; } }
@@ -98,9 +109,8 @@ public class RaidBossTests
         var row = Row();
         var claim = row.GetComponentInChildren<RaidBossInstanceButtonClaim>();
         string id = row.raidBoss.Id;
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
-        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(id, false));
-        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        GiveEnergy(1);
+        Attack(id, row.raidBoss.MaxHealth);
         Assert.Equal(RaidBoss.State.Victory, ProfileManager.Player.RaidBosses.Single(b => b.Id == id).GetState());
 
         claim.OnPointerClick(null);
@@ -122,7 +132,7 @@ public class RaidBossTests
         PELDENOR.Constants.showDebugOptions = true;
         try
         {
-            Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 5));
+            GiveEnergy(5);
             // The screen's debug section is switched on as its scene loads (an inspector setting).
             RaidBossDetailsController details = null;
             UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loaded = (scene, mode) => {
@@ -142,8 +152,7 @@ public class RaidBossTests
             var observed = ((RaidBossDetailsModel)Scenes.PeekScene().model).raidBossInstance;
             Assert.Equal(1001, observed.RaidBoss.CurrentHealth);
 
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(observed.RaidBoss.Id, false));
-            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 1 });
+            Attack(observed.RaidBoss.Id, 1);
             Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000)));
             massive.GetComponentInParent<DarkenButton>().SimulateClick(false);
             Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000 - 501)));
@@ -185,9 +194,8 @@ public class RaidBossTests
         EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
         OpenList();
         var row = Row();
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
-        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
-        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        GiveEnergy(1);
+        Attack(row.raidBoss.Id, row.raidBoss.MaxHealth);
         row.raidBoss.CurrentHealth = 0;
         row.raidBoss.Damage = 0;
         row.GetComponent<DarkenButton>().SimulateClick(false);
@@ -214,11 +222,10 @@ public class RaidBossTests
         var animator = row.GetComponent<RaidBossInstanceViewAnimator>();
         var engineAnimator = row.GetComponent<Animator>();
         int health = row.raidBoss.CurrentHealth;
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 2));
+        GiveEnergy(2);
         for (int i = 0; i < 2; i++)
         {
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
-            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 10 });
+            Attack(row.raidBoss.Id, 10);
         }
         // The second hit waits behind the first, the animator sped up to catch up.
         Assert.True(Run(WaitFor(() => engineAnimator.speed == 5f)));
@@ -254,13 +261,11 @@ public class RaidBossTests
         int half = Util.Ceil(boss.MaxHealth / 2.0);
         for (int i = 0; i < 2; i++)
         {
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(boss.Id, false));
-            var attack = Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = half });
+            var attack = Attack(boss.Id, half);
             Assert.Equal(Math.Max(0, boss.MaxHealth - half * (i + 1)), attack.RaidBoss.CurrentHealth);
             Assert.Equal(i == 0 ? RaidBoss.State.MVP : RaidBoss.State.Victory, attack.RaidBoss.GetState());
         }
-        var again = ThriftServer.instance.QueueRequestWithErrors<RBBattleStartResponse>(new ThriftServer.Request { url = "rb/battlestart", payload = new RBBattleStartRequest(boss.Id, false) });
-        Assert.True(Run(WaitFor(() => again.done)));
+        var again = TestServer.Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(boss.Id, false));
         Assert.Equal(DORTATIA.Protocol.ErrorReason.RaidBoss_BossIsDead, again.error.ErrorReason);
         Assert.Equal("This boss has already been defeated.", RaidBoss.ErrorDetailsForResponseErrorReason(again.error.ErrorReason));
 

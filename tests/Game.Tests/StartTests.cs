@@ -20,8 +20,6 @@ public class StartTests
 {
     static GameServer.Server server;
 
-    class Runner : MonoBehaviour { }
-
     // The app starts once per run, against the server stand-in; the tests below use its config.
     static void StartUp()
     {

@@ -28,7 +28,18 @@ static class TestServer
         }
     }
 
-    class Runner : MonoBehaviour { }
+    /// <summary>
+    /// A bare behaviour to run coroutines on.
+    /// </summary>
+    public class Runner : MonoBehaviour { }
+
+    /// <summary>
+    /// A template source that gives every symbol back as it is (the ids set on a template element).
+    /// </summary>
+    public class Ids : TemplateSource
+    {
+        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
+    }
 
     /// <summary>
     /// Runs frames until done, giving the server stand-in's thread time to answer (or the seconds pass).
@@ -47,6 +58,33 @@ static class TestServer
         bool done = false;
         new GameObject("test").AddComponent<Runner>().StartCoroutine(Then(routine, () => done = true));
         return Until(() => done, seconds);
+    }
+
+    /// <summary>
+    /// Runs the frames, each after a millisecond that lets the server stand-in's answers arrive.
+    /// </summary>
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+    }
+
+    /// <summary>
+    /// Sends the request and runs frames until its answer (or error) is in.
+    /// </summary>
+    public static ThriftServer.ResponseWithErrors<T> Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
+    {
+        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
+        Assert.True(Until(() => response.done));
+        return response;
+    }
+
+    /// <summary>
+    /// A session of the server the app talks to now (another test may have left a stale one).
+    /// </summary>
+    public static void NewSession()
+    {
+        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
+        Assert.True(Run(ThriftServer.instance.InitSession()));
     }
 
     static IEnumerator Then(IEnumerator routine, Action after)
