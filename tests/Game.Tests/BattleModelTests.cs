@@ -16,10 +16,8 @@ using static TestServer;
 [Collection("Engine")]
 public class BattleModelTests
 {
-    // The app starts once, and again after another test's engine reset dropped its session.
     internal static Data StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
         TestServer.StartApp("battle-tests");
         return ConfigManager.Data;
     }

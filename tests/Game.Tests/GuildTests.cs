@@ -23,11 +23,9 @@ public class GuildTests
         while (!done()) yield return null;
     }
 
-    // The app starts once, and again after another test's engine reset dropped its session.
     static Data StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return ConfigManager.Data;
         TestServer.StartApp("guild-tests");
         TestServer.LoadChrome();
         return ConfigManager.Data;

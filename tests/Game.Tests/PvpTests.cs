@@ -27,10 +27,7 @@ public class PvpTests
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
-        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
-        {
-            TestServer.StartApp("pvp-tests");
-        }
+        TestServer.StartApp("pvp-tests");
         TestServer.LoadChrome();
     }
 

@@ -20,12 +20,6 @@ public class RaidBossTests
         while (!done()) yield return null;
     }
 
-    static void StartUp()
-    {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        TestServer.StartApp("raid-tests");
-    }
-
     static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
     {
         var response = TestServer.Post<T>(url, payload);
@@ -56,7 +50,7 @@ public class RaidBossTests
     // The list of the server's activity, pushed as the game pushes it, with the player's boss shown.
     static void OpenList()
     {
-        StartUp();
+        StartApp("raid-tests");
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         TestServer.LoadChrome();
@@ -251,7 +245,7 @@ public class RaidBossTests
     [Fact]
     public void AttacksKillTheBossAndTheClaimPays()
     {
-        StartUp();
+        StartApp("raid-tests");
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
         Assert.Contains(boss, ProfileManager.Player.GetAvailableRaidBosses());

@@ -15,16 +15,10 @@ using static TestServer;
 [Collection("Engine")]
 public class StoreTests
 {
-    // The app starts once, and again after another test's engine reset dropped its session.
     internal static void StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["StoreCurrencies"] = typeof(StoreCurrenciesSceneController);
-        if (ConfigManager.Data != null && ProfileManager.Player != null && DORTATIA.ThriftServer.instance.activeSession != null)
-        {
-            TestServer.LoadChrome();
-            return;
-        }
         TestServer.StartApp("store-tests");
         TestServer.LoadChrome();
     }

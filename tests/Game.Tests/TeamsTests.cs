@@ -16,15 +16,11 @@ using static TestServer;
 [Collection("Engine")]
 public class TeamsTests
 {
-    // The app starts once; a test class that finds it running (on another class's server) uses it.
     static void StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
-        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
-        {
-            TestServer.StartApp("teams-tests");
-        }
+        TestServer.StartApp("teams-tests");
         TestServer.LoadChrome();
     }
 

@@ -94,10 +94,12 @@ static class TestServer
     }
 
     /// <summary>
-    /// Starts the app against the shared server, with its prefs in a folder of the given name.
+    /// Starts the app against the shared server, with its prefs in a folder of the given name, unless
+    /// it is up with a session: it starts once, and again after a test's engine reset dropped its session.
     /// </summary>
     public static void StartApp(string prefsName)
     {
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = Shared.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), prefsName + "-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
