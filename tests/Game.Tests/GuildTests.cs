@@ -18,11 +18,6 @@ using ButtonState = GuildUtils.ButtonState;
 [Collection("Engine")]
 public class GuildTests
 {
-    static IEnumerator WaitFor(Func<bool> done)
-    {
-        while (!done()) yield return null;
-    }
-
     static Data StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
@@ -35,7 +30,7 @@ public class GuildTests
     static T Show<T>(SceneModel model) where T : MonoBehaviour
     {
         DORTATIA.SceneManager.instance.PushScene(model);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled));
         return (T)DORTATIA.SceneManager.instance.sceneController;
     }
 
@@ -48,7 +43,7 @@ public class GuildTests
             url = "guild/create",
             payload = new GuildCreateRequest("Testers", "TST", "", GuildJoinType.AutoJoin, "loc_any", "emblem_none")
         });
-        Assert.True(Run(WaitFor(() => response.done && ProfileManager.Player.InGuild)));
+        Assert.True(Until(() => response.done && ProfileManager.Player.InGuild));
     }
 
     // Runs the action with the player outside any guild, on the server stand-in too.
@@ -89,7 +84,7 @@ public class GuildTests
         screen.descriptionInputField.text = "";
         screen.model.guildInfo.LocationId = "loc_any";
         create.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => screen.model.lastUsedInvalidDisplay != string.Empty)));
+        Assert.True(Until(() => screen.model.lastUsedInvalidDisplay != string.Empty));
         Assert.Equal("Dragons", screen.model.lastUsedInvalidDisplay);
         Assert.Equal("guild name taken", screen.displayErrorText.text);
         Assert.Equal("", screen.tagErrorText.text);
@@ -112,13 +107,13 @@ public class GuildTests
         screen.guildSearchInputField.text = "nobody";
         Assert.False(screen.guildSearchButton.Disabled);
         screen.guildSearchButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => ModalManager.instance.PeekScene() != null)));
+        Assert.True(Until(() => ModalManager.instance.PeekScene() != null));
         Assert.Equal("GUILD NOT FOUND", ((AlertViewModalModel)ModalManager.instance.PeekScene().model).title);
         ModalManager.instance.ClearAllModals();
 
         screen.guildSearchInputField.text = " wolves";
         screen.guildSearchButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.GuildDetails)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.GuildDetails));
         Assert.Equal("guild-wolves", ((GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model).guildInfo.GuildId);
     }
 
@@ -131,7 +126,7 @@ public class GuildTests
         popup.button = popup.gameObject.AddComponent<DarkenButton>();
         Frames(2);
         popup.button.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.interactionEnabled)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.interactionEnabled));
         Assert.Single(DORTATIA.SceneManager.instance.navigationStack);
         var root = (GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
         Assert.Equal("Testers", root.guildInfo.Display);
@@ -179,12 +174,12 @@ public class GuildTests
         var card = ((ITableDataSource)screen).Item(screen.tableRect, 0, 0).GetComponent<GuildInviteSelectionHeroCard>();
         Assert.Equal("gamer-0301", card.socialInfo.GamerId);
         card.inviteButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null)));
+        Assert.True(Until(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null));
         var message = ((GenericPrefabModalController)ModalManager.instance.modalController).prefabInstance.GetComponent<InputGuildCustomMessage>();
         Assert.Equal("Elm, join Testers [TST]!", message.messageInputField.text);
 
         message.sendButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => card.inviteButton.Disabled)));
+        Assert.True(Until(() => card.inviteButton.Disabled));
         Assert.Equal("INVITE SENT", card.inviteButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         Assert.Contains(new KeyValuePair<string, string>("gamer-0301", "Elm, join Testers [TST]!"), GameServer.GuildWorld.Of(TestServer.Shared).Invites);
     }
@@ -245,7 +240,7 @@ public class GuildTests
         var settings = StartUp().GuildSettings;
         var model = new GuildSearchSceneModel(false);
         model.FetchRecommendations(settings.UnknownLocationId);
-        Assert.True(Run(WaitFor(() => model.response.done)));
+        Assert.True(Until(() => model.response.done));
         Assert.Equal(settings.UnknownLocationId, model.locationId);
         Assert.Equal(2, model.response.payload.Guilds.Count);
     }
@@ -293,7 +288,7 @@ public class GuildTests
         StartUp();
         var info = new GuildInfo { GuildId = "guild-dragons", Display = "Dragons", MemberCount = 1 };
         var model = new GuildGiftRecipientsSceneModel(info, new List<SocialBasicInfo>(), "gift_gems", 10);
-        Assert.True(Run(WaitFor(() => model.response.done)));
+        Assert.True(Until(() => model.response.done));
         model.ParseResponsePayload();
         Assert.Equal(3, model.guildMembers.Count);
         Assert.Equal("gamer-0101", model.leader.GamerId);
@@ -342,7 +337,7 @@ public class GuildTests
         Assert.Equal("ATTACK", screen.battleButtonLabel.text);
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         screen.battleButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => BattleController.instance != null && BattleController.instance.running)));
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
         var model = (BattleSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
         Assert.Equal(MissionParentType.GuildWar, model.gameMode);
         Assert.Same(enemy, model.GuildWarEnemyPlayer);
@@ -351,6 +346,6 @@ public class GuildTests
         Assert.Equal(start.MissionWaves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
         Assert.Equal("match-48", GameServer.GuildWorld.Of(TestServer.Shared).Battles[start.BattleInstanceId]);
         DORTATIA.SceneManager.instance.PopScene();
-        Assert.True(Run(WaitFor(() => BattleController.instance == null)));
+        Assert.True(Until(() => BattleController.instance == null));
     }
 }

@@ -15,11 +15,6 @@ using RaidBoss = DORTATIA.Profile.RaidBoss;
 [Collection("Engine")]
 public class RaidBossTests
 {
-    static IEnumerator WaitFor(Func<bool> done)
-    {
-        while (!done()) yield return null;
-    }
-
     static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
     {
         var response = TestServer.Post<T>(url, payload);
@@ -51,18 +46,17 @@ public class RaidBossTests
     static void OpenList()
     {
         StartApp("raid-tests");
-        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         TestServer.LoadChrome();
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         Scenes.PushScene(new RaidBossListModel("rb_weekly"));
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null)));
+        Assert.True(Until(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null));
     }
 
     static void Leave(Scene scene)
     {
         Scenes.PopScene();
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut)));
+        Assert.True(Until(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut));
     }
 
     // J37: a pressed boss opens rewards when it is over for the player (killed, escaped, full),
@@ -87,9 +81,9 @@ public class RaidBossTests
             boss.SpawnTime = DORTATIA.Config.DateTimeUTC.Now;
             c.set(boss);
             row.GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == c.scene)));
+            Assert.True(Until(() => Scenes.CurrentScene == c.scene));
             Leave(c.scene);
-            Assert.True(Run(WaitFor(() => Scenes.sceneController != null && Row() != null)));
+            Assert.True(Until(() => Scenes.sceneController != null && Row() != null));
         }
         Leave(Scene.RaidBossList);
     }
@@ -109,7 +103,7 @@ public class RaidBossTests
 
         claim.OnPointerClick(null);
         Assert.True(row.GetComponent<RaidBossInstanceViewAnimator>().animatingBannerView);
-        Assert.True(Run(WaitFor(() => Row(id) == null)));
+        Assert.True(Until(() => Row(id) == null));
         Assert.DoesNotContain(ProfileManager.Player.RaidBosses, b => b.Id == id);
         Leave(Scene.RaidBossList);
     }
@@ -135,11 +129,11 @@ public class RaidBossTests
             };
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += loaded;
             Row().GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => details != null)));
+            Assert.True(Until(() => details != null));
             // The player scrolls to the debug section.
             var table = (TableRect)typeof(RaidBossDetailsController).GetField("tableRect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(details);
             var debugRow = new TableRect.IndexPath { section = 2, index = 0 };
-            Assert.True(Run(WaitFor(() => table.dataSource != null && (table.verticalNormalizedPosition = table.GetVerticalNormalizedPositionToIndexPath(debugRow, TableRect.TableRectScrollPosition.Top)) >= 0 && table.ItemAt(debugRow) != null)));
+            Assert.True(Until(() => table.dataSource != null && (table.verticalNormalizedPosition = table.GetVerticalNormalizedPositionToIndexPath(debugRow, TableRect.TableRectScrollPosition.Top)) >= 0 && table.ItemAt(debugRow) != null));
             var massive = table.ItemAt(debugRow).GetComponentInChildren<TMPro.TextMeshProUGUI>();
             Assert.Equal("MASSIVE ATTACK", massive.text);
             UnityEngine.SceneManagement.SceneManager.sceneLoaded -= loaded;
@@ -147,9 +141,9 @@ public class RaidBossTests
             Assert.Equal(1001, observed.RaidBoss.CurrentHealth);
 
             Attack(observed.RaidBoss.Id, 1);
-            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000)));
+            Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000));
             massive.GetComponentInParent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000 - 501)));
+            Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000 - 501));
 
             var team = Singleton<TeamUtil>.instance.GetTeamForSituation(observed.RaidBoss.ConfigRaidBoss);
             if (team.EmptyTeam) team.HeroIds[0] = ProfileManager.Player.Heroes.Keys.First();
@@ -166,7 +160,7 @@ public class RaidBossTests
 
             EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
             details.attackButton.SimulateClick(false);
-            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.BattleTraversal)));
+            Assert.True(Until(() => Scenes.CurrentScene == Scene.BattleTraversal));
             if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
             Assert.True(((BattleSceneModel)Scenes.PeekScene().model).raidBossResponse != null);
             Leave(Scene.BattleTraversal);
@@ -196,13 +190,13 @@ public class RaidBossTests
         RaidBossRewardsController rewards = null;
         RaidBoss boss = null;
         // The screen takes the boss as the server has it (won by the player) from rb/details.
-        Assert.True(Run(WaitFor(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
-            && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory)));
+        Assert.True(Until(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
+            && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory));
         Assert.Equal(1 + boss.ConfigRaidBoss.ObjectiveIds.Count + 1, ((ITableDataSource)rewards).NumberOfSections(null));
         Assert.Equal("CLAIM", rewards.claimDismissButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         rewards.claimDismissButton.GetComponentInChildren<DarkenButton>().SimulateClick(false);
         Assert.True(boss.claimed);
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && !ProfileManager.Player.RaidBosses.Exists(b => b.Id == boss.Id))));
+        Assert.True(Until(() => Scenes.CurrentScene == Scene.RaidBossList && !ProfileManager.Player.RaidBosses.Exists(b => b.Id == boss.Id)));
         Leave(Scene.RaidBossList);
     }
 
@@ -222,7 +216,7 @@ public class RaidBossTests
             Attack(row.raidBoss.Id, 10);
         }
         // The second hit waits behind the first, the animator sped up to catch up.
-        Assert.True(Run(WaitFor(() => engineAnimator.speed == 5f)));
+        Assert.True(Until(() => engineAnimator.speed == 5f));
         Assert.Equal(health, row.raidBoss.CurrentHealth);
 
         foreach (int shown in new[] { health - 10, health - 20 })
