@@ -48,6 +48,25 @@ public class BattleModelTests
         return battle;
     }
 
+    // A controller of the battle that the test drives (it does not update itself).
+    static BattleController Controller(Battle battle)
+    {
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        return controller;
+    }
+
+    // The same with the hero and enemy skill handlers on its board.
+    static BattleController ControllerWithSkills(Battle battle)
+    {
+        var controller = Controller(battle);
+        var board = controller.gameObject.AddComponent<BoardRenderController>();
+        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
+        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        return controller;
+    }
+
     // J17: Moss's two health skills (x1.2, x1.1, Always, for earth and water heroes) multiply; each
     // hero's health is rounded before the sum (3 x round(601 x 1.32) = 2379, not 2380). Enemies
     // without an instance id get the same non-positive id from their config id.
@@ -181,9 +200,7 @@ public class BattleModelTests
         battle.currentTeamShieldPoints = 30;
         int health = battle.currentTeamHealthPoints;
 
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
+        var controller = Controller(battle);
         Assert.True(Run(controller.DoEnemyAttack(50, imp.skills[0], false)));
 
         Assert.Equal(0, battle.currentTeamShieldPoints);
@@ -224,9 +241,7 @@ public class BattleModelTests
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
         battle.CreateMissionProxies(null, null);
         battle.currentTeamHealthPoints = 1;
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
+        var controller = Controller(battle);
         var handler = SkillEffectHandler.CreateHeroSkillsHandler(battle, controller.gameObject.AddComponent<BoardRenderController>());
 
         var heal = new SkillEffect(SkillEffectType.HealPlayerPercent) { Value = new Expression(0.25) };
@@ -248,12 +263,7 @@ public class BattleModelTests
         var slime = Enemy(data, "enemy_slime", 4);
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { slime }, null);
         battle.CreateMissionProxies(null, null);
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
-        var board = controller.gameObject.AddComponent<BoardRenderController>();
-        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
-        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        var controller = ControllerWithSkills(battle);
 
         var hit = new GamerAttackData { hero = tide, enemy = slime, attackPoints = 10 };
         var mechanics = typeof(BattleController).GetMethod("DefenceSkillsMechanics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -274,12 +284,7 @@ public class BattleModelTests
         var tide = TeamHero(data, "hero_tide", 1);
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 1) }, null);
         battle.CreateMissionProxies(null, null);
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
-        var board = controller.gameObject.AddComponent<BoardRenderController>();
-        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
-        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        var controller = ControllerWithSkills(battle);
         controller.model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.PvP };
         controller.model.SetStartResponse(new DORTATIA.Protocol.Pvp.BattleStartResponse { BattleInstanceId = "pvp-battle-27" }, null);
         // The battle as the server's pvp start leaves it.

@@ -120,8 +120,7 @@ public class CraftingTests
         dungeon.Display = "Crypt II";
         EngineHost.RunFrame();
         Assert.Equal("Crypt (Gold)", text.text);
-        var clock = Stopwatch.StartNew();
-        Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return text.text == "Crypt II (Gold)" || clock.Elapsed.TotalSeconds > 10; }, int.MaxValue));
+        TestServer.Until(() => text.text == "Crypt II (Gold)", 10);
         Assert.Equal("Crypt II (Gold)", text.text);
         ConfigManager.Data.Events.Remove("event_crypt");
     }

@@ -43,15 +43,20 @@ public class PvpTests
         return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
     }
 
+    // The arena with an opponent waiting: pvp/nextopponent brings one when none is.
+    static PvpActivityInfo WithOpponent()
+    {
+        if (ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent == null)
+        {
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+        }
+        return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+    }
+
     // A tower battle started as battle prep starts it (no battle scene), once the server has answered.
     static BattleSceneModel TowerBattle()
     {
-        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        if (info.Opponent == null)
-        {
-            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
-            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        }
+        var info = WithOpponent();
         var battle = BattleSceneModel.CreatePvpModel(ConfigManager.Data.PvpActivities["pvp_arena"], info.Tower, info.Opponent, null,
             PvpOpponentType.Tower, false, 0, new List<Scroll>(), info);
         Assert.True(Until(() => battle.responseReady));
@@ -127,12 +132,7 @@ public class PvpTests
     public void BattlePrepChecksCapsFirstAndPushesTheBattle()
     {
         StartUp();
-        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        if (info.Opponent == null)
-        {
-            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
-            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        }
+        var info = WithOpponent();
         PvpBattlePrepController ShowPrep(PvpBattlePrepModel model)
         {
             Singleton<DORTATIA.SceneManager>.instance.PushScene(model);

@@ -58,7 +58,7 @@ public class StartTests
 
         var runner = new GameObject("test").AddComponent<Runner>();
         runner.StartCoroutine(ConfigManager.instance.Init(url + "config", 2));
-        EngineHost.RunUntil(() => { Thread.Sleep(1); lock (hits) return hits.Count >= 3 || clock.Elapsed.TotalSeconds > 15; }, int.MaxValue);
+        Until(() => { lock (hits) return hits.Count >= 3; }, 15);
         listener.Close();
         UnityEngine.Object.Destroy(runner.gameObject);
         EngineHost.RunFrame();
