@@ -1,13 +1,6 @@
-using System;
-using System.Collections;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using DORTATIA;
-using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
-using static TestServer;
 
 // The crafting rules on the config and profile the app loads from the server stand-in at start.
 [Collection("Engine")]

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using DORTATIA.Config;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
-using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
 using static TestServer;

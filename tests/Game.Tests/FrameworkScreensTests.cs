@@ -1,14 +1,10 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using TMPro;
 using UnityEngine;
 using Xunit;
 using DORTATIA;
-using DORTATIA.Config;
 using PELDENOR;
 
 /// <summary>

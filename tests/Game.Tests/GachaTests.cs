@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;

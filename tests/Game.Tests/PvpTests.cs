@@ -1,15 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
 using DORTATIA.Protocol.Battle;
-using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 using static TestServer;

@@ -1,18 +1,11 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
 using DORTATIA.Protocol.Leaderboard;
-using UnityEngine;
 using Xunit;
-using static TestServer;
 using ConfigHero = DORTATIA.Config.Hero;
 using ProfileHero = DORTATIA.Profile.Hero;
 using ProfileCurrency = DORTATIA.Profile.Currency;

@@ -1,11 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using Thrift.Collections;

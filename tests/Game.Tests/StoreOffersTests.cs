@@ -1,12 +1,9 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DORTATIA;
 using DORTATIA.Config;
 using TMPro;
 using UnityEngine;
 using Xunit;
-using static TestServer;
 
 // Offers bought through OffersManager, on the app StoreTests starts.
 [Collection("Engine")]

@@ -1,11 +1,5 @@
-using System;
-using System.Collections;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using DORTATIA;
-using DORTATIA.Profile;
 using DORTATIA.Protocol;
 using TMPro;
 using UnityEngine;
