@@ -9,8 +9,7 @@ using PELDENOR;
 
 /// <summary>
 /// The framework's modals, pushed through ModalManager into a started app and driven frame by frame
-/// against the server stand-in. Staged out of the test project until the app's start-up (WomApp,
-/// ConfigManager) and the framework's controllers are in the build.
+/// against the server stand-in.
 /// </summary>
 [Collection("Engine")]
 public class FrameworkScreensTests

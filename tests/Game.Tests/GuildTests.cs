@@ -262,18 +262,12 @@ public class GuildTests
     public void SeasonResultHasNoPositionOutsideAGuild()
     {
         StartUp();
-        var guild = ProfileManager.Player.GuildBasicInfo;
-        ProfileManager.Player.GuildBasicInfo = null;
-        try
+        OutsideAGuild(() =>
         {
             var model = new GuildWarSeasonResultModel("gw_season1");
             Assert.Equal(-1, model.yourGuildPosition);
             Assert.Null(model.yourGuildLeague);
-        }
-        finally
-        {
-            ProfileManager.Player.GuildBasicInfo = guild;
-        }
+        });
     }
 
     // J44: the gift screen's members come from guild/members; the leader is the member of the
