@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Threading;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using Thrift.Collections;
 using Thrift.Protocol;
-using Thrift.Transport;
 using UnityEngine;
 using Xunit;
 using static TestServer;
@@ -76,13 +74,10 @@ public class StartTests
         return port;
     }
 
-    static T Copy<T>(T value) where T : TBase, new()
+    // A copy through the wire format (the server stand-in's own writer and reader).
+    static T Copy<T>(T value) where T : TBase
     {
-        var stream = new MemoryStream();
-        value.Write(new TTinyProtocol(new TStreamTransport(null, stream)));
-        var copy = new T();
-        copy.Read(new TTinyProtocol(new TStreamTransport(new MemoryStream(stream.ToArray()), null)));
-        return copy;
+        return (T)GameServer.Wire.Read(GameServer.Wire.Write(value, false), typeof(T));
     }
 
     // J08: a bucket swaps whole structs and merges dictionaries key by key; a new set reverts it.
