@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static TestServer;
@@ -29,12 +28,10 @@ public class CraftingViewTests
         Assert.Equal(gold - 1000, player.Currencies["gold"].Amount);
         Assert.Equal(gems + 55, player.Currencies["gems"].Amount);
 
-        var sent = new List<string>();
-        Application.LogCallback record = (message, stack, type) => { if (message.Contains("forge/craftall")) sent.Add(message); };
-        Application.logMessageReceived += record;
+        var log = new LogRecord();
         button.SimulateClick(true);
         Frames(30);
-        Application.logMessageReceived -= record;
-        Assert.Empty(sent);
+        log.Dispose();
+        Assert.Empty(log.FindAll(message => message.Contains("forge/craftall")));
     }
 }

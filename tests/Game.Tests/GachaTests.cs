@@ -22,10 +22,7 @@ public class GachaTests
         // A start-up over a reset engine signs in again: the purchase needs the new session.
         Assert.True(TestServer.Until(() => ThriftServer.instance.IsAuthenticated && ProfileManager.Player != null && ChromeManager.instance.chrome != null));
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
-        var log = new List<string>();
-        Application.LogCallback record = (message, stack, type) => log.Add(message);
-        Application.logMessageReceived += record;
-        try
+        using (var log = new LogRecord())
         {
             long gold = ProfileManager.Player.Currencies["gold"].Amount;
             var buy = OffersManager.instance.BuyOffer(new PurchasableOffer(PurchasableOfferType.Gacha, "gacha-heroes"));
@@ -68,10 +65,6 @@ public class GachaTests
             var reasons = log.Where(m => m.Contains("Id: gacha-heroes")).Select(m => m.Contains("Reason: Respin") ? "Respin" : "Purchase");
             Assert.Equal(new[] { "Purchase", "Respin" }, reasons);
             Assert.Equal(gold - 20, ProfileManager.Player.Currencies["gold"].Amount);
-        }
-        finally
-        {
-            Application.logMessageReceived -= record;
         }
     }
 

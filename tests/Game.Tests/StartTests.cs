@@ -119,10 +119,7 @@ public class StartTests
     public void ProfileUpdatesMergeAndReportRises()
     {
         StartUp();
-        var log = new List<string>();
-        Application.LogCallback record = (message, stack, type) => log.Add(message);
-        Application.logMessageReceived += record;
-        try
+        using (var log = new LogRecord())
         {
             var profiles = ProfileManager.instance;
             profiles.ApplyUpdate(new Player { GuildBasicInfo = new GuildBasicInfo { GuildId = "g1" } });
@@ -144,10 +141,6 @@ public class StartTests
             }
             Assert.Single(log.FindAll(m => m.StartsWith("Analytics: ChangeLeaderboardUp")));
             Assert.Contains("Analytics: ChangeLeaderboardUp(leaderboard=lb, from=12, to=5)", log);
-        }
-        finally
-        {
-            Application.logMessageReceived -= record;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -39,6 +40,18 @@ static class TestServer
     public class Ids : TemplateSource
     {
         public string GetReplacement(string symbol, bool isString = false) { return symbol; }
+    }
+
+    /// <summary>
+    /// The messages the game logs from its making until it is disposed.
+    /// </summary>
+    public sealed class LogRecord : List<string>, IDisposable
+    {
+        public LogRecord() { Application.logMessageReceived += Record; }
+
+        void Record(string message, string stackTrace, LogType type) { Add(message); }
+
+        public void Dispose() { Application.logMessageReceived -= Record; }
     }
 
     /// <summary>
