@@ -57,9 +57,7 @@ public class TeamsTests
         scenes.PopScene();
         Assert.True(Until(() => !(scenes.sceneController is TeamManagementController) && scenes.interactionEnabled));
         Assert.Null(Singleton<TeamUtil>.instance.SyncServerIfNeeded());
-        var fetch = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(new ThriftServer.Request {
-            url = ProtocolConstants.ProfileFetchRequestUrl, payload = new ProfileFetchRequest() });
-        Assert.True(Until(() => fetch.done));
+        var fetch = Post<ProfileFetchResponse>(ProtocolConstants.ProfileFetchRequestUrl, new ProfileFetchRequest());
         var serverTeam = fetch.payload.Player.Teams.Find(team => team.TeamIndex == 0);
         Assert.Equal("night watch", serverTeam.Display);
         Assert.All(serverTeam.HeroIds, id => Assert.Equal(string.Empty, id));
