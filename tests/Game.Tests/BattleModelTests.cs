@@ -1,9 +1,5 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using UnityEngine;
 using DORTATIA;
 using DORTATIA.Config;
@@ -16,12 +12,8 @@ using static TestServer;
 [Collection("Engine")]
 public class BattleModelTests
 {
-    class Runner : MonoBehaviour { }
-
-    // The app starts once, and again after another test's engine reset dropped its session.
     internal static Data StartUp()
     {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return ConfigManager.Data;
         TestServer.StartApp("battle-tests");
         return ConfigManager.Data;
     }
@@ -50,6 +42,25 @@ public class BattleModelTests
         foreach (var enemy in enemies) enemy.SetBattle(battle);
         battle.currentWaveIdx = 0;
         return battle;
+    }
+
+    // A controller of the battle that the test drives (it does not update itself).
+    static BattleController Controller(Battle battle)
+    {
+        var controller = new GameObject("battle").AddComponent<BattleController>();
+        controller.enabled = false;
+        controller.battle = battle;
+        return controller;
+    }
+
+    // The same with the hero and enemy skill handlers on its board.
+    static BattleController ControllerWithSkills(Battle battle)
+    {
+        var controller = Controller(battle);
+        var board = controller.gameObject.AddComponent<BoardRenderController>();
+        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
+        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        return controller;
     }
 
     // J17: Moss's two health skills (x1.2, x1.1, Always, for earth and water heroes) multiply; each
@@ -185,9 +196,7 @@ public class BattleModelTests
         battle.currentTeamShieldPoints = 30;
         int health = battle.currentTeamHealthPoints;
 
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
+        var controller = Controller(battle);
         Assert.True(Run(controller.DoEnemyAttack(50, imp.skills[0], false)));
 
         Assert.Equal(0, battle.currentTeamShieldPoints);
@@ -228,9 +237,7 @@ public class BattleModelTests
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
         battle.CreateMissionProxies(null, null);
         battle.currentTeamHealthPoints = 1;
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
+        var controller = Controller(battle);
         var handler = SkillEffectHandler.CreateHeroSkillsHandler(battle, controller.gameObject.AddComponent<BoardRenderController>());
 
         var heal = new SkillEffect(SkillEffectType.HealPlayerPercent) { Value = new Expression(0.25) };
@@ -252,12 +259,7 @@ public class BattleModelTests
         var slime = Enemy(data, "enemy_slime", 4);
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { slime }, null);
         battle.CreateMissionProxies(null, null);
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
-        var board = controller.gameObject.AddComponent<BoardRenderController>();
-        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
-        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        var controller = ControllerWithSkills(battle);
 
         var hit = new GamerAttackData { hero = tide, enemy = slime, attackPoints = 10 };
         var mechanics = typeof(BattleController).GetMethod("DefenceSkillsMechanics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -274,18 +276,11 @@ public class BattleModelTests
     public void GameEndReportsTheClearedWaveToTheServer()
     {
         var data = StartUp();
-        // A session of the server the app talks to now (another test may have left a stale one).
-        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
-        Assert.True(Run(ThriftServer.instance.InitSession()));
+        NewSession();
         var tide = TeamHero(data, "hero_tide", 1);
         var battle = NewBattle(data, new List<BattleTeamHero> { tide }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 1) }, null);
         battle.CreateMissionProxies(null, null);
-        var controller = new GameObject("battle").AddComponent<BattleController>();
-        controller.enabled = false;
-        controller.battle = battle;
-        var board = controller.gameObject.AddComponent<BoardRenderController>();
-        controller.heroSkills = SkillEffectHandler.CreateHeroSkillsHandler(battle, board);
-        controller.enemySkills = SkillEffectHandler.CreateEnemySkillsHandler(battle, board);
+        var controller = ControllerWithSkills(battle);
         controller.model = new BattleSceneModel { Mission = data.Missions["mission_1"], gameMode = MissionParentType.PvP };
         controller.model.SetStartResponse(new DORTATIA.Protocol.Pvp.BattleStartResponse { BattleInstanceId = "pvp-battle-27" }, null);
         // The battle as the server's pvp start leaves it.

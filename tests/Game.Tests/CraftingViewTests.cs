@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
-using DORTATIA.Config;
 using UnityEngine;
 using Xunit;
 using static TestServer;
@@ -10,11 +5,6 @@ using static TestServer;
 [Collection("Engine")]
 public class CraftingViewTests
 {
-    class Ids : TemplateSource
-    {
-        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
-    }
-
     // J69: Craft All sends one forge/craftall for every recipe of its list still craftable and
     // uncrafted (the server crafts them all); with none left a press sends nothing.
     [Fact]
@@ -22,7 +12,7 @@ public class CraftingViewTests
     {
         CraftingRecipeTests.StartUp();
         // Lets the answers to requests still out (an earlier test's) arrive before counting.
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+        Frames(30);
         var player = ProfileManager.Player;
         long gold = player.Currencies["gold"].Amount, gems = player.Currencies["gems"].Amount;
         var go = new GameObject("craft-all");
@@ -38,12 +28,10 @@ public class CraftingViewTests
         Assert.Equal(gold - 1000, player.Currencies["gold"].Amount);
         Assert.Equal(gems + 55, player.Currencies["gems"].Amount);
 
-        var sent = new List<string>();
-        Application.LogCallback record = (message, stack, type) => { if (message.Contains("forge/craftall")) sent.Add(message); };
-        Application.logMessageReceived += record;
+        var log = new LogRecord();
         button.SimulateClick(true);
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
-        Application.logMessageReceived -= record;
-        Assert.Empty(sent);
+        Frames(30);
+        log.Dispose();
+        Assert.Empty(log.FindAll(message => message.Contains("forge/craftall")));
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
@@ -13,11 +12,6 @@ using static TestServer;
 [Collection("Engine")]
 public class GachaTests
 {
-    class Ids : TemplateSource
-    {
-        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
-    }
-
     // J58: the results screen buys through store/purchase; with its first card up, Skip All shows
     // every reward in the summary, 4 to a row (7 make 2 rows), heroes by rarity, power, then name;
     // buying again is logged as a respin, the first purchase is not.
@@ -28,10 +22,7 @@ public class GachaTests
         // A start-up over a reset engine signs in again: the purchase needs the new session.
         Assert.True(TestServer.Until(() => ThriftServer.instance.IsAuthenticated && ProfileManager.Player != null && ChromeManager.instance.chrome != null));
         EngineHost.Scenes["GachaResults"] = typeof(GachaResultsModernSceneController);
-        var log = new List<string>();
-        Application.LogCallback record = (message, stack, type) => log.Add(message);
-        Application.logMessageReceived += record;
-        try
+        using (var log = new LogRecord())
         {
             long gold = ProfileManager.Player.Currencies["gold"].Amount;
             var buy = OffersManager.instance.BuyOffer(new PurchasableOffer(PurchasableOfferType.Gacha, "gacha-heroes"));
@@ -75,10 +66,6 @@ public class GachaTests
             Assert.Equal(new[] { "Purchase", "Respin" }, reasons);
             Assert.Equal(gold - 20, ProfileManager.Player.Currencies["gold"].Amount);
         }
-        finally
-        {
-            Application.logMessageReceived -= record;
-        }
     }
 
     // J59: the skip button checks the box again at press time: an unavailable skip sends nothing;
@@ -96,7 +83,7 @@ public class GachaTests
 
         info.SkipAvailable = false;
         button.SimulateClick(true);
-        for (int i = 0; i < 30; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+        Frames(30);
         Assert.Equal(LootBoxStatus.Active, ProfileManager.Player.LootBoxes["box_1"].Status);
 
         info.SkipAvailable = true;

@@ -1,9 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
@@ -18,16 +14,9 @@ using ButtonState = GuildUtils.ButtonState;
 [Collection("Engine")]
 public class GuildTests
 {
-    static IEnumerator WaitFor(Func<bool> done)
-    {
-        while (!done()) yield return null;
-    }
-
-    // The app starts once, and again after another test's engine reset dropped its session.
     static Data StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null && ChromeManager.instance.chrome != null) return ConfigManager.Data;
         TestServer.StartApp("guild-tests");
         TestServer.LoadChrome();
         return ConfigManager.Data;
@@ -37,13 +26,8 @@ public class GuildTests
     static T Show<T>(SceneModel model) where T : MonoBehaviour
     {
         DORTATIA.SceneManager.instance.PushScene(model);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled));
         return (T)DORTATIA.SceneManager.instance.sceneController;
-    }
-
-    static void Frames(int count)
-    {
-        EngineHost.RunUntil(() => false, count);
     }
 
     // The player leads a guild of its own (made once through guild/create).
@@ -55,7 +39,7 @@ public class GuildTests
             url = "guild/create",
             payload = new GuildCreateRequest("Testers", "TST", "", GuildJoinType.AutoJoin, "loc_any", "emblem_none")
         });
-        Assert.True(Run(WaitFor(() => response.done && ProfileManager.Player.InGuild)));
+        Assert.True(Until(() => response.done && ProfileManager.Player.InGuild));
     }
 
     // Runs the action with the player outside any guild, on the server stand-in too.
@@ -96,7 +80,7 @@ public class GuildTests
         screen.descriptionInputField.text = "";
         screen.model.guildInfo.LocationId = "loc_any";
         create.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => screen.model.lastUsedInvalidDisplay != string.Empty)));
+        Assert.True(Until(() => screen.model.lastUsedInvalidDisplay != string.Empty));
         Assert.Equal("Dragons", screen.model.lastUsedInvalidDisplay);
         Assert.Equal("guild name taken", screen.displayErrorText.text);
         Assert.Equal("", screen.tagErrorText.text);
@@ -119,13 +103,13 @@ public class GuildTests
         screen.guildSearchInputField.text = "nobody";
         Assert.False(screen.guildSearchButton.Disabled);
         screen.guildSearchButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => ModalManager.instance.PeekScene() != null)));
+        Assert.True(Until(() => ModalManager.instance.PeekScene() != null));
         Assert.Equal("GUILD NOT FOUND", ((AlertViewModalModel)ModalManager.instance.PeekScene().model).title);
         ModalManager.instance.ClearAllModals();
 
         screen.guildSearchInputField.text = " wolves";
         screen.guildSearchButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.GuildDetails)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.CurrentScene == Scene.GuildDetails));
         Assert.Equal("guild-wolves", ((GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model).guildInfo.GuildId);
     }
 
@@ -138,7 +122,7 @@ public class GuildTests
         popup.button = popup.gameObject.AddComponent<DarkenButton>();
         Frames(2);
         popup.button.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => DORTATIA.SceneManager.instance.interactionEnabled)));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.interactionEnabled));
         Assert.Single(DORTATIA.SceneManager.instance.navigationStack);
         var root = (GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
         Assert.Equal("Testers", root.guildInfo.Display);
@@ -186,12 +170,12 @@ public class GuildTests
         var card = ((ITableDataSource)screen).Item(screen.tableRect, 0, 0).GetComponent<GuildInviteSelectionHeroCard>();
         Assert.Equal("gamer-0301", card.socialInfo.GamerId);
         card.inviteButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null)));
+        Assert.True(Until(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null));
         var message = ((GenericPrefabModalController)ModalManager.instance.modalController).prefabInstance.GetComponent<InputGuildCustomMessage>();
         Assert.Equal("Elm, join Testers [TST]!", message.messageInputField.text);
 
         message.sendButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => card.inviteButton.Disabled)));
+        Assert.True(Until(() => card.inviteButton.Disabled));
         Assert.Equal("INVITE SENT", card.inviteButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         Assert.Contains(new KeyValuePair<string, string>("gamer-0301", "Elm, join Testers [TST]!"), GameServer.GuildWorld.Of(TestServer.Shared).Invites);
     }
@@ -252,7 +236,7 @@ public class GuildTests
         var settings = StartUp().GuildSettings;
         var model = new GuildSearchSceneModel(false);
         model.FetchRecommendations(settings.UnknownLocationId);
-        Assert.True(Run(WaitFor(() => model.response.done)));
+        Assert.True(Until(() => model.response.done));
         Assert.Equal(settings.UnknownLocationId, model.locationId);
         Assert.Equal(2, model.response.payload.Guilds.Count);
     }
@@ -278,18 +262,12 @@ public class GuildTests
     public void SeasonResultHasNoPositionOutsideAGuild()
     {
         StartUp();
-        var guild = ProfileManager.Player.GuildBasicInfo;
-        ProfileManager.Player.GuildBasicInfo = null;
-        try
+        OutsideAGuild(() =>
         {
             var model = new GuildWarSeasonResultModel("gw_season1");
             Assert.Equal(-1, model.yourGuildPosition);
             Assert.Null(model.yourGuildLeague);
-        }
-        finally
-        {
-            ProfileManager.Player.GuildBasicInfo = guild;
-        }
+        });
     }
 
     // J44: the gift screen's members come from guild/members; the leader is the member of the
@@ -300,7 +278,7 @@ public class GuildTests
         StartUp();
         var info = new GuildInfo { GuildId = "guild-dragons", Display = "Dragons", MemberCount = 1 };
         var model = new GuildGiftRecipientsSceneModel(info, new List<SocialBasicInfo>(), "gift_gems", 10);
-        Assert.True(Run(WaitFor(() => model.response.done)));
+        Assert.True(Until(() => model.response.done));
         model.ParseResponsePayload();
         Assert.Equal(3, model.guildMembers.Count);
         Assert.Equal("gamer-0101", model.leader.GamerId);
@@ -349,7 +327,7 @@ public class GuildTests
         Assert.Equal("ATTACK", screen.battleButtonLabel.text);
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         screen.battleButton.SimulateClick(false);
-        Assert.True(Run(WaitFor(() => BattleController.instance != null && BattleController.instance.running)));
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
         var model = (BattleSceneModel)DORTATIA.SceneManager.instance.PeekScene().model;
         Assert.Equal(MissionParentType.GuildWar, model.gameMode);
         Assert.Same(enemy, model.GuildWarEnemyPlayer);
@@ -358,6 +336,6 @@ public class GuildTests
         Assert.Equal(start.MissionWaves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
         Assert.Equal("match-48", GameServer.GuildWorld.Of(TestServer.Shared).Battles[start.BattleInstanceId]);
         DORTATIA.SceneManager.instance.PopScene();
-        Assert.True(Run(WaitFor(() => BattleController.instance == null)));
+        Assert.True(Until(() => BattleController.instance == null));
     }
 }

@@ -1,15 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
 using DORTATIA.Protocol.Battle;
-using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 using static TestServer;
@@ -27,10 +21,7 @@ public class PvpTests
         EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         EngineHost.Scenes["PvpBattleVictory"] = typeof(PvpBattleVictoryController);
         EngineHost.Scenes["BattleTraversal"] = typeof(BattleController);
-        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
-        {
-            TestServer.StartApp("pvp-tests");
-        }
+        TestServer.StartApp("pvp-tests");
         TestServer.LoadChrome();
     }
 
@@ -46,15 +37,20 @@ public class PvpTests
         return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
     }
 
+    // The arena with an opponent waiting: pvp/nextopponent brings one when none is.
+    static PvpActivityInfo WithOpponent()
+    {
+        if (ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent == null)
+        {
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+        }
+        return ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+    }
+
     // A tower battle started as battle prep starts it (no battle scene), once the server has answered.
     static BattleSceneModel TowerBattle()
     {
-        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        if (info.Opponent == null)
-        {
-            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
-            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        }
+        var info = WithOpponent();
         var battle = BattleSceneModel.CreatePvpModel(ConfigManager.Data.PvpActivities["pvp_arena"], info.Tower, info.Opponent, null,
             PvpOpponentType.Tower, false, 0, new List<Scroll>(), info);
         Assert.True(Until(() => battle.responseReady));
@@ -71,13 +67,6 @@ public class PvpTests
         Assert.True(Until(() => (tower = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpTowerSceneController) != null
             && tower.model == model && tower.opponentButtonOverlay.bannerButtonText.text != ""));
         return tower;
-    }
-
-    static ThriftServer.ResponseWithErrors<T> Post<T>(string url, TBase payload) where T : TBase, new()
-    {
-        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
-        Assert.True(Until(() => response.done));
-        return response;
     }
 
     // J31/J32: the tower's requests: an opponent is revealed with a streak time, the defender team
@@ -137,12 +126,7 @@ public class PvpTests
     public void BattlePrepChecksCapsFirstAndPushesTheBattle()
     {
         StartUp();
-        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        if (info.Opponent == null)
-        {
-            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
-            info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
-        }
+        var info = WithOpponent();
         PvpBattlePrepController ShowPrep(PvpBattlePrepModel model)
         {
             Singleton<DORTATIA.SceneManager>.instance.PushScene(model);

@@ -1,9 +1,5 @@
 using System;
-using System.Collections;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using DORTATIA;
 using DORTATIA.Protocol.RB;
 using UnityEngine;
@@ -15,23 +11,23 @@ using RaidBoss = DORTATIA.Profile.RaidBoss;
 [Collection("Engine")]
 public class RaidBossTests
 {
-    static IEnumerator WaitFor(Func<bool> done)
-    {
-        while (!done()) yield return null;
-    }
-
-    static void StartUp()
-    {
-        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
-        TestServer.StartApp("raid-tests");
-    }
-
     static T Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
     {
-        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
-        Assert.True(Run(WaitFor(() => response.done)));
+        var response = TestServer.Post<T>(url, payload);
         Assert.True(response.error == null, response.error == null ? "" : response.error.ErrorReason + ": " + response.error.ErrorDetails);
         return response.payload;
+    }
+
+    static void GiveEnergy(int amount)
+    {
+        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", amount));
+    }
+
+    // A battle started on the boss and one attack of the damage, as the raid battle sends them.
+    static RBBattleAttackResponse Attack(string bossId, int damage)
+    {
+        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(bossId, false));
+        return Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = damage });
     }
 
     static DORTATIA.SceneManager Scenes { get { return Singleton<DORTATIA.SceneManager>.instance; } }
@@ -45,19 +41,18 @@ public class RaidBossTests
     // The list of the server's activity, pushed as the game pushes it, with the player's boss shown.
     static void OpenList()
     {
-        StartUp();
-        EngineHost.Scenes["Chrome"] = typeof(ChromeController);
+        StartApp("raid-tests");
         EngineHost.Scenes["RaidBossList"] = typeof(RaidBossListController);
         TestServer.LoadChrome();
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         Scenes.PushScene(new RaidBossListModel("rb_weekly"));
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null)));
+        Assert.True(Until(() => Scenes.CurrentScene == Scene.RaidBossList && Scenes.sceneController != null && Row() != null));
     }
 
     static void Leave(Scene scene)
     {
         Scenes.PopScene();
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut)));
+        Assert.True(Until(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut));
     }
 
     // J37: a pressed boss opens rewards when it is over for the player (killed, escaped, full),
@@ -82,9 +77,9 @@ public class RaidBossTests
             boss.SpawnTime = DORTATIA.Config.DateTimeUTC.Now;
             c.set(boss);
             row.GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == c.scene)));
+            Assert.True(Until(() => Scenes.CurrentScene == c.scene));
             Leave(c.scene);
-            Assert.True(Run(WaitFor(() => Scenes.sceneController != null && Row() != null)));
+            Assert.True(Until(() => Scenes.sceneController != null && Row() != null));
         }
         Leave(Scene.RaidBossList);
     }
@@ -98,14 +93,13 @@ public class RaidBossTests
         var row = Row();
         var claim = row.GetComponentInChildren<RaidBossInstanceButtonClaim>();
         string id = row.raidBoss.Id;
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
-        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(id, false));
-        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        GiveEnergy(1);
+        Attack(id, row.raidBoss.MaxHealth);
         Assert.Equal(RaidBoss.State.Victory, ProfileManager.Player.RaidBosses.Single(b => b.Id == id).GetState());
 
         claim.OnPointerClick(null);
         Assert.True(row.GetComponent<RaidBossInstanceViewAnimator>().animatingBannerView);
-        Assert.True(Run(WaitFor(() => Row(id) == null)));
+        Assert.True(Until(() => Row(id) == null));
         Assert.DoesNotContain(ProfileManager.Player.RaidBosses, b => b.Id == id);
         Leave(Scene.RaidBossList);
     }
@@ -122,7 +116,7 @@ public class RaidBossTests
         PELDENOR.Constants.showDebugOptions = true;
         try
         {
-            Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 5));
+            GiveEnergy(5);
             // The screen's debug section is switched on as its scene loads (an inspector setting).
             RaidBossDetailsController details = null;
             UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loaded = (scene, mode) => {
@@ -131,22 +125,21 @@ public class RaidBossTests
             };
             UnityEngine.SceneManagement.SceneManager.sceneLoaded += loaded;
             Row().GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => details != null)));
+            Assert.True(Until(() => details != null));
             // The player scrolls to the debug section.
             var table = (TableRect)typeof(RaidBossDetailsController).GetField("tableRect", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(details);
             var debugRow = new TableRect.IndexPath { section = 2, index = 0 };
-            Assert.True(Run(WaitFor(() => table.dataSource != null && (table.verticalNormalizedPosition = table.GetVerticalNormalizedPositionToIndexPath(debugRow, TableRect.TableRectScrollPosition.Top)) >= 0 && table.ItemAt(debugRow) != null)));
+            Assert.True(Until(() => table.dataSource != null && (table.verticalNormalizedPosition = table.GetVerticalNormalizedPositionToIndexPath(debugRow, TableRect.TableRectScrollPosition.Top)) >= 0 && table.ItemAt(debugRow) != null));
             var massive = table.ItemAt(debugRow).GetComponentInChildren<TMPro.TextMeshProUGUI>();
             Assert.Equal("MASSIVE ATTACK", massive.text);
             UnityEngine.SceneManagement.SceneManager.sceneLoaded -= loaded;
             var observed = ((RaidBossDetailsModel)Scenes.PeekScene().model).raidBossInstance;
             Assert.Equal(1001, observed.RaidBoss.CurrentHealth);
 
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(observed.RaidBoss.Id, false));
-            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 1 });
-            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000)));
+            Attack(observed.RaidBoss.Id, 1);
+            Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000));
             massive.GetComponentInParent<DarkenButton>().SimulateClick(false);
-            Assert.True(Run(WaitFor(() => observed.RaidBoss.CurrentHealth == 1000 - 501)));
+            Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000 - 501));
 
             var team = Singleton<TeamUtil>.instance.GetTeamForSituation(observed.RaidBoss.ConfigRaidBoss);
             if (team.EmptyTeam) team.HeroIds[0] = ProfileManager.Player.Heroes.Keys.First();
@@ -163,7 +156,7 @@ public class RaidBossTests
 
             EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
             details.attackButton.SimulateClick(false);
-            Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.BattleTraversal)));
+            Assert.True(Until(() => Scenes.CurrentScene == Scene.BattleTraversal));
             if (battle != null) EngineHost.Scenes[Scene.BattleTraversal.ToString()] = battle;
             Assert.True(((BattleSceneModel)Scenes.PeekScene().model).raidBossResponse != null);
             Leave(Scene.BattleTraversal);
@@ -185,22 +178,21 @@ public class RaidBossTests
         EngineHost.Scenes["RaidBossRewards"] = typeof(RaidBossRewardsController);
         OpenList();
         var row = Row();
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 1));
-        var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
-        Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = row.raidBoss.MaxHealth });
+        GiveEnergy(1);
+        Attack(row.raidBoss.Id, row.raidBoss.MaxHealth);
         row.raidBoss.CurrentHealth = 0;
         row.raidBoss.Damage = 0;
         row.GetComponent<DarkenButton>().SimulateClick(false);
         RaidBossRewardsController rewards = null;
         RaidBoss boss = null;
         // The screen takes the boss as the server has it (won by the player) from rb/details.
-        Assert.True(Run(WaitFor(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
-            && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory)));
+        Assert.True(Until(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
+            && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory));
         Assert.Equal(1 + boss.ConfigRaidBoss.ObjectiveIds.Count + 1, ((ITableDataSource)rewards).NumberOfSections(null));
         Assert.Equal("CLAIM", rewards.claimDismissButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         rewards.claimDismissButton.GetComponentInChildren<DarkenButton>().SimulateClick(false);
         Assert.True(boss.claimed);
-        Assert.True(Run(WaitFor(() => Scenes.CurrentScene == Scene.RaidBossList && !ProfileManager.Player.RaidBosses.Exists(b => b.Id == boss.Id))));
+        Assert.True(Until(() => Scenes.CurrentScene == Scene.RaidBossList && !ProfileManager.Player.RaidBosses.Exists(b => b.Id == boss.Id)));
         Leave(Scene.RaidBossList);
     }
 
@@ -214,14 +206,13 @@ public class RaidBossTests
         var animator = row.GetComponent<RaidBossInstanceViewAnimator>();
         var engineAnimator = row.GetComponent<Animator>();
         int health = row.raidBoss.CurrentHealth;
-        Post<DORTATIA.Protocol.Debug.GiveCurrencyResponse>("debug/givecurrency", new DORTATIA.Protocol.Debug.GiveCurrencyRequest("rb_energy", 2));
+        GiveEnergy(2);
         for (int i = 0; i < 2; i++)
         {
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(row.raidBoss.Id, false));
-            Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = 10 });
+            Attack(row.raidBoss.Id, 10);
         }
         // The second hit waits behind the first, the animator sped up to catch up.
-        Assert.True(Run(WaitFor(() => engineAnimator.speed == 5f)));
+        Assert.True(Until(() => engineAnimator.speed == 5f));
         Assert.Equal(health, row.raidBoss.CurrentHealth);
 
         foreach (int shown in new[] { health - 10, health - 20 })
@@ -244,7 +235,7 @@ public class RaidBossTests
     [Fact]
     public void AttacksKillTheBossAndTheClaimPays()
     {
-        StartUp();
+        StartApp("raid-tests");
         Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
         var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
         Assert.Contains(boss, ProfileManager.Player.GetAvailableRaidBosses());
@@ -254,13 +245,11 @@ public class RaidBossTests
         int half = Util.Ceil(boss.MaxHealth / 2.0);
         for (int i = 0; i < 2; i++)
         {
-            var start = Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(boss.Id, false));
-            var attack = Post<RBBattleAttackResponse>("rb/battleattack", new RBBattleAttackRequest(start.BattleInstanceId) { Damage = half });
+            var attack = Attack(boss.Id, half);
             Assert.Equal(Math.Max(0, boss.MaxHealth - half * (i + 1)), attack.RaidBoss.CurrentHealth);
             Assert.Equal(i == 0 ? RaidBoss.State.MVP : RaidBoss.State.Victory, attack.RaidBoss.GetState());
         }
-        var again = ThriftServer.instance.QueueRequestWithErrors<RBBattleStartResponse>(new ThriftServer.Request { url = "rb/battlestart", payload = new RBBattleStartRequest(boss.Id, false) });
-        Assert.True(Run(WaitFor(() => again.done)));
+        var again = TestServer.Post<RBBattleStartResponse>("rb/battlestart", new RBBattleStartRequest(boss.Id, false));
         Assert.Equal(DORTATIA.Protocol.ErrorReason.RaidBoss_BossIsDead, again.error.ErrorReason);
         Assert.Equal("This boss has already been defeated.", RaidBoss.ErrorDetailsForResponseErrorReason(again.error.ErrorReason));
 

@@ -1,16 +1,12 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Threading;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using Thrift.Collections;
 using Thrift.Protocol;
-using Thrift.Transport;
 using UnityEngine;
 using Xunit;
 using static TestServer;
@@ -19,8 +15,6 @@ using static TestServer;
 public class StartTests
 {
     static GameServer.Server server;
-
-    class Runner : MonoBehaviour { }
 
     // The app starts once per run, against the server stand-in; the tests below use its config.
     static void StartUp()
@@ -60,7 +54,7 @@ public class StartTests
 
         var runner = new GameObject("test").AddComponent<Runner>();
         runner.StartCoroutine(ConfigManager.instance.Init(url + "config", 2));
-        EngineHost.RunUntil(() => { Thread.Sleep(1); lock (hits) return hits.Count >= 3 || clock.Elapsed.TotalSeconds > 15; }, int.MaxValue);
+        Until(() => { lock (hits) return hits.Count >= 3; }, 15);
         listener.Close();
         UnityEngine.Object.Destroy(runner.gameObject);
         EngineHost.RunFrame();
@@ -80,13 +74,10 @@ public class StartTests
         return port;
     }
 
-    static T Copy<T>(T value) where T : TBase, new()
+    // A copy through the wire format (the server stand-in's own writer and reader).
+    static T Copy<T>(T value) where T : TBase
     {
-        var stream = new MemoryStream();
-        value.Write(new TTinyProtocol(new TStreamTransport(null, stream)));
-        var copy = new T();
-        copy.Read(new TTinyProtocol(new TStreamTransport(new MemoryStream(stream.ToArray()), null)));
-        return copy;
+        return (T)GameServer.Wire.Read(GameServer.Wire.Write(value, false), typeof(T));
     }
 
     // J08: a bucket swaps whole structs and merges dictionaries key by key; a new set reverts it.
@@ -128,10 +119,7 @@ public class StartTests
     public void ProfileUpdatesMergeAndReportRises()
     {
         StartUp();
-        var log = new List<string>();
-        Application.LogCallback record = (message, stack, type) => log.Add(message);
-        Application.logMessageReceived += record;
-        try
+        using (var log = new LogRecord())
         {
             var profiles = ProfileManager.instance;
             profiles.ApplyUpdate(new Player { GuildBasicInfo = new GuildBasicInfo { GuildId = "g1" } });
@@ -153,10 +141,6 @@ public class StartTests
             }
             Assert.Single(log.FindAll(m => m.StartsWith("Analytics: ChangeLeaderboardUp")));
             Assert.Contains("Analytics: ChangeLeaderboardUp(leaderboard=lb, from=12, to=5)", log);
-        }
-        finally
-        {
-            Application.logMessageReceived -= record;
         }
     }
 }

@@ -1,11 +1,5 @@
-using System;
-using System.Collections;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using DORTATIA;
-using DORTATIA.Profile;
 using DORTATIA.Protocol;
 using TMPro;
 using UnityEngine;
@@ -16,15 +10,11 @@ using static TestServer;
 [Collection("Engine")]
 public class TeamsTests
 {
-    // The app starts once; a test class that finds it running (on another class's server) uses it.
     static void StartUp()
     {
         EngineHost.Scenes["Chrome"] = typeof(ChromeController);
         EngineHost.Scenes["AnimatedHeroDetails"] = typeof(AnimatedHeroDetailsSceneController);
-        if (ConfigManager.Data == null || ProfileManager.Player == null || ThriftServer.instance.activeSession == null)
-        {
-            TestServer.StartApp("teams-tests");
-        }
+        TestServer.StartApp("teams-tests");
         TestServer.LoadChrome();
     }
 
@@ -67,9 +57,7 @@ public class TeamsTests
         scenes.PopScene();
         Assert.True(Until(() => !(scenes.sceneController is TeamManagementController) && scenes.interactionEnabled));
         Assert.Null(Singleton<TeamUtil>.instance.SyncServerIfNeeded());
-        var fetch = ThriftServer.instance.QueueRequest<ProfileFetchResponse>(new ThriftServer.Request {
-            url = ProtocolConstants.ProfileFetchRequestUrl, payload = new ProfileFetchRequest() });
-        Assert.True(Until(() => fetch.done));
+        var fetch = Post<ProfileFetchResponse>(ProtocolConstants.ProfileFetchRequestUrl, new ProfileFetchRequest());
         var serverTeam = fetch.payload.Player.Teams.Find(team => team.TeamIndex == 0);
         Assert.Equal("night watch", serverTeam.Display);
         Assert.All(serverTeam.HeroIds, id => Assert.Equal(string.Empty, id));

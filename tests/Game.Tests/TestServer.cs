@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -28,7 +29,30 @@ static class TestServer
         }
     }
 
-    class Runner : MonoBehaviour { }
+    /// <summary>
+    /// A bare behaviour to run coroutines on.
+    /// </summary>
+    public class Runner : MonoBehaviour { }
+
+    /// <summary>
+    /// A template source that gives every symbol back as it is (the ids set on a template element).
+    /// </summary>
+    public class Ids : TemplateSource
+    {
+        public string GetReplacement(string symbol, bool isString = false) { return symbol; }
+    }
+
+    /// <summary>
+    /// The messages the game logs from its making until it is disposed.
+    /// </summary>
+    public sealed class LogRecord : List<string>, IDisposable
+    {
+        public LogRecord() { Application.logMessageReceived += Record; }
+
+        void Record(string message, string stackTrace, LogType type) { Add(message); }
+
+        public void Dispose() { Application.logMessageReceived -= Record; }
+    }
 
     /// <summary>
     /// Runs frames until done, giving the server stand-in's thread time to answer (or the seconds pass).
@@ -49,6 +73,33 @@ static class TestServer
         return Until(() => done, seconds);
     }
 
+    /// <summary>
+    /// Runs the frames, each after a millisecond that lets the server stand-in's answers arrive.
+    /// </summary>
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) { EngineHost.RunFrame(); Thread.Sleep(1); }
+    }
+
+    /// <summary>
+    /// Sends the request and runs frames until its answer (or error) is in.
+    /// </summary>
+    public static ThriftServer.ResponseWithErrors<T> Post<T>(string url, Thrift.Protocol.TBase payload) where T : Thrift.Protocol.TBase, new()
+    {
+        var response = ThriftServer.instance.QueueRequestWithErrors<T>(new ThriftServer.Request { url = url, payload = payload });
+        Assert.True(Until(() => response.done));
+        return response;
+    }
+
+    /// <summary>
+    /// A session of the server the app talks to now (another test may have left a stale one).
+    /// </summary>
+    public static void NewSession()
+    {
+        if (AuthManager.instance.deviceAuthToken == null) AuthManager.instance.InitializeDAT();
+        Assert.True(Run(ThriftServer.instance.InitSession()));
+    }
+
     static IEnumerator Then(IEnumerator routine, Action after)
     {
         yield return routine;
@@ -56,10 +107,12 @@ static class TestServer
     }
 
     /// <summary>
-    /// Starts the app against the shared server, with its prefs in a folder of the given name.
+    /// Starts the app against the shared server, with its prefs in a folder of the given name, unless
+    /// it is up with a session: it starts once, and again after a test's engine reset dropped its session.
     /// </summary>
     public static void StartApp(string prefsName)
     {
+        if (ConfigManager.Data != null && ProfileManager.Player != null && ThriftServer.instance.activeSession != null) return;
         LocalConfig.ServerUrl = Shared.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), prefsName + "-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
