@@ -388,10 +388,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
     /// </summary>
     public IEnumerator ProxyEvent(AbstractSkill skill, SkillEffect effect, object args)
     {
-        Dictionary<string, object> vargs = new Dictionary<string, object>();
-        vargs["eventname"] = effect.Event;
-        BattleControllerEvent ev = skill is BattleEnemySkill ? BattleControllerEvent.FXEnemySkillEvent : BattleControllerEvent.FXSkillEvent;
-        yield return StartCoroutine(NotifyObservers(ev, skill, vargs));
+        yield return StartCoroutine(SkillEvent(skill, effect.Event));
     }
 
     public IEnumerator CreateSkillView(AbstractSkill skill)
@@ -401,28 +398,32 @@ public partial class BattleController : SceneController<BattleSceneModel>
 
     public IEnumerator UpdateBattleSkillIcon(AbstractSkill skill)
     {
-        yield return StartCoroutine(IconEvent(skill, "BattleIcon"));
+        yield return StartCoroutine(SkillEvent(skill, "BattleIcon"));
     }
 
     public IEnumerator UpdateEnemySkillIcon(AbstractSkill skill)
     {
-        yield return StartCoroutine(IconEvent(skill, "EnemyIcon"));
+        yield return StartCoroutine(SkillEvent(skill, "EnemyIcon"));
     }
 
     public IEnumerator UpdateHSHealthIcon(AbstractSkill skill)
     {
-        yield return StartCoroutine(IconEvent(skill, "HealthIcon"));
+        yield return StartCoroutine(SkillEvent(skill, "HealthIcon"));
     }
 
     public IEnumerator UpdateHSHeroIcon(AbstractSkill skill)
     {
-        yield return StartCoroutine(IconEvent(skill, "HeroIcon"));
+        yield return StartCoroutine(SkillEvent(skill, "HeroIcon"));
     }
 
-    IEnumerator IconEvent(AbstractSkill skill, string icon)
+    /// <summary>
+    /// A named event of the skill (its effect's Event, or which icon changed) goes to the views of
+    /// its side.
+    /// </summary>
+    IEnumerator SkillEvent(AbstractSkill skill, string eventname)
     {
         Dictionary<string, object> vargs = new Dictionary<string, object>();
-        vargs["eventname"] = icon;
+        vargs["eventname"] = eventname;
         BattleControllerEvent ev = skill is BattleEnemySkill ? BattleControllerEvent.FXEnemySkillEvent : BattleControllerEvent.FXSkillEvent;
         yield return StartCoroutine(NotifyObservers(ev, skill, vargs));
     }
@@ -654,23 +655,18 @@ public partial class BattleController : SceneController<BattleSceneModel>
     /// </summary>
     public IEnumerator ResolveSkills(List<AbstractSkill> skills, bool consume)
     {
-        yield return StartCoroutine(ResolveWith(skills, consume));
+        return ResolveMixedSkills(skills, consume);
     }
 
     public IEnumerator ResolveEnemySkills(List<AbstractSkill> skills, bool consume)
     {
-        yield return StartCoroutine(ResolveWith(skills, consume));
+        return ResolveMixedSkills(skills, consume);
     }
 
     /// <summary>
     /// Hero and enemy skills together, each through its own side's handler.
     /// </summary>
     public IEnumerator ResolveMixedSkills(List<AbstractSkill> skills, bool consume)
-    {
-        yield return StartCoroutine(ResolveWith(skills, consume));
-    }
-
-    IEnumerator ResolveWith(List<AbstractSkill> skills, bool consume)
     {
         List<AbstractSkill> queue = new List<AbstractSkill>(skills);
         while (queue.Count > 0)
