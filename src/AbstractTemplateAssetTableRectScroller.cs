@@ -6,7 +6,7 @@ using Config = DORTATIA.Config;
 
 public abstract class AbstractTemplateAssetTableRectScroller : MonoBehaviour, ITemplateAssetElement
 {
-    [TemplateSymbolAttribute(DORTATIA.Config.TemplateSymbolType.TemplatePrefabList)]
+    [TemplateSymbolAttribute(Config.TemplateSymbolType.TemplatePrefabList)]
     public string subviewsList;
     [NonSerialized]
     public bool setupDone = false;
