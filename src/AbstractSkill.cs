@@ -531,10 +531,6 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
     #endregion
 
     /// <summary>
-    /// Ends an activation: queues Deactivate if it was active, clears the turn state and picked
-    /// gems, resets the children, and kills a spawned instance.
-    /// </summary>
-    /// <summary>
     /// Ends the skill at once (a dispel): it resets and leaves only a Dispel event queued.
     /// </summary>
     public virtual void Dispel()
@@ -544,6 +540,10 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
         AddProxyEvent("Dispel");
     }
 
+    /// <summary>
+    /// Ends an activation: queues Deactivate if it was active, clears the turn state and picked
+    /// gems, resets the children, and kills a spawned instance.
+    /// </summary>
     public virtual void Reset()
     {
         if (activated)
