@@ -1,5 +1,4 @@
 using UnityEngine;
-using DORTATIA;
 using Config = DORTATIA.Config;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>

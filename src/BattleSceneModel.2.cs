@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DORTATIA.Config;
-using DORTATIA.Profile;
 using Hero = DORTATIA.Profile.Hero;
 using Relic = DORTATIA.Profile.Relic;
 

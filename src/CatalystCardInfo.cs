@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using DORTATIA.Config;
 
 /// <summary>
 /// A catalyst card as a recipe shows it: which catalyst, how many the player holds, and the button
