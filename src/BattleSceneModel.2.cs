@@ -16,13 +16,9 @@ public partial class BattleSceneModel
     /// </summary>
     public static BattleSceneModel CreatePvpModel(PvpActivity activity, PvpTower tower, PvpOpponent opponent, PvpRevengeTarget target, PvpOpponentType opponentType, bool isPowerAttack, int teamIndex, List<Scroll> scrolls, PvpActivityInfo activityInfo)
     {
-        // The battle scene takes its name, music, board odds and environment from a mission: the
-        // activity's (it names no environment, so the config's first).
-        var mission = new Mission { MissionId = activity.PvpActivityId, Display = activity.Display, MusicAssetId = activity.MusicAssetId,
-            EnvironmentAssetId = System.Linq.Enumerable.First(ConfigManager.Data.EnvironmentAssets.Keys),
-            AffinityPercentageInitial = activity.AffinityPercentageInitial.ConvertAll(p => (int)p),
-            AffinityPercentageGeneral = activity.AffinityPercentageGeneral.ConvertAll(p => (int)p) };
-        mission.Setup(ConfigManager.Data);
+        // The activity names no environment, so the mission takes the config's first.
+        Mission mission = BattleMission(activity.PvpActivityId, activity.Display, System.Linq.Enumerable.First(ConfigManager.Data.EnvironmentAssets.Keys),
+            activity.MusicAssetId, activity.AffinityPercentageInitial, activity.AffinityPercentageGeneral);
         var model = new BattleSceneModel { Mission = mission, gameMode = MissionParentType.PvP, teamIndex = teamIndex, scrolls = scrolls.ToArray() };
         if (isPowerAttack)
         {

@@ -18,7 +18,7 @@ public partial class BattleSceneModel
     {
         GuildWarActivity activity = matchDetails.GuildWarActivity;
         var model = new BattleSceneModel { gameMode = MissionParentType.GuildWar, teamIndex = teamIndex, scrolls = scrolls.ToArray(),
-            Mission = BattleMission(activity.GuildWarActivityId, activity.Display, activity.EnvironmentAssetIds, activity.MusicAssetId,
+            Mission = BattleMission(activity.GuildWarActivityId, activity.Display, activity.EnvironmentAssetIds[0], activity.MusicAssetId,
                 activity.AffinityPercentageInitial, activity.AffinityPercentageGeneral),
             GuildWarEnemyPlayer = enemyPlayer, GuildWarMatchDetails = matchDetails };
         var payload = new GuildWarBattleStartRequest(matchDetails.MatchId, enemyPlayer.SocialBasicInfo.GamerId, teamIndex);
@@ -34,7 +34,7 @@ public partial class BattleSceneModel
     {
         PracticeBattleSettings settings = ConfigManager.Data.PracticeBattleSettings;
         var model = new BattleSceneModel { gameMode = MissionParentType.Practice, teamIndex = teamIndex,
-            Mission = BattleMission("practice", settings.LocalizedDisplay, settings.EnvironmentAssetIds, settings.MusicAssetId,
+            Mission = BattleMission("practice", settings.LocalizedDisplay, settings.EnvironmentAssetIds[0], settings.MusicAssetId,
                 settings.AffinityPercentageInitial, settings.AffinityPercentageGeneral),
             scrolls = scrolls != null ? scrolls.ToArray() : new Scroll[0], GuildWarEnemyPlayer = enemyPlayer };
         model.RequestStart<PracticeBattleStartResponse>(Protocol_BattleConstants.PracticeBattleStartUrl, new PracticeBattleStartRequest(targetGamerId, teamIndex));
@@ -42,12 +42,13 @@ public partial class BattleSceneModel
     }
 
     /// <summary>
-    /// The battle scene takes its name, music, board odds and environment from a mission: here the
-    /// guild war activity's or the practice settings' (their first environment).
+    /// The battle scene takes its name, music, board odds and environment from a mission: for the
+    /// modes without one, a mission made from the pvp or guild war activity's or the practice
+    /// settings' (their first environment).
     /// </summary>
-    static Mission BattleMission(string missionId, LocalizedString display, List<string> environmentAssetIds, string musicAssetId, List<double> affinityInitial, List<double> affinityGeneral)
+    static Mission BattleMission(string missionId, LocalizedString display, string environmentAssetId, string musicAssetId, List<double> affinityInitial, List<double> affinityGeneral)
     {
-        var mission = new Mission { MissionId = missionId, Display = display, MusicAssetId = musicAssetId, EnvironmentAssetId = environmentAssetIds[0],
+        var mission = new Mission { MissionId = missionId, Display = display, MusicAssetId = musicAssetId, EnvironmentAssetId = environmentAssetId,
             AffinityPercentageInitial = affinityInitial.ConvertAll(p => (int)p), AffinityPercentageGeneral = affinityGeneral.ConvertAll(p => (int)p) };
         mission.Setup(ConfigManager.Data);
         return mission;
