@@ -92,17 +92,11 @@ public class ChromeController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The layout the chrome was last moved to.
-	/// </summary>
-	public ChromeLayout layout { get; private set; }
-
-	/// <summary>
 	/// Moves the chrome to the layout; the coroutine ends when the chrome is there (at once: the
 	/// chrome here has no transition to play).
 	/// </summary>
 	public System.Collections.IEnumerator TransitionWithLayout(ChromeLayout value)
 	{
-		layout = value;
 		yield break;
 	}
 
