@@ -3,15 +3,13 @@ using DORTATIA;
 using UnityEngine;
 
 /// <summary>
-/// The team's side of the battle screen, set up with the battle it shows.
+/// The team's side of the battle screen; nothing of it is drawn here, so its setup with the
+/// battle has nothing to do.
 /// </summary>
 public class BattleTeamView : MonoBehaviour
 {
-    public Battle battle { get; private set; }
-
     public IEnumerator Setup(Battle battle)
     {
-        this.battle = battle;
         yield break;
     }
 }
