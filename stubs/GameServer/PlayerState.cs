@@ -14,9 +14,6 @@ namespace GameServer
         /// <summary>Session tokens handed out by authenticate/auth.</summary>
         public HashSet<string> Sessions { get; private set; }
 
-        /// <summary>The device auth token last authenticated.</summary>
-        public string Dat { get; set; }
-
         /// <summary>Hint ids reported shown by tutorial/shownhint, in the order they came.</summary>
         public List<string> ShownHints { get; private set; } = new List<string>();
 

@@ -44,9 +44,7 @@ namespace GameServer
     {
         public Server Server { get; set; }
         public PlayerState State { get; set; }
-        public string Url { get; set; }
         public object Request { get; set; }
-        public string SessionToken { get; set; }
 
         /// <summary>
         /// The profile changes of this call (a DORTATIA.Profile.Player holding only the changed
@@ -223,13 +221,12 @@ namespace GameServer
             {
                 Server = this,
                 State = State,
-                Url = url,
-                Request = Wire.Read(payload, Types.Find(route.Key.RequestType)),
-                SessionToken = request.Headers["X-Session-Token"]
+                Request = Wire.Read(payload, Types.Find(route.Key.RequestType))
             };
 
             // Every url but authentication needs a session the server handed out.
-            if (url != "authenticate/auth" && (call.SessionToken == null || !State.Sessions.Contains(call.SessionToken)))
+            string sessionToken = request.Headers["X-Session-Token"];
+            if (url != "authenticate/auth" && (sessionToken == null || !State.Sessions.Contains(sessionToken)))
                 throw new ServerError("RenewSessionToken", "Unknown session token");
 
             var response = Wire.Write(route.Value.Invoke(null, new object[] { call }), false);

@@ -10,8 +10,6 @@ namespace GameServer
         [Url("authenticate/auth", "DORTATIA.Protocol.Auth.AuthRequest")]
         public static object Authenticate(Call call)
         {
-            call.State.Dat = Obj.Get<string>(call.Request, "Dat");
-
             var response = Types.New("DORTATIA.Protocol.Auth.AuthResponse");
             Obj.Set(response, "SessionToken", call.State.NewSession());
             Obj.Set(response, "GamerId", call.State.GamerId);
