@@ -162,14 +162,8 @@ namespace GameServer
             switch (type)
             {
                 case "Currency":
-                    var currencies = (IDictionary)Obj.Get(player, "Currencies");
-                    if (!currencies.Contains(id))
-                    {
-                        var created = Types.New("DORTATIA.Profile.Currency");
-                        Obj.Set(created, "ConfigCurrencyId", id);
-                        currencies[id] = created;
-                    }
-                    Obj.Set(currencies[id], "Amount", Obj.Get<long>(currencies[id], "Amount") + amount);
+                    var currency = StoreUrls.PlayerCurrency(call, id);
+                    Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + amount);
                     break;
                 case "Catalyst":
                 case "Gift":
@@ -183,18 +177,7 @@ namespace GameServer
                     counts[id] = (counts.Contains(id) ? (int)counts[id] : 0) + amount;
                     break;
                 case "Hero":
-                    var heroes = (IDictionary)Obj.Get(player, "Heroes");
-                    for (int i = 0; i < amount; i++)
-                    {
-                        var hero = Types.New("DORTATIA.Profile.Hero");
-                        string heroId = "hero-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                        Obj.Set(hero, "HeroId", heroId);
-                        Obj.Set(hero, "ConfigHeroId", id);
-                        Obj.Set(hero, "Level", 0);
-                        Obj.Set(hero, "Xp", 0);
-                        Obj.Set(hero, "IsNew", true);
-                        heroes[heroId] = hero;
-                    }
+                    for (int i = 0; i < amount; i++) call.State.AddHero(id);
                     var histories = (IDictionary)Obj.Get(player, "HeroHistories");
                     if (histories == null)
                     {
@@ -206,9 +189,15 @@ namespace GameServer
                 default:
                     throw new ServerError("ErrorPopup", "Items of type " + type + " are not given by this server");
             }
+            return Reward(type, id, amount);
+        }
+
+        /// <summary>The PurchaseReward that tells of an item given.</summary>
+        internal static object Reward(string itemType, string itemId, int amount)
+        {
             var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
-            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), type));
-            Obj.Set(reward, "ItemId", id);
+            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), itemType));
+            Obj.Set(reward, "ItemId", itemId);
             Obj.Set(reward, "ItemAmount", amount);
             return reward;
         }

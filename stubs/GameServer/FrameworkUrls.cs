@@ -24,15 +24,7 @@ namespace GameServer
 
             foreach (string configHeroId in ((IDictionary)Obj.Get(call.Server.Config, "Heroes")).Keys)
             {
-                if (ownedConfigIds.Contains(configHeroId)) continue;
-                var hero = Types.New("DORTATIA.Profile.Hero");
-                string heroId = "hero-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                Obj.Set(hero, "HeroId", heroId);
-                Obj.Set(hero, "ConfigHeroId", configHeroId);
-                Obj.Set(hero, "Level", 0);
-                Obj.Set(hero, "Xp", 0);
-                Obj.Set(hero, "IsNew", true);
-                owned[heroId] = hero;
+                if (!ownedConfigIds.Contains(configHeroId)) call.State.AddHero(configHeroId);
             }
             call.ProfileUpdate = call.State.Update("Heroes");
             return Types.New("DORTATIA.Protocol.Debug.GiveHeroesResponse");

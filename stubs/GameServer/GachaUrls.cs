@@ -59,13 +59,7 @@ namespace GameServer
                     throw new ServerError("ErrorPopup", "Loot box " + boxId + " has " + left + " draws left");
             }
 
-            var currencies = (IDictionary)Obj.Get(player, "Currencies");
-            string currencyId = Obj.Get<string>(offer, "CurrencyId");
-            int cost = Obj.Get<int>(offer, "CurrencyCost");
-            long balance = currencies.Contains(currencyId) ? Obj.Get<long>(currencies[currencyId], "Amount") : 0;
-            if (balance < cost)
-                throw new ServerError("ErrorPopup", "Offer costs " + cost + ", balance is " + balance);
-            if (cost > 0) Obj.Set(currencies[currencyId], "Amount", balance - cost);
+            StoreUrls.Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
 
             var table = LootTable(call);
             var rewards = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));

@@ -1,5 +1,6 @@
 // Stands in for the game server: the in-memory state of its one player, seeded from data/profile.json.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -36,6 +37,20 @@ namespace GameServer
             var token = Guid.NewGuid().ToString();
             Sessions.Add(token);
             return token;
+        }
+
+        /// <summary>Adds a new hero of the config hero (level 0, no xp, marked new) to the profile; returns its hero id.</summary>
+        public string AddHero(string configHeroId)
+        {
+            var hero = Types.New("DORTATIA.Profile.Hero");
+            string heroId = "hero-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Obj.Set(hero, "HeroId", heroId);
+            Obj.Set(hero, "ConfigHeroId", configHeroId);
+            Obj.Set(hero, "Level", 0);
+            Obj.Set(hero, "Xp", 0);
+            Obj.Set(hero, "IsNew", true);
+            ((IDictionary)Obj.Get(Player, "Heroes"))[heroId] = hero;
+            return heroId;
         }
 
         /// <summary>

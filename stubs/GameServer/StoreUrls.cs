@@ -240,7 +240,7 @@ namespace GameServer
                 Obj.Set(player, "RecurringProducts", products);
             }
             products[storeProductId] = recurring;
-            return Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
+            return CraftingUrls.Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
         }
 
         private static object Lookup(object config, string table, string id)
@@ -277,18 +277,7 @@ namespace GameServer
         {
             if (itemType != "Currency")
                 throw new ServerError("ErrorPopup", "Items of type " + itemType + " are not given by this server");
-            var currency = PlayerCurrency(call, itemId);
-            Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + amount);
-            return Reward(itemType, itemId, amount);
-        }
-
-        private static object Reward(string itemType, string itemId, int amount)
-        {
-            var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
-            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), itemType));
-            Obj.Set(reward, "ItemId", itemId);
-            Obj.Set(reward, "ItemAmount", amount);
-            return reward;
+            return CraftingUrls.Give(call, itemType, itemId, amount);
         }
 
         private static object Pack(string rewardType, object reward)
