@@ -136,14 +136,7 @@ namespace GameServer
         [Url("debug/increaseheromax", "DORTATIA.Protocol.Debug.IncreaseHeroMaxRequest")]
         public static object IncreaseHeroMax(Call call)
         {
-            var left = Obj.Get(call.State.Player, "HeroMaxUpgrade");
-            long remaining = left == null ? 0 : Obj.Get<long>(left, "Amount");
-            var upgrades = (IList)Obj.Get(call.Server.Config, "HeroMaxUpgrades");
-            int index = upgrades.Count - (int)remaining;
-            if (remaining <= 0 || index < 0) throw new ServerError("ErrorPopup", "No hero capacity upgrade left");
-            var stats = Obj.Get(call.State.Player, "Stats");
-            Obj.Set(stats, "MaxHeroes", Obj.Get<int>(stats, "MaxHeroes") + Obj.Get<int>(upgrades[index], "Amount"));
-            Obj.Set(left, "Amount", remaining - 1);
+            UpgradeUrls.AddHeroMax(call, UpgradeUrls.NextHeroMax(call));
             call.ProfileUpdate = call.State.Update("Stats", "HeroMaxUpgrade");
             return Types.New("DORTATIA.Protocol.Debug.IncreaseHeroMaxResponse");
         }
