@@ -39,14 +39,14 @@ namespace GameServer
             var enemies = (IDictionary)Obj.Get(call.Server.Config, "Enemies");
             var table = WaveTable(call);
 
-            var waves = NewList("DORTATIA.Protocol.MissionWave");
+            var waves = Types.NewList("DORTATIA.Protocol.MissionWave");
             int instanceId = 0;
             foreach (string waveId in (IList)Obj.Get(mission, "EnemyWaveIds"))
             {
                 Wave source;
                 if (!table.TryGetValue(waveId, out source))
                     throw new ServerError("ErrorPopup", "No enemy wave " + waveId);
-                var waveEnemies = NewList("DORTATIA.Protocol.MissionWaveEnemy");
+                var waveEnemies = Types.NewList("DORTATIA.Protocol.MissionWaveEnemy");
                 foreach (string enemyId in source.EnemyIds)
                 {
                     if (!enemies.Contains(enemyId))
@@ -56,8 +56,8 @@ namespace GameServer
                     Obj.Set(enemy, "EnemyId", enemyId);
                     Obj.Set(enemy, "Level", 1);
                     Obj.Set(enemy, "InitialTurn", Obj.Get(enemies[enemyId], "InitialTurn"));
-                    Obj.Set(enemy, "Rewards", NewList("DORTATIA.Profile.Reward"));
-                    Obj.Set(enemy, "LootRewards", NewList("DORTATIA.Protocol.LootReward"));
+                    Obj.Set(enemy, "Rewards", Types.NewList("DORTATIA.Profile.Reward"));
+                    Obj.Set(enemy, "LootRewards", Types.NewList("DORTATIA.Protocol.LootReward"));
                     waveEnemies.Add(enemy);
                 }
                 var wave = Types.New("DORTATIA.Protocol.MissionWave");
@@ -73,11 +73,6 @@ namespace GameServer
             Obj.Set(response, "MissionId", missionId);
             Obj.Set(response, "MissionWaves", waves);
             return response;
-        }
-
-        private static IList NewList(string typeName)
-        {
-            return (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find(typeName)));
         }
     }
 }

@@ -19,13 +19,8 @@ namespace GameServer
             var player = call.State.Player;
             var recipes = (IDictionary)Obj.Get(config, "CraftingRecipes");
             var alternatives = (IDictionary)Obj.Get(config, "CraftingRecipeAlternatives");
-            var completed = Obj.Get(player, "CompletedCraftingRecipeIds");
-            if (completed == null)
-            {
-                completed = Activator.CreateInstance(Obj.Property(player.GetType(), "CompletedCraftingRecipeIds").PropertyType);
-                Obj.Set(player, "CompletedCraftingRecipeIds", completed);
-            }
-            var rewards = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));
+            var completed = Obj.GetOrNew(player, "CompletedCraftingRecipeIds");
+            var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
 
             foreach (string recipeId in (IList)Obj.Get(call.Request, "CraftingRecipeIds"))
             {
@@ -168,22 +163,12 @@ namespace GameServer
                 case "Catalyst":
                 case "Gift":
                 case "Scroll":
-                    var counts = (IDictionary)Obj.Get(player, type + "s");
-                    if (counts == null)
-                    {
-                        counts = new Dictionary<string, int>();
-                        Obj.Set(player, type + "s", counts);
-                    }
+                    var counts = (IDictionary)Obj.GetOrNew(player, type + "s");
                     counts[id] = (counts.Contains(id) ? (int)counts[id] : 0) + amount;
                     break;
                 case "Hero":
                     for (int i = 0; i < amount; i++) call.State.AddHero(id);
-                    var histories = (IDictionary)Obj.Get(player, "HeroHistories");
-                    if (histories == null)
-                    {
-                        histories = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "HeroHistories").PropertyType);
-                        Obj.Set(player, "HeroHistories", histories);
-                    }
+                    var histories = (IDictionary)Obj.GetOrNew(player, "HeroHistories");
                     histories[id] = Enum.Parse(Types.Find("DORTATIA.Profile.HeroHistory"), "Owned");
                     break;
                 default:

@@ -33,7 +33,7 @@ namespace GameServer
                 throw new ServerError("ErrorPopup", "Unknown crate " + crateId);
 
             crates[crateId] = (int)crates[crateId] - 1;
-            var rewards = (IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));
+            var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
             foreach (var item in table[crateId])
                 rewards.Add(CraftingUrls.Give(call, item.ItemType, item.ItemId, item.Amount));
 

@@ -144,7 +144,7 @@ namespace GameServer
         /// <summary>Replaces a collection of the player's with an empty one of its type.</summary>
         private static void Empty(object player, string field)
         {
-            Obj.Set(player, field, Activator.CreateInstance(Obj.Property(player.GetType(), field).PropertyType));
+            Obj.Set(player, field, Obj.NewValue(player, field));
         }
     }
 }

@@ -62,7 +62,7 @@ namespace GameServer
             StoreUrls.Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
 
             var table = LootTable(call);
-            var rewards = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));
+            var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
             string packId = null;
             foreach (string id in (IList)Obj.Get(offer, "GachaPackIds") ?? new ArrayList())
             {

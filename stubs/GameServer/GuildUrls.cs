@@ -46,7 +46,7 @@ namespace GameServer
             Obj.Set(member, "GamerId", call.State.GamerId);
             Obj.Set(member, "Display", Obj.Get(Obj.Get(player, "BasicInfo"), "Display"));
             Obj.Set(member, "GuildBasicInfo", basic);
-            var members = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "GuildMembers").PropertyType);
+            var members = (IList)Obj.NewValue(player, "GuildMembers");
             members.Add(member);
             Obj.Set(player, "GuildMembers", members);
             world.Guilds.Add(info);
@@ -112,7 +112,7 @@ namespace GameServer
             string ownId = own == null ? null : Obj.Get<string>(own, "GuildId");
 
             var response = Types.New("DORTATIA.Protocol.Guild.GuildSuggestionsResponse");
-            var guilds = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "Guilds").PropertyType);
+            var guilds = (IList)Obj.NewValue(response, "Guilds");
             foreach (var guild in GuildWorld.Of(call.Server).Guilds)
             {
                 if (Obj.Get<string>(guild, "GuildId") == ownId || Obj.Get<int>(guild, "MemberCount") >= max) continue;
@@ -232,7 +232,7 @@ namespace GameServer
         private static object LeaderboardPage(List<object> ranked, string leaderboardId, string leagueId, int divisionId, int first)
         {
             var response = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchResponse");
-            var positions = (IDictionary)Activator.CreateInstance(Obj.Property(response.GetType(), "Positions").PropertyType);
+            var positions = (IDictionary)Obj.NewValue(response, "Positions");
             for (int at = first; at < first + LeaderboardPageSize && at < ranked.Count; at++)
             {
                 var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
@@ -292,7 +292,7 @@ namespace GameServer
             var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
             Obj.Set(response, "MissionWaves", DefenderWaves(call, response, defender));
-            Obj.Set(response, "ParticipationRewards", Activator.CreateInstance(Obj.Property(response.GetType(), "ParticipationRewards").PropertyType));
+            Obj.Set(response, "ParticipationRewards", Obj.NewValue(response, "ParticipationRewards"));
             Obj.Set(response, "DefenderRelics", Obj.Get(defender, "Relics"));
             return response;
         }
@@ -315,7 +315,7 @@ namespace GameServer
 
         private static object DefenderWaves(Call call, object response, object defender)
         {
-            var waves = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "MissionWaves").PropertyType);
+            var waves = (IList)Obj.NewValue(response, "MissionWaves");
             waves.Add(PvpUrls.Wave(call, defender, 0));
             return waves;
         }
@@ -357,7 +357,7 @@ namespace GameServer
             if (GuildWorld.Of(call.Server).Defenders.TryGetValue(Obj.Get<string>(member, "GamerId"), out heroes))
             {
                 Obj.Set(player, "Heroes", heroes);
-                var killed = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "HeroesKilled").PropertyType);
+                var killed = (IList)Obj.NewValue(player, "HeroesKilled");
                 foreach (var hero in heroes) killed.Add(false);
                 Obj.Set(player, "HeroesKilled", killed);
             }
@@ -390,7 +390,7 @@ namespace GameServer
             foreach (var side in new[] { new[] { "MyGuild", "OurPlayers", "OurSeasonScore" }, new[] { "EnemyGuild", "TheirPlayers", "TheirSeasonScore" } })
             {
                 var guild = Obj.Get(match, side[0]);
-                var players = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), side[1]).PropertyType);
+                var players = (IList)Obj.NewValue(response, side[1]);
                 IList members;
                 if (guild != null && GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(guild, "GuildId"), out members))
                 {

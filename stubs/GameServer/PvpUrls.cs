@@ -128,19 +128,19 @@ namespace GameServer
 
             var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
-            var waves = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "MissionWaves").PropertyType);
+            var waves = (IList)Obj.NewValue(response, "MissionWaves");
             for (int wave = 0; wave < TotalWaves; wave++)
                 waves.Add(Wave(call, opponent, wave));
             Obj.Set(response, "MissionWaves", waves);
             Obj.Set(response, "DefenderRelics", Obj.Get(opponent, "Relics"));
-            var victory = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "VictoryRewards").PropertyType);
+            var victory = (IList)Obj.NewValue(response, "VictoryRewards");
             var prize = Types.New("DORTATIA.Profile.Reward");
             Obj.Set(prize, "Id", Obj.Get<string>(activity, "SoloCurrencyId"));
             Obj.Set(prize, "Amount", (int)Obj.Get<long>(opponent, "SoloCurrencyAmount"));
             Obj.Set(prize, "Type", Enum.Parse(Obj.Property(prize.GetType(), "Type").PropertyType, "Currency"));
             victory.Add(prize);
             Obj.Set(response, "VictoryRewards", victory);
-            Obj.Set(response, "StolenRewards", Activator.CreateInstance(Obj.Property(response.GetType(), "StolenRewards").PropertyType));
+            Obj.Set(response, "StolenRewards", Obj.NewValue(response, "StolenRewards"));
             call.ProfileUpdate = call.State.Update("Currencies");
             return response;
         }
@@ -157,7 +157,7 @@ namespace GameServer
             var result = Types.New("DORTATIA.Protocol.Battle.PvPBattleWave");
             Obj.Set(result, "WaveNumber", wave);
             Obj.Set(result, "EnemyFormationId", ((IDictionary)Obj.Get(config, "EnemyFormations")).Keys.Cast<string>().First());
-            var enemies = (IList)Activator.CreateInstance(Obj.Property(result.GetType(), "Enemies").PropertyType);
+            var enemies = (IList)Obj.NewValue(result, "Enemies");
             var configHeroes = (IDictionary)Obj.Get(config, "Heroes");
             var configEnemies = ((IDictionary)Obj.Get(config, "Enemies")).Values.Cast<object>().ToList();
             int n = 0;
@@ -178,8 +178,8 @@ namespace GameServer
                 Obj.Set(enemy, "Health", (long)Obj.Get<int>(configHero, "HealthBase"));
                 Obj.Set(enemy, "EnemyFxAssetId", Obj.Get<string>(look, "EnemyFxAssetId"));
                 Obj.Set(enemy, "DeathFxAssetId", Obj.Get<string>(look, "DeathFxAssetId"));
-                Obj.Set(enemy, "SkillIds", Activator.CreateInstance(Obj.Property(enemy.GetType(), "SkillIds").PropertyType));
-                Obj.Set(enemy, "Rewards", Activator.CreateInstance(Obj.Property(enemy.GetType(), "Rewards").PropertyType));
+                Obj.Set(enemy, "SkillIds", Obj.NewValue(enemy, "SkillIds"));
+                Obj.Set(enemy, "Rewards", Obj.NewValue(enemy, "Rewards"));
                 enemies.Add(enemy);
             }
             Obj.Set(result, "Enemies", enemies);
@@ -280,13 +280,7 @@ namespace GameServer
         /// <summary>The player's info of the activity; a first one starts on the first floor of its first tower.</summary>
         private static object Info(Call call, object activity)
         {
-            var player = call.State.Player;
-            var infos = (IDictionary)Obj.Get(player, "PvpActivityInfos");
-            if (infos == null)
-            {
-                infos = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "PvpActivityInfos").PropertyType);
-                Obj.Set(player, "PvpActivityInfos", infos);
-            }
+            var infos = (IDictionary)Obj.GetOrNew(call.State.Player, "PvpActivityInfos");
             string activityId = Obj.Get<string>(activity, "PvpActivityId");
             if (!infos.Contains(activityId))
             {
@@ -324,7 +318,7 @@ namespace GameServer
             Obj.Set(social, "Display", "Stranger " + n);
 
             var opponent = Types.New("DORTATIA.Profile.PvpOpponent");
-            var heroes = (IList)Activator.CreateInstance(Obj.Property(opponent.GetType(), "Heroes").PropertyType);
+            var heroes = (IList)Obj.NewValue(opponent, "Heroes");
             var configHeroes = (IDictionary)Obj.Get(call.Server.Config, "Heroes");
             foreach (string configHeroId in configHeroes.Keys.Cast<string>().OrderBy(id => id, StringComparer.Ordinal).Take(TeamSize))
             {
@@ -337,7 +331,7 @@ namespace GameServer
             Obj.Set(social, "ProfileHero", heroes[0]);
             Obj.Set(opponent, "SocialBasicInfo", social);
             Obj.Set(opponent, "Heroes", heroes);
-            Obj.Set(opponent, "Relics", Activator.CreateInstance(Obj.Property(opponent.GetType(), "Relics").PropertyType));
+            Obj.Set(opponent, "Relics", Obj.NewValue(opponent, "Relics"));
             Obj.Set(opponent, "SoloCurrencyAmount", 10L * floor);
             Obj.Set(info, "Opponent", opponent);
 

@@ -39,13 +39,7 @@ namespace GameServer
         /// <summary>The spawning rb/list does; the profile fetch does it too, so a profile always carries its bosses.</summary>
         public static void SpawnBosses(Call call)
         {
-            var player = call.State.Player;
-            var bosses = (IList)Obj.Get(player, "RaidBosses");
-            if (bosses == null)
-            {
-                bosses = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "RaidBosses").PropertyType);
-                Obj.Set(player, "RaidBosses", bosses);
-            }
+            var bosses = (IList)Obj.GetOrNew(call.State.Player, "RaidBosses");
             var config = call.Server.Config;
             var energies = new HashSet<string>();
             foreach (var activity in ((IDictionary)Obj.Get(config, "RaidBossActivities") ?? new Hashtable()).Values)
@@ -82,9 +76,9 @@ namespace GameServer
             throw new ServerError("RaidBoss_BossNotOnList", "No raid boss " + id);
         }
 
-        private static object Participants(Call call, string bossId, Type type)
+        private static object Participants(Call call, string bossId, object response)
         {
-            var list = (IList)Activator.CreateInstance(Obj.Property(type, "Participants").PropertyType);
+            var list = (IList)Obj.NewValue(response, "Participants");
             var world = World(call);
             List<KeyValuePair<string, long>> damage;
             if (world.Damage.TryGetValue(bossId, out damage))
@@ -114,7 +108,7 @@ namespace GameServer
         {
             var response = Types.New(typeName);
             Obj.Set(response, "RaidBoss", boss);
-            Obj.Set(response, "Participants", Participants(call, Obj.Get<string>(boss, "Id"), response.GetType()));
+            Obj.Set(response, "Participants", Participants(call, Obj.Get<string>(boss, "Id"), response));
             return response;
         }
 

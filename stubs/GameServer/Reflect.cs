@@ -1,5 +1,6 @@
 // Stands in for the game server: finds, builds and (de)serializes the game's generated Thrift structs by name at run time.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -46,6 +47,12 @@ namespace GameServer
         {
             return Activator.CreateInstance(Find(fullName));
         }
+
+        /// <summary>A new empty List of the named element type.</summary>
+        public static IList NewList(string elementTypeName)
+        {
+            return (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Find(elementTypeName)));
+        }
     }
 
     /// <summary>Reads and sets properties of the generated structs by name.</summary>
@@ -66,6 +73,24 @@ namespace GameServer
         public static T Get<T>(object target, string name)
         {
             return (T)Get(target, name);
+        }
+
+        /// <summary>A new empty value (a collection, a struct) of the property's type.</summary>
+        public static object NewValue(object target, string name)
+        {
+            return Activator.CreateInstance(Property(target.GetType(), name).PropertyType);
+        }
+
+        /// <summary>The property's value, set first to a new empty one of its type when it is null.</summary>
+        public static object GetOrNew(object target, string name)
+        {
+            var value = Get(target, name);
+            if (value == null)
+            {
+                value = NewValue(target, name);
+                Set(target, name, value);
+            }
+            return value;
         }
 
         /// <summary>Sets the property and, for an optional field, its __isset flag.</summary>

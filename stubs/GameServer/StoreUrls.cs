@@ -24,12 +24,7 @@ namespace GameServer
 
             var player = call.State.Player;
             RestockDue(call);
-            var purchased = (IDictionary)Obj.Get(player, "CardOffersPurchased");
-            if (purchased == null)
-            {
-                purchased = new Dictionary<string, int>();
-                Obj.Set(player, "CardOffersPurchased", purchased);
-            }
+            var purchased = (IDictionary)Obj.GetOrNew(player, "CardOffersPurchased");
             int max = Obj.Get<int>(offer, "MaxInventory");
             int bought = purchased.Contains(offerId) ? (int)purchased[offerId] : 0;
             if (max > 0 && bought >= max)
@@ -232,13 +227,7 @@ namespace GameServer
             Obj.Set(recurring, "RemainingClaims", count);
             Obj.Set(recurring, "ProductInstanceId", Guid.NewGuid().ToString("N"));
 
-            var player = call.State.Player;
-            var products = (IDictionary)Obj.Get(player, "RecurringProducts");
-            if (products == null)
-            {
-                products = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "RecurringProducts").PropertyType);
-                Obj.Set(player, "RecurringProducts", products);
-            }
+            var products = (IDictionary)Obj.GetOrNew(call.State.Player, "RecurringProducts");
             products[storeProductId] = recurring;
             return CraftingUrls.Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
         }
@@ -290,7 +279,7 @@ namespace GameServer
 
         private static IList List(string elementType, object element)
         {
-            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find(elementType)));
+            var list = Types.NewList(elementType);
             list.Add(element);
             return list;
         }
