@@ -31,7 +31,7 @@ namespace GameServer
 
             var basic = Types.New("DORTATIA.Profile.GuildBasicInfo");
             Obj.Set(basic, "GuildId", guildId);
-            Obj.Set(basic, "JoinTime", Types.Find("DORTATIA.Config.DateTimeUTC").GetProperty("Now").GetValue(null));
+            Obj.Set(basic, "JoinTime", GameTime.From(DateTime.UtcNow));
             Obj.Set(basic, "Display", Obj.Get(call.Request, "Display"));
             Obj.Set(basic, "DisplayTag", Obj.Get(call.Request, "DisplayTag"));
             Obj.Set(basic, "MemberType", Obj.Get(settings, "GuildLeaderType"));

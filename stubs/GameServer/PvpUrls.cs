@@ -95,7 +95,7 @@ namespace GameServer
             var activity = Activity(call);
             var info = Info(call, activity);
             var expiration = Obj.Get(info, "StreakExpirationTime");
-            if (expiration != null && (DateTime)expiration.GetType().GetMethod("ToDateTime").Invoke(expiration, null) > DateTime.UtcNow)
+            if (expiration != null && GameTime.ToDateTime(expiration) > DateTime.UtcNow)
                 throw new ServerError("ErrorPopup", "The streak has not run out");
             Lose(call, activity, info);
             call.ProfileUpdate = call.State.Update("PvpActivityInfos");
@@ -335,8 +335,7 @@ namespace GameServer
             Obj.Set(opponent, "SoloCurrencyAmount", 10L * floor);
             Obj.Set(info, "Opponent", opponent);
 
-            var fromDateTime = Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime");
-            Obj.Set(info, "StreakExpirationTime", fromDateTime.Invoke(null, new object[] { DateTime.UtcNow.AddSeconds(Obj.Get<long>(activity, "BetweenBattleSeconds")) }));
+            Obj.Set(info, "StreakExpirationTime", GameTime.From(DateTime.UtcNow.AddSeconds(Obj.Get<long>(activity, "BetweenBattleSeconds"))));
         }
 
         /// <summary>

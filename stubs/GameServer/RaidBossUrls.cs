@@ -65,7 +65,7 @@ namespace GameServer
             Obj.Set(boss, "MaxHealth", health);
             Obj.Set(boss, "CurrentHealth", health);
             Obj.Set(boss, "Revision", 1);
-            Obj.Set(boss, "SpawnTime", Types.Find("DORTATIA.Config.DateTimeUTC").GetProperty("Now").GetValue(null));
+            Obj.Set(boss, "SpawnTime", GameTime.From(DateTime.UtcNow));
             return boss;
         }
 
@@ -134,8 +134,7 @@ namespace GameServer
             foreach (var a in ((IDictionary)Obj.Get(call.Server.Config, "RaidBossActivities")).Values)
                 if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrencyId")) activity = a;
             if (activity == null) throw new ServerError("ErrorPopup", "No activity for raid boss " + Obj.Get(boss, "ConfigId"));
-            var spawn = (DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null);
-            if (DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds")))
+            if (Escaped(boss, config))
                 throw new ServerError("RaidBoss_BossHasEscaped", "The raid boss has escaped");
             // Room for the finder and the friends they may rally; one who has fought it may fight on.
             List<KeyValuePair<string, long>> fought;
@@ -155,6 +154,12 @@ namespace GameServer
             var response = Answer(call, "DORTATIA.Protocol.RB.RBBattleStartResponse", boss);
             Obj.Set(response, "BattleInstanceId", battleId);
             return response;
+        }
+
+        /// <summary>The boss's lifespan has passed since it spawned.</summary>
+        private static bool Escaped(object boss, object config)
+        {
+            return DateTime.UtcNow >= GameTime.ToDateTime(Obj.Get(boss, "SpawnTime")).AddSeconds(Obj.Get<int>(config, "LifespanSeconds"));
         }
 
         private static object ConfigBoss(Call call, object boss)
@@ -219,8 +224,7 @@ namespace GameServer
             var boss = Boss(call, bossId);
             var config = ConfigBoss(call, boss);
             bool killed = Obj.Get<int>(boss, "CurrentHealth") <= 0;
-            var spawn = ((DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null));
-            bool escaped = !killed && DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds"));
+            bool escaped = !killed && Escaped(boss, config);
             if (!killed && !escaped) throw new ServerError("ErrorPopup", "The raid boss is still alive");
 
             var fields = new List<string> { "RaidBosses" };

@@ -162,6 +162,20 @@ namespace GameServer
         }
     }
 
+    /// <summary>The game's time struct (DORTATIA.Config.DateTimeUTC) made from and read as a DateTime.</summary>
+    public static class GameTime
+    {
+        public static object From(DateTime time)
+        {
+            return Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime").Invoke(null, new object[] { time });
+        }
+
+        public static DateTime ToDateTime(object time)
+        {
+            return (DateTime)time.GetType().GetMethod("ToDateTime").Invoke(time, null);
+        }
+    }
+
     /// <summary>The wire format: TTinyProtocol over a stream, with zlib for the config.</summary>
     public static class Wire
     {

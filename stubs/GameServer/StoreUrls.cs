@@ -219,11 +219,10 @@ namespace GameServer
             string storeProductId = Obj.Get<string>(product, "StoreProductId");
             int count = Obj.Get<int>(product, "RecurringCount");
             var now = DateTime.UtcNow;
-            var fromDateTime = Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime");
             var recurring = Types.New("DORTATIA.Profile.RecurringProduct");
             Obj.Set(recurring, "StoreProductId", storeProductId);
-            Obj.Set(recurring, "NextClaimTime", fromDateTime.Invoke(null, new object[] { now }));
-            Obj.Set(recurring, "EndTime", fromDateTime.Invoke(null, new object[] { now.AddSeconds((double)count * Obj.Get<int>(product, "RecurringSeconds")) }));
+            Obj.Set(recurring, "NextClaimTime", GameTime.From(now));
+            Obj.Set(recurring, "EndTime", GameTime.From(now.AddSeconds((double)count * Obj.Get<int>(product, "RecurringSeconds"))));
             Obj.Set(recurring, "RemainingClaims", count);
             Obj.Set(recurring, "ProductInstanceId", Guid.NewGuid().ToString("N"));
 
