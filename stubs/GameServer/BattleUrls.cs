@@ -2,8 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 
 namespace GameServer
 {
@@ -15,12 +13,6 @@ namespace GameServer
             public List<string> EnemyIds { get; set; }
             public string EnemyFormationId { get; set; }
             public string WaveType { get; set; }
-        }
-
-        public static Dictionary<string, Wave> WaveTable(Call call)
-        {
-            return JsonSerializer.Deserialize<Dictionary<string, Wave>>(
-                File.ReadAllText(Path.Combine(call.Server.DataFolder, "waves.json")));
         }
 
         /// <summary>
@@ -37,7 +29,7 @@ namespace GameServer
                 throw new ServerError("ErrorPopup", "No mission " + missionId);
             var mission = missions[missionId];
             var enemies = (IDictionary)Obj.Get(call.Server.Config, "Enemies");
-            var table = WaveTable(call);
+            var table = call.Server.ReadTable<Dictionary<string, Wave>>("waves.json");
 
             var waves = Types.NewList("DORTATIA.Protocol.MissionWave");
             int instanceId = 0;
@@ -69,7 +61,7 @@ namespace GameServer
             }
 
             var response = Types.New("DORTATIA.Protocol.StartMissionResponse");
-            Obj.Set(response, "MissionInstanceId", "mission-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Obj.Set(response, "MissionInstanceId", Server.NewId("mission-"));
             Obj.Set(response, "MissionId", missionId);
             Obj.Set(response, "MissionWaves", waves);
             return response;

@@ -1,8 +1,6 @@
 // Stands in for the game server: crate/redeem opens a crate the player holds and gives its contents (from the server's own crate table, data/crates.json).
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 
 namespace GameServer
 {
@@ -24,8 +22,7 @@ namespace GameServer
         public static object Redeem(Call call)
         {
             string crateId = Obj.Get<string>(call.Request, "CrateId");
-            var table = JsonSerializer.Deserialize<Dictionary<string, List<CrateItem>>>(
-                File.ReadAllText(Path.Combine(call.Server.DataFolder, "crates.json")));
+            var table = call.Server.ReadTable<Dictionary<string, List<CrateItem>>>("crates.json");
             var crates = (IDictionary)Obj.Get(call.State.Player, "Crates");
             if (crateId == null || crates == null || !crates.Contains(crateId) || (int)crates[crateId] < 1)
                 throw new ServerError("ErrorPopup", "No crate " + crateId + " to open");

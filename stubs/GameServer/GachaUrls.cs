@@ -2,9 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 
 namespace GameServer
 {
@@ -17,16 +15,6 @@ namespace GameServer
         {
             public string ItemType { get; set; }
             public List<string> ItemIds { get; set; }
-        }
-
-        /// <summary>
-        /// The server-side loot table, which the client never sees: loot box id, then loot box group
-        /// id, then what the group gives.
-        /// </summary>
-        public static Dictionary<string, Dictionary<string, LootGroup>> LootTable(Call call)
-        {
-            return JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, LootGroup>>>(
-                File.ReadAllText(Path.Combine(call.Server.DataFolder, "loot.json")));
         }
 
         /// <summary>
@@ -61,7 +49,8 @@ namespace GameServer
 
             StoreUrls.Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
 
-            var table = LootTable(call);
+            // The loot table: loot box id, then loot box group id, then what the group gives.
+            var table = call.Server.ReadTable<Dictionary<string, Dictionary<string, LootGroup>>>("loot.json");
             var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
             string packId = null;
             foreach (string id in (IList)Obj.Get(offer, "GachaPackIds") ?? new ArrayList())

@@ -19,7 +19,7 @@ namespace GameServer
             world.CheckTaken(Obj.Get<string>(call.Request, "Display"), Obj.Get<string>(call.Request, "DisplayTag"), null);
 
             var settings = Obj.Get(call.Server.Config, "GuildSettings");
-            string guildId = "guild-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string guildId = Server.NewId("guild-");
             string frame = Obj.Get<string>(settings, "DefaultFrameAssetId");
 
             var info = Types.New("DORTATIA.Profile.GuildInfo");
@@ -287,7 +287,7 @@ namespace GameServer
             if (defender == null)
                 throw new ServerError("GuildWar_BattleEnemy_Expired", "No enemy " + Obj.Get<string>(call.Request, "TargetGamerId") + " in match " + matchId);
 
-            string battleId = "gwb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string battleId = Server.NewId("gwb-");
             GuildWorld.Of(call.Server).Battles[battleId] = matchId;
             var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);

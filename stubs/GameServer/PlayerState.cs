@@ -43,7 +43,7 @@ namespace GameServer
         public string AddHero(string configHeroId)
         {
             var hero = Types.New("DORTATIA.Profile.Hero");
-            string heroId = "hero-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string heroId = Server.NewId("hero-");
             Obj.Set(hero, "HeroId", heroId);
             Obj.Set(hero, "ConfigHeroId", configHeroId);
             Obj.Set(hero, "Level", 0);

@@ -123,7 +123,7 @@ namespace GameServer
                 Obj.Get<int>(activity, boosted ? "BoostedCurrencyCost" : "AttackCurrencyCost"));
 
             var world = PvpWorld.Of(call.Server);
-            string battleId = "pvpb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string battleId = Server.NewId("pvpb-");
             world.Battles[battleId] = Obj.Get<string>(activity, "PvpActivityId");
 
             var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");

@@ -56,7 +56,7 @@ namespace GameServer
         {
             int level = 0;
             var boss = Types.New("DORTATIA.Profile.RaidBoss");
-            Obj.Set(boss, "Id", "rb-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Obj.Set(boss, "Id", Server.NewId("rb-"));
             Obj.Set(boss, "ConfigId", configId);
             Obj.Set(boss, "Level", level);
             Obj.Set(boss, "Attack", (int)(Obj.Get<long>(config, "Attack") * (1 + Obj.Get<double>(config, "AttackGrowth") * level)));
@@ -148,7 +148,7 @@ namespace GameServer
             if (energy < cost) throw new ServerError("ErrorPopup", "Attack costs " + cost + ", energy is " + energy);
             Obj.Set(currencies[energyId], "Amount", energy - cost);
 
-            string battleId = "rbb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string battleId = Server.NewId("rbb-");
             World(call).Battles[battleId] = Obj.Get<string>(boss, "Id");
             call.ProfileUpdate = call.State.Update("Currencies");
             var response = Answer(call, "DORTATIA.Protocol.RB.RBBattleStartResponse", boss);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.Json;
 using System.Threading;
 
 namespace GameServer
@@ -110,6 +111,18 @@ namespace GameServer
             }
         }
         private object configData;
+
+        /// <summary>A new id: the prefix and eight hex digits.</summary>
+        public static string NewId(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>One of the server's own tables in the data folder (waves, loot, crates), which the client never sees.</summary>
+        public T ReadTable<T>(string fileName)
+        {
+            return JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(DataFolder, fileName)));
+        }
 
         public void Start()
         {
