@@ -142,7 +142,8 @@ namespace GameServer
                 throw new ServerError("ErrorPopup", "Recipe " + recipeId + " needs " + amount + " of " + accepted[0]);
         }
 
-        private static HashSet<string> OnTeams(object player, string slots)
+        /// <summary>The hero (or relic) ids on the player's teams.</summary>
+        internal static HashSet<string> OnTeams(object player, string slots)
         {
             var ids = new HashSet<string>();
             foreach (var team in (IList)Obj.Get(player, "Teams") ?? new ArrayList())

@@ -26,9 +26,7 @@ namespace GameServer
         public static object SellAllUnequippedHeroes(Call call)
         {
             var player = call.State.Player;
-            var equipped = new HashSet<string>();
-            foreach (var team in (IList)Obj.Get(player, "Teams"))
-                foreach (string heroId in (IList)Obj.Get(team, "HeroIds")) equipped.Add(heroId);
+            var equipped = CraftingUrls.OnTeams(player, "HeroIds");
 
             var heroes = (IDictionary)Obj.Get(player, "Heroes");
             var currencies = (IDictionary)Obj.Get(player, "Currencies");

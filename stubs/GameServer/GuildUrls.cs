@@ -42,9 +42,7 @@ namespace GameServer
             Obj.Set(player, "GuildBasicInfo", basic);
 
             // The player is the guild's one member, and the guild is found by others from now on.
-            var member = Types.New("DORTATIA.Profile.SocialBasicInfo");
-            Obj.Set(member, "GamerId", call.State.GamerId);
-            Obj.Set(member, "Display", Obj.Get(Obj.Get(player, "BasicInfo"), "Display"));
+            var member = call.State.SocialInfo();
             Obj.Set(member, "GuildBasicInfo", basic);
             var members = (IList)Obj.NewValue(player, "GuildMembers");
             members.Add(member);

@@ -26,16 +26,7 @@ namespace GameServer
 
         public static GuildWorld Of(Server server)
         {
-            lock (worlds)
-            {
-                GuildWorld world;
-                if (!worlds.TryGetValue(server, out world))
-                {
-                    world = Load(Path.Combine(server.DataFolder, "guilds.json"));
-                    worlds.Add(server, world);
-                }
-                return world;
-            }
+            lock (worlds) return worlds.GetValue(server, s => Load(Path.Combine(s.DataFolder, "guilds.json")));
         }
 
         private static GuildWorld Load(string path)

@@ -39,6 +39,15 @@ namespace GameServer
             return token;
         }
 
+        /// <summary>The player as others see them: a SocialBasicInfo with the gamer id and display name.</summary>
+        public object SocialInfo()
+        {
+            var info = Types.New("DORTATIA.Profile.SocialBasicInfo");
+            Obj.Set(info, "GamerId", GamerId);
+            Obj.Set(info, "Display", Obj.Get(Obj.Get(Player, "BasicInfo"), "Display"));
+            return info;
+        }
+
         /// <summary>Adds a new hero of the config hero (level 0, no xp, marked new) to the profile; returns its hero id.</summary>
         public string AddHero(string configHeroId)
         {

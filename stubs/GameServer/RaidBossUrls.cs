@@ -188,9 +188,7 @@ namespace GameServer
             Obj.Set(boss, "CurrentHealth", health - dealt);
             Obj.Set(boss, "Revision", Obj.Get<int>(boss, "Revision") + 1);
 
-            var gamer = Types.New("DORTATIA.Profile.SocialBasicInfo");
-            Obj.Set(gamer, "GamerId", call.State.GamerId);
-            Obj.Set(gamer, "Display", Obj.Get(Obj.Get(call.State.Player, "BasicInfo"), "Display"));
+            var gamer = call.State.SocialInfo();
             // As others see the striker: their name (no guild tag here) and their first hero as leader.
             Obj.Set(gamer, "DisplayWithTag", Obj.Get(gamer, "Display"));
             var leader = ((IDictionary)Obj.Get(call.State.Player, "Heroes")).Values.Cast<object>().FirstOrDefault();
