@@ -3,7 +3,6 @@
 // frames until the start-up ends, then prints the screen as text (see shared/DESIGN.md).
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using DORTATIA;

@@ -1,5 +1,4 @@
 // Stands in for the game server: the debug screen's cheats on the player's state (debug/*).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
