@@ -75,7 +75,7 @@ namespace GameServer
                 Obj.Set(info, field, value);
                 if (field != "Description" && field != "LocationId") Obj.Set(basic, field, value);
             }
-            if ((bool)Obj.IssetFlag(request.GetType(), "JoinType").GetValue(request.GetType().GetField("__isset").GetValue(request)))
+            if (Obj.IsSet(request, "JoinType"))
                 Obj.Set(info, "JoinType", Obj.Get(request, "JoinType"));
 
             call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo");
@@ -186,7 +186,8 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("Gifts");
             return Types.New("DORTATIA.Protocol.SendGiftsResponse");
         }
-            public const int LeaderboardPageSize = 20;
+
+        public const int LeaderboardPageSize = 20;
 
         /// <summary>
         /// The page of a guild leaderboard holding the requested guild, among the guilds of its
@@ -259,7 +260,8 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("GuildWars");
             return Types.New("DORTATIA.Protocol.GuildWar.GuildWarSeasonViewedResultsResponse");
         }
-            /// <summary>
+
+        /// <summary>
         /// The details of one of the player's current guild war matches: the match from the
         /// player's guild wars, each side's players from the guild members the server knows (see
         /// PlayerInfo; every attack of the activity left, none defeated), and each side's score on

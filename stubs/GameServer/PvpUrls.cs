@@ -78,8 +78,8 @@ namespace GameServer
             CheckOwned(relicIds, (IDictionary)Obj.Get(player, "Relics"));
 
             var team = Types.New("DORTATIA.Protocol.Pvp.DefenderTeamInfo");
-            Obj.Set(team, "HeroIds", Obj.Get(call.Request, "HeroIds"));
-            Obj.Set(team, "RelicIds", Obj.Get(call.Request, "RelicIds"));
+            Obj.Set(team, "HeroIds", heroIds);
+            Obj.Set(team, "RelicIds", relicIds);
             Obj.Set(player, "PvpDefenderTeamInfo", team);
             call.ProfileUpdate = call.State.Update("PvpDefenderTeamInfo");
             return Types.New("DORTATIA.Protocol.Pvp.SetTeamResponse");
@@ -345,8 +345,8 @@ namespace GameServer
         /// </summary>
         private static void Lose(Call call, object activity, object info)
         {
-            ClearOptional(info, "Opponent");
-            ClearOptional(info, "StreakExpirationTime");
+            Obj.Clear(info, "Opponent");
+            Obj.Clear(info, "StreakExpirationTime");
             int losses = Obj.Get<int>(info, "Losses") + 1;
             if (losses >= Obj.Get<int>(activity, "DemotionLossCount"))
             {
@@ -356,15 +356,6 @@ namespace GameServer
                 losses = 0;
             }
             Obj.Set(info, "Losses", losses);
-        }
-
-        private static void ClearOptional(object target, string field)
-        {
-            Obj.Set(target, field, null);
-            var flag = Obj.IssetFlag(target.GetType(), field);
-            var isset = target.GetType().GetField("__isset").GetValue(target);
-            flag.SetValue(isset, false);
-            target.GetType().GetField("__isset").SetValue(target, isset);
         }
 
         private static void CheckOwned(IList<string> ids, IDictionary owned)

@@ -100,15 +100,30 @@ namespace GameServer
             if (value != null && !property.PropertyType.IsInstanceOfType(value))
                 value = Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             property.SetValue(target, value);
+            SetFlag(target, name, true);
+        }
 
+        /// <summary>Empties an optional field: null, its __isset flag off.</summary>
+        public static void Clear(object target, string name)
+        {
+            Property(target.GetType(), name).SetValue(target, null);
+            SetFlag(target, name, false);
+        }
+
+        /// <summary>The __isset flag of an optional field.</summary>
+        public static bool IsSet(object target, string name)
+        {
+            return (bool)IssetFlag(target.GetType(), name).GetValue(target.GetType().GetField("__isset").GetValue(target));
+        }
+
+        private static void SetFlag(object target, string name, bool on)
+        {
             var isset = IssetFlag(target.GetType(), name);
-            if (isset != null)
-            {
-                var issetField = target.GetType().GetField("__isset");
-                object flags = issetField.GetValue(target);
-                isset.SetValue(flags, true);
-                issetField.SetValue(target, flags);
-            }
+            if (isset == null) return;
+            var issetField = target.GetType().GetField("__isset");
+            object flags = issetField.GetValue(target);
+            isset.SetValue(flags, on);
+            issetField.SetValue(target, flags);
         }
 
         /// <summary>The __isset flag of an optional field, or null for a required one.</summary>
