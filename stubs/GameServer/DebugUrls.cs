@@ -48,9 +48,8 @@ namespace GameServer
         [Url("debug/givegifts", "DORTATIA.Protocol.Debug.GiveGiftsRequest")]
         public static object GiveGifts(Call call)
         {
-            var gifts = (IDictionary)Obj.Get(call.State.Player, "Gifts");
             foreach (string giftId in ((IDictionary)Obj.Get(call.Server.Config, "Gifts")).Keys)
-                gifts[giftId] = (gifts.Contains(giftId) ? (int)gifts[giftId] : 0) + 1;
+                CraftingUrls.Give(call, "Gift", giftId, 1);
             call.ProfileUpdate = call.State.Update("Gifts");
             return Types.New("DORTATIA.Protocol.Debug.GiveGiftsResponse");
         }
