@@ -48,11 +48,11 @@ namespace GameServer
             {
                 if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrencyId"))) continue;
                 if (bosses.Cast<object>().Any(b => Obj.Get<string>(b, "ConfigId") == (string)entry.Key)) continue;
-                bosses.Add(Spawn(call, (string)entry.Key, entry.Value));
+                bosses.Add(Spawn((string)entry.Key, entry.Value));
             }
         }
 
-        private static object Spawn(Call call, string configId, object config)
+        private static object Spawn(string configId, object config)
         {
             int level = 0;
             var boss = Types.New("DORTATIA.Profile.RaidBoss");

@@ -61,7 +61,7 @@ namespace GameServer
             }
             else if (google != null)
             {
-                CheckReceipt(call, Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
+                CheckReceipt(Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
                 reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(google, "ProductId")));
             }
             else
@@ -83,7 +83,7 @@ namespace GameServer
         public static object BuyOfferIap(Call call)
         {
             var extra = (IDictionary)Obj.Get(call.Request, "ProductExtra");
-            CheckReceipt(call, extra == null ? null : extra["originalJson"] as string, extra == null ? null : extra["signature"] as string);
+            CheckReceipt(extra == null ? null : extra["originalJson"] as string, extra == null ? null : extra["signature"] as string);
             var reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(call.Request, "VendorProductId")));
             call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased", "RecurringProducts");
 
@@ -169,7 +169,7 @@ namespace GameServer
         // Purchase records already delivered, so one payment gives once.
         private static readonly HashSet<string> delivered = new HashSet<string>();
 
-        private static void CheckReceipt(Call call, string originalJson, string signature)
+        private static void CheckReceipt(string originalJson, string signature)
         {
             if (!Billing.PlayBilling.IsPaid(originalJson, signature))
                 throw new ServerError("IAP_ReceiptInvalid", "The purchase record is not signed by the store");
