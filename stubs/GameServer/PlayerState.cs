@@ -48,8 +48,8 @@ namespace GameServer
             return info;
         }
 
-        /// <summary>Adds a new hero of the config hero (level 0, no xp, marked new) to the profile; returns its hero id.</summary>
-        public string AddHero(string configHeroId)
+        /// <summary>Adds a new hero of the config hero (level 0, no xp, marked new) to the profile.</summary>
+        public void AddHero(string configHeroId)
         {
             var hero = Types.New("DORTATIA.Profile.Hero");
             string heroId = Server.NewId("hero-");
@@ -59,7 +59,6 @@ namespace GameServer
             Obj.Set(hero, "Xp", 0);
             Obj.Set(hero, "IsNew", true);
             ((IDictionary)Obj.Get(Player, "Heroes"))[heroId] = hero;
-            return heroId;
         }
 
         /// <summary>

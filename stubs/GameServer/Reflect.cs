@@ -127,7 +127,7 @@ namespace GameServer
         }
 
         /// <summary>The __isset flag of an optional field, or null for a required one.</summary>
-        public static FieldInfo IssetFlag(Type type, string property)
+        private static FieldInfo IssetFlag(Type type, string property)
         {
             var issetField = type.GetField("__isset");
             if (issetField == null) return null;
