@@ -1,5 +1,4 @@
 // Stands in for the game server: the battle urls (a story mission's start).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -54,7 +53,7 @@ namespace GameServer
                 }
                 var wave = Types.New("DORTATIA.Protocol.MissionWave");
                 Obj.Set(wave, "WaveNumber", waves.Count + 1);
-                Obj.Set(wave, "WaveType", Enum.Parse(Types.Find("DORTATIA.Config.MissionWaveType"), source.WaveType));
+                Obj.Set(wave, "WaveType", source.WaveType);
                 Obj.Set(wave, "EnemyFormationId", source.EnemyFormationId);
                 Obj.Set(wave, "Enemies", waveEnemies);
                 waves.Add(wave);

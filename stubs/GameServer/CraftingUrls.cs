@@ -182,7 +182,7 @@ namespace GameServer
         internal static object Reward(string itemType, string itemId, int amount)
         {
             var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
-            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), itemType));
+            Obj.Set(reward, "ItemType", itemType);
             Obj.Set(reward, "ItemId", itemId);
             Obj.Set(reward, "ItemAmount", amount);
             return reward;

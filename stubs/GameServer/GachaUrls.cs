@@ -84,7 +84,7 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("Currencies", "Catalysts", "Gifts", "Scrolls", "Heroes", "HeroHistories", "LootBoxes");
 
             var result = Types.New("DORTATIA.Protocol.PurchasePack");
-            Obj.Set(result, "RewardType", Enum.Parse(Types.Find("DORTATIA.Config.OfferType"), "Gacha"));
+            Obj.Set(result, "RewardType", "Gacha");
             Obj.Set(result, "Rewards", rewards);
             Obj.Set(result, "GachaPackId", packId);
             var response = Types.New("DORTATIA.Protocol.PurchaseOfferResponse");
@@ -113,7 +113,7 @@ namespace GameServer
                     continue;
                 }
                 Obj.Set(entry.Value, "Used", Obj.Get<int>(entry.Value, "Used") + 1);
-                if (left == 1) Obj.Set(info, "Status", Enum.Parse(Types.Find("DORTATIA.Profile.LootBoxStatus"), "Completed"));
+                if (left == 1) Obj.Set(info, "Status", "Completed");
                 return (string)entry.Key;
             }
             return null;
@@ -134,13 +134,12 @@ namespace GameServer
             if (!Obj.Get<bool>(info, "SkipAvailable"))
                 throw new ServerError("ErrorPopup", "Loot box " + boxId + " cannot be skipped");
 
-            var status = Types.Find("DORTATIA.Profile.LootBoxStatus");
-            Obj.Set(info, "Status", System.Enum.Parse(status, "Completed"));
+            Obj.Set(info, "Status", "Completed");
             Obj.Set(info, "SkipAvailable", false);
             foreach (DictionaryEntry entry in (IDictionary)Obj.Get(call.Server.Config, "LootBoxes") ?? new Hashtable())
             {
                 if (Obj.Get<string>(entry.Value, "PrereqLootBoxId") != boxId || !boxes.Contains(entry.Key)) continue;
-                Obj.Set(boxes[entry.Key], "Status", System.Enum.Parse(status, "Active"));
+                Obj.Set(boxes[entry.Key], "Status", "Active");
             }
 
             call.ProfileUpdate = call.State.Update("LootBoxes");

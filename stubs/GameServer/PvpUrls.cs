@@ -137,7 +137,7 @@ namespace GameServer
             var prize = Types.New("DORTATIA.Profile.Reward");
             Obj.Set(prize, "Id", Obj.Get<string>(activity, "SoloCurrencyId"));
             Obj.Set(prize, "Amount", (int)Obj.Get<long>(opponent, "SoloCurrencyAmount"));
-            Obj.Set(prize, "Type", Enum.Parse(Obj.Property(prize.GetType(), "Type").PropertyType, "Currency"));
+            Obj.Set(prize, "Type", "Currency");
             victory.Add(prize);
             Obj.Set(response, "VictoryRewards", victory);
             Obj.Set(response, "StolenRewards", Obj.NewValue(response, "StolenRewards"));

@@ -93,12 +93,15 @@ namespace GameServer
             return value;
         }
 
-        /// <summary>Sets the property and, for an optional field, its __isset flag.</summary>
+        /// <summary>Sets the property (an enum may be given by its member name) and, for an optional field, its __isset flag.</summary>
         public static void Set(object target, string name, object value)
         {
             var property = Property(target.GetType(), name);
             if (value != null && !property.PropertyType.IsInstanceOfType(value))
-                value = Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+            {
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                value = type.IsEnum && value is string ? Enum.Parse(type, (string)value) : Convert.ChangeType(value, type);
+            }
             property.SetValue(target, value);
             SetFlag(target, name, true);
         }

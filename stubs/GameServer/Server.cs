@@ -250,7 +250,7 @@ namespace GameServer
         private static object ErrorStruct(ServerError error)
         {
             var result = Types.New("DORTATIA.Protocol.Error");
-            Obj.Set(result, "ErrorReason", Enum.Parse(Types.Find("DORTATIA.Protocol.ErrorReason"), error.Reason));
+            Obj.Set(result, "ErrorReason", error.Reason);
             Obj.Set(result, "ErrorDetails", error.Message);
             return result;
         }

@@ -271,7 +271,7 @@ namespace GameServer
         private static object Pack(string rewardType, object reward)
         {
             var pack = Types.New("DORTATIA.Protocol.PurchasePack");
-            Obj.Set(pack, "RewardType", Enum.Parse(Types.Find("DORTATIA.Config.OfferType"), rewardType));
+            Obj.Set(pack, "RewardType", rewardType);
             Obj.Set(pack, "Rewards", List("DORTATIA.Protocol.PurchaseReward", reward));
             return pack;
         }
