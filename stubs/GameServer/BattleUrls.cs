@@ -1,9 +1,6 @@
 // Stands in for the game server: the battle urls (a story mission's start).
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 
 namespace GameServer
 {
@@ -15,12 +12,6 @@ namespace GameServer
             public List<string> EnemyIds { get; set; }
             public string EnemyFormationId { get; set; }
             public string WaveType { get; set; }
-        }
-
-        public static Dictionary<string, Wave> WaveTable(Call call)
-        {
-            return JsonSerializer.Deserialize<Dictionary<string, Wave>>(
-                File.ReadAllText(Path.Combine(call.Server.DataFolder, "waves.json")));
         }
 
         /// <summary>
@@ -37,16 +28,16 @@ namespace GameServer
                 throw new ServerError("ErrorPopup", "No mission " + missionId);
             var mission = missions[missionId];
             var enemies = (IDictionary)Obj.Get(call.Server.Config, "Enemies");
-            var table = WaveTable(call);
+            var table = call.Server.ReadTable<Dictionary<string, Wave>>("waves.json");
 
-            var waves = NewList("DORTATIA.Protocol.MissionWave");
+            var waves = Types.NewList("DORTATIA.Protocol.MissionWave");
             int instanceId = 0;
             foreach (string waveId in (IList)Obj.Get(mission, "EnemyWaveIds"))
             {
                 Wave source;
                 if (!table.TryGetValue(waveId, out source))
                     throw new ServerError("ErrorPopup", "No enemy wave " + waveId);
-                var waveEnemies = NewList("DORTATIA.Protocol.MissionWaveEnemy");
+                var waveEnemies = Types.NewList("DORTATIA.Protocol.MissionWaveEnemy");
                 foreach (string enemyId in source.EnemyIds)
                 {
                     if (!enemies.Contains(enemyId))
@@ -56,28 +47,23 @@ namespace GameServer
                     Obj.Set(enemy, "EnemyId", enemyId);
                     Obj.Set(enemy, "Level", 1);
                     Obj.Set(enemy, "InitialTurn", Obj.Get(enemies[enemyId], "InitialTurn"));
-                    Obj.Set(enemy, "Rewards", NewList("DORTATIA.Profile.Reward"));
-                    Obj.Set(enemy, "LootRewards", NewList("DORTATIA.Protocol.LootReward"));
+                    Obj.Set(enemy, "Rewards", Types.NewList("DORTATIA.Profile.Reward"));
+                    Obj.Set(enemy, "LootRewards", Types.NewList("DORTATIA.Protocol.LootReward"));
                     waveEnemies.Add(enemy);
                 }
                 var wave = Types.New("DORTATIA.Protocol.MissionWave");
                 Obj.Set(wave, "WaveNumber", waves.Count + 1);
-                Obj.Set(wave, "WaveType", Enum.Parse(Types.Find("DORTATIA.Config.MissionWaveType"), source.WaveType));
+                Obj.Set(wave, "WaveType", source.WaveType);
                 Obj.Set(wave, "EnemyFormationId", source.EnemyFormationId);
                 Obj.Set(wave, "Enemies", waveEnemies);
                 waves.Add(wave);
             }
 
             var response = Types.New("DORTATIA.Protocol.StartMissionResponse");
-            Obj.Set(response, "MissionInstanceId", "mission-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Obj.Set(response, "MissionInstanceId", Server.NewId("mission-"));
             Obj.Set(response, "MissionId", missionId);
             Obj.Set(response, "MissionWaves", waves);
             return response;
-        }
-
-        private static IList NewList(string typeName)
-        {
-            return (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find(typeName)));
         }
     }
 }

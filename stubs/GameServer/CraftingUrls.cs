@@ -19,13 +19,8 @@ namespace GameServer
             var player = call.State.Player;
             var recipes = (IDictionary)Obj.Get(config, "CraftingRecipes");
             var alternatives = (IDictionary)Obj.Get(config, "CraftingRecipeAlternatives");
-            var completed = Obj.Get(player, "CompletedCraftingRecipeIds");
-            if (completed == null)
-            {
-                completed = Activator.CreateInstance(Obj.Property(player.GetType(), "CompletedCraftingRecipeIds").PropertyType);
-                Obj.Set(player, "CompletedCraftingRecipeIds", completed);
-            }
-            var rewards = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));
+            var completed = Obj.GetOrNew(player, "CompletedCraftingRecipeIds");
+            var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
 
             foreach (string recipeId in (IList)Obj.Get(call.Request, "CraftingRecipeIds"))
             {
@@ -147,7 +142,8 @@ namespace GameServer
                 throw new ServerError("ErrorPopup", "Recipe " + recipeId + " needs " + amount + " of " + accepted[0]);
         }
 
-        private static HashSet<string> OnTeams(object player, string slots)
+        /// <summary>The hero (or relic) ids on the player's teams.</summary>
+        internal static HashSet<string> OnTeams(object player, string slots)
         {
             var ids = new HashSet<string>();
             foreach (var team in (IList)Obj.Get(player, "Teams") ?? new ArrayList())
@@ -162,53 +158,32 @@ namespace GameServer
             switch (type)
             {
                 case "Currency":
-                    var currencies = (IDictionary)Obj.Get(player, "Currencies");
-                    if (!currencies.Contains(id))
-                    {
-                        var created = Types.New("DORTATIA.Profile.Currency");
-                        Obj.Set(created, "ConfigCurrencyId", id);
-                        currencies[id] = created;
-                    }
-                    Obj.Set(currencies[id], "Amount", Obj.Get<long>(currencies[id], "Amount") + amount);
+                    var currency = StoreUrls.PlayerCurrency(call, id);
+                    Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + amount);
                     break;
                 case "Catalyst":
                 case "Gift":
                 case "Scroll":
-                    var counts = (IDictionary)Obj.Get(player, type + "s");
-                    if (counts == null)
-                    {
-                        counts = new Dictionary<string, int>();
-                        Obj.Set(player, type + "s", counts);
-                    }
+                    var counts = (IDictionary)Obj.GetOrNew(player, type + "s");
                     counts[id] = (counts.Contains(id) ? (int)counts[id] : 0) + amount;
                     break;
                 case "Hero":
-                    var heroes = (IDictionary)Obj.Get(player, "Heroes");
-                    for (int i = 0; i < amount; i++)
-                    {
-                        var hero = Types.New("DORTATIA.Profile.Hero");
-                        string heroId = "hero-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                        Obj.Set(hero, "HeroId", heroId);
-                        Obj.Set(hero, "ConfigHeroId", id);
-                        Obj.Set(hero, "Level", 0);
-                        Obj.Set(hero, "Xp", 0);
-                        Obj.Set(hero, "IsNew", true);
-                        heroes[heroId] = hero;
-                    }
-                    var histories = (IDictionary)Obj.Get(player, "HeroHistories");
-                    if (histories == null)
-                    {
-                        histories = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "HeroHistories").PropertyType);
-                        Obj.Set(player, "HeroHistories", histories);
-                    }
+                    for (int i = 0; i < amount; i++) call.State.AddHero(id);
+                    var histories = (IDictionary)Obj.GetOrNew(player, "HeroHistories");
                     histories[id] = Enum.Parse(Types.Find("DORTATIA.Profile.HeroHistory"), "Owned");
                     break;
                 default:
                     throw new ServerError("ErrorPopup", "Items of type " + type + " are not given by this server");
             }
+            return Reward(type, id, amount);
+        }
+
+        /// <summary>The PurchaseReward that tells of an item given.</summary>
+        internal static object Reward(string itemType, string itemId, int amount)
+        {
             var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
-            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), type));
-            Obj.Set(reward, "ItemId", id);
+            Obj.Set(reward, "ItemType", itemType);
+            Obj.Set(reward, "ItemId", itemId);
             Obj.Set(reward, "ItemAmount", amount);
             return reward;
         }

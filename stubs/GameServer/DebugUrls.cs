@@ -1,5 +1,4 @@
 // Stands in for the game server: the debug screen's cheats on the player's state (debug/*).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -26,9 +25,7 @@ namespace GameServer
         public static object SellAllUnequippedHeroes(Call call)
         {
             var player = call.State.Player;
-            var equipped = new HashSet<string>();
-            foreach (var team in (IList)Obj.Get(player, "Teams"))
-                foreach (string heroId in (IList)Obj.Get(team, "HeroIds")) equipped.Add(heroId);
+            var equipped = CraftingUrls.OnTeams(player, "HeroIds");
 
             var heroes = (IDictionary)Obj.Get(player, "Heroes");
             var currencies = (IDictionary)Obj.Get(player, "Currencies");
@@ -51,9 +48,8 @@ namespace GameServer
         [Url("debug/givegifts", "DORTATIA.Protocol.Debug.GiveGiftsRequest")]
         public static object GiveGifts(Call call)
         {
-            var gifts = (IDictionary)Obj.Get(call.State.Player, "Gifts");
             foreach (string giftId in ((IDictionary)Obj.Get(call.Server.Config, "Gifts")).Keys)
-                gifts[giftId] = (gifts.Contains(giftId) ? (int)gifts[giftId] : 0) + 1;
+                CraftingUrls.Give(call, "Gift", giftId, 1);
             call.ProfileUpdate = call.State.Update("Gifts");
             return Types.New("DORTATIA.Protocol.Debug.GiveGiftsResponse");
         }
@@ -136,14 +132,7 @@ namespace GameServer
         [Url("debug/increaseheromax", "DORTATIA.Protocol.Debug.IncreaseHeroMaxRequest")]
         public static object IncreaseHeroMax(Call call)
         {
-            var left = Obj.Get(call.State.Player, "HeroMaxUpgrade");
-            long remaining = left == null ? 0 : Obj.Get<long>(left, "Amount");
-            var upgrades = (IList)Obj.Get(call.Server.Config, "HeroMaxUpgrades");
-            int index = upgrades.Count - (int)remaining;
-            if (remaining <= 0 || index < 0) throw new ServerError("ErrorPopup", "No hero capacity upgrade left");
-            var stats = Obj.Get(call.State.Player, "Stats");
-            Obj.Set(stats, "MaxHeroes", Obj.Get<int>(stats, "MaxHeroes") + Obj.Get<int>(upgrades[index], "Amount"));
-            Obj.Set(left, "Amount", remaining - 1);
+            UpgradeUrls.AddHeroMax(call, UpgradeUrls.NextHeroMax(call));
             call.ProfileUpdate = call.State.Update("Stats", "HeroMaxUpgrade");
             return Types.New("DORTATIA.Protocol.Debug.IncreaseHeroMaxResponse");
         }
@@ -151,7 +140,7 @@ namespace GameServer
         /// <summary>Replaces a collection of the player's with an empty one of its type.</summary>
         private static void Empty(object player, string field)
         {
-            Obj.Set(player, field, Activator.CreateInstance(Obj.Property(player.GetType(), field).PropertyType));
+            Obj.Set(player, field, Obj.NewValue(player, field));
         }
     }
 }

@@ -2,9 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 
 namespace GameServer
 {
@@ -17,16 +15,6 @@ namespace GameServer
         {
             public string ItemType { get; set; }
             public List<string> ItemIds { get; set; }
-        }
-
-        /// <summary>
-        /// The server-side loot table, which the client never sees: loot box id, then loot box group
-        /// id, then what the group gives.
-        /// </summary>
-        public static Dictionary<string, Dictionary<string, LootGroup>> LootTable(Call call)
-        {
-            return JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, LootGroup>>>(
-                File.ReadAllText(Path.Combine(call.Server.DataFolder, "loot.json")));
         }
 
         /// <summary>
@@ -59,16 +47,11 @@ namespace GameServer
                     throw new ServerError("ErrorPopup", "Loot box " + boxId + " has " + left + " draws left");
             }
 
-            var currencies = (IDictionary)Obj.Get(player, "Currencies");
-            string currencyId = Obj.Get<string>(offer, "CurrencyId");
-            int cost = Obj.Get<int>(offer, "CurrencyCost");
-            long balance = currencies.Contains(currencyId) ? Obj.Get<long>(currencies[currencyId], "Amount") : 0;
-            if (balance < cost)
-                throw new ServerError("ErrorPopup", "Offer costs " + cost + ", balance is " + balance);
-            if (cost > 0) Obj.Set(currencies[currencyId], "Amount", balance - cost);
+            StoreUrls.Spend(call, Obj.Get<string>(offer, "CurrencyId"), Obj.Get<int>(offer, "CurrencyCost"));
 
-            var table = LootTable(call);
-            var rewards = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find("DORTATIA.Protocol.PurchaseReward")));
+            // The loot table: loot box id, then loot box group id, then what the group gives.
+            var table = call.Server.ReadTable<Dictionary<string, Dictionary<string, LootGroup>>>("loot.json");
+            var rewards = Types.NewList("DORTATIA.Protocol.PurchaseReward");
             string packId = null;
             foreach (string id in (IList)Obj.Get(offer, "GachaPackIds") ?? new ArrayList())
             {
@@ -101,7 +84,7 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("Currencies", "Catalysts", "Gifts", "Scrolls", "Heroes", "HeroHistories", "LootBoxes");
 
             var result = Types.New("DORTATIA.Protocol.PurchasePack");
-            Obj.Set(result, "RewardType", Enum.Parse(Types.Find("DORTATIA.Config.OfferType"), "Gacha"));
+            Obj.Set(result, "RewardType", "Gacha");
             Obj.Set(result, "Rewards", rewards);
             Obj.Set(result, "GachaPackId", packId);
             var response = Types.New("DORTATIA.Protocol.PurchaseOfferResponse");
@@ -130,7 +113,7 @@ namespace GameServer
                     continue;
                 }
                 Obj.Set(entry.Value, "Used", Obj.Get<int>(entry.Value, "Used") + 1);
-                if (left == 1) Obj.Set(info, "Status", Enum.Parse(Types.Find("DORTATIA.Profile.LootBoxStatus"), "Completed"));
+                if (left == 1) Obj.Set(info, "Status", "Completed");
                 return (string)entry.Key;
             }
             return null;
@@ -151,13 +134,12 @@ namespace GameServer
             if (!Obj.Get<bool>(info, "SkipAvailable"))
                 throw new ServerError("ErrorPopup", "Loot box " + boxId + " cannot be skipped");
 
-            var status = Types.Find("DORTATIA.Profile.LootBoxStatus");
-            Obj.Set(info, "Status", System.Enum.Parse(status, "Completed"));
+            Obj.Set(info, "Status", "Completed");
             Obj.Set(info, "SkipAvailable", false);
             foreach (DictionaryEntry entry in (IDictionary)Obj.Get(call.Server.Config, "LootBoxes") ?? new Hashtable())
             {
                 if (Obj.Get<string>(entry.Value, "PrereqLootBoxId") != boxId || !boxes.Contains(entry.Key)) continue;
-                Obj.Set(boxes[entry.Key], "Status", System.Enum.Parse(status, "Active"));
+                Obj.Set(boxes[entry.Key], "Status", "Active");
             }
 
             call.ProfileUpdate = call.State.Update("LootBoxes");

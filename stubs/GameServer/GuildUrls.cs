@@ -19,7 +19,7 @@ namespace GameServer
             world.CheckTaken(Obj.Get<string>(call.Request, "Display"), Obj.Get<string>(call.Request, "DisplayTag"), null);
 
             var settings = Obj.Get(call.Server.Config, "GuildSettings");
-            string guildId = "guild-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string guildId = Server.NewId("guild-");
             string frame = Obj.Get<string>(settings, "DefaultFrameAssetId");
 
             var info = Types.New("DORTATIA.Profile.GuildInfo");
@@ -31,7 +31,7 @@ namespace GameServer
 
             var basic = Types.New("DORTATIA.Profile.GuildBasicInfo");
             Obj.Set(basic, "GuildId", guildId);
-            Obj.Set(basic, "JoinTime", Types.Find("DORTATIA.Config.DateTimeUTC").GetProperty("Now").GetValue(null));
+            Obj.Set(basic, "JoinTime", GameTime.From(DateTime.UtcNow));
             Obj.Set(basic, "Display", Obj.Get(call.Request, "Display"));
             Obj.Set(basic, "DisplayTag", Obj.Get(call.Request, "DisplayTag"));
             Obj.Set(basic, "MemberType", Obj.Get(settings, "GuildLeaderType"));
@@ -42,11 +42,9 @@ namespace GameServer
             Obj.Set(player, "GuildBasicInfo", basic);
 
             // The player is the guild's one member, and the guild is found by others from now on.
-            var member = Types.New("DORTATIA.Profile.SocialBasicInfo");
-            Obj.Set(member, "GamerId", call.State.GamerId);
-            Obj.Set(member, "Display", Obj.Get(Obj.Get(player, "BasicInfo"), "Display"));
+            var member = call.State.SocialInfo();
             Obj.Set(member, "GuildBasicInfo", basic);
-            var members = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "GuildMembers").PropertyType);
+            var members = (IList)Obj.NewValue(player, "GuildMembers");
             members.Add(member);
             Obj.Set(player, "GuildMembers", members);
             world.Guilds.Add(info);
@@ -77,7 +75,7 @@ namespace GameServer
                 Obj.Set(info, field, value);
                 if (field != "Description" && field != "LocationId") Obj.Set(basic, field, value);
             }
-            if ((bool)Obj.IssetFlag(request.GetType(), "JoinType").GetValue(request.GetType().GetField("__isset").GetValue(request)))
+            if (Obj.IsSet(request, "JoinType"))
                 Obj.Set(info, "JoinType", Obj.Get(request, "JoinType"));
 
             call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo");
@@ -112,7 +110,7 @@ namespace GameServer
             string ownId = own == null ? null : Obj.Get<string>(own, "GuildId");
 
             var response = Types.New("DORTATIA.Protocol.Guild.GuildSuggestionsResponse");
-            var guilds = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "Guilds").PropertyType);
+            var guilds = (IList)Obj.NewValue(response, "Guilds");
             foreach (var guild in GuildWorld.Of(call.Server).Guilds)
             {
                 if (Obj.Get<string>(guild, "GuildId") == ownId || Obj.Get<int>(guild, "MemberCount") >= max) continue;
@@ -188,7 +186,8 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("Gifts");
             return Types.New("DORTATIA.Protocol.SendGiftsResponse");
         }
-            public const int LeaderboardPageSize = 20;
+
+        public const int LeaderboardPageSize = 20;
 
         /// <summary>
         /// The page of a guild leaderboard holding the requested guild, among the guilds of its
@@ -232,7 +231,7 @@ namespace GameServer
         private static object LeaderboardPage(List<object> ranked, string leaderboardId, string leagueId, int divisionId, int first)
         {
             var response = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchResponse");
-            var positions = (IDictionary)Activator.CreateInstance(Obj.Property(response.GetType(), "Positions").PropertyType);
+            var positions = (IDictionary)Obj.NewValue(response, "Positions");
             for (int at = first; at < first + LeaderboardPageSize && at < ranked.Count; at++)
             {
                 var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
@@ -261,7 +260,8 @@ namespace GameServer
             call.ProfileUpdate = call.State.Update("GuildWars");
             return Types.New("DORTATIA.Protocol.GuildWar.GuildWarSeasonViewedResultsResponse");
         }
-            /// <summary>
+
+        /// <summary>
         /// The details of one of the player's current guild war matches: the match from the
         /// player's guild wars, each side's players from the guild members the server knows (see
         /// PlayerInfo; every attack of the activity left, none defeated), and each side's score on
@@ -287,12 +287,12 @@ namespace GameServer
             if (defender == null)
                 throw new ServerError("GuildWar_BattleEnemy_Expired", "No enemy " + Obj.Get<string>(call.Request, "TargetGamerId") + " in match " + matchId);
 
-            string battleId = "gwb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string battleId = Server.NewId("gwb-");
             GuildWorld.Of(call.Server).Battles[battleId] = matchId;
             var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
             Obj.Set(response, "MissionWaves", DefenderWaves(call, response, defender));
-            Obj.Set(response, "ParticipationRewards", Activator.CreateInstance(Obj.Property(response.GetType(), "ParticipationRewards").PropertyType));
+            Obj.Set(response, "ParticipationRewards", Obj.NewValue(response, "ParticipationRewards"));
             Obj.Set(response, "DefenderRelics", Obj.Get(defender, "Relics"));
             return response;
         }
@@ -315,7 +315,7 @@ namespace GameServer
 
         private static object DefenderWaves(Call call, object response, object defender)
         {
-            var waves = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), "MissionWaves").PropertyType);
+            var waves = (IList)Obj.NewValue(response, "MissionWaves");
             waves.Add(PvpUrls.Wave(call, defender, 0));
             return waves;
         }
@@ -357,7 +357,7 @@ namespace GameServer
             if (GuildWorld.Of(call.Server).Defenders.TryGetValue(Obj.Get<string>(member, "GamerId"), out heroes))
             {
                 Obj.Set(player, "Heroes", heroes);
-                var killed = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "HeroesKilled").PropertyType);
+                var killed = (IList)Obj.NewValue(player, "HeroesKilled");
                 foreach (var hero in heroes) killed.Add(false);
                 Obj.Set(player, "HeroesKilled", killed);
             }
@@ -390,7 +390,7 @@ namespace GameServer
             foreach (var side in new[] { new[] { "MyGuild", "OurPlayers", "OurSeasonScore" }, new[] { "EnemyGuild", "TheirPlayers", "TheirSeasonScore" } })
             {
                 var guild = Obj.Get(match, side[0]);
-                var players = (IList)Activator.CreateInstance(Obj.Property(response.GetType(), side[1]).PropertyType);
+                var players = (IList)Obj.NewValue(response, side[1]);
                 IList members;
                 if (guild != null && GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(guild, "GuildId"), out members))
                 {

@@ -39,13 +39,7 @@ namespace GameServer
         /// <summary>The spawning rb/list does; the profile fetch does it too, so a profile always carries its bosses.</summary>
         public static void SpawnBosses(Call call)
         {
-            var player = call.State.Player;
-            var bosses = (IList)Obj.Get(player, "RaidBosses");
-            if (bosses == null)
-            {
-                bosses = (IList)Activator.CreateInstance(Obj.Property(player.GetType(), "RaidBosses").PropertyType);
-                Obj.Set(player, "RaidBosses", bosses);
-            }
+            var bosses = (IList)Obj.GetOrNew(call.State.Player, "RaidBosses");
             var config = call.Server.Config;
             var energies = new HashSet<string>();
             foreach (var activity in ((IDictionary)Obj.Get(config, "RaidBossActivities") ?? new Hashtable()).Values)
@@ -54,15 +48,15 @@ namespace GameServer
             {
                 if (!energies.Contains(Obj.Get<string>(entry.Value, "DerivedAttackCurrencyId"))) continue;
                 if (bosses.Cast<object>().Any(b => Obj.Get<string>(b, "ConfigId") == (string)entry.Key)) continue;
-                bosses.Add(Spawn(call, (string)entry.Key, entry.Value));
+                bosses.Add(Spawn((string)entry.Key, entry.Value));
             }
         }
 
-        private static object Spawn(Call call, string configId, object config)
+        private static object Spawn(string configId, object config)
         {
             int level = 0;
             var boss = Types.New("DORTATIA.Profile.RaidBoss");
-            Obj.Set(boss, "Id", "rb-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Obj.Set(boss, "Id", Server.NewId("rb-"));
             Obj.Set(boss, "ConfigId", configId);
             Obj.Set(boss, "Level", level);
             Obj.Set(boss, "Attack", (int)(Obj.Get<long>(config, "Attack") * (1 + Obj.Get<double>(config, "AttackGrowth") * level)));
@@ -71,7 +65,7 @@ namespace GameServer
             Obj.Set(boss, "MaxHealth", health);
             Obj.Set(boss, "CurrentHealth", health);
             Obj.Set(boss, "Revision", 1);
-            Obj.Set(boss, "SpawnTime", Types.Find("DORTATIA.Config.DateTimeUTC").GetProperty("Now").GetValue(null));
+            Obj.Set(boss, "SpawnTime", GameTime.From(DateTime.UtcNow));
             return boss;
         }
 
@@ -82,9 +76,9 @@ namespace GameServer
             throw new ServerError("RaidBoss_BossNotOnList", "No raid boss " + id);
         }
 
-        private static object Participants(Call call, string bossId, Type type)
+        private static object Participants(Call call, string bossId, object response)
         {
-            var list = (IList)Activator.CreateInstance(Obj.Property(type, "Participants").PropertyType);
+            var list = (IList)Obj.NewValue(response, "Participants");
             var world = World(call);
             List<KeyValuePair<string, long>> damage;
             if (world.Damage.TryGetValue(bossId, out damage))
@@ -114,7 +108,7 @@ namespace GameServer
         {
             var response = Types.New(typeName);
             Obj.Set(response, "RaidBoss", boss);
-            Obj.Set(response, "Participants", Participants(call, Obj.Get<string>(boss, "Id"), response.GetType()));
+            Obj.Set(response, "Participants", Participants(call, Obj.Get<string>(boss, "Id"), response));
             return response;
         }
 
@@ -140,8 +134,7 @@ namespace GameServer
             foreach (var a in ((IDictionary)Obj.Get(call.Server.Config, "RaidBossActivities")).Values)
                 if (Obj.Get<string>(a, "BattleEnergyId") == Obj.Get<string>(config, "DerivedAttackCurrencyId")) activity = a;
             if (activity == null) throw new ServerError("ErrorPopup", "No activity for raid boss " + Obj.Get(boss, "ConfigId"));
-            var spawn = (DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null);
-            if (DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds")))
+            if (Escaped(boss, config))
                 throw new ServerError("RaidBoss_BossHasEscaped", "The raid boss has escaped");
             // Room for the finder and the friends they may rally; one who has fought it may fight on.
             List<KeyValuePair<string, long>> fought;
@@ -155,12 +148,18 @@ namespace GameServer
             if (energy < cost) throw new ServerError("ErrorPopup", "Attack costs " + cost + ", energy is " + energy);
             Obj.Set(currencies[energyId], "Amount", energy - cost);
 
-            string battleId = "rbb-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string battleId = Server.NewId("rbb-");
             World(call).Battles[battleId] = Obj.Get<string>(boss, "Id");
             call.ProfileUpdate = call.State.Update("Currencies");
             var response = Answer(call, "DORTATIA.Protocol.RB.RBBattleStartResponse", boss);
             Obj.Set(response, "BattleInstanceId", battleId);
             return response;
+        }
+
+        /// <summary>The boss's lifespan has passed since it spawned.</summary>
+        private static bool Escaped(object boss, object config)
+        {
+            return DateTime.UtcNow >= GameTime.ToDateTime(Obj.Get(boss, "SpawnTime")).AddSeconds(Obj.Get<int>(config, "LifespanSeconds"));
         }
 
         private static object ConfigBoss(Call call, object boss)
@@ -189,9 +188,7 @@ namespace GameServer
             Obj.Set(boss, "CurrentHealth", health - dealt);
             Obj.Set(boss, "Revision", Obj.Get<int>(boss, "Revision") + 1);
 
-            var gamer = Types.New("DORTATIA.Profile.SocialBasicInfo");
-            Obj.Set(gamer, "GamerId", call.State.GamerId);
-            Obj.Set(gamer, "Display", Obj.Get(Obj.Get(call.State.Player, "BasicInfo"), "Display"));
+            var gamer = call.State.SocialInfo();
             // As others see the striker: their name (no guild tag here) and their first hero as leader.
             Obj.Set(gamer, "DisplayWithTag", Obj.Get(gamer, "Display"));
             var leader = ((IDictionary)Obj.Get(call.State.Player, "Heroes")).Values.Cast<object>().FirstOrDefault();
@@ -225,8 +222,7 @@ namespace GameServer
             var boss = Boss(call, bossId);
             var config = ConfigBoss(call, boss);
             bool killed = Obj.Get<int>(boss, "CurrentHealth") <= 0;
-            var spawn = ((DateTime)Obj.Get(boss, "SpawnTime").GetType().GetMethod("ToDateTime").Invoke(Obj.Get(boss, "SpawnTime"), null));
-            bool escaped = !killed && DateTime.UtcNow >= spawn.AddSeconds(Obj.Get<int>(config, "LifespanSeconds"));
+            bool escaped = !killed && Escaped(boss, config);
             if (!killed && !escaped) throw new ServerError("ErrorPopup", "The raid boss is still alive");
 
             var fields = new List<string> { "RaidBosses" };

@@ -1,5 +1,6 @@
 // Stands in for the game server: finds, builds and (de)serializes the game's generated Thrift structs by name at run time.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -46,6 +47,12 @@ namespace GameServer
         {
             return Activator.CreateInstance(Find(fullName));
         }
+
+        /// <summary>A new empty List of the named element type.</summary>
+        public static IList NewList(string elementTypeName)
+        {
+            return (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Find(elementTypeName)));
+        }
     }
 
     /// <summary>Reads and sets properties of the generated structs by name.</summary>
@@ -68,26 +75,62 @@ namespace GameServer
             return (T)Get(target, name);
         }
 
-        /// <summary>Sets the property and, for an optional field, its __isset flag.</summary>
+        /// <summary>A new empty value (a collection, a struct) of the property's type.</summary>
+        public static object NewValue(object target, string name)
+        {
+            return Activator.CreateInstance(Property(target.GetType(), name).PropertyType);
+        }
+
+        /// <summary>The property's value, set first to a new empty one of its type when it is null.</summary>
+        public static object GetOrNew(object target, string name)
+        {
+            var value = Get(target, name);
+            if (value == null)
+            {
+                value = NewValue(target, name);
+                Set(target, name, value);
+            }
+            return value;
+        }
+
+        /// <summary>Sets the property (an enum may be given by its member name) and, for an optional field, its __isset flag.</summary>
         public static void Set(object target, string name, object value)
         {
             var property = Property(target.GetType(), name);
             if (value != null && !property.PropertyType.IsInstanceOfType(value))
-                value = Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
-            property.SetValue(target, value);
-
-            var isset = IssetFlag(target.GetType(), name);
-            if (isset != null)
             {
-                var issetField = target.GetType().GetField("__isset");
-                object flags = issetField.GetValue(target);
-                isset.SetValue(flags, true);
-                issetField.SetValue(target, flags);
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                value = type.IsEnum && value is string ? Enum.Parse(type, (string)value) : Convert.ChangeType(value, type);
             }
+            property.SetValue(target, value);
+            SetFlag(target, name, true);
+        }
+
+        /// <summary>Empties an optional field: null, its __isset flag off.</summary>
+        public static void Clear(object target, string name)
+        {
+            Property(target.GetType(), name).SetValue(target, null);
+            SetFlag(target, name, false);
+        }
+
+        /// <summary>The __isset flag of an optional field.</summary>
+        public static bool IsSet(object target, string name)
+        {
+            return (bool)IssetFlag(target.GetType(), name).GetValue(target.GetType().GetField("__isset").GetValue(target));
+        }
+
+        private static void SetFlag(object target, string name, bool on)
+        {
+            var isset = IssetFlag(target.GetType(), name);
+            if (isset == null) return;
+            var issetField = target.GetType().GetField("__isset");
+            object flags = issetField.GetValue(target);
+            isset.SetValue(flags, on);
+            issetField.SetValue(target, flags);
         }
 
         /// <summary>The __isset flag of an optional field, or null for a required one.</summary>
-        public static FieldInfo IssetFlag(Type type, string property)
+        private static FieldInfo IssetFlag(Type type, string property)
         {
             var issetField = type.GetField("__isset");
             if (issetField == null) return null;
@@ -134,6 +177,20 @@ namespace GameServer
                 }
                 property.SetValue(target, value);
             }
+        }
+    }
+
+    /// <summary>The game's time struct (DORTATIA.Config.DateTimeUTC) made from and read as a DateTime.</summary>
+    public static class GameTime
+    {
+        public static object From(DateTime time)
+        {
+            return Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime").Invoke(null, new object[] { time });
+        }
+
+        public static DateTime ToDateTime(object time)
+        {
+            return (DateTime)time.GetType().GetMethod("ToDateTime").Invoke(time, null);
         }
     }
 

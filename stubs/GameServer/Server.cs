@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.Json;
 using System.Threading;
 
 namespace GameServer
@@ -44,9 +45,7 @@ namespace GameServer
     {
         public Server Server { get; set; }
         public PlayerState State { get; set; }
-        public string Url { get; set; }
         public object Request { get; set; }
-        public string SessionToken { get; set; }
 
         /// <summary>
         /// The profile changes of this call (a DORTATIA.Profile.Player holding only the changed
@@ -112,6 +111,18 @@ namespace GameServer
             }
         }
         private object configData;
+
+        /// <summary>A new id: the prefix and eight hex digits.</summary>
+        public static string NewId(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>One of the server's own tables in the data folder (waves, loot, crates), which the client never sees.</summary>
+        public T ReadTable<T>(string fileName)
+        {
+            return JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(DataFolder, fileName)));
+        }
 
         public void Start()
         {
@@ -223,13 +234,12 @@ namespace GameServer
             {
                 Server = this,
                 State = State,
-                Url = url,
-                Request = Wire.Read(payload, Types.Find(route.Key.RequestType)),
-                SessionToken = request.Headers["X-Session-Token"]
+                Request = Wire.Read(payload, Types.Find(route.Key.RequestType))
             };
 
             // Every url but authentication needs a session the server handed out.
-            if (url != "authenticate/auth" && (call.SessionToken == null || !State.Sessions.Contains(call.SessionToken)))
+            string sessionToken = request.Headers["X-Session-Token"];
+            if (url != "authenticate/auth" && (sessionToken == null || !State.Sessions.Contains(sessionToken)))
                 throw new ServerError("RenewSessionToken", "Unknown session token");
 
             var response = Wire.Write(route.Value.Invoke(null, new object[] { call }), false);
@@ -240,7 +250,7 @@ namespace GameServer
         private static object ErrorStruct(ServerError error)
         {
             var result = Types.New("DORTATIA.Protocol.Error");
-            Obj.Set(result, "ErrorReason", Enum.Parse(Types.Find("DORTATIA.Protocol.ErrorReason"), error.Reason));
+            Obj.Set(result, "ErrorReason", error.Reason);
             Obj.Set(result, "ErrorDetails", error.Message);
             return result;
         }

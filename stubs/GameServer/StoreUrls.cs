@@ -24,12 +24,7 @@ namespace GameServer
 
             var player = call.State.Player;
             RestockDue(call);
-            var purchased = (IDictionary)Obj.Get(player, "CardOffersPurchased");
-            if (purchased == null)
-            {
-                purchased = new Dictionary<string, int>();
-                Obj.Set(player, "CardOffersPurchased", purchased);
-            }
+            var purchased = (IDictionary)Obj.GetOrNew(player, "CardOffersPurchased");
             int max = Obj.Get<int>(offer, "MaxInventory");
             int bought = purchased.Contains(offerId) ? (int)purchased[offerId] : 0;
             if (max > 0 && bought >= max)
@@ -66,7 +61,7 @@ namespace GameServer
             }
             else if (google != null)
             {
-                CheckReceipt(call, Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
+                CheckReceipt(Obj.Get<string>(google, "OriginalJson"), Obj.Get<string>(google, "Signature"));
                 reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(google, "ProductId")));
             }
             else
@@ -88,7 +83,7 @@ namespace GameServer
         public static object BuyOfferIap(Call call)
         {
             var extra = (IDictionary)Obj.Get(call.Request, "ProductExtra");
-            CheckReceipt(call, extra == null ? null : extra["originalJson"] as string, extra == null ? null : extra["signature"] as string);
+            CheckReceipt(extra == null ? null : extra["originalJson"] as string, extra == null ? null : extra["signature"] as string);
             var reward = GiveOffer(call, IapProductOfVendor(call, Obj.Get<string>(call.Request, "VendorProductId")));
             call.ProfileUpdate = call.State.Update("Currencies", "CardOffersPurchased", "RecurringProducts");
 
@@ -174,7 +169,7 @@ namespace GameServer
         // Purchase records already delivered, so one payment gives once.
         private static readonly HashSet<string> delivered = new HashSet<string>();
 
-        private static void CheckReceipt(Call call, string originalJson, string signature)
+        private static void CheckReceipt(string originalJson, string signature)
         {
             if (!Billing.PlayBilling.IsPaid(originalJson, signature))
                 throw new ServerError("IAP_ReceiptInvalid", "The purchase record is not signed by the store");
@@ -224,23 +219,16 @@ namespace GameServer
             string storeProductId = Obj.Get<string>(product, "StoreProductId");
             int count = Obj.Get<int>(product, "RecurringCount");
             var now = DateTime.UtcNow;
-            var fromDateTime = Types.Find("DORTATIA.Config.DateTimeUTC").GetMethod("FromDateTime");
             var recurring = Types.New("DORTATIA.Profile.RecurringProduct");
             Obj.Set(recurring, "StoreProductId", storeProductId);
-            Obj.Set(recurring, "NextClaimTime", fromDateTime.Invoke(null, new object[] { now }));
-            Obj.Set(recurring, "EndTime", fromDateTime.Invoke(null, new object[] { now.AddSeconds((double)count * Obj.Get<int>(product, "RecurringSeconds")) }));
+            Obj.Set(recurring, "NextClaimTime", GameTime.From(now));
+            Obj.Set(recurring, "EndTime", GameTime.From(now.AddSeconds((double)count * Obj.Get<int>(product, "RecurringSeconds"))));
             Obj.Set(recurring, "RemainingClaims", count);
             Obj.Set(recurring, "ProductInstanceId", Guid.NewGuid().ToString("N"));
 
-            var player = call.State.Player;
-            var products = (IDictionary)Obj.Get(player, "RecurringProducts");
-            if (products == null)
-            {
-                products = (IDictionary)Activator.CreateInstance(Obj.Property(player.GetType(), "RecurringProducts").PropertyType);
-                Obj.Set(player, "RecurringProducts", products);
-            }
+            var products = (IDictionary)Obj.GetOrNew(call.State.Player, "RecurringProducts");
             products[storeProductId] = recurring;
-            return Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
+            return CraftingUrls.Reward(Obj.Get(product, "ItemType").ToString(), Obj.Get<string>(product, "ItemId"), Obj.Get<int>(product, "Amount"));
         }
 
         private static object Lookup(object config, string table, string id)
@@ -277,31 +265,20 @@ namespace GameServer
         {
             if (itemType != "Currency")
                 throw new ServerError("ErrorPopup", "Items of type " + itemType + " are not given by this server");
-            var currency = PlayerCurrency(call, itemId);
-            Obj.Set(currency, "Amount", Obj.Get<long>(currency, "Amount") + amount);
-            return Reward(itemType, itemId, amount);
-        }
-
-        private static object Reward(string itemType, string itemId, int amount)
-        {
-            var reward = Types.New("DORTATIA.Protocol.PurchaseReward");
-            Obj.Set(reward, "ItemType", Enum.Parse(Types.Find("DORTATIA.Config.LootItemType"), itemType));
-            Obj.Set(reward, "ItemId", itemId);
-            Obj.Set(reward, "ItemAmount", amount);
-            return reward;
+            return CraftingUrls.Give(call, itemType, itemId, amount);
         }
 
         private static object Pack(string rewardType, object reward)
         {
             var pack = Types.New("DORTATIA.Protocol.PurchasePack");
-            Obj.Set(pack, "RewardType", Enum.Parse(Types.Find("DORTATIA.Config.OfferType"), rewardType));
+            Obj.Set(pack, "RewardType", rewardType);
             Obj.Set(pack, "Rewards", List("DORTATIA.Protocol.PurchaseReward", reward));
             return pack;
         }
 
         private static IList List(string elementType, object element)
         {
-            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Types.Find(elementType)));
+            var list = Types.NewList(elementType);
             list.Add(element);
             return list;
         }
