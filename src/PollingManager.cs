@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DORTATIA.Config;
 
 /// <summary>
 /// Polls the server for changes to the player's social data at the intervals the config sets.
 /// </summary>
 public class PollingManager : Singleton<PollingManager>
 {
-    /// <summary>
-    /// The poll settings of the current config.
-    /// </summary>
-    protected PollSettings settings;
-
     /// <summary>
     /// The polls that run beside the social one, each a component of the manager's object.
     /// </summary>
@@ -37,10 +31,10 @@ public class PollingManager : Singleton<PollingManager>
     }
 
     /// <summary>
-    /// Called once a new config is in place: takes its poll settings.
+    /// Called once a new config is in place. The polls read the config's poll settings as they
+    /// run, so nothing is kept here.
     /// </summary>
     public void ConfigChanged()
     {
-        settings = ConfigManager.Data.PollSettings;
     }
 }

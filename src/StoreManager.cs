@@ -16,11 +16,6 @@ using UnityEngine;
 public partial class StoreManager : Singleton<StoreManager>
 {
     /// <summary>
-    /// The store settings of the current config.
-    /// </summary>
-    protected StoreSettings settings;
-
-    /// <summary>
     /// What a finished purchase gave, by vendor product id (a legacy store product's by its store
     /// product id). Read and emptied through ClearPurchaseResults by the waiting caller.
     /// </summary>
@@ -81,8 +76,7 @@ public partial class StoreManager : Singleton<StoreManager>
     }
 
     /// <summary>
-    /// Called once a new config is in place: takes its store settings and asks the store for the
-    /// prices of its products.
+    /// Called once a new config is in place: asks the store for the prices of its products.
     /// </summary>
     public void ConfigChanged()
     {
@@ -90,7 +84,6 @@ public partial class StoreManager : Singleton<StoreManager>
         {
             return;
         }
-        settings = ConfigManager.Data.StoreSettings;
         if (store != null && billingSupported)
         {
             store.RefreshProductDetails(VendorProductIds());

@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DORTATIA.Config;
 
 /// <summary>
 /// Follows the player's tutorial states and the transitions the config defines between them.
 /// </summary>
 public class TutorialManager : Singleton<TutorialManager>
 {
-    /// <summary>
-    /// The tutorial overrides of the current config.
-    /// </summary>
-    protected TutorialOverrides overrides;
-
     /// <summary>
     /// Tutorial pointers set up by the scene on screen, waiting to be shown.
     /// </summary>
@@ -50,10 +44,9 @@ public class TutorialManager : Singleton<TutorialManager>
     }
 
     /// <summary>
-    /// Called once a new config is in place: takes its tutorial overrides.
+    /// Called once a new config is in place; nothing here depends on the config.
     /// </summary>
     public void ConfigChanged()
     {
-        overrides = ConfigManager.Data.TutorialOverrides;
     }
 }
