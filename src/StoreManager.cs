@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Text;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol;
@@ -137,8 +136,7 @@ public partial class StoreManager : Singleton<StoreManager>
     {
         foreach (Dictionary<string, string> product in products)
         {
-            string vendorProductId;
-            product.TryGetValue("productId", out vendorProductId);
+            string vendorProductId = product.GetOrDefault("productId");
             foreach (IAPProduct iapProduct in ConfigManager.Data.IapProducts.Values)
             {
                 if (iapProduct.VendorProductId == vendorProductId)
@@ -236,8 +234,8 @@ public partial class StoreManager : Singleton<StoreManager>
 
         PurchaseItemPayloadGoogle payload = new PurchaseItemPayloadGoogle();
         payload.ProductId = vendorProductId;
-        payload.OriginalJson = Value(result, "originalJson");
-        payload.Signature = Value(result, "signature");
+        payload.OriginalJson = result.GetOrDefault("originalJson");
+        payload.Signature = result.GetOrDefault("signature");
         payload.OrderId = store.GetTransactionId(result);
         ThriftServer.Request request = new ThriftServer.Request();
         request.url = "iap/purchase";
@@ -262,13 +260,6 @@ public partial class StoreManager : Singleton<StoreManager>
         {
             yield return StartConsumeItem(result);
         }
-    }
-
-    private static string Value(Dictionary<string, string> values, string key)
-    {
-        string value;
-        values.TryGetValue(key, out value);
-        return value;
     }
 
     /// <summary>
@@ -319,7 +310,7 @@ public partial class StoreManager : Singleton<StoreManager>
 
     public void AddAnalyticsIAPTransaction(Dictionary<string, string> iapResult)
     {
-        string vendorProductId = Value(iapResult, "productId");
+        string vendorProductId = iapResult.GetOrDefault("productId");
         VendorProductPrice price = GetVendorProductPrice(vendorProductId);
         Singleton<Analytics>.instance.IapTransaction(store.GetTransactionId(iapResult), vendorProductId, price != null ? price.priceDisplay : string.Empty);
     }
@@ -347,9 +338,7 @@ public partial class StoreManager : Singleton<StoreManager>
 
     public VendorProductPrice GetVendorProductPrice(string vendorProductId)
     {
-        VendorProductPrice price;
-        vendorPrices.TryGetValue(vendorProductId ?? string.Empty, out price);
-        return price;
+        return vendorPrices.GetOrDefault(vendorProductId ?? string.Empty);
     }
 
     /// <summary>
@@ -376,15 +365,6 @@ public partial class StoreManager : Singleton<StoreManager>
 
     public static string ListToCsv(List<string> values)
     {
-        var sb = new StringBuilder();
-        for (int i = 0; i < values.Count; i++)
-        {
-            if (i > 0)
-            {
-                sb.Append(",");
-            }
-            sb.Append(values[i]);
-        }
-        return sb.ToString();
+        return string.Join(",", values);
     }
 }
