@@ -23,9 +23,6 @@ public class PvpTowerSceneModel : SceneModel
     /// <summary>Set by the victory screen so the tower plays the win when it shows again.</summary>
     public bool fromBattleVictory { get; set; }
 
-    /// <summary>The tower's scroll position, kept while other screens are on top.</summary>
-    public float verticalNormalizedPosition { get; set; }
-
     public PvpTowerSceneModel(string activityId)
     {
         this.activityId = activityId;
