@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using DORTATIA.Config;
@@ -36,7 +35,7 @@ public class TeamRelicCardView : MonoBehaviour
 			}
 
 			bool works = !dimOutOfSituation || situationProvider == null
-				|| relic.ConfigRelic.GearSituation.SituationIds.Intersect(situationProvider.GetAttackerSituationIds()).Any();
+				|| Situation.SkillAppliesToSituations(relic.ConfigRelic.GearSituation.SituationIds, situationProvider.GetAttackerSituationIds());
 			image.SetStartingColor(works ? Color.white : Color.gray);
 			image.Setup(relic.ConfigRelic.IconAsset, source);
 		}
