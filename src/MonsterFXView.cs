@@ -9,11 +9,8 @@ public class MonsterFXView : MonoBehaviour
 {
 	public GameObject[] burnCompleteObjects = new GameObject[0];
 
-	public bool burnComplete { get; private set; }
-
 	public void BurnComplete()
 	{
-		burnComplete = true;
 		foreach (var obj in burnCompleteObjects)
 		{
 			obj.SetActive(true);
