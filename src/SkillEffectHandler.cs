@@ -8,6 +8,7 @@ using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol;
+using Relic = DORTATIA.Profile.Relic;
 
 public class SkillEffectHandler {
 	public delegate IEnumerator EffectHandler(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese);
@@ -650,7 +651,7 @@ public class SkillEffectHandler {
 		int aliveInFormation = BattleEnemySummonSlotsUtil.getNumberAliveInFormation(effect.Formation);
 		int totalInFormation = BattleEnemySummonSlotsUtil.getSizeOfFormation(effect.Formation);
 
-		List<DORTATIA.Profile.Relic> defenderRelics = battle.DefenderRelics;
+		List<Relic> defenderRelics = battle.DefenderRelics;
 		// Spawns stop when the formation is full. Example: 3 alive in a 5-slot formation with a
 		// count of 4 spawns only 2.
 		for (int i = 0; i < numberToSpawn && aliveInFormation + i < totalInFormation; i++) {

@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using DORTATIA;
+using Config = DORTATIA.Config;
 
 public class TemplateAssetCraftingRecipeListScroller : AbstractTemplateAssetTableRectScroller
 {
-    [TemplateSymbolAttribute(DORTATIA.Config.TemplateSymbolType.CraftingRecipeList)]
+    [TemplateSymbolAttribute(Config.TemplateSymbolType.CraftingRecipeList)]
     public string recipeList;
-    private List<DORTATIA.Config.CraftingRecipe> recipes = new List<DORTATIA.Config.CraftingRecipe>();
+    private List<Config.CraftingRecipe> recipes = new List<Config.CraftingRecipe>();
     private Dictionary<string, string> recipeIdToPrefabId = new Dictionary<string, string>();
 
     public CraftingRecipeVisibility.Mode mode;

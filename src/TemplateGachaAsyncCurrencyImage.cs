@@ -1,6 +1,7 @@
 using UnityEngine;
 using DORTATIA.Config;
 using DORTATIA.Profile;
+using Currency = DORTATIA.Config.Currency;
 
 /// <summary>
 /// Shows the icon of the currency a gacha offer is priced in, loaded through AsyncImage.
@@ -24,11 +25,11 @@ public class TemplateGachaAsyncCurrencyImage : MonoBehaviour, ITemplateAssetElem
 		string curGachaOfferId = view.GetReplacement( gachaOfferId );
 		GachaOffer gachaOffer = ConfigManager.Data.GachaOffers[curGachaOfferId];
 
-		DORTATIA.Config.Currency costCurrency = ConfigManager.Data.Currencies [gachaOffer.CurrencyId];
+		Currency costCurrency = ConfigManager.Data.Currencies [gachaOffer.CurrencyId];
 		SetupAsyncImageWithCurrency(costCurrency, source); 
 	}
 
-	private void SetupAsyncImageWithCurrency(DORTATIA.Config.Currency currency, MonoBehaviour source)
+	private void SetupAsyncImageWithCurrency(Currency currency, MonoBehaviour source)
 	{
 		// large picks the currency's large asset; otherwise the small one is used.
 		string currencyAssetId = large ? currency.LargeAssetId : currency.SmallAssetId;
