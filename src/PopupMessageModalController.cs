@@ -1,5 +1,4 @@
 using System.Collections;
-using DORTATIA;
 
 /// <summary>
 /// The modal of one configured popup message (PopupMessageModalModel.popupMessageId); its close

@@ -1,4 +1,3 @@
-using DORTATIA;
 using DORTATIA.Config;
 
 /// <summary>

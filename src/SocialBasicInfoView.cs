@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using DORTATIA;
 
 /// <summary>
 /// The gem and stamina stores, pushed as modals (StoreGemsSceneModel, StoreStaminaSceneModel): the

@@ -1,5 +1,4 @@
 using System.Collections;
-using DORTATIA;
 
 /// <summary>
 /// The store screen (StoreWidget and StoreLinkView push it): the model's store of the config, listed
