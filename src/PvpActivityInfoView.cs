@@ -11,11 +11,8 @@ public class PvpActivityInfoView : MonoBehaviour
     public TextMeshProUGUI towerText;
     public TextMeshProUGUI floorText;
 
-    public PvpActivityInfo info { get; private set; }
-
     public void Setup(PvpActivityInfo info, AssetLoader loader, List<string> withTemplates)
     {
-        this.info = info;
         towerText.text = info.Tower.Display;
         floorText.text = info.Floor.Display;
     }

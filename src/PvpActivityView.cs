@@ -9,11 +9,8 @@ public class PvpActivityView : TemplateAssetView<PvpActivity>
 {
     public TextMeshProUGUI displayText;
 
-    public PvpActivity activity { get; private set; }
-
     public override void Setup(PvpActivity model, AssetLoader loader, List<string> withTemplates)
     {
-        activity = model;
         base.Setup(model, loader, withTemplates);
         displayText.text = model.Display;
     }

@@ -12,11 +12,8 @@ public class PvpOpponentView : PoolableObject
     public TextMeshProUGUI powerText;
     public HeroCard[] heroCards = new HeroCard[0];
 
-    public PvpOpponent opponent { get; private set; }
-
     public void Setup(PvpOpponent opponent, AssetLoader loader, List<string> withTemplates)
     {
-        this.opponent = opponent;
         displayText.text = opponent != null ? opponent.SocialBasicInfo.Display : string.Empty;
         powerText.text = opponent != null ? opponent.PowerLevel.ToString() : string.Empty;
 
@@ -42,7 +39,6 @@ public class PvpOpponentView : PoolableObject
 
     public override void ResetForPool()
     {
-        opponent = null;
         displayText.text = string.Empty;
         powerText.text = string.Empty;
         foreach (HeroCard card in heroCards)

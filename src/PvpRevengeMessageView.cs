@@ -12,11 +12,8 @@ public class PvpRevengeMessageView : MonoBehaviour
 	public TextMeshProUGUI timeText;
 	public GameObject lossIcon;
 
-	public PvpRevengeLog message { get; private set; }
-
 	public void Setup(PvpRevengeLog message, AssetLoader loader, List<string> withTemplates, PvpRevengeLogSceneController scene)
 	{
-		this.message = message;
 		messageText.text = message.Display;
 		timeText.text = message.Timestamp.ToDateTime().ToLocalTime().ToString("g");
 		lossIcon.SetActive(message.IsLoss);

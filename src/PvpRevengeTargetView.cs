@@ -14,11 +14,8 @@ public class PvpRevengeTargetView : MonoBehaviour
     public TextMeshProUGUI guildCurrencyText;
     public CountdownTimerDisplay timer;
 
-    public PvpRevengeTarget target { get; private set; }
-
     public void Setup(PvpRevengeTarget target, AssetLoader loader, List<string> withTemplates)
     {
-        this.target = target;
         displayText.text = target.Opponent.SocialBasicInfo.Display;
         soloCurrencyText.text = Util.Format("{0:+#,0}", target.SoloCurrencyAmount);
         guildCurrencyText.text = Util.Format("{0:+#,0}", target.GuildCurrencyAmount);

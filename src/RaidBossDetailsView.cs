@@ -10,9 +10,6 @@ using RaidBoss = DORTATIA.Profile.RaidBoss;
 /// </summary>
 public class RaidBossDetailsView : MonoBehaviour
 {
-	public RaidBoss raidBoss { get; private set; }
-	public IEnumerable<RBParticipant> participants { get; private set; }
-
 	public Rect SizeForView(RaidBoss model)
 	{
 		return GetComponent<RectTransform>().rect;
@@ -27,8 +24,6 @@ public class RaidBossDetailsView : MonoBehaviour
 
 	public void Setup(RaidBoss model, IEnumerable<RBParticipant> withParticipants, AssetLoader loader)
 	{
-		raidBoss = model;
-		participants = withParticipants;
 		DORTATIA.Config.RaidBossActivity activity = model.RaidBossActivity;
 		foreach (RaidBossActivityView view in GetComponentsInChildren<RaidBossActivityView>(true))
 		{

@@ -15,12 +15,10 @@ public class RaidBossInstanceView : MonoBehaviour
 	public Image healthBar;
 
 	public DORTATIA.Profile.RaidBoss raidBoss { get; private set; }
-	public List<string> templateIds { get; private set; }
 
 	public void Setup(DORTATIA.Profile.RaidBoss model, AssetLoader loader, List<string> withTemplates)
 	{
 		raidBoss = model;
-		templateIds = withTemplates;
 		if (displayText != null) displayText.text = model.ConfigRaidBoss.Display;
 		// Levels count from 0 and show from 1.
 		if (levelText != null) levelText.text = string.Format("Lv {0}", model.Level + 1);
@@ -32,7 +30,6 @@ public class RaidBossInstanceView : MonoBehaviour
 	public void ResetForPool()
 	{
 		raidBoss = null;
-		templateIds = null;
 		foreach (var text in new[] { displayText, levelText, healthText, stateText })
 		{
 			if (text != null) text.text = string.Empty;
