@@ -40,8 +40,8 @@ public class TeamHeroCounterView : MonoBehaviour
 
 		heroCard.Setup(opponentHero, this, false);
 		var defenderTypes = opponentHero.ConfigHero.DefenderSkillCounterTypes;
-		var counters = TeamHeroCardView.HeroesOf(team)
-			.Where(hero => hero != null && hero.ConfigHero.CounterTypes.Overlaps(defenderTypes))
+		var counters = team.GetEquippedHeroes(ProfileManager.Player.Heroes)
+			.Where(hero => hero.ConfigHero.CounterTypes.Overlaps(defenderTypes))
 			.Select(hero => hero.ConfigHero.LocalizedDisplay)
 			.ToList();
 		countersText.text = counters.Count > 0 ? string.Join(", ", counters) : (string)NO_COUNTERS;

@@ -26,15 +26,7 @@ public class TeamStats : MonoBehaviour
 			player = ProfileManager.Player;
 		}
 
-		var heroes = new List<DORTATIA.Profile.Hero>();
-		for (int i = 0; i < team.HeroIds.Count; i++)
-		{
-			var hero = team.GetHeroAt(i, player.Heroes);
-			if (hero != null)
-			{
-				heroes.Add(hero);
-			}
-		}
+		var heroes = team.GetEquippedHeroes(player.Heroes);
 		if (helper != null)
 		{
 			heroes.Add(helper);
