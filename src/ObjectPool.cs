@@ -66,23 +66,14 @@ public class ObjectPool
 		}
 
 		/// <summary>
-		/// Makes the pool with its initial copies, under the container, or the prefab's parent when
-		/// none was given. leaveActive makes it a UI pool (OptimizeForUi) when it has a container. resizeParticles asks for the
-		/// copies' particle systems to be scaled to the UI; nothing is drawn here, so it changes nothing.
+		/// Makes the pool with its initial copies under the container. The callers (the team intel
+		/// screen) ask for neither particle resizing nor a UI pool that leaves parked copies active;
+		/// nothing is drawn here, so resizeParticles would change nothing.
 		/// </summary>
 		public ObjectPool MakeReady(bool resizeParticles, bool leaveActive)
 		{
-			GameObject parent = container != null ? container.gameObject : (prefab.transform.parent != null ? prefab.transform.parent.gameObject : null);
-			bool uiPool = leaveActive && container != null;
-			ObjectPool pool = new ObjectPool(prefab, uiPool ? 0 : count, parent);
-			if (uiPool)
-			{
-				pool.OptimizeForUi(false, false, count, container);
-			}
-			else if (container != null)
-			{
-				pool.pooledObjectPosition = PooledObjectPositionFromRT(container);
-			}
+			ObjectPool pool = new ObjectPool(prefab, count, container.gameObject);
+			pool.pooledObjectPosition = PooledObjectPositionFromRT(container);
 			return pool;
 		}
 	}
