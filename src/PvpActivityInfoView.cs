@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using DORTATIA.Config;
 using DORTATIA.Profile;
 
 /// <summary>
@@ -12,11 +11,8 @@ public class PvpActivityInfoView : MonoBehaviour
     public TextMeshProUGUI towerText;
     public TextMeshProUGUI floorText;
 
-    public PvpActivityInfo info { get; private set; }
-
     public void Setup(PvpActivityInfo info, AssetLoader loader, List<string> withTemplates)
     {
-        this.info = info;
         towerText.text = info.Tower.Display;
         floorText.text = info.Floor.Display;
     }
