@@ -25,7 +25,6 @@ public class LTDescr
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
     public LTDescr setEase(LeanTweenType easeType) { ease = easeType; return this; }
     public LTDescr setOnComplete(Action onComplete) { this.onComplete = onComplete; return this; }
-    public LTDescr setUseEstimatedTime(bool useEstimatedTime) { return this; }
 
     static float Ease(LeanTweenType e, float t)
     {
@@ -125,5 +124,4 @@ public class LeanTween : MonoBehaviour
     }
     public static void cancel(RectTransform rectTransform) { cancel(rectTransform.gameObject); }
     public static void cancel(int uniqueId) { tweens.RemoveAll(d => d.uniqueId == uniqueId); }
-    public static bool isTweening(GameObject gameObject) { return tweens.Exists(d => d.target == gameObject && !d.done); }
 }

@@ -51,12 +51,7 @@ namespace HutongGames.PlayMaker
     {
         internal readonly Dictionary<string, NamedVariable> byName = new Dictionary<string, NamedVariable>();
         public NamedVariable GetVariable(string name) { return byName.TryGetValue(name, out var v) ? v : null; }
-        public FsmBool GetFsmBool(string name) { return Get<FsmBool>(name); }
         public FsmFloat GetFsmFloat(string name) { return Get<FsmFloat>(name); }
-        public FsmInt GetFsmInt(string name) { return Get<FsmInt>(name); }
-        public FsmString GetFsmString(string name) { return Get<FsmString>(name); }
-        public FsmGameObject GetFsmGameObject(string name) { return Get<FsmGameObject>(name); }
-        public FsmVector3 GetFsmVector3(string name) { return Get<FsmVector3>(name); }
         // A variable the (missing) FSM asset does not hold is made on first use.
         internal T Get<T>(string name) where T : NamedVariable, new()
         {
@@ -72,7 +67,6 @@ namespace HutongGames.PlayMaker
         readonly List<string> events = new List<string>();
         public string Name { get; set; } = "FSM";
         public FsmVariables Variables { get; } = new FsmVariables();
-        public string ActiveStateName { get; private set; } = "";
         public string LastEventName { get { return events.Count > 0 ? events[events.Count - 1] : null; } }
         public void Event(string fsmEventName) { events.Add(fsmEventName); }
     }
@@ -83,7 +77,6 @@ public class PlayMakerFSM : MonoBehaviour
     readonly HutongGames.PlayMaker.Fsm fsm = new HutongGames.PlayMaker.Fsm();
     public HutongGames.PlayMaker.Fsm Fsm { get { return fsm; } }
     public HutongGames.PlayMaker.FsmVariables FsmVariables { get { return fsm.Variables; } }
-    public string FsmName { get { return fsm.Name; } set { fsm.Name = value; } }
     public void SendEvent(string eventName) { fsm.Event(eventName); }
 
     // Ties a field to the FSM variable of that name: the field then holds the FSM's variable.

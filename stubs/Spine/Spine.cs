@@ -45,9 +45,6 @@ namespace Spine
         public BoneData Data { get { return data; } }
         public float x, y, rotation, scaleX = 1f, scaleY = 1f;
         public float worldX { get; set; }
-        public float worldY { get; set; }
-        public float WorldX { get { return worldX; } }
-        public float WorldY { get { return worldY; } }
     }
 
     public class SkeletonData
@@ -85,11 +82,6 @@ namespace Spine
             bones.Add(bone);
             return bone;
         }
-        public void SetToSetupPose() { }
-        public void SetBonesToSetupPose() { }
-        public void SetSlotsToSetupPose() { }
-        public void UpdateWorldTransform() { }
-        public void SetSkin(string skinName) { }
     }
 
     public class TrackEntry
@@ -131,13 +123,7 @@ namespace Spine
             Start?.Invoke(this, trackIndex);
             return e;
         }
-        public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
-        {
-            if (!tracks.ContainsKey(trackIndex)) return SetAnimation(trackIndex, animationName, loop);
-            return tracks[trackIndex];
-        }
         public TrackEntry GetCurrent(int trackIndex) { return tracks.TryGetValue(trackIndex, out var e) ? e : null; }
-        public void ClearTracks() { foreach (var i in new List<int>(tracks.Keys)) ClearTrack(i); }
         public void ClearTrack(int trackIndex) { if (tracks.ContainsKey(trackIndex)) EndTrack(trackIndex); }
 
         void EndTrack(int trackIndex)
@@ -173,7 +159,6 @@ public class SkeletonDataAsset : ScriptableObject
 public class SkeletonRenderer : MonoBehaviour
 {
     public SkeletonDataAsset skeletonDataAsset;
-    public string initialSkinName;
     public bool valid;
     public Spine.Skeleton skeleton;
 
@@ -231,35 +216,10 @@ public class SkeletonAnimation : SkeletonRenderer
     }
 }
 
-public class SkeletonGraphic : UnityEngine.UI.MaskableGraphic
-{
-    public SkeletonDataAsset skeletonDataAsset;
-    public string startingAnimation;
-    public bool startingLoop;
-    public float timeScale = 1f;
-    public Spine.Skeleton Skeleton { get; private set; }
-    public Spine.AnimationState AnimationState { get; private set; }
-    public bool IsValid { get { return Skeleton != null; } }
-
-    public void Initialize(bool overwrite)
-    {
-        if (!overwrite && IsValid) return;
-        if (skeletonDataAsset == null) return;
-        var data = skeletonDataAsset.GetSkeletonData(false);
-        Skeleton = new Spine.Skeleton(data);
-        AnimationState = new Spine.AnimationState(data);
-        if (!string.IsNullOrEmpty(startingAnimation)) AnimationState.SetAnimation(0, startingAnimation, startingLoop);
-    }
-    protected override void Awake() { Initialize(false); }
-    public virtual void Update() { if (IsValid) AnimationState.Update(Time.deltaTime * timeScale); }
-}
-
 public class BoneFollower : MonoBehaviour
 {
     public SkeletonRenderer skeletonRenderer;
     public string boneName;
-    public bool followZPosition = true;
-    public bool followBoneRotation = true;
     [NonSerialized] public Spine.Bone bone;
     [NonSerialized] public bool valid;
 
