@@ -15,8 +15,6 @@ namespace TMPro
         BottomLeft = 1025, Bottom = 1026, BottomRight = 1028, Justified = 520, Midline = 4098
     }
 
-    public enum TextOverflowModes { Overflow = 0, Ellipsis = 1, Masking = 2, Truncate = 3, ScrollRect = 4, Page = 5, Linked = 6 }
-
     public class TMP_FontAsset : ScriptableObject { }
 
     public abstract class TMP_Text : MaskableGraphic, ILayoutElement
@@ -29,26 +27,14 @@ namespace TMPro
         public void SetText(string sourceText, float arg0) { text = sourceText.Replace("{0}", arg0.ToString()); }
         public TMP_FontAsset font { get; set; }
         public float fontSize { get; set; } = 36f;
-        public float fontSizeMin { get; set; } = 18f;
         public float fontSizeMax { get; set; } = 72f;
-        public bool enableAutoSizing { get; set; }
         public FontStyles fontStyle { get; set; }
         public TextAlignmentOptions alignment { get; set; } = TextAlignmentOptions.TopLeft;
-        public bool richText { get; set; } = true;
         public bool enableWordWrapping { get; set; } = true;
-        public TextOverflowModes overflowMode { get; set; }
         public float lineSpacing { get; set; }
-        public float characterSpacing { get; set; }
         public Vector4 margin { get; set; }
-        public int maxVisibleCharacters { get; set; } = 99999;
         public VertexGradient colorGradient { get; set; }
-        public int maxVisibleLines { get; set; } = 99999;
-        public bool isRightToLeftText { get; set; }
         public float alpha { get { return color.a; } set { var c = color; c.a = value; color = c; } }
-        public Color32 faceColor { get; set; } = new Color32(255, 255, 255, 255);
-        public Color32 outlineColor { get; set; } = new Color32(0, 0, 0, 255);
-        public float outlineWidth { get; set; }
-        public bool isTextOverflowing { get { return false; } }
         public void ForceMeshUpdate() { }
         public void ForceMeshUpdate(bool ignoreActiveState) { }
 
@@ -69,8 +55,6 @@ namespace TMPro
         }
         public float flexibleHeight { get { return -1f; } }
         public int layoutPriority { get { return 0; } }
-        public float renderedWidth { get { return preferredWidth; } }
-        public float renderedHeight { get { return preferredHeight; } }
 
         // Estimate: lines of fontSize * line height, wrapping at about half a font size per character.
         static class Measure
@@ -98,11 +82,6 @@ namespace TMPro
     }
 
     public class TextMeshProUGUI : TMP_Text { }
-
-    public class TextMeshPro : TMP_Text
-    {
-        public int sortingOrder { get; set; }
-    }
 
     public class TMP_InputField : Selectable
     {
@@ -136,7 +115,6 @@ namespace TMPro
         public bool isFocused { get; private set; }
         public OnValidateInput onValidateInput { get; set; }
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-        public SubmitEvent onSubmit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         public SelectionEvent onSelect { get; set; } = new SelectionEvent();
         public SelectionEvent onDeselect { get; set; } = new SelectionEvent();
