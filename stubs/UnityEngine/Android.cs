@@ -21,8 +21,6 @@ namespace UnityEngine
         public T Get<T>(string fieldName) { return Answer<T>(fieldName); }
         public void Set<T>(string fieldName, T val) { }
         public T GetStatic<T>(string fieldName) { return Answer<T>(fieldName); }
-        public void SetStatic<T>(string fieldName, T val) { }
-        public IntPtr GetRawObject() { return IntPtr.Zero; }
         public void Dispose() { }
     }
 
@@ -45,12 +43,5 @@ namespace UnityEngine
     {
         public static int PushLocalFrame(int capacity) { return 0; }
         public static IntPtr PopLocalFrame(IntPtr ptr) { return IntPtr.Zero; }
-        public static int AttachCurrentThread() { return 0; }
-        public static int DetachCurrentThread() { return 0; }
-    }
-
-    public static class AndroidJNIHelper
-    {
-        public static bool debug { get; set; }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
         public virtual int height { get; set; } = 1;
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; }
     }
 
     public class Texture2D : Texture
@@ -35,14 +34,11 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { this.format = format; }
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
-        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
         public Color GetPixel(int x, int y) { return Color.clear; }
         public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * (width - 1)), (int)(v * (height - 1))); }
         public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public byte[] EncodeToPNG() { return new byte[0]; }
     }
 
     public class RenderTexture : Texture
@@ -54,14 +50,10 @@ namespace UnityEngine
         public int antiAliasing { get; set; } = 1;
         public bool useMipMap { get; set; }
         public bool generateMips { get; set; } = true;
-        public bool IsCreated() { return created; }
-        bool created;
-        public bool Create() { created = true; return true; }
-        public void Release() { created = false; }
-        public void DiscardContents() { }
+        public bool Create() { return true; }
+        public void Release() { }
         public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
-        public static void ReleaseTemporary(RenderTexture temp) { temp?.Release(); }
     }
 
     public class Sprite : Object
@@ -73,7 +65,6 @@ namespace UnityEngine
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
-        public Vector4 border { get { return Vector4.zero; } }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
@@ -84,7 +75,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
 
     public class Material : Object
@@ -101,27 +91,20 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public int renderQueue { get; set; }
-        public bool HasProperty(string name) { return props.ContainsKey(name); }
         public void SetColor(string name, Color value) { props[name] = value; }
         public Color GetColor(string name) { return props.TryGetValue(name, out var v) && v is Color c ? c : Color.white; }
         public void SetTexture(string name, Texture value) { props[name] = value; }
         public Texture GetTexture(string name) { return props.TryGetValue(name, out var v) ? v as Texture : null; }
         public void SetVector(string name, Vector4 value) { props[name] = value; }
-        public Vector4 GetVector(string name) { return props.TryGetValue(name, out var v) && v is Vector4 c ? c : Vector4.zero; }
         public void SetFloat(string name, float value) { props[name] = value; }
         public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetInt(string name, int value) { props[name] = (float)value; }
         public void SetMatrix(string name, Matrix4x4 value) { props[name] = value; }
-        public Matrix4x4 GetMatrix(string name) { return props.TryGetValue(name, out var v) && v is Matrix4x4 m ? m : Matrix4x4.identity; }
     }
 
     public class AudioClip : Object
     {
         public float length { get; internal set; }
-        public int samples { get; internal set; }
-        public int channels { get; internal set; } = 1;
-        public int frequency { get; internal set; } = 44100;
     }
 
     public class AnimationClip : Object
@@ -129,10 +112,7 @@ namespace UnityEngine
         public float length { get; set; }
         public WrapMode wrapMode { get; set; }
         public bool legacy { get; set; }
-        public float frameRate { get; set; } = 60f;
     }
-
-    public class RuntimeAnimatorController : Object { }
 
     public class TextAsset : Object
     {
@@ -143,7 +123,6 @@ namespace UnityEngine
     }
 
     public class Font : Object { }
-    public class Mesh : Object { }
 
     public static class Graphics
     {
@@ -209,55 +188,6 @@ namespace UnityEngine
             r.Finish();
             return r;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-        public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
-        public Object[] allAssets { get { return asset != null ? new[] { asset } : new Object[0]; } }
-    }
-
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        public AssetBundle assetBundle { get; internal set; }
-    }
-
-    public class AssetBundle : Object
-    {
-        public bool isStreamedSceneAssetBundle { get { return false; } }
-        public Object mainAsset { get { return LoadAsset(name, typeof(GameObject)); } }
-        public static AssetBundle LoadFromFile(string path) { return new AssetBundle { name = Placeholders.LastPart(path) }; }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle { name = "bundle" }; }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
-        {
-            var r = new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) };
-            r.Finish();
-            return r;
-        }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-        {
-            var r = new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) };
-            r.Finish();
-            return r;
-        }
-        public bool Contains(string name) { return true; }
-        public string[] GetAllAssetNames() { return new string[0]; }
-        public string[] GetAllScenePaths() { return new string[0]; }
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-        public Object LoadAsset(string name, Type type) { return Placeholders.Make(type, Placeholders.LastPart(name)); }
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            var r = new AssetBundleRequest { asset = LoadAsset(name, type) };
-            r.Finish();
-            return r;
-        }
-        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) { }
     }
 }

@@ -65,8 +65,6 @@ namespace UnityEngine
         [EngineState] internal bool awoken, started, onEnableCalled;
         [EngineState] internal readonly List<Coroutine> running = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; } = true;
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
@@ -99,10 +97,8 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { if (routine != null) Coroutines.Stop(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { if (routine != null) Coroutines.Stop(this, c => c.root == routine); }
         public void StopCoroutine(string methodName) { Coroutines.Stop(this, c => c.methodName == methodName); }
-        public void StopAllCoroutines() { Coroutines.Stop(this, c => true); }
 
         public void Invoke(string methodName, float time) { Coroutines.StartInternal(this, InvokeRoutine(methodName, time, -1f)).methodName = "\u0001" + methodName; }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { Coroutines.StartInternal(this, InvokeRoutine(methodName, time, repeatRate)).methodName = "\u0001" + methodName; }
         public void CancelInvoke() { Coroutines.Stop(this, c => c.methodName != null && c.methodName.StartsWith("\u0001")); }
         public void CancelInvoke(string methodName) { Coroutines.Stop(this, c => c.methodName == "\u0001" + methodName); }
         public bool IsInvoking(string methodName) { return running.Any(c => !c.done && c.methodName == "\u0001" + methodName); }
@@ -120,8 +116,6 @@ namespace UnityEngine
                 yield return new WaitForSeconds(repeat);
             }
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     // Calls the engine's messages (Awake, OnEnable, Start, Update, ...) on behaviours, by name, as the engine does.

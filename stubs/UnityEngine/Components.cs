@@ -8,27 +8,15 @@ namespace UnityEngine
 {
     public struct AnimatorStateInfo
     {
-        public int fullPathHash { get; internal set; }
-        public int shortNameHash { get; internal set; }
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
         public float speed { get; internal set; }
         public bool loop { get; internal set; }
-        public bool IsName(string name) { return false; }
-        public bool IsTag(string tag) { return false; }
-    }
-
-    public struct AnimatorClipInfo
-    {
-        public AnimationClip clip { get; internal set; }
-        public float weight { get; internal set; }
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
     }
 
     // Keeps its parameters; no states run.
@@ -37,26 +25,18 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
         public float speed { get; set; } = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public bool applyRootMotion { get; set; }
         public bool isInitialized { get { return true; } }
-        public int layerCount { get { return 1; } }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) && v is int i ? i : 0; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }
-        public void Rebind() { }
         public void Update(float deltaTime) { }
         internal string currentState;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { normalizedTime = 1f, speed = speed }; }
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }
         public T GetBehaviour<T>() where T : StateMachineBehaviour
         {
             var b = behaviours.OfType<T>().FirstOrDefault();
@@ -67,7 +47,6 @@ namespace UnityEngine
             }
             return b;
         }
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return behaviours.OfType<T>().ToArray(); }
     }
 
     public sealed class AnimationState
@@ -88,7 +67,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
         public bool isPlaying { get { return playing != null; } }
         string playing;
@@ -106,7 +84,6 @@ namespace UnityEngine
         }
         public AnimationState this[string name] { get { return State(name); } }
         public AnimationClip GetClip(string name) { return State(name).clip; }
-        public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { clip = clip, name = newName }; }
         public bool Play() { return Play(clip != null ? clip.name : null); }
         public bool Play(string animation)
         {
@@ -122,13 +99,10 @@ namespace UnityEngine
         public void Rewind() { foreach (var s in states.Values) s.time = 0f; }
         public void Rewind(string name) { if (states.TryGetValue(name, out var s)) s.time = 0f; }
         public void Sample() { }
-        public bool IsPlaying(string name) { return playing == name; }
-        public void CrossFade(string animation) { Play(animation); }
         public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
     }
 
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-
 
     // Keeps its settings; plays nothing.
     public sealed class AudioSource : Behaviour
@@ -152,7 +126,6 @@ namespace UnityEngine
         bool paused;
         public void Play() { isPlaying = true; paused = false; time = 0f; }
         public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { Play(); }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Stop() { isPlaying = false; paused = false; time = 0f; }
@@ -166,7 +139,6 @@ namespace UnityEngine
         public static bool pause { get; set; }
     }
 
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
     [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
 
     // Keeps its settings; maps points with a plain orthographic/viewport model; renders nothing.
@@ -184,21 +156,15 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera[] allCameras
-        {
-            get { return EngineHost.LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Camera>().Where(c => c.enabled).ToArray(); }
-        }
         public float aspect { get; set; } = (float)Screen.width / Screen.height;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public float depth { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
         public float farClipPlane { get; set; } = 1000f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float fieldOfView { get; set; } = 60f;
         public bool hdr { get; set; }
-        public bool allowHDR { get { return hdr; } set { hdr = value; } }
         public float[] layerCullDistances { get; set; } = new float[32];
         public bool layerCullSpherical { get; set; }
         public bool orthographic { get; set; }
@@ -214,13 +180,6 @@ namespace UnityEngine
         public Matrix4x4 projectionMatrix { get; set; } = Matrix4x4.identity;
         public RenderTexture targetTexture { get; set; }
         public void Render() { }
-        public void ResetProjectionMatrix() { projectionMatrix = Matrix4x4.identity; }
-        public void CopyFrom(Camera other)
-        {
-            aspect = other.aspect; backgroundColor = other.backgroundColor; cullingMask = other.cullingMask; clearFlags = other.clearFlags;
-            depth = other.depth; farClipPlane = other.farClipPlane; nearClipPlane = other.nearClipPlane; fieldOfView = other.fieldOfView;
-            orthographic = other.orthographic; orthographicSize = other.orthographicSize; rect = other.rect;
-        }
 
         float HalfHeight(float distance)
         {
@@ -249,25 +208,13 @@ namespace UnityEngine
             Rect pr = pixelRect;
             return new Vector3(pr.x + v.x * pr.width, pr.y + v.y * pr.height, v.z);
         }
-        public Vector3 ViewportToScreenPoint(Vector3 v) { Rect pr = pixelRect; return new Vector3(pr.x + v.x * pr.width, pr.y + v.y * pr.height, v.z); }
-        public Vector3 ScreenToViewportPoint(Vector3 s) { Rect pr = pixelRect; return new Vector3((s.x - pr.x) / pr.width, (s.y - pr.y) / pr.height, s.z); }
     }
-
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
 
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public float planeDistance { get; set; } = 100f;
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public bool overrideSorting { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public bool pixelPerfect { get; set; }
-        public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
-        public Canvas rootCanvas { get { Canvas c = this; foreach (var p in GetComponentsInParent<Canvas>(true)) c = p; return c; } }
-        public static void ForceUpdateCanvases() { UnityEngine.UI.LayoutPass.RunAll(); }
     }
 
     public sealed class CanvasGroup : Behaviour
@@ -289,12 +236,6 @@ namespace UnityEngine
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
-        public Material sharedMaterial
-        {
-            get { return materials_.Length > 0 ? materials_[0] : null; }
-            set { materials_ = new[] { value }; }
-        }
         // The first read makes a material of this renderer's own, as the engine does.
         public Material material
         {
@@ -305,19 +246,10 @@ namespace UnityEngine
             }
             set { materials_ = new[] { value }; }
         }
-        public Material[] materials { get { return materials_; } set { materials_ = value ?? new Material[0]; } }
-        public Material[] sharedMaterials { get { return materials_; } set { materials_ = value ?? new Material[0]; } }
     }
 
     public sealed class MeshRenderer : Renderer { }
-    public sealed class SkinnedMeshRenderer : Renderer { }
-    public sealed class LineRenderer : Renderer { }
-    public sealed class TrailRenderer : Renderer { }
-    public sealed class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get; set; }
-    }
+    public sealed class MeshFilter : Component { }
 
     public sealed class SpriteRenderer : Renderer
     {
@@ -340,15 +272,12 @@ namespace UnityEngine
 
     public sealed class Rigidbody : Component
     {
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public Vector3 velocity { get; set; }
     }
 
     public sealed class Light : Behaviour
     {
         public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
     }
 
     // Keeps its play state and time; emits nothing.
@@ -368,11 +297,9 @@ namespace UnityEngine
         public MainModule main { get { return new MainModule(this); } }
         public float time { get; set; }
         public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
         public bool isPaused { get; private set; }
         public bool IsAlive() { return isPlaying; }
         public bool IsAlive(bool withChildren) { return isPlaying; }
-        public int particleCount { get { return 0; } }
         public void Play() { Play(true); }
         public void Play(bool withChildren) { isPlaying = true; isPaused = false; if (withChildren) foreach (var c in Children()) c.Play(false); }
         public void Stop() { Stop(true); }
@@ -384,7 +311,6 @@ namespace UnityEngine
         public void Simulate(float t) { time = t; }
         public void Simulate(float t, bool withChildren) { time = t; }
         public void Simulate(float t, bool withChildren, bool restart) { time = t; }
-        public void Emit(int count) { }
         IEnumerable<ParticleSystem> Children() { return gameObject.GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this); }
     }
 }
@@ -392,10 +318,4 @@ namespace UnityEngine
 namespace UnityEngine.Audio
 {
     public class AudioMixerGroup : UnityEngine.Object { }
-    public class AudioMixer : UnityEngine.Object
-    {
-        readonly System.Collections.Generic.Dictionary<string, float> values = new System.Collections.Generic.Dictionary<string, float>();
-        public bool SetFloat(string name, float value) { values[name] = value; return true; }
-        public bool GetFloat(string name, out float value) { return values.TryGetValue(name, out value); }
-    }
 }

@@ -16,10 +16,7 @@ namespace UnityEngine.SceneManagement
         public int handle { get { return m_Handle; } }
         public string name { get { return SceneManager.NameOf(m_Handle); } }
         public string path { get { return name; } }
-        public int buildIndex { get { return EngineHost.Scenes.Keys.ToList().IndexOf(name); } }
-        public bool isLoaded { get { return SceneManager.IsLoaded(m_Handle); } }
         public bool IsValid() { return m_Handle != 0; }
-        public int rootCount { get { return GetRootGameObjects().Length; } }
         public GameObject[] GetRootGameObjects()
         {
             int h = m_Handle;
@@ -62,18 +59,7 @@ namespace UnityEngine.SceneManagement
         }
         internal static bool IsLoaded(int handle) { return handle == DontDestroyHandle || loaded.Any(kv => kv.Key == handle); }
 
-        public static int sceneCount { get { return loaded.Count; } }
-        public static int sceneCountInBuildSettings { get { return EngineHost.Scenes.Count; } }
         public static Scene GetActiveScene() { return new Scene(ActiveHandle); }
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!IsLoaded(scene.handle) || scene.handle == DontDestroyHandle) return false;
-            var old = GetActiveScene();
-            ActiveHandle = scene.handle;
-            activeSceneChanged?.Invoke(old, scene);
-            return true;
-        }
-        public static Scene GetSceneAt(int index) { return new Scene(loaded[index].Key); }
         public static Scene GetSceneByName(string name)
         {
             foreach (var kv in loaded) if (kv.Value == name) return new Scene(kv.Key);

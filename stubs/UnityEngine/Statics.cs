@@ -16,11 +16,8 @@ namespace UnityEngine
         public static float timeScale { get { return scale; } set { scale = value; } }
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)wall.Elapsed.TotalSeconds; } }
         internal static float levelLoadTime;
@@ -52,7 +49,6 @@ namespace UnityEngine
             Application.RaiseLog(message, stackTrace, type);
         }
 
-        public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null"); }
         public static void Log(object message, Object context) { Log(message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
@@ -109,7 +105,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static void SetString(string key, string value) { Set(key, value); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
@@ -125,7 +120,6 @@ namespace UnityEngine
         {
             return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
@@ -151,7 +145,6 @@ namespace UnityEngine
         public static bool fullScreen { get; set; } = true;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
-        public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
         internal static void Reset() { width = 1080; height = 1920; fullScreen = true; }
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -163,42 +156,20 @@ namespace UnityEngine
 
     public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325 }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-
-    public struct Touch
-    {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public TouchPhase phase { get; set; }
-    }
-
     // Nothing is pressed.
     public static class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount { get { return 0; } }
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static bool anyKey { get { return false; } }
-        public static bool anyKeyDown { get { return false; } }
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetKey(string name) { return false; }
         public static bool GetKeyDown(string name) { return false; }
         public static bool GetKeyUp(string name) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetButton(string name) { return false; }
-        public static bool GetButtonDown(string name) { return false; }
-        public static bool GetButtonUp(string name) { return false; }
-        public static float GetAxis(string name) { return 0f; }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum SystemLanguage { English = 10, Unknown = 42 }
 
     public static class Application
     {
@@ -212,23 +183,9 @@ namespace UnityEngine
         }
 
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static bool isFocused { get { return true; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static string version { get; set; } = "1.0";
-        public static string unityVersion { get { return "stand-in"; } }
-        public static string identifier { get; set; } = "com.example.game";
-        public static string productName { get; set; } = "Game";
-        public static string companyName { get; set; } = "";
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
-        public static string persistentDataPath { get { return Path.GetFullPath(EngineHost.PrefsFolder ?? "."); } }
-        public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), "unity-cache"); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 
         public static void Quit() { EngineHost.QuitRequested = true; }
         public static void Quit(int exitCode) { Quit(); }
@@ -240,29 +197,20 @@ namespace UnityEngine
         public static string graphicsDeviceName { get { return "None"; } }
         public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
         public static string deviceModel { get { return "Stand-in"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
-        public static int systemMemorySize { get { return 4096; } }
     }
 
     public static class Caching
     {
         public static int expirationDelay { get; set; } = 150 * 24 * 3600;
-        public static bool ClearCache() { return true; }
     }
 
     public static class Random
     {
         static System.Random rng = new System.Random();
-        public static void InitState(int seed) { rng = new System.Random(seed); }
         public static float value { get { return (float)rng.NextDouble(); } }
         // Float range: min..max inclusive; int range: min inclusive, max exclusive (min when equal).
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        public static Vector2 insideUnitCircle
-        {
-            get { double a = rng.NextDouble() * Math.PI * 2, r = Math.Sqrt(rng.NextDouble()); return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r)); }
-        }
     }
 
     public class UnityException : Exception

@@ -45,18 +45,12 @@ namespace UnityEngine.UI
     {
         Color m_Color = Color.white;
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
-        public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
         public virtual Texture mainTexture { get { return null; } }
-        public virtual void SetAllDirty() { }
         public virtual void SetLayoutDirty() { }
-        public virtual void SetVerticesDirty() { }
-        public virtual void SetMaterialDirty() { }
         public virtual void SetNativeSize() { }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
-        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
     }
 
     public abstract class MaskableGraphic : Graphic
@@ -67,20 +61,11 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic, ILayoutElement
     {
         public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
-        public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
-        public enum OriginHorizontal { Left = 0, Right = 1 }
-        public enum OriginVertical { Bottom = 0, Top = 1 }
         public Sprite sprite { get; set; }
         Sprite m_Override;
         public Sprite overrideSprite { get { return m_Override != null ? m_Override : sprite; } set { m_Override = value; } }
         public Type type { get; set; }
-        public FillMethod fillMethod { get; set; }
         public float fillAmount { get; set; } = 1f;
-        public bool fillClockwise { get; set; } = true;
-        public int fillOrigin { get; set; }
-        public bool preserveAspect { get; set; }
-        public bool fillCenter { get; set; } = true;
-        public float alphaHitTestMinimumThreshold { get; set; }
         public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : null; } }
         public override void SetNativeSize()
         {
@@ -101,12 +86,8 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
-        public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public override Texture mainTexture { get { return texture; } }
     }
-
-    public enum HorizontalWrapMode { Wrap = 0, Overflow = 1 }
-    public enum VerticalWrapMode { Truncate = 0, Overflow = 1 }
 
     // Text size estimate for layout (no font is loaded): lines of fontSize * lineSpacing, wrapping at about half a font size per character.
     static class TextMetrics
@@ -138,12 +119,6 @@ namespace UnityEngine.UI
         public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
         public float lineSpacing { get; set; } = 1f;
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public int resizeTextMinSize { get; set; } = 10;
-        public int resizeTextMaxSize { get; set; } = 40;
-        public HorizontalWrapMode horizontalOverflow { get; set; }
-        public VerticalWrapMode verticalOverflow { get; set; }
         public void CalculateLayoutInputHorizontal() { }
         public void CalculateLayoutInputVertical() { }
         public float minWidth { get { return 0f; } }
@@ -155,29 +130,6 @@ namespace UnityEngine.UI
         public int layoutPriority { get { return 0; } }
     }
 
-    public class Shadow : UIBehaviour
-    {
-        public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
-        public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
-        public bool useGraphicAlpha { get; set; } = true;
-    }
-    public class Outline : Shadow { }
-
-    [Serializable]
-    public struct ColorBlock
-    {
-        public Color normalColor { get; set; }
-        public Color highlightedColor { get; set; }
-        public Color pressedColor { get; set; }
-        public Color disabledColor { get; set; }
-        public float colorMultiplier { get; set; }
-        public float fadeDuration { get; set; }
-        public static ColorBlock defaultColorBlock
-        {
-            get { return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.gray, disabledColor = Color.gray, colorMultiplier = 1f, fadeDuration = 0.1f }; }
-        }
-    }
-
     public class Selectable : UIBehaviour
     {
         public enum Transition { None = 0, ColorTint = 1, SpriteSwap = 2, Animation = 3 }
@@ -185,7 +137,6 @@ namespace UnityEngine.UI
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
         public Graphic targetGraphic { get; set; }
         public Transition transition { get; set; } = Transition.ColorTint;
-        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
         public virtual bool IsInteractable()
         {
@@ -214,9 +165,6 @@ namespace UnityEngine.UI
     {
         internal readonly List<Toggle> toggles = new List<Toggle>();
         public bool allowSwitchOff { get; set; }
-        public bool AnyTogglesOn() { return toggles.Any(t => t.isOn); }
-        public IEnumerable<Toggle> ActiveToggles() { return toggles.Where(t => t.isOn); }
-        public void SetAllTogglesOff() { foreach (var t in toggles.ToList()) t.isOn = false; }
         internal void NotifyToggleOn(Toggle toggle) { foreach (var t in toggles.ToList()) if (t != toggle) t.isOn = false; }
     }
 
@@ -250,70 +198,17 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(value);
             }
         }
-        public void SetIsOnWithoutNotify(bool value) { m_IsOn = value; }
         public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
-    }
-
-    public class Slider : Selectable
-    {
-        public enum Direction { LeftToRight = 0, RightToLeft = 1, BottomToTop = 2, TopToBottom = 3 }
-        [Serializable] public class SliderEvent : UnityEvent<float> { }
-        float m_Value;
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
-        public bool wholeNumbers { get; set; }
-        public Direction direction { get; set; }
-        public RectTransform fillRect { get; set; }
-        public RectTransform handleRect { get; set; }
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        public float value
-        {
-            get { return wholeNumbers ? Mathf.Round(m_Value) : m_Value; }
-            set
-            {
-                float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
-                if (v == m_Value) return;
-                m_Value = v;
-                onValueChanged.Invoke(v);
-            }
-        }
-        public float normalizedValue
-        {
-            get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, value); }
-            set { this.value = Mathf.Lerp(minValue, maxValue, value); }
-        }
-        public void SetValueWithoutNotify(float input) { m_Value = Mathf.Clamp(input, minValue, maxValue); }
-    }
-
-    public class Scrollbar : Selectable
-    {
-        [Serializable] public class ScrollEvent : UnityEvent<float> { }
-        float m_Value;
-        public float size { get; set; } = 0.2f;
-        public int numberOfSteps { get; set; }
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        public float value { get { return m_Value; } set { float v = Mathf.Clamp01(value); if (v == m_Value) return; m_Value = v; onValueChanged.Invoke(v); } }
     }
 
     public class ScrollRect : UIBehaviour
     {
-        public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
-        public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
         Vector2 m_Normalized = new Vector2(0f, 1f);
         public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
-        public MovementType movementType { get; set; } = MovementType.Elastic;
-        public float elasticity { get; set; } = 0.1f;
-        public bool inertia { get; set; } = true;
-        public float decelerationRate { get; set; } = 0.135f;
-        public float scrollSensitivity { get; set; } = 1f;
         public Vector2 velocity { get; set; }
-        public Scrollbar horizontalScrollbar { get; set; }
-        public Scrollbar verticalScrollbar { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         public Vector2 normalizedPosition
         {
@@ -413,8 +308,6 @@ namespace UnityEngine.UI
         public bool childForceExpandHeight { get; set; } = true;
         public bool childControlWidth { get; set; } = true;
         public bool childControlHeight { get; set; } = true;
-        public bool childScaleWidth { get; set; }
-        public bool childScaleHeight { get; set; }
 
         // Sizes and places the children on one axis, from the top/left edge.
         protected void Place(int axis, bool isVertical)
@@ -486,13 +379,10 @@ namespace UnityEngine.UI
 
     public class GridLayoutGroup : LayoutGroup
     {
-        public enum Corner { UpperLeft = 0, UpperRight = 1, LowerLeft = 2, LowerRight = 3 }
         public enum Axis { Horizontal = 0, Vertical = 1 }
         public enum Constraint { Flexible = 0, FixedColumnCount = 1, FixedRowCount = 2 }
         public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
         public Vector2 spacing { get; set; }
-        public Corner startCorner { get; set; }
-        public Axis startAxis { get; set; }
         public Constraint constraint { get; set; }
         public int constraintCount { get; set; } = 2;
         int Columns(int n)
@@ -542,34 +432,8 @@ namespace UnityEngine.UI
 
     public class AspectRatioFitter : UIBehaviour
     {
-        public enum AspectMode { None = 0, WidthControlsHeight = 1, HeightControlsWidth = 2, FitInParent = 3, EnvelopeParent = 4 }
-        public AspectMode aspectMode { get; set; }
         public float aspectRatio { get; set; } = 1f;
     }
-
-    public class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic { get; set; } = true;
-    }
-    public class RectMask2D : UIBehaviour { }
-
-    public class CanvasScaler : UIBehaviour
-    {
-        public enum ScaleMode { ConstantPixelSize = 0, ScaleWithScreenSize = 1, ConstantPhysicalSize = 2 }
-        public enum ScreenMatchMode { MatchWidthOrHeight = 0, Expand = 1, Shrink = 2 }
-        public ScaleMode uiScaleMode { get; set; }
-        public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
-        public ScreenMatchMode screenMatchMode { get; set; }
-        public float matchWidthOrHeight { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-    }
-
-    public class GraphicRaycaster : BaseRaycaster
-    {
-        public bool ignoreReversedGraphics { get; set; } = true;
-    }
-
-    public abstract class BaseMeshEffect : UIBehaviour { }
 
     public static class LayoutUtility
     {
@@ -595,8 +459,6 @@ namespace UnityEngine.UI
         public static float GetMinHeight(RectTransform rect) { return Property(rect, e => e.minHeight, 0f); }
         public static float GetPreferredWidth(RectTransform rect) { return Math.Max(GetMinWidth(rect), Property(rect, e => e.preferredWidth, 0f)); }
         public static float GetPreferredHeight(RectTransform rect) { return Math.Max(GetMinHeight(rect), Property(rect, e => e.preferredHeight, 0f)); }
-        public static float GetFlexibleWidth(RectTransform rect) { return Property(rect, e => e.flexibleWidth, 0f); }
-        public static float GetFlexibleHeight(RectTransform rect) { return Property(rect, e => e.flexibleHeight, 0f); }
         public static float GetMinSize(RectTransform rect, int axis) { return axis == 0 ? GetMinWidth(rect) : GetMinHeight(rect); }
         public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
     }
@@ -605,10 +467,6 @@ namespace UnityEngine.UI
     public static class LayoutRebuilder
     {
         public static void MarkLayoutForRebuild(RectTransform rect) { }
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
-        {
-            if (layoutRoot != null) LayoutPass.Run(layoutRoot.gameObject);
-        }
     }
 
     // Sizes and places children as the layout components say: top-down, the horizontal axis then the

@@ -100,15 +100,11 @@ namespace UnityEngine
         public float uploadProgress { get { return progress; } }
         public string error { get { return x.done ? x.error : null; } }
         public byte[] bytes { get { return x.done ? x.body ?? new byte[0] : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Dictionary<string, string> responseHeaders { get { return x.done ? x.headers : new Dictionary<string, string>(); } }
         public Texture2D texture { get { return new Texture2D(1, 1); } }
-        public AssetBundle assetBundle { get { return AssetBundle.LoadFromMemory(bytes); } }
         public override bool keepWaiting { get { return !x.done; } }
         public void Dispose() { }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
     }
 }
 
@@ -158,13 +154,9 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public bool isDone { get { return x != null && x.done; } }
-        public bool isNetworkError { get { return isDone && x.status == 0 && x.error != null; } }
-        public bool isHttpError { get { return isDone && x.status >= 400; } }
         public string error { get { return isDone ? x.error : null; } }
-        public long responseCode { get { return isDone ? x.status : -1; } }
         public float downloadProgress { get { return x == null ? 0f : x.done ? 1f : x.progress; } }
         public float uploadProgress { get { return downloadProgress; } }
-        public ulong downloadedBytes { get { return isDone && x.body != null ? (ulong)x.body.Length : 0UL; } }
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null); }
         public static UnityWebRequest Post(string uri, string postData)
@@ -181,9 +173,6 @@ namespace UnityEngine.Networking
         }
 
         public void SetRequestHeader(string name, string value) { requestHeaders[name] = value; }
-        public string GetRequestHeader(string name) { return requestHeaders.TryGetValue(name, out var v) ? v : null; }
-        public string GetResponseHeader(string name) { return isDone && x.headers.TryGetValue(name.ToUpperInvariant(), out var v) ? v : null; }
-        public Dictionary<string, string> GetResponseHeaders() { return isDone ? x.headers : null; }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -207,7 +196,6 @@ namespace UnityEngine.Networking
             op.done = true;
         }
 
-        public void Abort() { }
         public void Dispose() { }
     }
 }
