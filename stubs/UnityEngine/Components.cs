@@ -212,6 +212,7 @@ namespace UnityEngine
 
     public sealed class Canvas : Behaviour
     {
+        public Camera worldCamera { get; set; }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public bool overrideSorting { get; set; }

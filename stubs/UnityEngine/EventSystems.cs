@@ -28,6 +28,7 @@ namespace UnityEngine.EventSystems
         }
         public int pixelDragThreshold { get; set; } = 10;
         public bool sendNavigationEvents { get; set; } = true;
+        public GameObject firstSelectedGameObject { get; set; }
         public GameObject currentSelectedGameObject { get; private set; }
         public BaseInputModule currentInputModule { get { return GetComponent<BaseInputModule>(); } }
         protected override void OnEnable() { systems.Add(this); }

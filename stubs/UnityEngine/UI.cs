@@ -201,14 +201,20 @@ namespace UnityEngine.UI
         public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
     }
 
+    public class Scrollbar : Selectable { }
+
     public class ScrollRect : UIBehaviour
     {
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
         Vector2 m_Normalized = new Vector2(0f, 1f);
         public RectTransform content { get; set; }
+        // Nothing in the game reads these three, but a loaded scene's scroll view has them: the scene builder fills them with placeholder children.
+        public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public Vector2 velocity { get; set; }
+        public Scrollbar horizontalScrollbar { get; set; }
+        public Scrollbar verticalScrollbar { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         public Vector2 normalizedPosition
         {
