@@ -13,9 +13,6 @@ public class JSONObject
     public float n;
     public bool b;
     public float f { get { return n; } }
-    public long i { get { return (long)n; } }
-    public bool IsNull { get { return type == Type.NULL; } }
-    public int Count { get { return list == null ? -1 : list.Count; } }
 
     public JSONObject() { }
 
@@ -71,10 +68,6 @@ public class JSONObject
             return v.type == Type.NULL ? null : v;
         }
     }
-
-    public JSONObject this[int index] { get { return list != null && index >= 0 && index < list.Count ? list[index] : null; } }
-
-    public JSONObject GetField(string name) { return this[name]; }
 
     // An object's string, number and boolean members as strings (other members left out); null for a non-object.
     public Dictionary<string, string> ToDictionary()

@@ -20,7 +20,6 @@ public class LTDescr
     internal LeanTweenType ease = LeanTweenType.linear;
     internal bool started, done;
     public int uniqueId { get; internal set; }
-    public int id { get { return uniqueId; } }
 
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
     public LTDescr setEase(LeanTweenType easeType) { ease = easeType; return this; }
@@ -98,10 +97,6 @@ public class LeanTween : MonoBehaviour
             () => graphics.Length > 0 ? graphics[0].color.a : 1f,
             a => { foreach (var g in graphics) if (g != null) { var c = g.color; c.a = a; g.color = c; } });
     }
-    public static LTDescr alpha(GameObject gameObject, float to, float time)
-    {
-        return alpha((RectTransform)gameObject.transform, to, time);
-    }
     public static LTDescr alphaCanvas(CanvasGroup canvasGroup, float to, float time)
     {
         return Add(canvasGroup.gameObject, to, time, () => canvasGroup.alpha, a => { if (canvasGroup != null) canvasGroup.alpha = a; });
@@ -122,6 +117,4 @@ public class LeanTween : MonoBehaviour
         foreach (var d in tweens.ToArray())
             if (d.target == gameObject) { d.done = true; tweens.Remove(d); }
     }
-    public static void cancel(RectTransform rectTransform) { cancel(rectTransform.gameObject); }
-    public static void cancel(int uniqueId) { tweens.RemoveAll(d => d.uniqueId == uniqueId); }
 }

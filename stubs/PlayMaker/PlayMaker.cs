@@ -65,7 +65,6 @@ namespace HutongGames.PlayMaker
     public class Fsm
     {
         readonly List<string> events = new List<string>();
-        public string Name { get; set; } = "FSM";
         public FsmVariables Variables { get; } = new FsmVariables();
         public string LastEventName { get { return events.Count > 0 ? events[events.Count - 1] : null; } }
         public void Event(string fsmEventName) { events.Add(fsmEventName); }

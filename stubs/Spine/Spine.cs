@@ -1,4 +1,4 @@
-// Stand-in for the Spine runtime (SkeletonDataAsset, SkeletonRenderer, SkeletonAnimation, SkeletonGraphic, BoneFollower, Spine.AnimationState...): keeps the data and animation set on it; a blank asset has no animations; nothing is drawn.
+// Stand-in for the Spine runtime (SkeletonDataAsset, SkeletonRenderer, SkeletonAnimation, BoneFollower, Spine.AnimationState...): keeps the data and animation set on it; a blank asset has no animations; nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,13 +11,6 @@ namespace Spine
         public T[] Items = new T[0];
         public int Count;
         public ExposedList() { }
-        public ExposedList(IEnumerable<T> items) { foreach (var i in items) Add(i); }
-        public void Add(T item)
-        {
-            if (Count == Items.Length) Array.Resize(ref Items, Math.Max(4, Count * 2));
-            Items[Count++] = item;
-        }
-        public T this[int index] { get { return Items[index]; } }
         public IEnumerator<T> GetEnumerator() { for (int i = 0; i < Count; i++) yield return Items[i]; }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -26,24 +19,19 @@ namespace Spine
     {
         public Animation(string name, float duration) { this.name = name; this.duration = duration; }
         public string name { get; }
-        public string Name { get { return name; } }
         public float duration { get; set; }
-        public float Duration { get { return duration; } }
     }
 
     public class BoneData
     {
         public BoneData(string name) { this.name = name; }
         public string name { get; }
-        public string Name { get { return name; } }
     }
 
     public class Bone
     {
         public Bone(BoneData data) { this.data = data; }
         public BoneData data { get; }
-        public BoneData Data { get { return data; } }
-        public float x, y, rotation, scaleX = 1f, scaleY = 1f;
         public float worldX { get; set; }
     }
 
@@ -52,7 +40,6 @@ namespace Spine
         public string name { get; set; }
         public ExposedList<Animation> animations { get; } = new ExposedList<Animation>();
         public ExposedList<BoneData> bones { get; } = new ExposedList<BoneData>();
-        public ExposedList<Animation> Animations { get { return animations; } }
         public Animation FindAnimation(string animationName)
         {
             foreach (var a in animations) if (a.name == animationName) return a;
@@ -72,9 +59,6 @@ namespace Spine
         readonly List<Bone> bones = new List<Bone>();
         public Skeleton(SkeletonData data) { this.data = data; }
         public SkeletonData data { get; }
-        public SkeletonData Data { get { return data; } }
-        public float x, y;
-        public bool flipX, flipY;
         public Bone FindBone(string boneName)
         {
             foreach (var b in bones) if (b.data.name == boneName) return b;
@@ -89,12 +73,9 @@ namespace Spine
         internal TrackEntry(int trackIndex, Animation animation, bool loop) { this.trackIndex = trackIndex; this.animation = animation; this.loop = loop; }
         internal readonly int trackIndex;
         public Animation animation { get; }
-        public Animation Animation { get { return animation; } }
         public bool loop { get; set; }
-        public bool Loop { get { return loop; } set { loop = value; } }
         public float time { get; set; }
         public float timeScale { get; set; } = 1f;
-        public float TimeScale { get { return timeScale; } set { timeScale = value; } }
     }
 
     // Tracks of animations. A non-looping entry ends once its duration has passed (at once for an
@@ -147,13 +128,11 @@ namespace Spine
 public class SkeletonDataAsset : ScriptableObject
 {
     Spine.SkeletonData skeletonData;
-    public float scale = 0.01f;
     public Spine.SkeletonData GetSkeletonData(bool quiet)
     {
         if (skeletonData == null) skeletonData = new Spine.SkeletonData { name = name };
         return skeletonData;
     }
-    public void Clear() { skeletonData = null; }
 }
 
 public class SkeletonRenderer : MonoBehaviour
@@ -170,7 +149,6 @@ public class SkeletonRenderer : MonoBehaviour
         skeleton = new Spine.Skeleton(skeletonDataAsset.GetSkeletonData(false));
         valid = true;
     }
-    public virtual void Initialize(bool overwrite) { if (overwrite || !valid) Reset(); }
     public virtual void Awake() { Reset(); }
     public virtual void LateUpdate() { }
 }
