@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's assets (Sprite, Texture, Material, AudioClip, Resources, AssetBundle...): blank placeholders, nothing is drawn or played.
+// Stand-in for UnityEngine's assets (Sprite, Texture, Material, AudioClip, Resources...): blank placeholders, nothing is drawn or played.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,8 +18,6 @@ namespace UnityEngine
 
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
     public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
 
     public class Texture : Object
     {
@@ -32,28 +30,22 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { this.format = format; }
-        public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
         public Color GetPixel(int x, int y) { return Color.clear; }
         public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * (width - 1)), (int)(v * (height - 1))); }
         public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
     }
 
     public class RenderTexture : Texture
     {
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { }
         public static RenderTexture active { get; set; }
         public int depth { get; set; }
         public int antiAliasing { get; set; } = 1;
         public bool useMipMap { get; set; }
         public bool generateMips { get; set; } = true;
-        public bool Create() { return true; }
         public void Release() { }
         public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
     }
 
     public class Sprite : Object
@@ -64,7 +56,6 @@ namespace UnityEngine
         public Vector2 textureRectOffset { get { return Vector2.zero; } }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
@@ -74,7 +65,6 @@ namespace UnityEngine
 
     public class Shader : Object
     {
-        public static Shader Find(string name) { return new Shader { name = name }; }
     }
 
     public class Material : Object
@@ -89,16 +79,9 @@ namespace UnityEngine
             name = source.name;
         }
         public Shader shader { get; set; }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public void SetColor(string name, Color value) { props[name] = value; }
-        public Color GetColor(string name) { return props.TryGetValue(name, out var v) && v is Color c ? c : Color.white; }
         public void SetTexture(string name, Texture value) { props[name] = value; }
-        public Texture GetTexture(string name) { return props.TryGetValue(name, out var v) ? v as Texture : null; }
         public void SetVector(string name, Vector4 value) { props[name] = value; }
-        public void SetFloat(string name, float value) { props[name] = value; }
-        public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0f; }
-        public void SetInt(string name, int value) { props[name] = (float)value; }
         public void SetMatrix(string name, Matrix4x4 value) { props[name] = value; }
     }
 
@@ -110,26 +93,10 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length { get; set; }
-        public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; }
     }
-
-    public class TextAsset : Object
-    {
-        public TextAsset() { }
-        public TextAsset(string text) { this.text = text; }
-        public string text { get; private set; } = "";
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
-    }
-
-    public class Font : Object { }
 
     public static class Graphics
     {
-        public static void Blit(Texture source, RenderTexture dest) { }
-        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
-        public static void Blit(Texture source, Material mat) { }
         public static void Blit(Texture source, Material mat, int pass) { }
     }
 
@@ -177,11 +144,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type systemTypeInstance) { return Prefabs.Load(path, systemTypeInstance) ?? Placeholders.Make(systemTypeInstance, Placeholders.LastPart(path)); }
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             var r = new ResourceRequest { asset = Load(path, type) };

@@ -11,7 +11,6 @@ namespace UnityEngine
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
         public float speed { get; internal set; }
-        public bool loop { get; internal set; }
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject
@@ -25,17 +24,10 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
         public float speed { get; set; } = 1f;
-        public bool isInitialized { get { return true; } }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && v is bool b && b; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
-        public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }
         public void Update(float deltaTime) { }
-        internal string currentState;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { normalizedTime = 1f, speed = speed }; }
         public T GetBehaviour<T>() where T : StateMachineBehaviour
         {
@@ -54,9 +46,6 @@ namespace UnityEngine
         public AnimationClip clip { get; internal set; }
         public string name { get; set; }
         public float time { get; set; }
-        public float normalizedTime { get; set; }
-        public float speed { get; set; } = 1f;
-        public float length { get { return clip != null ? clip.length : 0f; } }
         public bool enabled { get; set; }
         public float weight { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
@@ -67,8 +56,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
-        public WrapMode wrapMode { get; set; }
-        public bool isPlaying { get { return playing != null; } }
         string playing;
 
         AnimationState State(string name)
@@ -84,7 +71,6 @@ namespace UnityEngine
         }
         public AnimationState this[string name] { get { return State(name); } }
         public AnimationClip GetClip(string name) { return State(name).clip; }
-        public bool Play() { return Play(clip != null ? clip.name : null); }
         public bool Play(string animation)
         {
             if (animation == null) return false;
@@ -92,17 +78,10 @@ namespace UnityEngine
             playing = animation;
             return true;
         }
-        public bool Play(PlayMode mode) { return Play(); }
-        public bool Play(string animation, PlayMode mode) { return Play(animation); }
-        public void Stop() { playing = null; foreach (var s in states.Values) { s.enabled = false; s.time = 0f; } }
-        public void Stop(string name) { if (states.TryGetValue(name, out var s)) { s.enabled = false; s.time = 0f; } if (playing == name) playing = null; }
         public void Rewind() { foreach (var s in states.Values) s.time = 0f; }
-        public void Rewind(string name) { if (states.TryGetValue(name, out var s)) s.time = 0f; }
         public void Sample() { }
         public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
     }
-
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
     // Keeps its settings; plays nothing.
     public sealed class AudioSource : Behaviour
@@ -125,8 +104,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         bool paused;
         public void Play() { isPlaying = true; paused = false; time = 0f; }
-        public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public void Stop() { isPlaying = false; paused = false; time = 0f; }
         public void Pause() { if (isPlaying) { isPlaying = false; paused = true; } }
@@ -135,8 +112,6 @@ namespace UnityEngine
 
     public sealed class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
@@ -214,7 +189,6 @@ namespace UnityEngine
     {
         public Camera worldCamera { get; set; }
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public bool overrideSorting { get; set; }
     }
 
@@ -234,9 +208,6 @@ namespace UnityEngine
         {
             get { var p = transform.position; var s = transform.lossyScale; return new Bounds(p, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))); }
         }
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         // The first read makes a material of this renderer's own, as the engine does.
         public Material material
         {
@@ -255,63 +226,27 @@ namespace UnityEngine
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public sealed class Projector : Behaviour
     {
         public float orthographicSize { get; set; } = 10f;
-        public bool orthographic { get; set; }
-        public float aspectRatio { get; set; } = 1f;
-        public float nearClipPlane { get; set; } = 0.1f;
-        public float farClipPlane { get; set; } = 100f;
-        public float fieldOfView { get; set; } = 30f;
-        public Material material { get; set; }
     }
 
     public sealed class Rigidbody : Component
     {
-        public Vector3 velocity { get; set; }
-    }
-
-    public sealed class Light : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
     }
 
     // Keeps its play state and time; emits nothing.
     public sealed class ParticleSystem : Component
     {
-        public struct MainModule
-        {
-            readonly ParticleSystem ps;
-            internal MainModule(ParticleSystem ps) { this.ps = ps; }
-            public float duration { get { return ps.duration; } set { ps.duration = value; } }
-            public bool loop { get { return ps.loop; } set { ps.loop = value; } }
-            public float simulationSpeed { get { return ps.simulationSpeed; } set { ps.simulationSpeed = value; } }
-            public bool playOnAwake { get { return ps.playOnAwake; } set { ps.playOnAwake = value; } }
-        }
-        internal float duration = 5f, simulationSpeed = 1f;
-        internal bool loop = true, playOnAwake = true;
-        public MainModule main { get { return new MainModule(this); } }
         public float time { get; set; }
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
-        public bool IsAlive() { return isPlaying; }
-        public bool IsAlive(bool withChildren) { return isPlaying; }
-        public void Play() { Play(true); }
         public void Play(bool withChildren) { isPlaying = true; isPaused = false; if (withChildren) foreach (var c in Children()) c.Play(false); }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { isPlaying = false; isPaused = false; if (withChildren) foreach (var c in Children()) c.Stop(false); }
-        public void Pause() { Pause(true); }
         public void Pause(bool withChildren) { isPlaying = false; isPaused = true; if (withChildren) foreach (var c in Children()) c.Pause(false); }
-        public void Clear() { Clear(true); }
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) { time = t; }
-        public void Simulate(float t, bool withChildren) { time = t; }
-        public void Simulate(float t, bool withChildren, bool restart) { time = t; }
         IEnumerable<ParticleSystem> Children() { return gameObject.GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this); }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDisable() { }
         protected virtual void OnDestroy() { }
         public virtual bool IsActive() { return isActiveAndEnabled; }
-        public bool IsDestroyed() { return destroyed; }
         protected virtual void OnRectTransformDimensionsChange() { }
     }
 
@@ -30,7 +29,6 @@ namespace UnityEngine.EventSystems
         public bool sendNavigationEvents { get; set; } = true;
         public GameObject firstSelectedGameObject { get; set; }
         public GameObject currentSelectedGameObject { get; private set; }
-        public BaseInputModule currentInputModule { get { return GetComponent<BaseInputModule>(); } }
         protected override void OnEnable() { systems.Add(this); }
         protected override void OnDisable() { systems.Remove(this); if (currentOverride == this) currentOverride = null; }
         public void SetSelectedGameObject(GameObject selected) { SetSelectedGameObject(selected, null); }
@@ -42,14 +40,10 @@ namespace UnityEngine.EventSystems
             currentSelectedGameObject = selected;
             ExecuteEvents.Execute(selected, data, ExecuteEvents.selectHandler);
         }
-        public bool IsPointerOverGameObject() { return false; }
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
     }
 
     public abstract class BaseInputModule : UIBehaviour
     {
-        protected EventSystem eventSystem { get { return GetComponent<EventSystem>(); } }
-        public virtual void Process() { }
     }
 
     public abstract class PointerInputModule : BaseInputModule { }
@@ -68,23 +62,18 @@ namespace UnityEngine.EventSystems
     {
         protected bool m_Used;
         public virtual void Reset() { m_Used = false; }
-        public virtual bool used { get { return m_Used; } }
     }
 
     public class BaseEventData : AbstractEventData
     {
         readonly EventSystem m_EventSystem;
         public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
-        public BaseInputModule currentInputModule { get { return m_EventSystem != null ? m_EventSystem.currentInputModule : null; } }
     }
 
     public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public int pointerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
         public InputButton button { get; set; }
     }
 

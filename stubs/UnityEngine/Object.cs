@@ -41,8 +41,6 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             EngineHost.QueueDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) EngineHost.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -69,18 +67,10 @@ namespace UnityEngine
 
         // Instantiate: clones a GameObject (or the GameObject of a Component) with its children and
         // components; references into the original hierarchy point into the clone.
-        public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, false, (position, rotation)); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, false, (position, rotation)); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false, null); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent, worldPositionStays, null); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, null, false, (position, rotation)); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Clone(original, parent, false, (position, rotation)); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
 
-        static Object Clone(Object original, Transform parent, bool worldStays, (Vector3, Quaternion)? pose)
+        static Object Clone(Object original, Transform parent)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -98,8 +88,7 @@ namespace UnityEngine
             bool wantActive = srcGo.activeSelf;
             clone.activeSelfFlag = false;
             clone.sceneHandle = SceneManagement.SceneManager.ActiveHandle;
-            if (parent != null) clone.transform.SetParent(parent, worldStays);
-            if (pose.HasValue) { clone.transform.position = pose.Value.Item1; clone.transform.rotation = pose.Value.Item2; }
+            if (parent != null) clone.transform.SetParent(parent, false);
             clone.SetActive(wantActive);
             return map[original];
         }

@@ -13,10 +13,6 @@ namespace UnityEngine.SceneManagement
     {
         readonly int m_Handle;
         internal Scene(int handle) { m_Handle = handle; }
-        public int handle { get { return m_Handle; } }
-        public string name { get { return SceneManager.NameOf(m_Handle); } }
-        public string path { get { return name; } }
-        public bool IsValid() { return m_Handle != 0; }
         public GameObject[] GetRootGameObjects()
         {
             int h = m_Handle;
@@ -44,67 +40,34 @@ namespace UnityEngine.SceneManagement
             internal string name;
             internal LoadSceneMode mode;
             internal AsyncOperation op;
-            internal int unloadHandle;
         }
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
-        internal static string NameOf(int handle)
-        {
-            if (handle == DontDestroyHandle) return "DontDestroyOnLoad";
-            foreach (var kv in loaded) if (kv.Key == handle) return kv.Value;
-            return null;
-        }
-        internal static bool IsLoaded(int handle) { return handle == DontDestroyHandle || loaded.Any(kv => kv.Key == handle); }
-
         public static Scene GetActiveScene() { return new Scene(ActiveHandle); }
-        public static Scene GetSceneByName(string name)
-        {
-            foreach (var kv in loaded) if (kv.Value == name) return new Scene(kv.Key);
-            return new Scene(0);
-        }
 
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(string sceneName, LoadSceneMode mode) { pending.Add(new Pending { name = sceneName, mode = mode }); }
         public static void LoadScene(int sceneBuildIndex) { LoadScene(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex), mode); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
             pending.Add(new Pending { name = sceneName, mode = mode, op = op });
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex), mode); }
 
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            if (!scene.IsValid() || !IsLoaded(scene.handle)) return null;
-            var op = new AsyncOperation();
-            pending.Add(new Pending { unloadHandle = scene.handle, op = op });
-            return op;
-        }
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(EngineHost.Scenes.Keys.ElementAt(sceneBuildIndex)); }
-
-        // Called at the start of each frame: performs the loads and unloads asked for, in order
-        // (a load whose allowSceneActivation is off waits at progress 0.9, holding back those after it).
+        // Called at the start of each frame: performs the loads asked for, in order
+        // (a load whose allowSceneActivation is off waits, holding back those after it).
         internal static void ProcessPending()
         {
             while (pending.Count > 0)
             {
                 var p = pending[0];
-                if (p.op != null && !p.op.allowSceneActivation)
-                {
-                    p.op.progressValue = 0.9f;
-                    return;
-                }
+                if (p.op != null && !p.op.allowSceneActivation) return;
                 pending.RemoveAt(0);
-                if (p.unloadHandle != 0) Unload(p.unloadHandle);
-                else Load(p.name, p.mode);
+                Load(p.name, p.mode);
                 p.op?.Finish();
             }
         }
@@ -121,7 +84,6 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single) ActiveHandle = handle;
             if (EngineHost.Scenes.TryGetValue(name, out var rootType) && rootType != null)
                 SceneBuilder.Build(name, rootType, handle);
-            Time.levelLoadTime = Time.time;
             sceneLoaded?.Invoke(new Scene(handle), mode);
             if (mode == LoadSceneMode.Single) activeSceneChanged?.Invoke(old, new Scene(handle));
         }
@@ -181,7 +143,7 @@ namespace UnityEngine
         internal static Component AddFilled(GameObject go, Type type)
         {
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
                     if (req != null && !req.IsAbstract && go.GetComponentNoAdd(req) == null) AddFilled(go, req);
             var c = go.CreateComponentRaw(type);
             int budget = MaxObjects;
@@ -246,7 +208,7 @@ namespace UnityEngine
             if (typeof(Transform).IsAssignableFrom(type)) return child.transform;
             path.Add(type);
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
                     if (req != null && !req.IsAbstract && child.GetComponentNoAdd(req) == null && !typeof(Transform).IsAssignableFrom(req))
                     {
                         var rcomp = child.CreateComponentRaw(req);

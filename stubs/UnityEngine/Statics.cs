@@ -20,7 +20,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)wall.Elapsed.TotalSeconds; } }
-        internal static float levelLoadTime;
 
         internal static void Advance()
         {
@@ -33,7 +32,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            scale = 1f; deltaTime = 0f; unscaledDeltaTime = 0f; time = 0f; unscaledTime = 0f; frameCount = 0; levelLoadTime = 0f;
+            scale = 1f; deltaTime = 0f; unscaledDeltaTime = 0f; time = 0f; unscaledTime = 0f; frameCount = 0;
         }
     }
 
@@ -50,26 +49,12 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null"); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogFormat(Object context, string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null"); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-        public static void LogWarningFormat(Object context, string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message?.ToString() ?? "Null"); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
-        public static void LogErrorFormat(Object context, string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace ?? ""); Console.Error.WriteLine(exception.StackTrace); }
-        public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void LogAssertion(object message) { Write(LogType.Assert, message?.ToString() ?? "Null"); }
-        public static void Assert(bool condition) { if (!condition) LogAssertion("Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) LogAssertion(message); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void Break() { }
     }
 
     // Keys persisted as JSON in EngineHost.PrefsFolder/PlayerPrefs.json, written on every change.
@@ -105,20 +90,13 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i) ? i : defaultValue;
         }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue)
         {
             return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
-        }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
-        {
-            return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
         }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
@@ -135,8 +113,6 @@ namespace UnityEngine
         public const int SystemSetting = -2;
     }
 
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
-
     public static class Screen
     {
         public static int width { get; private set; } = 1080;
@@ -144,7 +120,6 @@ namespace UnityEngine
         public static float dpi { get { return 320f; } }
         public static bool fullScreen { get; set; } = true;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         internal static void Reset() { width = 1080; height = 1920; fullScreen = true; }
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -160,12 +135,7 @@ namespace UnityEngine
     public static class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(string name) { return false; }
-        public static bool GetKeyDown(string name) { return false; }
-        public static bool GetKeyUp(string name) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
     }
 
@@ -183,12 +153,9 @@ namespace UnityEngine
         }
 
         public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static string version { get; set; } = "1.0";
 
         public static void Quit() { EngineHost.QuitRequested = true; }
-        public static void Quit(int exitCode) { Quit(); }
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
     }
 
@@ -217,6 +184,5 @@ namespace UnityEngine
     {
         public UnityException() { }
         public UnityException(string message) : base(message) { }
-        public UnityException(string message, Exception inner) : base(message, inner) { }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI (Graphic, Image, Text, Button, Toggle, Slider, ScrollRect, InputField, layout components...): they keep what is set on them; nothing is drawn. Layout sizes are computed from the layout elements.
+// Stand-in for UnityEngine.UI (Graphic, Image, Text, Button, Toggle, ScrollRect, InputField, layout components...): they keep what is set on them; nothing is drawn. Layout sizes are computed from the layout elements.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,13 +8,11 @@ using UnityEngine.EventSystems;
 namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
-    public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
 
     [Serializable]
     public class RectOffset
     {
         public RectOffset() { }
-        public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
         public int left { get; set; }
         public int right { get; set; }
         public int top { get; set; }
@@ -45,9 +43,7 @@ namespace UnityEngine.UI
     {
         Color m_Color = Color.white;
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
-        public virtual Material material { get; set; }
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
-        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
         public virtual Texture mainTexture { get { return null; } }
         public virtual void SetLayoutDirty() { }
         public virtual void SetNativeSize() { }
@@ -55,16 +51,13 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
     }
 
     public class Image : MaskableGraphic, ILayoutElement
     {
-        public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
         public Sprite sprite { get; set; }
         Sprite m_Override;
         public Sprite overrideSprite { get { return m_Override != null ? m_Override : sprite; } set { m_Override = value; } }
-        public Type type { get; set; }
         public float fillAmount { get; set; } = 1f;
         public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : null; } }
         public override void SetNativeSize()
@@ -114,10 +107,7 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic, ILayoutElement
     {
         public virtual string text { get; set; } = "";
-        public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
         public float lineSpacing { get; set; } = 1f;
         public void CalculateLayoutInputHorizontal() { }
         public void CalculateLayoutInputVertical() { }
@@ -132,11 +122,9 @@ namespace UnityEngine.UI
 
     public class Selectable : UIBehaviour
     {
-        public enum Transition { None = 0, ColorTint = 1, SpriteSwap = 2, Animation = 3 }
         bool m_Interactable = true;
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
         public Graphic targetGraphic { get; set; }
-        public Transition transition { get; set; } = Transition.ColorTint;
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
         public virtual bool IsInteractable()
         {
@@ -211,8 +199,6 @@ namespace UnityEngine.UI
         // Nothing in the game reads these three, but a loaded scene's scroll view has them: the scene builder fills them with placeholder children.
         public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-        public Vector2 velocity { get; set; }
         public Scrollbar horizontalScrollbar { get; set; }
         public Scrollbar verticalScrollbar { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
@@ -223,15 +209,10 @@ namespace UnityEngine.UI
         }
         public float horizontalNormalizedPosition { get { return m_Normalized.x; } set { normalizedPosition = new Vector2(value, m_Normalized.y); } }
         public float verticalNormalizedPosition { get { return m_Normalized.y; } set { normalizedPosition = new Vector2(m_Normalized.x, value); } }
-        public void StopMovement() { velocity = Vector2.zero; }
     }
 
     public class InputField : Selectable
     {
-        public enum ContentType { Standard = 0, Autocorrected = 1, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Name = 5, EmailAddress = 6, Password = 7, Pin = 8, Custom = 9 }
-        public enum LineType { SingleLine = 0, MultiLineSubmit = 1, MultiLineNewline = 2 }
-        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-        [Serializable] public class SubmitEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         string m_Text = "";
         public string text
@@ -248,17 +229,9 @@ namespace UnityEngine.UI
             }
         }
         public int characterLimit { get; set; }
-        public ContentType contentType { get; set; }
-        public LineType lineType { get; set; }
         public Text textComponent { get; set; }
         public Graphic placeholder { get; set; }
-        public bool isFocused { get; private set; }
-        public bool readOnly { get; set; }
-        public OnValidateInput onValidateInput { get; set; }
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public void ActivateInputField() { isFocused = true; }
-        public void DeactivateInputField() { if (isFocused) { isFocused = false; onEndEdit.Invoke(m_Text); } }
     }
 
     public class LayoutElement : UIBehaviour, ILayoutElement, ILayoutIgnorer
@@ -385,7 +358,6 @@ namespace UnityEngine.UI
 
     public class GridLayoutGroup : LayoutGroup
     {
-        public enum Axis { Horizontal = 0, Vertical = 1 }
         public enum Constraint { Flexible = 0, FixedColumnCount = 1, FixedRowCount = 2 }
         public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
         public Vector2 spacing { get; set; }
@@ -438,7 +410,6 @@ namespace UnityEngine.UI
 
     public class AspectRatioFitter : UIBehaviour
     {
-        public float aspectRatio { get; set; } = 1f;
     }
 
     public static class LayoutUtility
@@ -522,11 +493,6 @@ namespace UnityEngine.UI
                 handles[t] = h;
             }
             return h;
-        }
-
-        internal static void Run(GameObject root)
-        {
-            Apply(root.Descendants(false).Where(g => g.components.Any(c => c is ContentSizeFitter || c is LayoutGroup)).ToList());
         }
 
         static void Apply(List<GameObject> objects)
