@@ -28,39 +28,15 @@ namespace TMPro
         public void CalculateLayoutInputHorizontal() { }
         public void CalculateLayoutInputVertical() { }
         public float minWidth { get { return 0f; } }
-        public float preferredWidth { get { return Measure.Width(Shown, fontSize); } }
+        public float preferredWidth { get { return TextMetrics.Width(Shown, fontSize); } }
         public float flexibleWidth { get { return -1f; } }
         public float minHeight { get { return 0f; } }
         public float preferredHeight
         {
-            get { return Measure.Height(Shown, fontSize, 1.2f + lineSpacing / 100f, enableWordWrapping ? rectTransform.rect.width - margin.x - margin.z : float.MaxValue); }
+            get { return TextMetrics.Height(Shown, fontSize, 1.2f + lineSpacing / 100f, enableWordWrapping ? rectTransform.rect.width - margin.x - margin.z : float.MaxValue); }
         }
         public float flexibleHeight { get { return -1f; } }
         public int layoutPriority { get { return 0; } }
-
-        // Estimate: lines of fontSize * line height, wrapping at about half a font size per character.
-        static class Measure
-        {
-            internal static float Height(string text, float size, float lineHeight, float width)
-            {
-                if (string.IsNullOrEmpty(text)) return 0f;
-                float cw = size * 0.5f;
-                int lines = 0;
-                foreach (var line in text.Split('\n'))
-                {
-                    int perLine = width > cw ? (int)Math.Min(int.MaxValue, width / cw) : int.MaxValue;
-                    lines += Math.Max(1, (int)Math.Ceiling(line.Length / (double)perLine));
-                }
-                return lines * size * lineHeight;
-            }
-            internal static float Width(string text, float size)
-            {
-                if (string.IsNullOrEmpty(text)) return 0f;
-                int longest = 0;
-                foreach (var line in text.Split('\n')) longest = Math.Max(longest, line.Length);
-                return longest * size * 0.5f;
-            }
-        }
     }
 
     public class TextMeshProUGUI : TMP_Text { }

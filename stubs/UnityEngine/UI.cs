@@ -82,7 +82,7 @@ namespace UnityEngine.UI
         public override Texture mainTexture { get { return texture; } }
     }
 
-    // Text size estimate for layout (no font is loaded): lines of fontSize * lineSpacing, wrapping at about half a font size per character.
+    // Text size estimate for layout (no font is loaded; Text and TMPro's TMP_Text): lines of fontSize * lineSpacing, wrapping at about half a font size per character.
     static class TextMetrics
     {
         internal static float Height(string text, float fontSize, float lineSpacing, float width)
@@ -92,7 +92,7 @@ namespace UnityEngine.UI
             float charWidth = fontSize * 0.5f;
             foreach (var line in text.Split('\n'))
             {
-                int perLine = width > charWidth ? (int)(width / charWidth) : int.MaxValue;
+                int perLine = width > charWidth ? (int)Math.Min(int.MaxValue, width / charWidth) : int.MaxValue;
                 lines += Math.Max(1, (int)Math.Ceiling(line.Length / (double)perLine));
             }
             return lines * fontSize * lineSpacing;
