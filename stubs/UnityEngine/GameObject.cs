@@ -70,9 +70,8 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (typeof(Transform).IsAssignableFrom(type)) return transform;
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
-                    if (req != null && !req.IsAbstract && GetComponentNoAdd(req) == null) AddComponent(req);
+            foreach (var req in RequireComponent.Of(type))
+                if (GetComponentNoAdd(req) == null) AddComponent(req);
             var c = CreateComponentRaw(type);
             if (activeInHierarchy) Lifecycle.Activate(c);
             return c;

@@ -142,9 +142,8 @@ namespace UnityEngine
         // A fresh component of type on a placeholder: its references filled before it wakes.
         internal static Component AddFilled(GameObject go, Type type)
         {
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
-                    if (req != null && !req.IsAbstract && go.GetComponentNoAdd(req) == null) AddFilled(go, req);
+            foreach (var req in RequireComponent.Of(type))
+                if (go.GetComponentNoAdd(req) == null) AddFilled(go, req);
             var c = go.CreateComponentRaw(type);
             int budget = MaxObjects;
             Fill(c, new HashSet<Type> { type }, ref budget);
@@ -207,13 +206,12 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return child;
             if (typeof(Transform).IsAssignableFrom(type)) return child.transform;
             path.Add(type);
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
-                    if (req != null && !req.IsAbstract && child.GetComponentNoAdd(req) == null && !typeof(Transform).IsAssignableFrom(req))
-                    {
-                        var rcomp = child.CreateComponentRaw(req);
-                        Fill(rcomp, path, ref budget);
-                    }
+            foreach (var req in RequireComponent.Of(type))
+                if (child.GetComponentNoAdd(req) == null && !typeof(Transform).IsAssignableFrom(req))
+                {
+                    var rcomp = child.CreateComponentRaw(req);
+                    Fill(rcomp, path, ref budget);
+                }
             var comp = child.CreateComponentRaw(type);
             Fill(comp, path, ref budget);
             path.Remove(type);
