@@ -73,19 +73,14 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { if (routine != null) Coroutines.Stop(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { if (routine != null) Coroutines.Stop(this, c => c.root == routine); }
 
-        public void Invoke(string methodName, float time) { Coroutines.StartInternal(this, InvokeRoutine(methodName, time, -1f)).methodName = "\u0001" + methodName; }
+        public void Invoke(string methodName, float time) { Coroutines.StartInternal(this, InvokeRoutine(methodName, time)); }
 
-        IEnumerator InvokeRoutine(string methodName, float time, float repeat)
+        IEnumerator InvokeRoutine(string methodName, float time)
         {
             if (time > 0f) yield return new WaitForSeconds(time);
             var m = Lifecycle.FindMethod(GetType(), methodName, 0);
             if (m == null) { Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called."); yield break; }
-            while (true)
-            {
-                if (isActiveAndEnabled || repeat < 0f) Lifecycle.Call(this, m);
-                if (repeat < 0f) yield break;
-                yield return new WaitForSeconds(repeat);
-            }
+            Lifecycle.Call(this, m);
         }
     }
 

@@ -176,22 +176,16 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        public void SendMessage(string methodName, object value)
         {
-            if (!Lifecycle.SendMessageTo(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogWarning("SendMessage " + methodName + " has no receiver!");
+            if (!Lifecycle.SendMessageTo(this, methodName, value)) Debug.LogWarning("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
+        public void BroadcastMessage(string methodName, object parameter)
         {
             bool any = false;
             foreach (var go in Descendants(false).ToList()) any |= Lifecycle.SendMessageTo(go, methodName, parameter);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogWarning("BroadcastMessage " + methodName + " has no receiver!");
+            if (!any) Debug.LogWarning("BroadcastMessage " + methodName + " has no receiver!");
         }
     }
-
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 }
