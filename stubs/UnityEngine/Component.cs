@@ -73,7 +73,7 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { if (routine != null) Coroutines.Stop(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { if (routine != null) Coroutines.Stop(this, c => c.root == routine); }
 
-        public void Invoke(string methodName, float time) { Coroutines.StartInternal(this, InvokeRoutine(methodName, time)); }
+        public void Invoke(string methodName, float time) { Coroutines.Start(this, InvokeRoutine(methodName, time)); }
 
         IEnumerator InvokeRoutine(string methodName, float time)
         {
@@ -163,7 +163,7 @@ namespace UnityEngine
         {
             b.started = true;
             var r = Message(b, "Start");
-            if (r is IEnumerator e) Coroutines.StartInternal(b, e);
+            if (r is IEnumerator e) Coroutines.Start(b, e);
         }
 
         // The active-in-hierarchy state of every object under go, before a change.

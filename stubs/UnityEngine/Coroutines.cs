@@ -53,13 +53,8 @@ namespace UnityEngine
     {
         static readonly List<Coroutine> all = new List<Coroutine>();
 
+        // Starts a coroutine on owner (StartCoroutine checks that it is active; Start() and Invoke do not); the first step runs now.
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
-        {
-            return StartInternal(owner, routine);
-        }
-
-        // Starts a coroutine on owner regardless of its active state (Start(), Invoke); the first step runs now.
-        internal static Coroutine StartInternal(MonoBehaviour owner, IEnumerator routine)
         {
             var co = new Coroutine { owner = owner, root = routine };
             co.stack.Push(routine);
