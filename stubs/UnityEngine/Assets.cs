@@ -63,9 +63,7 @@ namespace UnityEngine
         }
     }
 
-    public class Shader : Object
-    {
-    }
+    public class Shader : Object { }
 
     public class Material : Object
     {

@@ -110,9 +110,7 @@ namespace UnityEngine
         public void UnPause() { if (paused) { isPlaying = true; paused = false; } }
     }
 
-    public sealed class AudioListener : Behaviour
-    {
-    }
+    public sealed class AudioListener : Behaviour { }
 
     [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
 
@@ -233,9 +231,7 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 10f;
     }
 
-    public sealed class Rigidbody : Component
-    {
-    }
+    public sealed class Rigidbody : Component { }
 
     // Keeps its play state and time; emits nothing.
     public sealed class ParticleSystem : Component

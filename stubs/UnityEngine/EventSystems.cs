@@ -42,9 +42,7 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public abstract class BaseInputModule : UIBehaviour
-    {
-    }
+    public abstract class BaseInputModule : UIBehaviour { }
 
     public abstract class PointerInputModule : BaseInputModule { }
 

@@ -49,9 +49,7 @@ namespace UnityEngine.UI
         public virtual void SetNativeSize() { }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic, ILayoutElement
     {
@@ -408,9 +406,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class AspectRatioFitter : UIBehaviour
-    {
-    }
+    public class AspectRatioFitter : UIBehaviour { }
 
     public static class LayoutUtility
     {
@@ -440,7 +436,7 @@ namespace UnityEngine.UI
         public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
     }
 
-    // The layout pass runs every frame after LateUpdate (EngineHost); a forced rebuild runs it at once on a subtree.
+    // The layout pass runs every frame after LateUpdate (EngineHost).
     public static class LayoutRebuilder
     {
         public static void MarkLayoutForRebuild(RectTransform rect) { }
