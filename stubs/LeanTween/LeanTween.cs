@@ -19,7 +19,6 @@ public class LTDescr
     internal Action onComplete;
     internal LeanTweenType ease = LeanTweenType.linear;
     internal bool started, done;
-    public int uniqueId { get; internal set; }
 
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
     public LTDescr setEase(LeanTweenType easeType) { ease = easeType; return this; }
@@ -66,7 +65,6 @@ public class LeanTween : MonoBehaviour
 {
     static readonly List<LTDescr> tweens = new List<LTDescr>();
     static LeanTween runner;
-    static int nextId;
 
     static LTDescr Add(GameObject target, float to, float time, Func<float> getFrom, Action<float> apply)
     {
@@ -77,7 +75,7 @@ public class LeanTween : MonoBehaviour
             DontDestroyOnLoad(go);
             runner = go.AddComponent<LeanTween>();
         }
-        var d = new LTDescr { target = target, to = to, time = time, getFrom = getFrom, apply = apply, uniqueId = ++nextId };
+        var d = new LTDescr { target = target, to = to, time = time, getFrom = getFrom, apply = apply };
         tweens.Add(d);
         return d;
     }

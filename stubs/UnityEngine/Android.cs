@@ -5,8 +5,7 @@ namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        internal readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { }
         // The default answer of type T; for a Java object type, an inert object whose calls answer defaults too.
         static T Answer<T>(string name)
         {

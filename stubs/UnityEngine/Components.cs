@@ -56,7 +56,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
-        string playing;
 
         AnimationState State(string name)
         {
@@ -75,7 +74,6 @@ namespace UnityEngine
         {
             if (animation == null) return false;
             State(animation).enabled = true;
-            playing = animation;
             return true;
         }
         public void Rewind() { foreach (var s in states.Values) s.time = 0f; }

@@ -56,16 +56,11 @@ namespace UnityEngine.EventSystems
         public bool forceModuleActive { get; set; }
     }
 
-    public abstract class AbstractEventData
-    {
-        protected bool m_Used;
-        public virtual void Reset() { m_Used = false; }
-    }
+    public abstract class AbstractEventData { }
 
     public class BaseEventData : AbstractEventData
     {
-        readonly EventSystem m_EventSystem;
-        public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData

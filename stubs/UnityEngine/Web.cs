@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         internal volatile bool done;
         internal float progress;
-        internal long status;
         internal byte[] body;
         internal string error;
         internal Dictionary<string, string> headers = new Dictionary<string, string>();
@@ -52,7 +51,6 @@ namespace UnityEngine
                     x.progress = 0.1f;
                     using (var resp = await Http.Client.SendAsync(req).ConfigureAwait(false))
                     {
-                        x.status = (long)resp.StatusCode;
                         foreach (var h in resp.Headers.Concat(resp.Content.Headers))
                             x.headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                         x.body = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
