@@ -19,13 +19,10 @@ public class LTDescr
     internal Action onComplete;
     internal LeanTweenType ease = LeanTweenType.linear;
     internal bool started, done;
-    public int uniqueId { get; internal set; }
-    public int id { get { return uniqueId; } }
 
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
     public LTDescr setEase(LeanTweenType easeType) { ease = easeType; return this; }
     public LTDescr setOnComplete(Action onComplete) { this.onComplete = onComplete; return this; }
-    public LTDescr setUseEstimatedTime(bool useEstimatedTime) { return this; }
 
     static float Ease(LeanTweenType e, float t)
     {
@@ -68,7 +65,6 @@ public class LeanTween : MonoBehaviour
 {
     static readonly List<LTDescr> tweens = new List<LTDescr>();
     static LeanTween runner;
-    static int nextId;
 
     static LTDescr Add(GameObject target, float to, float time, Func<float> getFrom, Action<float> apply)
     {
@@ -79,7 +75,7 @@ public class LeanTween : MonoBehaviour
             DontDestroyOnLoad(go);
             runner = go.AddComponent<LeanTween>();
         }
-        var d = new LTDescr { target = target, to = to, time = time, getFrom = getFrom, apply = apply, uniqueId = ++nextId };
+        var d = new LTDescr { target = target, to = to, time = time, getFrom = getFrom, apply = apply };
         tweens.Add(d);
         return d;
     }
@@ -98,10 +94,6 @@ public class LeanTween : MonoBehaviour
         return Add(rectTrans.gameObject, to, time,
             () => graphics.Length > 0 ? graphics[0].color.a : 1f,
             a => { foreach (var g in graphics) if (g != null) { var c = g.color; c.a = a; g.color = c; } });
-    }
-    public static LTDescr alpha(GameObject gameObject, float to, float time)
-    {
-        return alpha((RectTransform)gameObject.transform, to, time);
     }
     public static LTDescr alphaCanvas(CanvasGroup canvasGroup, float to, float time)
     {
@@ -123,7 +115,4 @@ public class LeanTween : MonoBehaviour
         foreach (var d in tweens.ToArray())
             if (d.target == gameObject) { d.done = true; tweens.Remove(d); }
     }
-    public static void cancel(RectTransform rectTransform) { cancel(rectTransform.gameObject); }
-    public static void cancel(int uniqueId) { tweens.RemoveAll(d => d.uniqueId == uniqueId); }
-    public static bool isTweening(GameObject gameObject) { return tweens.Exists(d => d.target == gameObject && !d.done); }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float waitUntil;
@@ -28,7 +27,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -38,51 +36,15 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float until = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (until < 0f) until = Time.unscaledTime + waitTime;
-                bool wait = Time.unscaledTime < until;
-                if (!wait) until = -1f;
-                return wait;
-            }
-        }
-        public override void Reset() { until = -1f; }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool done;
-        internal float progressValue;
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : progressValue; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed;
         internal void Finish()
         {
             done = true;
-            progressValue = 1f;
             completed?.Invoke(this);
         }
     }
@@ -91,13 +53,8 @@ namespace UnityEngine
     {
         static readonly List<Coroutine> all = new List<Coroutine>();
 
+        // Starts a coroutine on owner (StartCoroutine checks that it is active; Start() and Invoke do not); the first step runs now.
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
-        {
-            return StartInternal(owner, routine);
-        }
-
-        // Starts a coroutine on owner regardless of its active state (Start(), Invoke); the first step runs now.
-        internal static Coroutine StartInternal(MonoBehaviour owner, IEnumerator routine)
         {
             var co = new Coroutine { owner = owner, root = routine };
             co.stack.Push(routine);
