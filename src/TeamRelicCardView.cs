@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using DORTATIA.Config;
 using DORTATIA.Profile;
@@ -34,7 +35,7 @@ public class TeamRelicCardView : MonoBehaviour
 			}
 
 			bool works = !dimOutOfSituation || situationProvider == null
-				|| Situation.SkillAppliesToSituations(relic.ConfigRelic.GearSituation.SituationIds, situationProvider.GetAttackerSituationIds());
+				|| relic.ConfigRelic.GearSituation.SituationIds.Intersect(situationProvider.GetAttackerSituationIds()).Any();
 			image.SetStartingColor(works ? Color.white : Color.gray);
 			image.Setup(relic.ConfigRelic.IconAsset, source);
 		}
