@@ -1,13 +1,16 @@
 // The short example that plays Unity's part: it starts the server stand-in, points the game's
 // setting at it, loads the scene named on the command line (none: boots the app alone), runs
-// frames until the start-up ends, then prints the screen as text (see shared/DESIGN.md).
+// frames until the start-up ends, plays the player's steps named after the scene (taps and typing,
+// as the touch screen would hand them on), then prints the screen as text (see shared/DESIGN.md).
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using DORTATIA;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Program
@@ -85,11 +88,81 @@ public static class Program
             Thread.Sleep(1);
         }
 
+        // The player's steps, each followed by the frames the screen needs to answer it.
+        for (int i = 1; i < args.Length && startUp.done && !EngineHost.QuitRequested; i++)
+        {
+            Console.WriteLine("host: step " + args[i]);
+            frames += Step(args[i]) + RunFrames(SceneFrames);
+        }
+
         bool ok = startUp.done && ConfigManager.Data != null && ProfileManager.Player != null;
         Console.WriteLine(ok ? "host: start-up done in " + frames + " frames" : "host: start-up did not finish in " + frames + " frames");
         PrintScreen();
         server.Stop();
         return ok ? 0 : 1;
+    }
+
+    static int RunFrames(int count)
+    {
+        int run = 0;
+        for (; run < count && !EngineHost.QuitRequested; run++)
+        {
+            EngineHost.RunFrame();
+            Thread.Sleep(1);
+        }
+        return run;
+    }
+
+    // "tap:X" touches the newest shown object named X or showing the text X (the click goes to the
+    // nearest handler up from it, as a touch does); "type:X=text" types into the input field X and
+    // ends the edit; "wait:N" lets N more frames run. Gives the frames it ran.
+    static int Step(string step)
+    {
+        int colon = step.IndexOf(':');
+        string verb = colon < 0 ? step : step.Substring(0, colon);
+        string what = colon < 0 ? "" : step.Substring(colon + 1);
+        switch (verb)
+        {
+            case "tap":
+                GameObject target = Find(what);
+                if (target == null || ExecuteEvents.ExecuteHierarchy(target, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler) == null)
+                {
+                    Console.WriteLine("host: nothing to tap at " + what);
+                }
+                return 0;
+            case "type":
+                int eq = what.IndexOf('=');
+                GameObject field = eq < 0 ? null : Find(what.Substring(0, eq));
+                if (field != null && field.GetComponents<Component>().OfType<TMP_InputField>().FirstOrDefault() is TMP_InputField tmp)
+                {
+                    foreach (char c in what.Substring(eq + 1))
+                    {
+                        char typed = tmp.onValidateInput != null ? tmp.onValidateInput(tmp.text, tmp.text.Length, c) : c;
+                        if (typed != '\0') tmp.text += typed;
+                    }
+                    tmp.onEndEdit.Invoke(tmp.text);
+                }
+                else if (field != null && field.GetComponents<Component>().OfType<InputField>().FirstOrDefault() is InputField input)
+                {
+                    input.text = what.Substring(eq + 1);
+                }
+                else
+                {
+                    Console.WriteLine("host: no input field at " + what);
+                }
+                return 0;
+            case "wait":
+                return RunFrames(int.Parse(what));
+            default:
+                Console.WriteLine("host: unknown step " + step);
+                return 0;
+        }
+    }
+
+    static GameObject Find(string what)
+    {
+        return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+            .LastOrDefault(go => go.name == what || Shown(go) == "\"" + what + "\"");
     }
 
     class StartUp : MonoBehaviour

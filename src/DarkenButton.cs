@@ -1,12 +1,13 @@
 using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
 /// A tappable area that darkens its image while disabled. Setup gives the callback and the
 /// parameter a click hands it; a click on a disabled or inactive button does nothing.
 /// </summary>
-public class DarkenButton : MonoBehaviour
+public class DarkenButton : MonoBehaviour, IPointerClickHandler
 {
 	private Action<object> callback;
 	private object callbackParam;
@@ -53,6 +54,11 @@ public class DarkenButton : MonoBehaviour
 		callbackParam = null;
 		useGameAction = null;
 		Disabled = false;
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		SimulateClick(false);
 	}
 
 	/// <summary>
