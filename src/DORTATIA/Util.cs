@@ -27,11 +27,13 @@ namespace DORTATIA
 
 		/// <summary>
 		/// Formats with string.Format; LocalizedString arguments are put in as their localized text.
-		/// The spec "+" ("{0:+}") shows a number with its sign: "+12", "-3", "0".
+		/// The spec "+" ("{0:+}") shows a number with its sign: "+12", "-3", "0"; "+M" before a
+		/// number format ("{0:+M#,###.##}") does the same in that format: "+25", "-10".
 		/// </summary>
 		public static LocalizedString Format(string format, params object[] args)
 		{
 			format = format.Replace(":+}", ":+#,0;-#,0;0}");
+			format = System.Text.RegularExpressions.Regex.Replace(format, @":\+M([^}]*)}", ":+$1;-$1;$1}");
 			object[] formatArgs = new object[args.Length];
 			for (int i = 0; i < args.Length; i++)
 			{

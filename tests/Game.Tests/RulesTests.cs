@@ -185,7 +185,7 @@ public class RulesConfigTests
     }
 
     // J11: passive_lucky_strike needs a Fire match of 4 (both sides truncated, so 3.9 fails),
-    // then a roll under 0.3; its description scales the 0.25 effect to 25%.
+    // then a roll under 0.3; its description scales the 0.25 effect to "+25%" (-0.1 would be "-10%").
     [Fact]
     public void SkillTriggersMatchThenRollAndDescribeAPercent()
     {
@@ -202,7 +202,8 @@ public class RulesConfigTests
             if (skill.Evaluate(null, null, battleSkill, SkillTriggerType.Match, 4, AffinityID.Fire)) passed++;
         }
         Assert.InRange(passed, 200, 400);
-        Assert.Contains("25%", skill.GetFormattedDescription(1));
+        Assert.EndsWith("by +25%.", skill.GetFormattedDescription(1));
+        Assert.Equal("-10%", (string)DORTATIA.Util.Format("{0:+M#,###.##}%", -0.1 * 100d));
     }
 
     // J12: the config's event repeats hourly: preview :00-:10, main :10-:50, recap :50-:60.
