@@ -9,7 +9,9 @@ public partial class Analytics : Singleton<Analytics>
 {
     public void TutorialStep(string state)
     {
-        LogEvent("TutorialStep", "state", state);
+        var e = new DORTATIA.Analytics.Events.TutorialStep();
+        e.Id = state;
+        LogEvent(e.Ec + e.En, "event", e);
     }
 
     public void ChangeLeaderboardUp(DORTATIA.Profile.Leaderboard leaderboard, int oldPlacement, int newPlacement)
@@ -24,7 +26,14 @@ public partial class Analytics : Singleton<Analytics>
 
     public void GuildMemberCountChange(DORTATIA.Profile.GuildInfo guild, int oldCount, int newCount)
     {
-        LogEvent("GuildMemberCountChange", "guild", guild.GuildId, "from", oldCount, "to", newCount);
+        var e = new DORTATIA.Analytics.Events.GuildMemberCountChange();
+        e.Guildmembers = guild.MemberCount;
+        e.Guildtag = guild.DisplayTag;
+        e.Guildlocation = guild.LocationId;
+        e.Guildjointype = guild.JoinType.ToString();
+        e.Initialqty = oldCount;
+        e.Finalqty = newCount;
+        LogEvent(e.Ec + e.En, "event", e);
     }
 
     /// <summary>

@@ -143,4 +143,22 @@ public class StartTests
             Assert.Contains("Analytics: ChangeLeaderboardUp(leaderboard=lb, from=12, to=5)", log);
         }
     }
+
+    // J78: a tutorial state that goes and a guild whose member count changes are sent as their events.
+    [Fact]
+    public void ProfileUpdatesSendTutorialAndGuildEvents()
+    {
+        StartUp();
+        using (var log = new LogRecord())
+        {
+            var profiles = ProfileManager.instance;
+            var states = ProfileManager.Player.TutorialStates;
+            var guild = ProfileManager.Player.GuildInfo ?? new GuildInfo { GuildId = "noguild" };
+            profiles.ApplyUpdate(new Player { TutorialStates = new List<string> { "t1" }, GuildInfo = new GuildInfo { GuildId = "g9", MemberCount = 3 } });
+            profiles.ApplyUpdate(new Player { TutorialStates = states, GuildInfo = new GuildInfo { GuildId = "g9", MemberCount = 4 } });
+            profiles.ApplyUpdate(new Player { GuildInfo = guild });
+            Assert.Contains("Analytics: TutorialStep(event=TutorialStep(, Ec: Tutorial, En: Step, Id: t1))", log);
+            Assert.Contains(log, m => m.StartsWith("Analytics: GuildMemberCountChange(event=GuildMemberCountChange(") && m.EndsWith("Initialqty: 3, Finalqty: 4))"));
+        }
+    }
 }
