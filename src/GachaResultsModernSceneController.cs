@@ -618,11 +618,16 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
 
     /// <summary>
     /// Clears what an earlier spin left before the next opening starts: its cards go back to their
-    /// pools, the buy and continue buttons slide away and the summary table is emptied.
+    /// pools, the summary table is emptied at once (before the new purchase's PrepareRewards fills
+    /// the header pools and sizes it clears) and the buy and continue buttons slide away.
     /// </summary>
     private IEnumerator ResetVisuals()
     {
         doingOpening = true;
+        if (sections.Count > 0)
+        {
+            yield return StartCoroutine(HideSummary(false));
+        }
         foreach (GachaCardModernAnimator animator in waitingForPool.Values)
         {
             maybePoolAnimator(animator);
@@ -634,10 +639,6 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         revealIndex = 0;
 
         yield return StartCoroutine(AnimateDismissButton(false));
-        if (sections.Count > 0)
-        {
-            yield return StartCoroutine(HideSummary());
-        }
     }
 
     private void ContinuePressed(object param)

@@ -14,7 +14,7 @@ public class GachaTests
 {
     // J58: the results screen buys through store/purchase; with its first card up, Skip All shows
     // every reward in the summary, 4 to a row (7 make 2 rows), heroes by rarity, power, then name;
-    // buying again is logged as a respin, the first purchase is not.
+    // buying again is logged as a respin, the first purchase is not, and the respin's summary shows.
     [Fact]
     public void ResultsScreenBuysRevealsAndSummarizes()
     {
@@ -48,14 +48,18 @@ public class GachaTests
             }).ToArray();
 
             // The scene's state machine starts the reveal once the response is in; the first card rises.
-            screen.RevealRewards();
-            screen.skipAllButton.SimulateClick(true);
-            var content = screen.tableRect.content;
-            var rows = new List<GachaResultsModernRewardRowSmall>();
-            Assert.True(TestServer.Until(() => (rows = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<GachaResultsModernRewardRowSmall>()).ToList()).Count == 2
-                && rows.All(r => r.cards.All(c => !c.gameObject.activeSelf || c.GetComponent<HeroCard>().LastConfiguredHero != null))));
-            Assert.Equal(new[] { 4, 3 }, rows.Select(r => r.cards.Count(c => c.gameObject.activeSelf)));
-            var keys = rows.SelectMany(r => r.cards.Where(c => c.gameObject.activeSelf)).Select(c => c.genericCardId).ToList();
+            List<string> RevealAndSkipAll()
+            {
+                screen.RevealRewards();
+                screen.skipAllButton.SimulateClick(true);
+                var table = screen.tableRect;
+                var rows = new List<GachaResultsModernRewardRowSmall>();
+                Assert.True(TestServer.Until(() => (rows = table.VisibleIndexPaths().Select(table.ItemAt).Select(row => row.GetComponent<GachaResultsModernRewardRowSmall>()).ToList()).Count == 2
+                    && rows.All(r => r.cards.All(c => !c.gameObject.activeSelf || c.GetComponent<HeroCard>().LastConfiguredHero != null))));
+                Assert.Equal(new[] { 4, 3 }, rows.Select(r => r.cards.Count(c => c.gameObject.activeSelf)));
+                return rows.SelectMany(r => r.cards.Where(c => c.gameObject.activeSelf)).Select(c => c.genericCardId).ToList();
+            }
+            var keys = RevealAndSkipAll();
             var heroes = rewards.Select(reward => ProfileManager.Player.Heroes[reward.ItemId])
                 .OrderByDescending(hero => hero.ConfigHero.RarityId).ThenByDescending(hero => hero.Power).ThenBy(hero => (string)hero.ConfigHero.Display, System.StringComparer.Ordinal);
             Assert.Equal(heroes.Select(hero => TemplateAssetGenericCard.KeyForLoot(LootItemType.Hero, hero.ConfigHeroId, 1, 0, false)), keys);
@@ -65,6 +69,11 @@ public class GachaTests
             var reasons = log.Where(m => m.Contains("Id: gacha-heroes")).Select(m => m.Contains("Reason: Respin") ? "Respin" : "Purchase");
             Assert.Equal(new[] { "Purchase", "Respin" }, reasons);
             Assert.Equal(gold - 20, ProfileManager.Player.Currencies["gold"].Amount);
+            // The respin's rewards are prepared and the old summary hidden (the pack opens for a
+            // second), then its summary shows them.
+            Assert.True(TestServer.Until(() => log.Count(m => m.StartsWith("call EarlySetupCard: 0/")) == 2));
+            Frames(30);
+            RevealAndSkipAll();
         }
     }
 
