@@ -45,13 +45,14 @@ public class HeroCard : PoolableObject
 	}
 
 	/// <summary>
-	/// Takes the card art from the loader, which AssetsForHero filled.
+	/// Takes the card art from the loader, which AssetsForHero filled. A null hero (an empty team's
+	/// leader) leaves the card blank.
 	/// </summary>
 	public void Setup(DORTATIA.Profile.Hero hero, AssetLoader loader, bool showScrim)
 	{
 		StopFetch();
 		SetupTexts(hero, showScrim);
-		heroImage.sprite = loader.GetSync<Sprite>(hero.ConfigHero.HeroAsset.CardAssetPath);
+		heroImage.sprite = hero == null ? null : loader.GetSync<Sprite>(hero.ConfigHero.HeroAsset.CardAssetPath);
 	}
 
 	/// <summary>

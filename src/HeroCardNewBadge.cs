@@ -10,7 +10,7 @@ public class HeroCardNewBadge : MonoBehaviour
 	{
 		if (gameObject.activeSelf)
 		{
-			gameObject.SetActive(hero.IsNew);
+			gameObject.SetActive(hero != null && hero.IsNew);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using DORTATIA.Config;
 
 /// <summary>
 /// The line of a hero card that names the hero's types: the shown ones joined by ", ", hidden
-/// types left out, or HERO_CARD_NO_TYPES for a hero with none.
+/// types left out, or HERO_CARD_NO_TYPES for a hero with none; empty for no hero.
 /// </summary>
 [RequireComponent(typeof(TextMeshProUGUI))]
 public class HeroCardText : MonoBehaviour
@@ -14,8 +14,8 @@ public class HeroCardText : MonoBehaviour
 
 	public void Setup(DORTATIA.Profile.Hero hero)
 	{
-		var heroTypes = hero.ConfigHero.HeroTypes;
-		string text = HERO_CARD_NO_TYPES;
+		string text = hero == null ? string.Empty : (string)HERO_CARD_NO_TYPES;
+		var heroTypes = hero == null ? new HeroType[0] : hero.ConfigHero.HeroTypes;
 		if (heroTypes.Length > 0)
 		{
 			text = string.Join(", ", heroTypes.Where(heroType => !heroType.HideInUi).Select(heroType => (string)heroType.Display));

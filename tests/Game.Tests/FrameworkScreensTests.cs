@@ -174,28 +174,38 @@ public class FrameworkScreensTests
         Assert.Equal(1, calls);
     }
 
-    // J54: select hands the callback the page in view at the press, then the modal pops.
+    // J54: the selector pages through a full team, one of two heroes led by h2 and an empty one:
+    // each page shows its team, the empty one can't be selected, and select hands the callback
+    // the page in view at the press, then the modal pops.
     [Fact]
     public void TeamSelectorReturnsTheVisiblePage()
     {
         Boot();
-        // The second team is the server's too, so that a profile update arriving meanwhile keeps it.
+        // The added teams are the server's too, so that a profile update arriving meanwhile keeps them.
         var serverTeams = ((DORTATIA.Profile.Player)TestServer.Shared.State.Player).Teams;
         foreach (var teams in new[] { ProfileManager.Player.Teams, serverTeams })
-            teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, Display = "Team 2", HeroIds = new List<string> { "h2", "", "" }, RelicIds = new List<string>() });
+        {
+            teams.Add(new DORTATIA.Profile.Team { TeamIndex = 1, HeroIds = new List<string> { "h2", "h3", "" }, RelicIds = new List<string>() });
+            teams.Add(new DORTATIA.Profile.Team { TeamIndex = 2, HeroIds = new List<string> { "", "", "" }, RelicIds = new List<string>() });
+        }
         try
         {
             int selected = -1;
             var selector = ShowModal<TeamSelectorModalController>(new TeamSelectorModalModel { selectCallback = page => selected = page });
-            selector.teamScrollRect.GoToPage(1, false);
+            foreach (int page in new[] { 2, 1 })
+            {
+                selector.teamScrollRect.GoToPage(page, false);
+                Assert.Equal("TEAM " + (page + 1), selector.teamNameRoot.GetComponentInChildren<TextMeshProUGUI>().text);
+                Assert.Equal(page == 2, selector.selectButton.GetComponent<DarkenButton>().Disabled);
+            }
             selector.selectButton.GetComponent<DarkenButton>().SimulateClick(false);
             Assert.Equal(1, selected);
             Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
         }
         finally
         {
-            ProfileManager.Player.Teams.RemoveAll(team => team.TeamIndex == 1);
-            serverTeams.RemoveAll(team => team.TeamIndex == 1);
+            ProfileManager.Player.Teams.RemoveAll(team => team.TeamIndex > 0);
+            serverTeams.RemoveAll(team => team.TeamIndex > 0);
         }
     }
 
