@@ -64,11 +64,13 @@ namespace DORTATIA
         }
 
         /// <summary>
-        /// Asks the server to reset this player's account to a new one.
+        /// Asks the server to reset this player's account to a new one; the account is named by
+        /// the DAT, game id and grant type, as in the auth request.
         /// </summary>
         public IEnumerator DebugResetAccount()
         {
-            var request = new ThriftServer.Request { url = DORTATIA.Protocol.Debug.Protocol_DebugConstants.ResetAccountUrl, payload = new DORTATIA.Protocol.Debug.ResetAccountRequest() };
+            var payload = new DORTATIA.Protocol.Debug.ResetAccountRequest(deviceAuthToken.GetDAT(), ThriftServer.gameId, ThriftServer.grantType);
+            var request = new ThriftServer.Request { url = DORTATIA.Protocol.Debug.Protocol_DebugConstants.ResetAccountUrl, payload = payload };
             var response = ThriftServer.instance.QueueRequest<DORTATIA.Protocol.Debug.ResetAccountResponse>(request);
             while (!response.done)
             {

@@ -37,8 +37,8 @@ namespace DORTATIA
         public const string profileUpdateHeader = "X-Profile-Update";
         private const float defaultTimeout = 15f;
         private const float retryDelay = 1f;
-        private const string gameId = "wom";
-        private const string grantType = "dat";
+        public const string gameId = "wom";
+        public const string grantType = "dat";
 
         public NWSession activeSession { get; private set; }
 

@@ -126,7 +126,8 @@ public class FrameworkScreensTests
         return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
     }
 
-    // J76: a request button sends its debug url and releases the spinner; a push button opens its scene.
+    // J76: a request button sends its debug url and releases the spinner (Reset Account's too); a
+    // push button opens its scene.
     [Fact]
     public void DebugScreenSendsItsRequestAndPushesItsScenes()
     {
@@ -144,6 +145,9 @@ public class FrameworkScreensTests
         Assert.Equal(1, spinner.requestCount);
         Assert.True(EngineHost.RunUntil(() => spinner.requestCount == 0, 600));
         Assert.NotSame(heroes, ProfileManager.Player.Heroes);
+        // Reset Account's request carries the DAT and game id (as the auth request), so it is sent
+        // and answered.
+        Assert.True(TestServer.Run(AuthManager.instance.DebugResetAccount(), 10));
 
         ButtonWithText(debug, "Time Travel").SimulateClick(false);
         Assert.True(EngineHost.RunUntil(() => scenes.PeekScene().model is DebugTimeTravelModel, 300));
