@@ -13,6 +13,8 @@ namespace UnityEngine
         [EngineState] internal int sceneHandle;
         // Stands for missing scene/prefab content: asked for a component it lacks, it adds a fresh one.
         [EngineState] internal bool placeholder;
+        // The root of a scene the builder made (the object of the scene's controller).
+        [EngineState] internal bool sceneRoot;
         // An asset (a loaded prefab): outside every scene, never active, no life cycle.
         [EngineState] internal bool isAsset;
         readonly RectTransform rectTransform;
@@ -114,8 +116,9 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var found = Descendants(includeInactive).SelectMany(g => g.components).Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
-            // A placeholder holding none stands for content that would hold one, as for GetComponentInChildren.
-            if (found.Length == 0 && placeholder && (includeInactive || activeInHierarchy) && GetComponent(typeof(T)) is T added) return new[] { added };
+            // A placeholder holding none stands for content that would hold one, as for GetComponentInChildren;
+            // a scene's root gives only what is there (a modal holds no picker it never made), as in Unity.
+            if (found.Length == 0 && placeholder && !sceneRoot && (includeInactive || activeInHierarchy) && GetComponent(typeof(T)) is T added) return new[] { added };
             return found;
         }
 

@@ -121,7 +121,7 @@ namespace UnityEngine
 
         internal static void Build(string name, Type rootType, int handle)
         {
-            var root = new GameObject(name) { placeholder = true };
+            var root = new GameObject(name) { placeholder = true, sceneRoot = true };
             root.activeSelfFlag = false;
             root.sceneHandle = handle;
             Stretch(root.transform as RectTransform);

@@ -53,7 +53,8 @@ public class GuildTests
     }
 
     // J41: a submit checks every field, each showing its own error, and a location is required;
-    // a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left".
+    // a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left";
+    // closing the popup of a guild created goes to the guild root.
     [Fact]
     public void CreateChecksEachFieldAndFlagsATakenName()
     {
@@ -88,6 +89,16 @@ public class GuildTests
         screen.displayInputField.text = new string('n', 19);
         Assert.Equal("1 character left", screen.displayStatusText.text);
         Assert.Equal("", screen.displayErrorText.text);
+
+        // A created guild's popup, once closed, leads to the guild root: the new guild's details.
+        EngineHost.Scenes["PopupMessageModal"] = typeof(PopupMessageModalController);
+        screen.displayInputField.text = "Night Owls";
+        screen.tagInputField.text = "OWLS";
+        create.SimulateClick(false);
+        Assert.True(Until(() => ModalManager.instance.modalController is PopupMessageModalController));
+        ModalManager.instance.PopModal();
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.PeekScene().model is GuildDetailsSceneModel root && root.guildInfo.Display == "Night Owls"));
+        GameServer.GuildWorld.Of(TestServer.Shared).Guilds.RemoveAll(guild => ((GuildInfo)guild).Display == "Night Owls");
     }
 
     // J42: a blank term can't be searched; a search opens the guild found, or says "not found".
