@@ -44,11 +44,11 @@ public partial class BattleSceneModel
     /// <summary>
     /// The battle scene takes its name, music, board odds and environment from a mission: for the
     /// modes without one, a mission made from the pvp or guild war activity's or the practice
-    /// settings' (their first environment).
+    /// settings' (their first environment), or the raid boss's (with the music of its boss wave).
     /// </summary>
-    static Mission BattleMission(string missionId, LocalizedString display, string environmentAssetId, string musicAssetId, List<double> affinityInitial, List<double> affinityGeneral)
+    static Mission BattleMission(string missionId, LocalizedString display, string environmentAssetId, string musicAssetId, List<double> affinityInitial, List<double> affinityGeneral, string bossMusicAssetId = null)
     {
-        var mission = new Mission { MissionId = missionId, Display = display, MusicAssetId = musicAssetId, EnvironmentAssetId = environmentAssetId,
+        var mission = new Mission { MissionId = missionId, Display = display, MusicAssetId = musicAssetId, EnvironmentAssetId = environmentAssetId, BossMusicAssetId = bossMusicAssetId,
             AffinityPercentageInitial = affinityInitial.ConvertAll(p => (int)p), AffinityPercentageGeneral = affinityGeneral.ConvertAll(p => (int)p) };
         mission.Setup(ConfigManager.Data);
         return mission;

@@ -107,7 +107,13 @@ public partial class BattleSceneModel : SceneModel
     /// </summary>
     public static BattleSceneModel CreateRaidBossModel(RaidBossObservable raidBossObservable, int teamIndex, bool isPowerAttack, List<Scroll> scrolls)
     {
-        var model = new BattleSceneModel { gameMode = MissionParentType.RaidBoss, teamIndex = teamIndex, scrolls = scrolls.ToArray(), raidBossObservable = raidBossObservable };
+        // The raid boss names no environment, music or board odds: its mission takes the config's
+        // first environment and music (for its boss wave too) and the board's own odds.
+        DORTATIA.Config.RaidBoss raidBoss = raidBossObservable.RaidBoss.ConfigRaidBoss;
+        List<double> odds = ConfigManager.Data.Board.AffinityPercentages.ConvertAll(p => (double)p);
+        string music = System.Linq.Enumerable.First(ConfigManager.Data.MusicAssets.Keys);
+        var model = new BattleSceneModel { gameMode = MissionParentType.RaidBoss, teamIndex = teamIndex, scrolls = scrolls.ToArray(), raidBossObservable = raidBossObservable,
+            Mission = BattleMission(raidBoss.RaidBossId, raidBoss.Display, System.Linq.Enumerable.First(ConfigManager.Data.EnvironmentAssets.Keys), music, odds, odds, music) };
         if (isPowerAttack)
         {
             model.powerAttackDamageMultiplier = raidBossObservable.RaidBoss.RaidBossActivity.PowerAttackDamageMultiplier;
