@@ -114,8 +114,10 @@ public static class Program
     }
 
     // "tap:X" touches the newest shown object named X or showing the text X (the click goes to the
-    // nearest handler up from it, as a touch does); "type:X=text" types into the input field X and
-    // ends the edit; "wait:N" lets N more frames run. Gives the frames it ran.
+    // nearest handler up from it, as a touch does); "drag:X=Y" presses on X and drags onto Y (the
+    // press and the drag go to the nearest handlers up from X, as a touch does); "type:X=text"
+    // types into the input field X and ends the edit; "wait:N" lets N more frames run. Gives the
+    // frames it ran.
     static int Step(string step)
     {
         int colon = step.IndexOf(':');
@@ -129,6 +131,19 @@ public static class Program
                 {
                     Console.WriteLine("host: nothing to tap at " + what);
                 }
+                return 0;
+            case "drag":
+                int to = what.IndexOf('=');
+                GameObject from = to < 0 ? null : Find(what.Substring(0, to));
+                GameObject onto = to < 0 ? null : Find(what.Substring(to + 1));
+                var drag = new PointerEventData(EventSystem.current) { pointerEnter = from };
+                if (from == null || onto == null || ExecuteEvents.ExecuteHierarchy(from, drag, ExecuteEvents.pointerDownHandler) == null)
+                {
+                    Console.WriteLine("host: nothing to drag at " + what);
+                    return 0;
+                }
+                drag.pointerEnter = onto;
+                ExecuteEvents.ExecuteHierarchy(from, drag, ExecuteEvents.dragHandler);
                 return 0;
             case "type":
                 int eq = what.IndexOf('=');

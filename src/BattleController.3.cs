@@ -10,10 +10,11 @@ using DORTATIA;
 
 public partial class BattleController : SceneController<BattleSceneModel>
 {
-    public IEnumerator DoEnemyAttack(long damage, BattleEnemySkill source, bool animateAttack)
+    public IEnumerator DoEnemyAttack(long damage, BattleEnemySkill source, bool animateAttack, BattleEnemy enemy = null)
     {
         float baseDamage = damage;
-        BattleEnemy attacker = source.hasEnemyTarget ? source.enemyTarget : source.owner;
+        // An enemy's own attack on its turn has no source skill and names the enemy.
+        BattleEnemy attacker = source == null ? enemy : source.hasEnemyTarget ? source.enemyTarget : source.owner;
 
         // hero skills react to the incoming hit
         foreach (BattleTeamHero hero in battle.GetTeamHeroes(true, true))

@@ -468,9 +468,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
     public IEnumerator SkillAssassinateEnemy(AbstractSkill skill, LastHeroStanding target, SkillEffect effect)
     {
         battle.POWEnemyHealthChange(target.target, target.health, -target.health, skill, null);
-        target.target.diedThisTurn = true;
-        battle.AddDefeatEnemy(target.target.enemy);
-        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyDeath, target.target));
+        yield return StartCoroutine(EnemyDefeated(target.target));
     }
 
     public IEnumerator HeroSkillEvent(AbstractSkill skill, SkillEffect effect)
@@ -639,9 +637,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
             yield return StartCoroutine(NotifyObservers(BattleControllerEvent.GamerSkillAttack, attack, target, dealt));
             if (target.currentHealthPoints <= 0)
             {
-                target.diedThisTurn = true;
-                battle.AddDefeatEnemy(target.enemy);
-                yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyDeath, target));
+                yield return StartCoroutine(EnemyDefeated(target));
             }
         }
         yield return StartCoroutine(NotifyObservers(BattleControllerEvent.EnemyHealthChanged));

@@ -432,6 +432,8 @@ public partial class BattleController : SceneController<BattleSceneModel> {
         HashSet<BoardGem> countedGems = new HashSet<BoardGem>();
         Dictionary<AffinityID, int> affinityCounts = new Dictionary<AffinityID, int>();
         foreach (MatchGroup matchGroup in match.InfoGetMatchGroups()) {
+            // The group charges the standing heroes' skills and is kept for the turn's attacks.
+            ChargeSkills(matchGroup);
             foreach (BoardGem gem in matchGroup.gems) {
                 if (countedGems.Contains(gem)) {
                     continue;

@@ -173,7 +173,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random();
+        // A fixed seed (the engine seeds it from the clock), so a run can be played again as it went.
+        static System.Random rng = new System.Random(0);
         public static float value { get { return (float)rng.NextDouble(); } }
         // Float range: min..max inclusive; int range: min inclusive, max exclusive (min when equal).
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }

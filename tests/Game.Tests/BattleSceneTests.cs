@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol;
@@ -56,5 +57,110 @@ public class BattleSceneTests
         Assert.Equal(new[] { "hero_ember", "hero_moss" }, BattleController.instance.battle.waves[0].enemies.ConvertAll(e => e.enemy.HeroAssetId).ToArray());
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
+    }
+    // A quest battle of mission_2 (one wave of two imps) pushed as a scene, up and waiting for the
+    // player's move.
+    static BattleController QuestBattle(Data data)
+    {
+        var model = new BattleSceneModel { Mission = data.Missions["mission_2"], gameMode = MissionParentType.Quest };
+        model.missionResponse = model.RequestStart<StartMissionResponse>(ProtocolConstants.StartMissionUrl, new StartMissionRequest("mission_2"));
+        DORTATIA.SceneManager.instance.PushScene(model);
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.awaitingMove));
+        return BattleController.instance;
+    }
+
+    // The board without a match, but for fire gems at (0,0), (1,0) and (3,0): a drag from (3,0)
+    // to (2,0) makes a fire row of three.
+    static void ReadyFireRow(Data data, BoardRenderController board)
+    {
+        var palette = new[] { data.Affinities[AffinityID.Earth], data.Affinities[AffinityID.Water], data.Affinities[AffinityID.Light] };
+        for (int x = 0; x < board.columns; x++)
+            for (int y = 0; y < board.rows; y++)
+                board.PlaceGemAt(x, y, palette[(x + 2 * y) % 3]);
+        foreach (var cell in new[] { (0, 0), (1, 0), (3, 0) })
+            board.PlaceGemAt(cell.Item1, cell.Item2, data.Affinities[AffinityID.Fire]);
+    }
+
+    // The player's drag from one gem's cell onto another's, as the touch screen hands it on.
+    static void Drag(BoardRenderController board, string from, string onto)
+    {
+        var drag = new PointerEventData(EventSystem.current) { pointerEnter = board.transform.Find(from).gameObject };
+        ExecuteEvents.ExecuteHierarchy(drag.pointerEnter, drag, ExecuteEvents.pointerDownHandler);
+        drag.pointerEnter = board.transform.Find(onto).gameObject;
+        ExecuteEvents.ExecuteHierarchy(board.transform.Find(from).gameObject, drag, ExecuteEvents.dragHandler);
+    }
+
+    static void EndBattle()
+    {
+        DORTATIA.SceneManager.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+
+    // J20/J27: fire rows dragged on the board charge Ember's Fireball, and Ember's hits bring down
+    // the two imps (left at 1 HP), one a move; the last wave cleared wins the battle.
+    [Fact]
+    public void MovesOnTheBoardWinTheBattle()
+    {
+        var data = StartUp();
+        var battleController = QuestBattle(data);
+        Battle battle = battleController.battle;
+        var ember = battle.teamHeroes.Find(hero => hero.profileHero.ConfigHeroId == "hero_ember");
+        foreach (var imp in battle.currentWave.enemies) imp.currentHealthPoints = 1;
+
+        while (battleController.gameInProgress && battle.moveCount < 2)
+        {
+            int moves = battle.moveCount;
+            ReadyFireRow(data, battle.matchBoard);
+            Drag(battle.matchBoard, "gem3,0", "gem2,0");
+            Assert.True(Until(() => battle.moveCount > moves && (battleController.awaitingMove || !battleController.gameInProgress)));
+        }
+
+        Assert.False(battleController.gameInProgress);
+        Assert.True(ember.skills.Find(skill => skill.SkillId == "active_fireball").chargePercent > 0f);
+        Assert.All(battle.currentWave.enemies, imp => Assert.Equal(0, imp.currentHealthPoints));
+        Assert.Contains(data.Enemies["enemy_imp"], battle.enemiesDefeated);
+        EndBattle();
+    }
+
+    // J24: with the team at 1 HP and the imps due to attack, a move that kills no one lets them
+    // attack, and the team at no health loses the quest battle.
+    [Fact]
+    public void EnemyAttacksOnTheirTurnLoseTheBattle()
+    {
+        var data = StartUp();
+        var battleController = QuestBattle(data);
+        Battle battle = battleController.battle;
+        battle.currentTeamHealthPoints = 1;
+        foreach (var imp in battle.currentWave.enemies) imp.turnsUntilAttack = 1;
+
+        ReadyFireRow(data, battle.matchBoard);
+        Drag(battle.matchBoard, "gem3,0", "gem2,0");
+        Assert.True(Until(() => !battleController.gameInProgress));
+
+        Assert.Equal(0, battle.currentTeamHealthPoints);
+        Assert.True(battle.currentWave.enemies[0].currentHealthPoints < battle.currentWave.enemies[0].maxHealthPoints);
+        Assert.False(battleController.awaitingMove);
+        EndBattle();
+    }
+
+    // J19: a drag that makes no match is undone: the gems are back, no turn is used and the
+    // battle still waits for a move.
+    [Fact]
+    public void MoveWithoutAMatchIsUndone()
+    {
+        var data = StartUp();
+        var battleController = QuestBattle(data);
+        BoardRenderController board = battleController.battle.matchBoard;
+        ReadyFireRow(data, board);
+        BoardGem left = board.gems[5, 5];
+
+        Drag(board, "gem5,5", "gem6,5");
+        Frames(5);
+
+        Assert.Same(left, board.gems[5, 5]);
+        Assert.False(board.moveMade);
+        Assert.Equal(0, battleController.battle.moveCount);
+        Assert.True(battleController.awaitingMove);
+        EndBattle();
     }
 }
