@@ -345,13 +345,14 @@ public partial class BattleController : SceneController<BattleSceneModel>
 
     /// <summary>
     /// A wave before the last is cleared. In pvp, clearing the wave before the overkill waves wins
-    /// the battle unless the player goes on into them (the mid-battle win modal). Else the drops
-    /// are collected and the next wave comes on.
+    /// the battle unless the player goes on into them (the mid-battle win modal, where the
+    /// activity shows it). Else the drops are collected and the next wave comes on.
     /// </summary>
     IEnumerator WaveCleared()
     {
         Debug.Log(string.Format("Wave {0} cleared", battle.currentWaveIdx + 1));
-        if (model.gameMode == MissionParentType.PvP && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count))
+        if (model.gameMode == MissionParentType.PvP && ((BattleStartResponse)model.missionProvider).activity.ShowMidBattleWinModal
+            && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count))
         {
             PvpContinueModalModel winModal = PvpContinueModalModel.CreateModel(model.missionProvider, battle.currentWaveIdx + 1, true);
             yield return StartCoroutine(OfferContinue(winModal));
@@ -429,6 +430,9 @@ public partial class BattleController : SceneController<BattleSceneModel>
         yield return StartCoroutine(GameEnded());
         if (model.gameMode == MissionParentType.PvP)
         {
+            // The battle is dropped from the stack, so leaving the victory screen does not return
+            // here.
+            model.removeFromStack = true;
             Singleton<DORTATIA.SceneManager>.instance.PushScene(PvpBattleVictoryModel.CreateModelWithMissionProvider(model.missionProvider));
         }
     }

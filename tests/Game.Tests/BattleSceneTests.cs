@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Protocol;
+using DORTATIA.Profile;
+using DORTATIA.Protocol.Pvp;
 using Xunit;
 using static TestServer;
 
@@ -58,6 +61,7 @@ public class BattleSceneTests
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
     }
+
     // A quest battle of mission_2 (one wave of two imps) pushed as a scene, up and waiting for the
     // player's move.
     static BattleController QuestBattle(Data data)
@@ -90,6 +94,21 @@ public class BattleSceneTests
         ExecuteEvents.ExecuteHierarchy(board.transform.Find(from).gameObject, drag, ExecuteEvents.dragHandler);
     }
 
+    // The fire row made ready and dragged.
+    static void DragFireRow(Data data, Battle battle)
+    {
+        ReadyFireRow(data, battle.matchBoard);
+        Drag(battle.matchBoard, "gem3,0", "gem2,0");
+    }
+
+    // The team at 1 HP and every enemy of the wave due to attack, the fire row dragged.
+    static void MoveIntoTheEnemiesAttack(Data data, Battle battle)
+    {
+        battle.currentTeamHealthPoints = 1;
+        foreach (var enemy in battle.currentWave.enemies) enemy.turnsUntilAttack = 1;
+        DragFireRow(data, battle);
+    }
+
     static void EndBattle()
     {
         DORTATIA.SceneManager.instance.PopScene();
@@ -110,8 +129,7 @@ public class BattleSceneTests
         while (battleController.gameInProgress && battle.moveCount < 2)
         {
             int moves = battle.moveCount;
-            ReadyFireRow(data, battle.matchBoard);
-            Drag(battle.matchBoard, "gem3,0", "gem2,0");
+            DragFireRow(data, battle);
             Assert.True(Until(() => battle.moveCount > moves && (battleController.awaitingMove || !battleController.gameInProgress)));
         }
 
@@ -130,11 +148,7 @@ public class BattleSceneTests
         var data = StartUp();
         var battleController = QuestBattle(data);
         Battle battle = battleController.battle;
-        battle.currentTeamHealthPoints = 1;
-        foreach (var imp in battle.currentWave.enemies) imp.turnsUntilAttack = 1;
-
-        ReadyFireRow(data, battle.matchBoard);
-        Drag(battle.matchBoard, "gem3,0", "gem2,0");
+        MoveIntoTheEnemiesAttack(data, battle);
         Assert.True(Until(() => !battleController.gameInProgress));
 
         Assert.Equal(0, battle.currentTeamHealthPoints);
@@ -162,5 +176,63 @@ public class BattleSceneTests
         Assert.Equal(0, battleController.battle.moveCount);
         Assert.True(battleController.awaitingMove);
         EndBattle();
+    }
+    // A pvp tower battle against the arena's waiting opponent (pvp/nextopponent brings one when
+    // none waits), pushed as battle prep pushes it, up and waiting for the player's move.
+    static BattleController PvpBattle(Data data)
+    {
+        EngineHost.Scenes[Scene.PvpContinueModal.ToString()] = typeof(PvpContinueModalController);
+        EngineHost.Scenes[Scene.PvpBattleVictory.ToString()] = typeof(PvpBattleVictoryController);
+        if (ProfileManager.Player.PvpActivityInfos["pvp_arena"].Opponent == null)
+            Assert.Null(Post<NextOpponentResponse>("pvp/nextopponent", new NextOpponentRequest("pvp_arena")).error);
+        var info = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        DORTATIA.SceneManager.instance.PushScene(BattleSceneModel.CreatePvpModel(data.PvpActivities["pvp_arena"], info.Tower, info.Opponent, null,
+            PvpOpponentType.Tower, false, 0, new List<Scroll>(), info));
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.awaitingMove));
+        return BattleController.instance;
+    }
+
+    // J33: a pvp team at no health gets the continue modal; continuing (pvp/battlecontinue) brings
+    // it back to full health and the battle waits for the next move.
+    [Fact]
+    public void PvpContinueBringsTheFallenTeamBack()
+    {
+        var data = StartUp();
+        var battleController = PvpBattle(data);
+        Battle battle = battleController.battle;
+        MoveIntoTheEnemiesAttack(data, battle);
+        PvpContinueModalController modal = null;
+        Assert.True(Until(() => (modal = Object.FindObjectOfType<PvpContinueModalController>()) != null && modal.attackButton.gameObject.activeInHierarchy));
+        modal.attackButton.SimulateClick(false);
+
+        Assert.True(Until(() => battleController.awaitingMove));
+        Assert.Equal(battle.maxTeamHealthPoints, battle.currentTeamHealthPoints);
+        EndBattle();
+    }
+
+    // J27/J34: clearing the pvp wave before the overkill waves offers the mid-battle win; claiming
+    // it wins: the cleared wave goes to the server (pvp/battlewaveclear) and the victory screen
+    // takes the battle's place.
+    [Fact]
+    public void PvpWinClaimedBeforeOverkillShowsTheVictory()
+    {
+        var data = StartUp();
+        var battleController = PvpBattle(data);
+        Battle battle = battleController.battle;
+        battle.currentWaveIdx = 2;
+        foreach (var enemy in battle.currentWave.enemies) enemy.currentHealthPoints = 0;
+        battle.currentWave.enemies[0].currentHealthPoints = 1;
+
+        DragFireRow(data, battle);
+        PvpContinueModalController modal = null;
+        Assert.True(Until(() => (modal = Object.FindObjectOfType<PvpContinueModalController>()) != null && modal.winClaimButton.gameObject.activeInHierarchy));
+        Assert.True(modal.model.isMidBattleWinModal);
+        modal.winClaimButton.SimulateClick(false);
+
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is PvpBattleVictoryController));
+        Assert.True(battleController.model.missionProvider.IsPartialGamerWin);
+        Assert.Equal(2, GameServer.PvpWorld.Of(TestServer.Shared).WavesCleared[battle.missionInstanceId]);
+        DORTATIA.SceneManager.instance.PopScene();
+        Assert.True(Until(() => !(DORTATIA.SceneManager.instance.sceneController is PvpBattleVictoryController)));
     }
 }
