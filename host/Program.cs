@@ -68,6 +68,7 @@ public static class Program
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
         EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
         EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
+        EngineHost.Scenes["AlertViewModal"] = typeof(AlertViewModalController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();

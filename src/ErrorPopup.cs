@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Alerts shown as modals. The callback gets the index of the tapped button and decides whether
-/// the alert closes; with no callback a tap just closes it.
+/// Alerts shown as modals. A tap closes the alert, then the callback, if any, gets the index of the
+/// tapped button (a lower modal waiting on it goes on once the alert is gone).
 /// </summary>
 public static class ErrorPopup
 {
@@ -18,10 +18,13 @@ public static class ErrorPopup
 
 	private static Action<object> ButtonCallback(Action<int> callback)
 	{
-		if (callback == null)
+		return param =>
 		{
-			return param => ModalManager.instance.PopModal();
-		}
-		return param => callback((int)param);
+			ModalManager.instance.PopModal();
+			if (callback != null)
+			{
+				callback((int)param);
+			}
+		};
 	}
 }

@@ -6,10 +6,12 @@ using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 
 /// <summary>
-/// The stack of modals shown over the current scene. Only the top modal is on screen: pushing one
-/// takes the shown modal away first, and popping shows the record below again (records flagged
-/// removeFromStack are dropped on the way). The scene under the modals is told when a modal appears
-/// and disappears. Operations run one after another, in the order they were asked for.
+/// The stack of modals shown over the current scene. A modal pushed over another keeps the one
+/// below up and running under it (a coroutine of it may wait for the new modal's answer), unless
+/// that one is flagged removeFromStack; popping the top shows the record below again, loading it
+/// when it is not up (an inserted one). Records flagged removeFromStack are dropped on the way. The
+/// scene under the modals is told when a modal appears and disappears. Operations run one after
+/// another, in the order they were asked for.
 /// </summary>
 public class ModalManager : Singleton<ModalManager>
 {
@@ -19,6 +21,11 @@ public class ModalManager : Singleton<ModalManager>
 	/// The modal on screen; null while none is shown.
 	/// </summary>
 	public IModalController modalController { get; private set; }
+
+	/// <summary>
+	/// The modals kept up under the top one, by their record.
+	/// </summary>
+	private readonly Dictionary<SceneRecord, IModalController> keptModals = new Dictionary<SceneRecord, IModalController>();
 
 	private readonly Queue<IEnumerator> operations = new Queue<IEnumerator>();
 	private bool runningOperations;
@@ -114,8 +121,17 @@ public class ModalManager : Singleton<ModalManager>
 	{
 		SceneRecord top = PeekScene();
 		Transition transition = new Transition(top != null ? top.model : null, model, true);
-		yield return StartCoroutine(HideCurrentModal(transition));
+		if (top != null && !top.model.removeFromStack && modalController != null)
+		{
+			keptModals[top] = modalController;
+			modalController = null;
+		}
+		else
+		{
+			yield return StartCoroutine(HideCurrentModal(transition));
+		}
 		modalStack.RemoveAll(record => record.model.removeFromStack);
+		yield return StartCoroutine(HideDroppedModals(transition));
 		modalStack.Add(new SceneRecord(model));
 		yield return StartCoroutine(LoadModal(model, transition));
 	}
@@ -144,7 +160,14 @@ public class ModalManager : Singleton<ModalManager>
 		SceneRecord below = PeekScene();
 		Transition transition = new Transition(fromModel, below != null ? below.model : null, false);
 		yield return StartCoroutine(HideCurrentModal(transition));
-		if (below != null)
+		yield return StartCoroutine(HideDroppedModals(transition));
+		IModalController kept;
+		if (below != null && keptModals.TryGetValue(below, out kept))
+		{
+			keptModals.Remove(below);
+			modalController = kept;
+		}
+		else if (below != null)
 		{
 			yield return StartCoroutine(LoadModal(below.model, transition));
 		}
@@ -156,7 +179,9 @@ public class ModalManager : Singleton<ModalManager>
 		modalStack.Clear();
 		if (top != null)
 		{
-			yield return StartCoroutine(HideCurrentModal(new Transition(top.model, null, false)));
+			Transition transition = new Transition(top.model, null, false);
+			yield return StartCoroutine(HideCurrentModal(transition));
+			yield return StartCoroutine(HideDroppedModals(transition));
 		}
 	}
 
@@ -164,6 +189,27 @@ public class ModalManager : Singleton<ModalManager>
 	{
 		IModalController controller = modalController;
 		modalController = null;
+		yield return StartCoroutine(HideModal(controller, transition));
+	}
+
+	/// <summary>
+	/// Takes away the kept modals whose records have left the stack.
+	/// </summary>
+	private IEnumerator HideDroppedModals(Transition transition)
+	{
+		foreach (SceneRecord record in new List<SceneRecord>(keptModals.Keys))
+		{
+			if (!modalStack.Contains(record))
+			{
+				IModalController controller = keptModals[record];
+				keptModals.Remove(record);
+				yield return StartCoroutine(HideModal(controller, transition));
+			}
+		}
+	}
+
+	private IEnumerator HideModal(IModalController controller, Transition transition)
+	{
 		if (controller == null || (controller as Object) == null)
 		{
 			yield break;

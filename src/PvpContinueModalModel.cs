@@ -107,11 +107,12 @@ public class PvpContinueModalModel : SceneModel, IBattleContinueProvider
     public static PvpContinueModalModel CreateDebugModel()
     {
         // Uses the first configured activity, so at least one must exist or indexing throws. The
-        // waves and reward lists are empty; the other fields keep their defaults.
+        // waves and reward lists are empty and the battle id names no battle, so the server refuses
+        // its continue and defeat; the other fields keep their defaults.
         string pvpActivityId = ConfigManager.Data.PvpActivities.Keys.ToArray()[0];
         PvpActivity pvpActivity = ConfigManager.Data.PvpActivities[pvpActivityId];
 
-        var model = new PvpContinueModalModel { pvpActivity = pvpActivity, missionWaves = new List<MissionWave>(), topRewards = new List<Reward>(), bottomRewards = new List<Reward>() };
+        var model = new PvpContinueModalModel { pvpActivity = pvpActivity, battleInstanceId = string.Empty, missionWaves = new List<MissionWave>(), topRewards = new List<Reward>(), bottomRewards = new List<Reward>() };
         model.isPowerAttack = false;
 
         return model;

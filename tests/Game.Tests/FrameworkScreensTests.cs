@@ -30,6 +30,8 @@ public class FrameworkScreensTests
         EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
         EngineHost.Scenes["CardCelebration"] = typeof(CardCelebrationModalController);
         EngineHost.Scenes["TeamSelectorModal"] = typeof(TeamSelectorModalController);
+        EngineHost.Scenes["AlertViewModal"] = typeof(AlertViewModalController);
+        EngineHost.Scenes["PvpContinueModal"] = typeof(PvpContinueModalController);
         TestServer.StartApp("framework-tests");
         if (!ThriftServer.instance.IsAuthenticated)
         {
@@ -124,6 +126,32 @@ public class FrameworkScreensTests
     private static DarkenButton ButtonWithText(MonoBehaviour root, string text)
     {
         return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
+    }
+
+    // Issue 18: an alert's buttons call back with their index (the callback decides on closing);
+    // a continue the server refuses shows its alert over the continue modal, which waits on it
+    // and, once OK closes the alert, polls and closes (J33).
+    [Fact]
+    public void AlertAnswersWithTheButtonIndexAndTheModalBelowGoesOn()
+    {
+        Boot();
+        var answers = new List<int>();
+        var alert = ShowModal<AlertViewModalController>(AlertViewModalModel.TwoChoice("Sure?", "Really.", "NO", "YES", param => answers.Add((int)param)));
+        ButtonWithText(alert, "NO").SimulateClick(false);
+        ButtonWithText(alert, "YES").SimulateClick(false);
+        Assert.Equal(new[] { 0, 1 }, answers);
+        ModalManager.instance.PopModal();
+
+        var continueModal = ShowModal<PvpContinueModalController>(PvpContinueModalModel.CreateDebugModel());
+        continueModal.attackButton.SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController is AlertViewModalController, 300));
+        TestServer.Frames(30);
+        Assert.True(continueModal != null && !continueModal.model.willDisappear);
+        var polledBefore = ProfileManager.Player.pvpRevengeTargetsLastUpdated;
+        ButtonWithText((AlertViewModalController)ModalManager.instance.modalController, "OK").SimulateClick(false);
+        Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalStackCount == 0 && ModalManager.instance.modalController == null, 600));
+        Assert.True(continueModal.model.willDisappear && !continueModal.model.didContinue);
+        Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
     }
 
     // J76: a request button sends its debug url and releases the spinner; a push button opens its scene.
