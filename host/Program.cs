@@ -69,6 +69,7 @@ public static class Program
         EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
         EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
         EngineHost.Scenes["AlertViewModal"] = typeof(AlertViewModalController);
+        EngineHost.Scenes["ChangePlayerDisplay"] = typeof(ChangePlayerDisplayController);
 
         // The start-up runs whether or not a scene is named: a scene's controller waits on it too.
         var startUp = new GameObject("Host").AddComponent<StartUp>();
