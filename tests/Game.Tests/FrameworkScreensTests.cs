@@ -260,4 +260,20 @@ public class FrameworkScreensTests
         Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
         Assert.Equal(1f, Time.timeScale);
     }
+
+    // J76: the debug screen's Max Level All Heroes puts every owned hero at the top of its level
+    // curve as the game reads it (LevelMax), none lower than it was.
+    [Fact]
+    public void MaxLevelPutsEveryHeroAtItsCurvesTop()
+    {
+        Boot();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        TextMeshProUGUI label = null;
+        Assert.True(TestServer.Until(() => (label = Object.FindObjectsOfType<TextMeshProUGUI>().FirstOrDefault(t => t.text == "Max Level All Heroes")) != null
+            && Singleton<DORTATIA.SceneManager>.instance.interactionEnabled));
+        var levels = ProfileManager.Player.Heroes.Values.ToDictionary(hero => hero.HeroId, hero => hero.Level);
+        label.GetComponentInParent<DarkenButton>().SimulateClick(false);
+        Assert.True(TestServer.Until(() => ProfileManager.Player.Heroes.Values.All(hero => hero.Level == hero.ConfigHero.LevelMax)));
+        Assert.All(ProfileManager.Player.Heroes.Values, hero => Assert.True(hero.Level >= levels[hero.HeroId]));
+    }
 }

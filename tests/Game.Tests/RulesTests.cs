@@ -57,6 +57,16 @@ public class RulesTests
         Assert.Equal(100, data.HeroLevelCurveAt("c", 99).Xp);
     }
 
+    // J09: the server stand-in's config gives every affinity its relationships: each takes double
+    // damage from its weakness, Light and Dark from each other.
+    [Fact]
+    public void EveryAffinityTakesDoubleDamageFromItsWeakness()
+    {
+        var data = (Data)new GameServer.Server().Config;
+        foreach (var affinity in data.Affinities.Keys)
+            Assert.Equal(2, data.AffinityRelationships[affinity.Weakness()].Single(r => r.TargetAffinityId == affinity).DamageMultiplier);
+    }
+
     static DateTimeUTC At(int hour, int minute)
     {
         return DateTimeUTC.FromDateTime(new DateTime(2026, 1, 1, hour, minute, 0, DateTimeKind.Utc));

@@ -167,4 +167,20 @@ public class StoreTests
             ConfigManager.Data.StoreInventories.Remove("store_twice");
         }
     }
+
+    // J61: too little honor for a store item pushes the "NEED MORE Honor" modal, whose card shows
+    // the player's honor with the currency's icon.
+    [Fact]
+    public void TooLittleHonorShowsTheNeedMoreModal()
+    {
+        StartUp();
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        OffersManager.instance.ShowStoreInventoryItemNotAffordableUI(ConfigManager.Data.StoreInventories["store_honor"][0], Scene.StoreCurrencies);
+        GenericPrefabModalController modal = null;
+        Assert.True(Until(() => (modal = ModalManager.instance.modalController as GenericPrefabModalController) != null && modal.prefabInstance != null));
+        Assert.Equal("NEED MORE Honor", modal.titleText.text);
+        var icon = modal.prefabInstance.GetComponentInChildren<CurrencyCard>().GetComponentInChildren<AsyncImage>().GetComponent<UnityEngine.UI.Image>();
+        Assert.True(Until(() => icon.sprite != null && icon.sprite.name == "icon_honor"));
+        ModalManager.instance.ClearAllModals();
+    }
 }
