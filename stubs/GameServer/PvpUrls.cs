@@ -8,9 +8,9 @@ using System.Runtime.CompilerServices;
 namespace GameServer
 {
     /// <summary>
-    /// The pvp battles the server knows (battle instance id -> activity id, continues used, last
-    /// wave cleared) and
-    /// the count of opponents made so far, which names each new one.
+    /// The pvp battles the server knows (battle instance id -> activity id, opponent fought,
+    /// continues used, last wave cleared, won) and the count of opponents made so far, which
+    /// names each new one.
     /// </summary>
     public class PvpWorld
     {
@@ -19,6 +19,8 @@ namespace GameServer
         public Dictionary<string, string> Battles { get; private set; } = new Dictionary<string, string>();
         public Dictionary<string, int> ContinuesUsed { get; private set; } = new Dictionary<string, int>();
         public Dictionary<string, int> WavesCleared { get; private set; } = new Dictionary<string, int>();
+        public Dictionary<string, object> Opponents { get; private set; } = new Dictionary<string, object>();
+        public HashSet<string> Won { get; private set; } = new HashSet<string>();
         public int OpponentCount { get; set; }
 
         public static PvpWorld Of(Server server)
@@ -125,6 +127,7 @@ namespace GameServer
             var world = PvpWorld.Of(call.Server);
             string battleId = Server.NewId("pvpb-");
             world.Battles[battleId] = Obj.Get<string>(activity, "PvpActivityId");
+            world.Opponents[battleId] = opponent;
 
             var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
@@ -146,6 +149,9 @@ namespace GameServer
         }
 
         public const int TotalWaves = 5;
+
+        /// <summary>The waves a win takes; the ones after them are overkill (the client's BattleStartResponse.OVERKILL_WAVE).</summary>
+        public const int OverkillWave = 3;
 
         /// <summary>
         /// One wave of the opponent's (or a guild war defender's) heroes, in the first enemy formation; each hero takes the
@@ -196,7 +202,10 @@ namespace GameServer
             throw new ServerError("ErrorPopup", "No revenge target " + targetId);
         }
 
-        /// <summary>Gives up a known battle: it ends and counts as lost. An unknown battle is refused.</summary>
+        /// <summary>
+        /// Gives up a known battle: it ends and counts as lost, unless it was won already (given up
+        /// in overkill). An unknown battle is refused.
+        /// </summary>
         [Url("pvp/battledefeat", "DORTATIA.Protocol.Pvp.BattleDefeatRequest")]
         public static object BattleDefeat(Call call)
         {
@@ -205,14 +214,17 @@ namespace GameServer
             var activity = ActivityOf(call, world.Battles[battleId]);
             world.Battles.Remove(battleId);
             world.ContinuesUsed.Remove(battleId);
-            Lose(call, activity, Info(call, activity));
+            if (!world.Won.Contains(battleId)) Lose(call, activity, Info(call, activity));
             call.ProfileUpdate = call.State.Update("PvpActivityInfos");
             return Types.New("DORTATIA.Protocol.Pvp.BattleDefeatResponse");
         }
 
         /// <summary>
         /// A wave of a known battle is cleared: the battle's last cleared wave becomes the wave
-        /// reported. An unknown battle is refused.
+        /// reported. The clear of the last wave before overkill wins the battle, once: the
+        /// opponent's solo currency prize is paid, and a tower opponent is beaten (the player
+        /// climbs a floor, not above the last, and the next opponent is to be revealed); a revenge
+        /// battle leaves the tower as it is. An unknown battle is refused.
         /// </summary>
         [Url("pvp/battlewaveclear", "DORTATIA.Protocol.Pvp.BattleWaveClearRequest")]
         public static object BattleWaveClear(Call call)
@@ -220,6 +232,20 @@ namespace GameServer
             var world = PvpWorld.Of(call.Server);
             string battleId = Battle(call, world);
             world.WavesCleared[battleId] = Obj.Get<int>(call.Request, "WaveNumber");
+            if (world.WavesCleared[battleId] + 1 >= OverkillWave && world.Won.Add(battleId))
+            {
+                var activity = ActivityOf(call, world.Battles[battleId]);
+                var info = Info(call, activity);
+                var opponent = world.Opponents[battleId];
+                CraftingUrls.Give(call, "Currency", Obj.Get<string>(activity, "SoloCurrencyId"), (int)Obj.Get<long>(opponent, "SoloCurrencyAmount"));
+                if (opponent == Obj.Get(info, "Opponent"))
+                {
+                    var floors = Floors(call, activity);
+                    Obj.Set(info, "FloorId", floors[Math.Min(floors.IndexOf(Obj.Get<string>(info, "FloorId")) + 1, floors.Count - 1)]);
+                    Obj.Clear(info, "Opponent");
+                }
+                call.ProfileUpdate = call.State.Update("Currencies", "PvpActivityInfos");
+            }
             return Types.New("DORTATIA.Protocol.Pvp.BattleWaveClearResponse");
         }
 

@@ -58,6 +58,16 @@ public class PvpTests
         return battle;
     }
 
+    // Battle prep pushed as the app pushes it, once it has set up its table.
+    static PvpBattlePrepController ShowPrep(PvpBattlePrepModel model)
+    {
+        Singleton<DORTATIA.SceneManager>.instance.PushScene(model);
+        PvpBattlePrepController prep = null;
+        Assert.True(Until(() => (prep = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattlePrepController) != null
+            && prep.model == model && prep.tableRect.dataSource != null));
+        return prep;
+    }
+
     // The tower pushed as the app pushes it, once it has set up its floors.
     static PvpTowerSceneController ShowTower()
     {
@@ -127,14 +137,6 @@ public class PvpTests
     {
         StartUp();
         var info = WithOpponent();
-        PvpBattlePrepController ShowPrep(PvpBattlePrepModel model)
-        {
-            Singleton<DORTATIA.SceneManager>.instance.PushScene(model);
-            PvpBattlePrepController prep = null;
-            Assert.True(Until(() => (prep = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattlePrepController) != null
-                && prep.model == model && prep.tableRect.dataSource != null));
-            return prep;
-        }
 
         var target = new PvpRevengeTarget("target-1", info.Opponent, DateTimeUTC.FromDateTime(DateTime.UtcNow.AddHours(1)), 10, 10, info.FloorId, info.Opponent.SocialBasicInfo, 100);
         Assert.False(ShowPrep(PvpBattlePrepModel.ModelForRevenge(target, "pvp_arena")).skipButtonGroup.activeSelf);
@@ -164,6 +166,53 @@ public class PvpTests
         Assert.Equal(waves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
         Singleton<DORTATIA.SceneManager>.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
+    }
+
+    // J32/J35: a revenge on the player's revenge target (data/profile.json) from its battle prep
+    // spends the revenge currency and starts the battle against the target's heroes.
+    [Fact]
+    public void RevengeSpendsTheRevengeCurrencyAndStartsTheBattle()
+    {
+        StartUp();
+        var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
+        var target = ProfileManager.Player.PvpRevengeInfos["pvp_arena"].RevengeTargets[0];
+        long tokens = ProfileManager.Player.Currencies[activity.RevengeCurrencyId].Amount;
+        ShowPrep(PvpBattlePrepModel.ModelForRevenge(target, "pvp_arena")).revengeButton.SimulateClick(false);
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
+        Assert.Equal(tokens - activity.AttackCurrencyCost, ProfileManager.Player.Currencies[activity.RevengeCurrencyId].Amount);
+        Assert.Equal(target.Opponent.Heroes.Count, BattleController.instance.battle.waves[0].enemies.Count);
+        Singleton<DORTATIA.SceneManager>.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+
+    // J33/J34: clearing the last wave before overkill wins a tower battle once: the opponent's solo
+    // currency prize is paid, the player climbs a floor and the next opponent is to be revealed;
+    // giving up in overkill afterwards counts no loss.
+    [Fact]
+    public void AWinPaysThePrizeAndClimbsAFloor()
+    {
+        StartUp();
+        var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
+        var before = WithOpponent();
+        Func<long> points = () => ProfileManager.Player.Currencies.TryGetValue(activity.SoloCurrencyId, out var solo) ? solo.Amount : 0;
+        long held = points();
+        var tower = before.Tower.PvpFloorIds;
+        string next = tower[Math.Min(tower.IndexOf(before.FloorId) + 1, tower.Count - 1)];
+        int losses = before.Losses;
+        long prize = before.Opponent.SoloCurrencyAmount;
+        string battle = TowerBattle().missionProvider.missionInstanceId;
+
+        Assert.Null(Post<BattleWaveClearResponse>("pvp/battlewaveclear", new BattleWaveClearRequest(battle, 1)).error);
+        Assert.Equal(held, points());
+        Assert.Null(Post<BattleWaveClearResponse>("pvp/battlewaveclear", new BattleWaveClearRequest(battle, 2)).error);
+        Assert.Null(Post<BattleWaveClearResponse>("pvp/battlewaveclear", new BattleWaveClearRequest(battle, 3)).error);
+        var after = ProfileManager.Player.PvpActivityInfos["pvp_arena"];
+        Assert.Equal(held + prize, points());
+        Assert.Equal(next, after.FloorId);
+        Assert.Null(after.Opponent);
+
+        Assert.Null(Post<BattleDefeatResponse>("pvp/battledefeat", new BattleDefeatRequest(battle)).error);
+        Assert.Equal(losses, ProfileManager.Player.PvpActivityInfos["pvp_arena"].Losses);
     }
 
     // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
