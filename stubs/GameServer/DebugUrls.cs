@@ -1,4 +1,5 @@
 // Stands in for the game server: the debug screen's cheats on the player's state (debug/*).
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -135,6 +136,46 @@ namespace GameServer
             UpgradeUrls.AddHeroMax(call, UpgradeUrls.NextHeroMax(call));
             call.ProfileUpdate = call.State.Update("Stats", "HeroMaxUpgrade");
             return Types.New("DORTATIA.Protocol.Debug.IncreaseHeroMaxResponse");
+        }
+
+        /// <summary>
+        /// Fills the player's guild up to the settings' MaxMemberCount with new members of the
+        /// stand-in's world ("Member 2", "Member 3"... by their place, joining now): the first a
+        /// co-leader, the rest of the last member type in GuildMemberTypeDisplays' order. They
+        /// are the guild's members from then on (see guild/members, gifts/send); the guild and its
+        /// members are sent back as a profile change.
+        /// </summary>
+        [Url("debug/fillguild", "DORTATIA.Protocol.Debug.FillGuildRequest")]
+        public static object FillGuild(Call call)
+        {
+            var player = call.State.Player;
+            var info = Obj.Get(player, "GuildInfo");
+            if (info == null) throw new ServerError("Guild_NotFound", "Not in a guild");
+            var config = call.Server.Config;
+            var settings = Obj.Get(config, "GuildSettings");
+            object lowest = null;
+            foreach (var display in ((IDictionary)Obj.Get(config, "GuildMemberTypeDisplays")).Values)
+                if (lowest == null || Obj.Get<int>(display, "DisplayOrder") > Obj.Get<int>(lowest, "DisplayOrder")) lowest = display;
+
+            var own = Obj.Get(player, "GuildBasicInfo");
+            var members = (IList)Obj.Get(player, "GuildMembers");
+            int first = members.Count + 1;
+            for (int place = first; place <= Obj.Get<int>(settings, "MaxMemberCount"); place++)
+            {
+                var basic = Types.New("DORTATIA.Profile.GuildBasicInfo");
+                foreach (var field in new[] { "GuildId", "Display", "DisplayTag", "GuildEmblemId", "FrameAssetId" })
+                    Obj.Set(basic, field, Obj.Get(own, field));
+                Obj.Set(basic, "JoinTime", GameTime.From(DateTime.UtcNow));
+                Obj.Set(basic, "MemberType", place == first ? Obj.Get(settings, "GuildCoLeaderType") : Obj.Get(lowest, "GuildMemberType"));
+                var member = Types.New("DORTATIA.Profile.SocialBasicInfo");
+                Obj.Set(member, "GamerId", Server.NewId("gamer-"));
+                Obj.Set(member, "Display", "Member " + place);
+                Obj.Set(member, "GuildBasicInfo", basic);
+                members.Add(member);
+            }
+            Obj.Set(info, "MemberCount", members.Count);
+            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildMembers");
+            return Types.New("DORTATIA.Protocol.Debug.FillGuildResponse");
         }
 
         /// <summary>Replaces a collection of the player's with an empty one of its type.</summary>

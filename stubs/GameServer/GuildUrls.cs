@@ -49,9 +49,68 @@ namespace GameServer
             Obj.Set(player, "GuildMembers", members);
             world.Guilds.Add(info);
             world.Members[guildId] = members;
+            foreach (var activity in ((IDictionary)Obj.Get(call.Server.Config, "GuildWarActivities")).Values)
+                EnterGuildWar(call, info, activity);
 
-            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo", "GuildMembers");
+            call.ProfileUpdate = call.State.Update("GuildInfo", "GuildBasicInfo", "GuildMembers", "GuildWars");
             return Types.New("DORTATIA.Protocol.Guild.GuildCreateResponse");
+        }
+
+        /// <summary>
+        /// Enters the player's new guild in a guild war activity, when another guild stands on the
+        /// activity's guild leaderboard: the guild stands there too, with no score, in that guild's
+        /// league and division, and its current match is against the guild ranked just above it
+        /// (below it at the top). The war's positions are the division's ranking, zero-based as
+        /// GuildWarInfo keeps them; the match ends with the main phase of the activity's event.
+        /// </summary>
+        private static void EnterGuildWar(Call call, object info, object activity)
+        {
+            var world = GuildWorld.Of(call.Server);
+            string activityId = Obj.Get<string>(activity, "GuildWarActivityId");
+            string leaderboardId = Obj.Get<string>(activity, "GuildLeaderboardId");
+            var other = world.Guilds.Find(g => g != info && GuildWorld.Standing(g, leaderboardId) != null);
+            if (other == null) return;
+
+            var standing = Types.New("DORTATIA.Profile.GuildLeaderboard");
+            Obj.Set(standing, "LeaderboardId", leaderboardId);
+            Obj.Set(standing, "GuildLeaderboardLeagueId", Obj.Get(GuildWorld.Standing(other, leaderboardId), "GuildLeaderboardLeagueId"));
+            Obj.Set(standing, "DivisionId", Obj.Get(GuildWorld.Standing(other, leaderboardId), "DivisionId"));
+            Obj.Set(standing, "YourGuildScore", 0L);
+            ((IDictionary)Obj.GetOrNew(info, "GuildLeaderboards"))[leaderboardId] = standing;
+            var ranked = world.Ranked(leaderboardId, Obj.Get<string>(standing, "GuildLeaderboardLeagueId"), Obj.Get<int>(standing, "DivisionId"));
+            int at = ranked.IndexOf(info);
+            Obj.Set(standing, "YourGuildPlacement", at);
+            Obj.Set(standing, "TotalGuilds", ranked.Count);
+
+            var match = Types.New("DORTATIA.Profile.GuildWarMatch");
+            Obj.Set(match, "MatchId", Server.NewId("match-"));
+            Obj.Set(match, "ActivityId", activityId);
+            Obj.Set(match, "MyGuild", info);
+            Obj.Set(match, "EnemyGuild", ranked[at > 0 ? at - 1 : 1]);
+            Obj.Set(match, "MyGuildKillCount", 0);
+            Obj.Set(match, "EnemyGuildKillCount", 0);
+            var eventIds = (IList<string>)Obj.Get(activity, "EventIds");
+            if (eventIds != null && eventIds.Count > 0)
+                Obj.Set(match, "EndTime", GameTime.From(MainEnd(((IDictionary)Obj.Get(call.Server.Config, "Events"))[eventIds[0]])));
+
+            var war = Types.New("DORTATIA.Profile.GuildWarInfo");
+            Obj.Set(war, "ActivityId", activityId);
+            Obj.Set(war, "State", "MatchReady");
+            Obj.Set(war, "CurrentMatch", match);
+            var positions = (IDictionary)Obj.NewValue(war, "Positions");
+            for (int i = 0; i < ranked.Count; i++) positions[i] = PositionInfo(ranked[i], leaderboardId);
+            Obj.Set(war, "Positions", positions);
+            ((IDictionary)Obj.GetOrNew(call.State.Player, "GuildWars"))[activityId] = war;
+        }
+
+        /// <summary>The end of the event's main phase in its cycle now, or in the next cycle once it has passed.</summary>
+        private static DateTime MainEnd(object configEvent)
+        {
+            var end = GameTime.ToDateTime(Obj.Get(configEvent, "MainEndTime"));
+            double repeat = Convert.ToDouble(Obj.Get(configEvent, "RepeatSeconds"));
+            var now = DateTime.UtcNow;
+            if (repeat > 0 && end <= now) end = end.AddSeconds((Math.Floor((now - end).TotalSeconds / repeat) + 1) * repeat);
+            return end;
         }
 
         /// <summary>
@@ -191,8 +250,8 @@ namespace GameServer
 
         /// <summary>
         /// The page of a guild leaderboard holding the requested guild, among the guilds of its
-        /// league and division ranked by score. Positions are zero-based (0 is rank 1), and
-        /// RequestedGuildPosition is the guild's position.
+        /// league and division ranked by score. Positions are ranks (the top guild is 1), and
+        /// RequestedGuildPosition is the guild's rank.
         /// </summary>
         [Url("leaderboard/guild/fetchbyguild", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchGuildRequest")]
         public static object LeaderboardFetchByGuild(Call call)
@@ -210,11 +269,11 @@ namespace GameServer
             var ranked = world.Ranked(leaderboardId, leagueId, divisionId);
             int position = ranked.FindIndex(g => Obj.Get<string>(g, "GuildId") == guildId);
             var response = LeaderboardPage(ranked, leaderboardId, leagueId, divisionId, (position / LeaderboardPageSize) * LeaderboardPageSize);
-            Obj.Set(response, "RequestedGuildPosition", position);
+            Obj.Set(response, "RequestedGuildPosition", position + 1);
             return response;
         }
 
-        /// <summary>A page of a guild leaderboard's league and division; the page id is the page's first position (none is the first page).</summary>
+        /// <summary>A page of a guild leaderboard's league and division; the page id is the index of the page's first guild in the ranking (none is the first page).</summary>
         [Url("leaderboard/guild/fetchbypage", "DORTATIA.Protocol.Leaderboard.GuildLeaderboardFetchPageRequest")]
         public static object LeaderboardFetchByPage(Call call)
         {
@@ -234,10 +293,7 @@ namespace GameServer
             var positions = (IDictionary)Obj.NewValue(response, "Positions");
             for (int at = first; at < first + LeaderboardPageSize && at < ranked.Count; at++)
             {
-                var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
-                Obj.Set(position, "Score", (int)Obj.Get<long>(GuildWorld.Standing(ranked[at], leaderboardId), "YourGuildScore"));
-                Obj.Set(position, "GuildInfo", ranked[at]);
-                positions[at] = position;
+                positions[at + 1] = PositionInfo(ranked[at], leaderboardId);
             }
             Obj.Set(response, "TotalGuilds", ranked.Count);
             Obj.Set(response, "Positions", positions);
@@ -246,6 +302,15 @@ namespace GameServer
             if (first > 0) Obj.Set(response, "PrevPageId", Math.Max(0, first - LeaderboardPageSize).ToString());
             if (first + LeaderboardPageSize < ranked.Count) Obj.Set(response, "NextPageId", (first + LeaderboardPageSize).ToString());
             return response;
+        }
+
+        /// <summary>The guild and its score on the leaderboard, as a leaderboard position shows them.</summary>
+        private static object PositionInfo(object guild, string leaderboardId)
+        {
+            var position = Types.New("DORTATIA.Protocol.Leaderboard.GuildLeaderboardPositionInfo");
+            Obj.Set(position, "Score", (int)Obj.Get<long>(GuildWorld.Standing(guild, leaderboardId), "YourGuildScore"));
+            Obj.Set(position, "GuildInfo", guild);
+            return position;
         }
 
         /// <summary>Marks the player's season results of a guild war activity viewed and sends the guild wars as a profile change.</summary>

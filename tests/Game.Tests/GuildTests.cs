@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DORTATIA;
 using DORTATIA.Config;
 using DORTATIA.Profile;
@@ -241,20 +242,27 @@ public class GuildTests
         Assert.Equal(2, model.response.payload.Guilds.Count);
     }
 
-    // J46: a league's first page comes from leaderboard/guild/fetchbypage, best score first at
-    // position 0; the top ribbon (ranks 1 to 10) holds both guilds of the division.
+    // J46: a league's first page comes from leaderboard/guild/fetchbypage, keyed by rank, the best
+    // score at rank 1; the top ribbon (ranks 1 to 10) holds the division's three guilds (the
+    // player's made one stands last with no score); the top guild asked for by id is the first
+    // row of the top ribbon.
     [Fact]
-    public void LeaderboardPagesHoldTheDivisionsGuildsInOrder()
+    public void LeaderboardRanksTheDivisionsGuildsFromOne()
     {
-        StartUp();
+        OwnGuild();
         var source = GuildLeaderboardDataSource.SourceByLeaderboard("glb_war", "glb_gold", 1);
         source.FetchInitialResponse();
         Assert.True(Run(source.ParseInitialResponse()));
-        Assert.Equal(2, source.divisionTotalGuilds);
-        Assert.Equal("Dragons", source.PositionInfoForPosition(0).GuildInfo.Display);
-        Assert.Equal("Wolves", source.PositionInfoForPosition(1).GuildInfo.Display);
-        Assert.Null(source.PositionInfoForPosition(2));
-        Assert.Equal(2, source.RibbonPlayerCount(source.league.TopRibbon));
+        Assert.Equal(3, source.divisionTotalGuilds);
+        Assert.Null(source.PositionInfoForPosition(0));
+        Assert.Equal(new[] { "Dragons", "Wolves", "Testers" }, new[] { 1, 2, 3 }.Select(rank => source.PositionInfoForPosition(rank).GuildInfo.Display));
+        Assert.Equal(3, source.RibbonPlayerCount(source.league.TopRibbon));
+
+        source = GuildLeaderboardDataSource.SourceByGuild("glb_war", "guild-dragons");
+        source.FetchInitialResponse();
+        Assert.True(Run(source.ParseInitialResponse()));
+        Assert.Equal("glb_gold_top", source.focusedRibbonId);
+        Assert.Equal(1, source.focusedIndexInRibbon);
     }
 
     // J49: a player outside any guild has no season position.
@@ -268,6 +276,69 @@ public class GuildTests
             Assert.Equal(-1, model.yourGuildPosition);
             Assert.Null(model.yourGuildLeague);
         });
+    }
+
+    // J49: the season result of the made guild's war shows its final place among the division's
+    // guilds, the last of three; Continue posts guildwar/season/viewedresults and the war's
+    // results are viewed in the profile.
+    [Fact]
+    public void SeasonResultShowsTheGuildsPlaceAndMarksItViewed()
+    {
+        OwnGuild();
+        EngineHost.Scenes["GuildWarSeasonResult"] = typeof(GuildWarSeasonResultController);
+        var screen = Show<GuildWarSeasonResultController>(new GuildWarSeasonResultModel("gw_season1"));
+        Assert.Equal(2, screen.model.yourGuildPosition);
+        Assert.Equal("Final Position #3/3", screen.yourFinalPositionText.text);
+        screen.continueButton.SimulateClick(false);
+        Assert.True(Until(() => ProfileManager.Player.GuildWars["gw_season1"].SeasonResultsViewed));
+    }
+
+    // J44 with J76's Fill Guild: the debug screen's Fill Guild (debug/fillguild) fills the made
+    // guild with members of their own (a co-leader, then members); the gift screen lists them
+    // under their member types; gifts given to two members are sent and the player's gifts fall
+    // by the total; taps past the gifts held stop at none remaining.
+    [Fact]
+    public void FilledGuildsMembersTakeGifts()
+    {
+        OwnGuild();
+        EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
+        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        TMPro.TextMeshProUGUI fill = null;
+        Assert.True(Until(() => (fill = UnityEngine.Object.FindObjectsOfType<TMPro.TextMeshProUGUI>().FirstOrDefault(t => t.text == "Fill Guild")) != null
+            && DORTATIA.SceneManager.instance.interactionEnabled));
+        fill.GetComponentInParent<DarkenButton>().SimulateClick(false);
+        var player = ProfileManager.Player;
+        int max = ConfigManager.Data.GuildSettings.MaxMemberCount;
+        Assert.True(Until(() => player.GuildInfo.MemberCount == max));
+        Assert.Equal(max, player.GuildMembers.Count);
+
+        int held = player.Gifts["gift_gems"];
+        Func<GuildGiftRecipientsController> open = () =>
+        {
+            var shown = Show<GuildGiftRecipientsController>(new GuildGiftRecipientsSceneModel(player.GuildInfo, player.GuildMembers, "gift_gems", player.Gifts["gift_gems"]));
+            // The table has room for the first rows (a placeholder row is a screen high).
+            shown.tableRect.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 5 * Screen.height);
+            shown.tableRect.ReloadUI();
+            return shown;
+        };
+        var screen = open();
+        var table = (ITableDataSource)screen;
+        Assert.Equal(max - 1 + 2, table.NumberOfItems(screen.tableRect, 0));
+        Func<int, GameObject> row = index => screen.tableRect.ItemAt(new TableRect.IndexPath { section = 0, index = index });
+        Assert.Equal("Co-leader", row(0).GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+        Assert.Equal("Member", row(2).GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+        row(1).GetComponent<DarkenButton>().SimulateClick(false);
+        row(3).GetComponent<DarkenButton>().SimulateClick(false);
+        row(3).GetComponent<DarkenButton>().SimulateClick(false);
+        screen.sendButton.SimulateClick(false);
+        Assert.True(Until(() => player.Gifts["gift_gems"] == held - 3));
+        ModalManager.instance.ClearAllModals();
+
+        screen = open();
+        var card = screen.giftCardBanner.GetComponentInChildren<GiftCard>();
+        for (int i = 0; i <= held - 3; i++) row(1).GetComponent<DarkenButton>().SimulateClick(false);
+        Assert.Equal("x0", card.amountText.text);
     }
 
     // J44: the gift screen's members come from guild/members; the leader is the member of the
@@ -286,27 +357,27 @@ public class GuildTests
         Assert.Equal(1, info.MemberCount);
     }
 
-    // J48: a defeated target shows KILLED and no team picker, an under-attack one UNDER ATTACK with
-    // the picker; own team intel has no battle button; ATTACK pushes the guild war battle, which
-    // comes up running with the server's waves (the target's defender team, data/guilds.json).
+    // J48: the enemy details started on their own (as the host starts them) read the player's
+    // current war: the guild made through guild/create meets the Wolves (ranked just above it) in
+    // gw_season1, and their first player not defeated is the target. A defeated target shows
+    // KILLED and no team picker, an under-attack one UNDER ATTACK with the picker; own team intel
+    // has no battle button; ATTACK pushes the guild war battle, which comes up running with the
+    // server's waves (the target's defender team, data/guilds.json).
     [Fact]
     public void EnemyDetailsFollowTheTargetStateAndPushTheWarBattle()
     {
-        StartUp();
+        OwnGuild();
         EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
-        Func<string, DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> info = id => new DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo {
-            SocialBasicInfo = new SocialBasicInfo { GamerId = id }, Heroes = new List<DORTATIA.Profile.Hero>(),
-            HeroesKilled = new List<bool>(), Relics = new List<DORTATIA.Profile.Relic>(), RemainingAttacks = 2 };
-        var enemy = info("gamer-0201");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("GuildWarEnemyDetails", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        GuildWarEnemyDetailsController started = null;
+        Assert.True(Until(() => (started = DORTATIA.SceneManager.instance.sceneController as GuildWarEnemyDetailsController) != null
+            && DORTATIA.SceneManager.instance.interactionEnabled));
+        var details = started.model.matchDetails;
+        Assert.Equal("Wolves", details.GetGuildInfo(GuildWarMatch.Side.Theirs).Display);
+        Assert.Equal("gamer-0201", started.model.enemyGamerId);
+        Assert.Equal("ATTACK", started.battleButtonLabel.text);
+        var enemy = started.model.EnemyPlayer;
         string me = ProfileManager.Player.BasicInfo.GamerId;
-        var details = new GuildWarMatchDetails("match-48", "gw_season1");
-        // The match as the server knows it: against the Wolves.
-        ((Player)TestServer.Shared.State.Player).GuildWars = new Dictionary<string, GuildWarInfo> { ["gw_season1"] = new GuildWarInfo { ActivityId = "gw_season1",
-            CurrentMatch = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1", EnemyGuild = new GuildInfo { GuildId = "guild-wolves" } } } };
-        details.SetWithResponse(new DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse {
-            Match = new GuildWarMatch { MatchId = "match-48", ActivityId = "gw_season1" },
-            OurPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { info(me) },
-            TheirPlayers = new List<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> { enemy } });
         Func<string, bool, GuildWarEnemyDetailsController> show = (id, own) => Show<GuildWarEnemyDetailsController>(
             GuildWarEnemyDetailsModel.ModelForGuildWar(id, details, own, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity)));
         var bar = ChromeManager.instance.chrome.navigationBar;
@@ -334,7 +405,7 @@ public class GuildTests
         var start = (DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse)model.missionProvider;
         Assert.Equal(2, start.MissionWaves[0].Enemies.Count);
         Assert.Equal(start.MissionWaves[0].Enemies.Count, BattleController.instance.battle.waves[0].enemies.Count);
-        Assert.Equal("match-48", GameServer.GuildWorld.Of(TestServer.Shared).Battles[start.BattleInstanceId]);
+        Assert.Equal(details.MatchId, GameServer.GuildWorld.Of(TestServer.Shared).Battles[start.BattleInstanceId]);
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
     }
