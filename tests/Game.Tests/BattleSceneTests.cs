@@ -15,8 +15,10 @@ public class BattleSceneTests
 {
     static Data StartUp()
     {
-        var data = BattleModelTests.StartUp();
+        BattleModelTests.StartUp();
         NewSession();
+        // The new session's sign-in loads the config again: the battle reads the one loaded now.
+        var data = ConfigManager.Data;
         EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
         // The battle's setup purges the chrome's card pools: an app started without the chrome scene gets it now.
         TestServer.LoadChrome();

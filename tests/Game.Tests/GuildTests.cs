@@ -27,7 +27,7 @@ public class GuildTests
     static T Show<T>(SceneModel model) where T : MonoBehaviour
     {
         DORTATIA.SceneManager.instance.PushScene(model);
-        Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is T && DORTATIA.SceneManager.instance.interactionEnabled));
+        Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is T shown && ((ISceneController)shown).sceneModel == model && DORTATIA.SceneManager.instance.interactionEnabled));
         return (T)DORTATIA.SceneManager.instance.sceneController;
     }
 
@@ -43,14 +43,15 @@ public class GuildTests
         Assert.True(Until(() => response.done && ProfileManager.Player.InGuild));
     }
 
-    // Runs the action with the player outside any guild, on the server stand-in too.
+    // Runs the action with the player outside any guild, on the server stand-in too (a guild it
+    // makes there is left again: the guild, its members and wars are the ones from before).
     static void OutsideAGuild(Action action)
     {
         var players = new[] { (Player)TestServer.Shared.State.Player, ProfileManager.Player };
-        var saved = Array.ConvertAll(players, p => (p.GuildBasicInfo, p.GuildInfo));
+        var saved = Array.ConvertAll(players, p => (p.GuildBasicInfo, p.GuildInfo, p.GuildMembers, p.GuildWars == null ? null : new Dictionary<string, GuildWarInfo>(p.GuildWars)));
         foreach (var p in players) { p.GuildBasicInfo = null; p.GuildInfo = null; }
         try { action(); }
-        finally { for (int i = 0; i < players.Length; i++) (players[i].GuildBasicInfo, players[i].GuildInfo) = saved[i]; }
+        finally { for (int i = 0; i < players.Length; i++) (players[i].GuildBasicInfo, players[i].GuildInfo, players[i].GuildMembers, players[i].GuildWars) = saved[i]; }
     }
 
     // J41: a submit checks every field, each showing its own error, and a location is required;

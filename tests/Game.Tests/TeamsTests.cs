@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using DORTATIA;
 using DORTATIA.Protocol;
@@ -30,6 +31,7 @@ public class TeamsTests
         EngineHost.Scenes["InputFieldModal"] = typeof(SingleInputFieldModalController);
         var scenes = Singleton<DORTATIA.SceneManager>.instance;
         var modals = Singleton<ModalManager>.instance;
+        var heroIds = new List<string>(ProfileManager.Player.Teams[0].HeroIds);
         scenes.PushScene(new TeamManagementSceneModel(), false);
         TeamManagementController screen = null;
         Assert.True(Until(() => (screen = scenes.sceneController as TeamManagementController) != null && scenes.interactionEnabled));
@@ -61,6 +63,10 @@ public class TeamsTests
         var serverTeam = fetch.payload.Player.Teams.Find(team => team.TeamIndex == 0);
         Assert.Equal("night watch", serverTeam.Display);
         Assert.All(serverTeam.HeroIds, id => Assert.Equal(string.Empty, id));
+
+        // The team's heroes are back, in the profile and on the shared server, for the tests after.
+        ProfileManager.Player.Teams[0].HeroIds = new List<string>(heroIds);
+        ((DORTATIA.Profile.Player)TestServer.Shared.State.Player).Teams.Find(team => team.TeamIndex == 0).HeroIds = new List<string>(heroIds);
     }
 
     // J56: the details subtitle lists the hero's types without the hidden one; the evolution

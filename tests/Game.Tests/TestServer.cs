@@ -116,6 +116,9 @@ static class TestServer
         LocalConfig.ServerUrl = Shared.BaseUrl;
         EngineHost.PrefsFolder = Path.Combine(Path.GetTempPath(), prefsName + "-" + Environment.ProcessId);
         Directory.CreateDirectory(EngineHost.PrefsFolder);
+        // An engine reset stands for a new launch, whose start-up the wait must see through (the
+        // flag is static, so it would still say the last launch's start-up was done).
+        typeof(WomApp).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         Assert.True(Run(WomApp.WaitForAppInit()));
     }
 
