@@ -305,6 +305,7 @@ public class TableRect : MonoBehaviour
 		cellTransform.SetParent(content, false);
 		cellTransform.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, cell.frame.y, cell.frame.height);
 		cellTransform.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, cell.frame.x, cell.frame.width);
+		cell.obj.SetActive(true);
 	}
 
 	private void Recycle(Cell cell)

@@ -203,7 +203,7 @@ namespace UnityEngine
             child.transform.parentTransform = owner.transform;
             owner.transform.children.Add(child.transform);
             Stretch(child.transform as RectTransform);
-            if (type == typeof(GameObject)) return child;
+            if (type == typeof(GameObject)) return Element(child);
             if (typeof(Transform).IsAssignableFrom(type)) return child.transform;
             path.Add(type);
             foreach (var req in RequireComponent.Of(type))
@@ -215,7 +215,21 @@ namespace UnityEngine
             var comp = child.CreateComponentRaw(type);
             Fill(comp, path, ref budget);
             path.Remove(type);
+            if (child.transform.childCount == 0) Element(child);
             return comp;
+        }
+
+        // A placeholder holding nothing of its own stands for one element (a row, a divider, a
+        // button): as wide as its parent and as high as a new UI element (100), so that a table of
+        // such rows shows more than one on a screen. One holding others, or made for a
+        // RectTransform (a panel, a content area), fills its parent.
+        static GameObject Element(GameObject go)
+        {
+            var rt = (RectTransform)go.transform;
+            rt.anchorMin = new Vector2(0f, 0.5f);
+            rt.anchorMax = new Vector2(1f, 0.5f);
+            rt.sizeDelta = new Vector2(0f, 100f);
+            return go;
         }
     }
 }

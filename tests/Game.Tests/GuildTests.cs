@@ -54,8 +54,8 @@ public class GuildTests
         finally { for (int i = 0; i < players.Length; i++) (players[i].GuildBasicInfo, players[i].GuildInfo, players[i].GuildMembers, players[i].GuildWars) = saved[i]; }
     }
 
-    // J41: a submit checks every field, each showing its own error, and a location is required;
-    // a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left";
+    // J41: a submit checks every field, each showing its own error, and a location is required,
+    // picked from the picker's shown rows (the one location not hidden); a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left";
     // closing the popup of a guild created goes to the guild root.
     [Fact]
     public void CreateChecksEachFieldAndFlagsATakenName()
@@ -81,7 +81,13 @@ public class GuildTests
         screen.displayInputField.text = " Dragons ";
         screen.tagInputField.text = "NEWT";
         screen.descriptionInputField.text = "";
-        screen.model.guildInfo.LocationId = "loc_any";
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        screen.locationButton.SimulateClick(false);
+        Assert.True(Until(() => ModalManager.instance.modalController is GenericPrefabModalController modal && modal.prefabInstance != null));
+        var picker = ((GenericPrefabModalController)ModalManager.instance.modalController).prefabInstance.GetComponent<LocationPicker>();
+        picker.tableRect.content.GetComponentsInChildren<GuildInfoView>(false).Single().GetComponent<DarkenButton>().SimulateClick(false);
+        Assert.Equal("loc_any", screen.model.guildInfo.LocationId);
+        Assert.True(Until(() => ModalManager.instance.modalController == null));
         create.SimulateClick(false);
         Assert.True(Until(() => screen.model.lastUsedInvalidDisplay != string.Empty));
         Assert.Equal("Dragons", screen.model.lastUsedInvalidDisplay);
@@ -326,14 +332,8 @@ public class GuildTests
         Assert.Equal(max, player.GuildMembers.Count);
 
         int held = player.Gifts["gift_gems"];
-        Func<GuildGiftRecipientsController> open = () =>
-        {
-            var shown = Show<GuildGiftRecipientsController>(new GuildGiftRecipientsSceneModel(player.GuildInfo, player.GuildMembers, "gift_gems", player.Gifts["gift_gems"]));
-            // The table has room for the first rows (a placeholder row is a screen high).
-            shown.tableRect.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 5 * Screen.height);
-            shown.tableRect.ReloadUI();
-            return shown;
-        };
+        Func<GuildGiftRecipientsController> open = () => Show<GuildGiftRecipientsController>(
+            new GuildGiftRecipientsSceneModel(player.GuildInfo, player.GuildMembers, "gift_gems", player.Gifts["gift_gems"]));
         var screen = open();
         var table = (ITableDataSource)screen;
         Assert.Equal(max - 1 + 2, table.NumberOfItems(screen.tableRect, 0));
