@@ -68,6 +68,7 @@ public static class Program
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
         EngineHost.Scenes["GuildInviteFriend"] = typeof(GuildInviteFriendController);
         EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
+        EngineHost.Scenes["GuildWarSeasonResult"] = typeof(GuildWarSeasonResultController);
         EngineHost.Scenes["AlertViewModal"] = typeof(AlertViewModalController);
         EngineHost.Scenes["ChangePlayerDisplay"] = typeof(ChangePlayerDisplayController);
 
