@@ -119,8 +119,9 @@ public static class Program
     // "tap:X" touches the newest shown object named X or showing the text X (the click goes to the
     // nearest handler up from it, as a touch does); "drag:X=Y" presses on X and drags onto Y (the
     // press and the drag go to the nearest handlers up from X, as a touch does); "type:X=text"
-    // types into the input field X and ends the edit; "wait:N" lets N more frames run. Gives the
-    // frames it ran.
+    // types into the input field X and ends the edit; "wait:N" lets N more frames run;
+    // "open:Scene" loads another scene of the table, as the editor opens one (for a screen whose
+    // way there is not in src). Gives the frames it ran.
     static int Step(string step)
     {
         int colon = step.IndexOf(':');
@@ -171,16 +172,38 @@ public static class Program
                 return 0;
             case "wait":
                 return RunFrames(int.Parse(what));
+            case "open":
+                UnityEngine.SceneManagement.SceneManager.LoadScene(what);
+                return 0;
             default:
                 Console.WriteLine("host: unknown step " + step);
                 return 0;
         }
     }
 
+    // "X#n" is the n-th of them in the read-out's order (rows of a list look alike).
     static GameObject Find(string what)
     {
-        return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
-            .LastOrDefault(go => go.name == what || Shown(go) == "\"" + what + "\"");
+        int hash = what.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(what.Substring(hash + 1), out int n))
+        {
+            var shown = new System.Collections.Generic.List<GameObject>();
+            foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>()) if (t.parent == null) Collect(t, shown);
+            return shown.Where(go => Named(go, what.Substring(0, hash))).ElementAtOrDefault(n - 1);
+        }
+        return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).LastOrDefault(go => Named(go, what));
+    }
+
+    static bool Named(GameObject go, string what)
+    {
+        return go.name == what || Shown(go) == "\"" + what + "\"";
+    }
+
+    static void Collect(Transform t, System.Collections.Generic.List<GameObject> shown)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        if (Shown(t.gameObject) != null) shown.Add(t.gameObject);
+        for (int i = 0; i < t.childCount; i++) Collect(t.GetChild(i), shown);
     }
 
     class StartUp : MonoBehaviour
