@@ -107,9 +107,10 @@ namespace GameServer
         /// <summary>
         /// Starts a battle against the tower's waiting opponent, or against a revenge target when
         /// RevengeTargetId is set, for the attack (or revenge) cost, boosted for a power attack. The
-        /// battle is known from then on (see Battles). Its waves are the full run of five, each the
-        /// opponent's heroes at their config base attack and health; winning gives the opponent's
-        /// solo currency prize.
+        /// battle is known from then on (see Battles). Each wave is one of the opponent's heroes (a
+        /// defender) at its config base attack and health, numbered in the full run of five, so an
+        /// opponent of fewer heroes starts further on (the client's BattleStartResponse.InitialWaveIndex);
+        /// winning gives the opponent's solo currency prize.
         /// </summary>
         [Url("pvp/battlestart", "DORTATIA.Protocol.Pvp.BattleStartRequest")]
         public static object BattleStart(Call call)
@@ -132,8 +133,9 @@ namespace GameServer
             var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
             var waves = (IList)Obj.NewValue(response, "MissionWaves");
-            for (int wave = 0; wave < TotalWaves; wave++)
-                waves.Add(Wave(call, opponent, wave));
+            var defenders = ((IEnumerable)Obj.Get(opponent, "Heroes")).Cast<object>().Where(hero => hero != null).ToList();
+            for (int wave = 0; wave < defenders.Count; wave++)
+                waves.Add(Wave(call, opponent, TotalWaves - defenders.Count + wave, defenders[wave]));
             Obj.Set(response, "MissionWaves", waves);
             Obj.Set(response, "DefenderRelics", Obj.Get(opponent, "Relics"));
             var victory = (IList)Obj.NewValue(response, "VictoryRewards");
@@ -154,10 +156,10 @@ namespace GameServer
         public const int OverkillWave = 3;
 
         /// <summary>
-        /// One wave of the opponent's (or a guild war defender's) heroes, in the first enemy formation; each hero takes the
-        /// effects of the config enemy drawn with the same art (or of the first enemy).
+        /// One wave of the opponent's (or a guild war defender's) heroes, or only the one given, in the first enemy formation;
+        /// each hero takes the effects of the config enemy drawn with the same art (or of the first enemy).
         /// </summary>
-        internal static object Wave(Call call, object opponent, int wave)
+        internal static object Wave(Call call, object opponent, int wave, object only = null)
         {
             var config = call.Server.Config;
             var result = Types.New("DORTATIA.Protocol.Battle.PvPBattleWave");
@@ -169,7 +171,7 @@ namespace GameServer
             int n = 0;
             foreach (var hero in (IEnumerable)Obj.Get(opponent, "Heroes"))
             {
-                if (hero == null) continue;
+                if (hero == null || only != null && hero != only) continue;
                 string configHeroId = Obj.Get<string>(hero, "ConfigHeroId");
                 var configHero = configHeroes[configHeroId];
                 var look = configEnemies.FirstOrDefault(e => Obj.Get<string>(e, "HeroAssetId") == configHeroId) ?? configEnemies[0];

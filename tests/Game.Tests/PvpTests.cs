@@ -169,7 +169,7 @@ public class PvpTests
     }
 
     // J32/J35: a revenge on the player's revenge target (data/profile.json) from its battle prep
-    // spends the revenge currency and starts the battle against the target's heroes.
+    // spends the revenge currency and starts the battle against the target's heroes, a wave each.
     [Fact]
     public void RevengeSpendsTheRevengeCurrencyAndStartsTheBattle()
     {
@@ -180,7 +180,7 @@ public class PvpTests
         ShowPrep(PvpBattlePrepModel.ModelForRevenge(target, "pvp_arena")).revengeButton.SimulateClick(false);
         Assert.True(Until(() => BattleController.instance != null && BattleController.instance.running));
         Assert.Equal(tokens - activity.AttackCurrencyCost, ProfileManager.Player.Currencies[activity.RevengeCurrencyId].Amount);
-        Assert.Equal(target.Opponent.Heroes.Count, BattleController.instance.battle.waves[0].enemies.Count);
+        Assert.Equal(target.Opponent.Heroes.Count, BattleController.instance.battle.waves.Count);
         Singleton<DORTATIA.SceneManager>.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
     }
