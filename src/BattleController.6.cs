@@ -346,13 +346,15 @@ public partial class BattleController : SceneController<BattleSceneModel>
     /// <summary>
     /// A wave before the last is cleared. In pvp, clearing the wave before the overkill waves wins
     /// the battle unless the player goes on into them (the mid-battle win modal, where the
-    /// activity shows it). Else the drops are collected and the next wave comes on.
+    /// activity shows it); going on, the clear is reported (GameEnded) as the win it is, so the
+    /// server counts it even if the team falls in overkill. Else the drops are collected. Then the
+    /// next wave comes on.
     /// </summary>
     IEnumerator WaveCleared()
     {
         Debug.Log(string.Format("Wave {0} cleared", battle.currentWaveIdx + 1));
-        if (model.gameMode == MissionParentType.PvP && ((BattleStartResponse)model.missionProvider).activity.ShowMidBattleWinModal
-            && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count))
+        bool winWave = model.gameMode == MissionParentType.PvP && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count);
+        if (winWave && ((BattleStartResponse)model.missionProvider).activity.ShowMidBattleWinModal)
         {
             PvpContinueModalModel winModal = PvpContinueModalModel.CreateModel(model.missionProvider, battle.currentWaveIdx + 1, true);
             yield return StartCoroutine(OfferContinue(winModal));
@@ -363,7 +365,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
                 yield break;
             }
         }
-        yield return StartCoroutine(NotifyObservers(BattleControllerEvent.CollectAllEnemyDrops, battle.currentWave));
+        yield return StartCoroutine(winWave ? GameEnded() : NotifyObservers(BattleControllerEvent.CollectAllEnemyDrops, battle.currentWave));
         yield return StartCoroutine(NextWave());
     }
 

@@ -212,6 +212,19 @@ public class BattleSceneTests
         EndBattle();
     }
 
+    // The pvp battle at the wave before the overkill waves, its defender at 1 HP, the fire row
+    // dragged: the mid-battle win modal is up.
+    static PvpContinueModalController MidBattleWin(Data data, Battle battle)
+    {
+        battle.currentWaveIdx = 2;
+        foreach (var enemy in battle.currentWave.enemies) enemy.currentHealthPoints = 1;
+        DragFireRow(data, battle);
+        PvpContinueModalController modal = null;
+        Assert.True(Until(() => (modal = Object.FindObjectOfType<PvpContinueModalController>()) != null && modal.winClaimButton.gameObject.activeInHierarchy));
+        Assert.True(modal.model.isMidBattleWinModal);
+        return modal;
+    }
+
     // J27/J34: clearing the pvp wave before the overkill waves offers the mid-battle win; claiming
     // it wins: the cleared wave goes to the server (pvp/battlewaveclear) and the victory screen
     // takes the battle's place.
@@ -221,20 +234,28 @@ public class BattleSceneTests
         var data = StartUp();
         var battleController = PvpBattle(data);
         Battle battle = battleController.battle;
-        battle.currentWaveIdx = 2;
-        foreach (var enemy in battle.currentWave.enemies) enemy.currentHealthPoints = 0;
-        battle.currentWave.enemies[0].currentHealthPoints = 1;
-
-        DragFireRow(data, battle);
-        PvpContinueModalController modal = null;
-        Assert.True(Until(() => (modal = Object.FindObjectOfType<PvpContinueModalController>()) != null && modal.winClaimButton.gameObject.activeInHierarchy));
-        Assert.True(modal.model.isMidBattleWinModal);
-        modal.winClaimButton.SimulateClick(false);
+        MidBattleWin(data, battle).winClaimButton.SimulateClick(false);
 
         Assert.True(Until(() => DORTATIA.SceneManager.instance.sceneController is PvpBattleVictoryController));
         Assert.True(battleController.model.missionProvider.IsPartialGamerWin);
         Assert.Equal(2, GameServer.PvpWorld.Of(TestServer.Shared).WavesCleared[battle.missionInstanceId]);
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => !(DORTATIA.SceneManager.instance.sceneController is PvpBattleVictoryController)));
+    }
+
+    // J27/J34: going on into overkill from the mid-battle win reports the cleared wave, so the
+    // server has the win before the overkill waves, which may yet fell the team.
+    [Fact]
+    public void PvpGoingOnIntoOverkillReportsTheWin()
+    {
+        var data = StartUp();
+        var battleController = PvpBattle(data);
+        Battle battle = battleController.battle;
+        MidBattleWin(data, battle).winContinueOverkillButton.SimulateClick(false);
+
+        Assert.True(Until(() => battleController.awaitingMove));
+        Assert.Equal(3, battle.currentWaveIdx);
+        Assert.Contains(battle.missionInstanceId, GameServer.PvpWorld.Of(TestServer.Shared).Won);
+        EndBattle();
     }
 }
