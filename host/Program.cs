@@ -4,6 +4,7 @@
 // as the touch screen would hand them on), then prints the screen as text (see shared/DESIGN.md).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -187,7 +188,7 @@ public static class Program
         int hash = what.LastIndexOf('#');
         if (hash > 0 && int.TryParse(what.Substring(hash + 1), out int n))
         {
-            var shown = new System.Collections.Generic.List<GameObject>();
+            var shown = new List<GameObject>();
             foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>()) if (t.parent == null) Collect(t, shown);
             return shown.Where(go => Named(go, what.Substring(0, hash))).ElementAtOrDefault(n - 1);
         }
@@ -199,7 +200,7 @@ public static class Program
         return go.name == what || Shown(go) == "\"" + what + "\"";
     }
 
-    static void Collect(Transform t, System.Collections.Generic.List<GameObject> shown)
+    static void Collect(Transform t, List<GameObject> shown)
     {
         if (!t.gameObject.activeInHierarchy) return;
         if (Shown(t.gameObject) != null) shown.Add(t.gameObject);

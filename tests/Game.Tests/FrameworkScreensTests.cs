@@ -309,12 +309,9 @@ public class FrameworkScreensTests
     public void MaxLevelPutsEveryHeroAtItsCurvesTop()
     {
         Boot();
-        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-        TextMeshProUGUI label = null;
-        Assert.True(TestServer.Until(() => (label = Object.FindObjectsOfType<TextMeshProUGUI>().FirstOrDefault(t => t.text == "Max Level All Heroes")) != null
-            && Singleton<DORTATIA.SceneManager>.instance.interactionEnabled));
+        var maxLevel = TestServer.DebugButton("Max Level All Heroes");
         var levels = ProfileManager.Player.Heroes.Values.ToDictionary(hero => hero.HeroId, hero => hero.Level);
-        label.GetComponentInParent<DarkenButton>().SimulateClick(false);
+        maxLevel.SimulateClick(false);
         Assert.True(TestServer.Until(() => ProfileManager.Player.Heroes.Values.All(hero => hero.Level == hero.ConfigHero.LevelMax)));
         Assert.All(ProfileManager.Player.Heroes.Values, hero => Assert.True(hero.Level >= levels[hero.HeroId]));
     }

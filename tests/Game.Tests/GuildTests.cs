@@ -320,12 +320,7 @@ public class GuildTests
     {
         OwnGuild();
         EngineHost.Scenes["GuildGiftRecipients"] = typeof(GuildGiftRecipientsController);
-        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
-        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
-        TMPro.TextMeshProUGUI fill = null;
-        Assert.True(Until(() => (fill = UnityEngine.Object.FindObjectsOfType<TMPro.TextMeshProUGUI>().FirstOrDefault(t => t.text == "Fill Guild")) != null
-            && DORTATIA.SceneManager.instance.interactionEnabled));
-        fill.GetComponentInParent<DarkenButton>().SimulateClick(false);
+        DebugButton("Fill Guild").SimulateClick(false);
         var player = ProfileManager.Player;
         int max = ConfigManager.Data.GuildSettings.MaxMemberCount;
         Assert.True(Until(() => player.GuildInfo.MemberCount == max));

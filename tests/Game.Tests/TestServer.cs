@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using DORTATIA;
 using UnityEngine;
@@ -120,6 +121,20 @@ static class TestServer
         // flag is static, so it would still say the last launch's start-up was done).
         typeof(WomApp).GetField("isInitialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         Assert.True(Run(WomApp.WaitForAppInit()));
+    }
+
+    /// <summary>
+    /// The debug screen, loaded as the host loads a scene, and its button labelled text, once the
+    /// screen takes input.
+    /// </summary>
+    public static DarkenButton DebugButton(string text)
+    {
+        EngineHost.Scenes["DebugScreen"] = typeof(DebugScreen);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("DebugScreen", UnityEngine.SceneManagement.LoadSceneMode.Additive);
+        TMPro.TextMeshProUGUI label = null;
+        Assert.True(Until(() => (label = UnityEngine.Object.FindObjectsOfType<TMPro.TextMeshProUGUI>().FirstOrDefault(t => t.text == text)) != null
+            && DORTATIA.SceneManager.instance.interactionEnabled));
+        return label.GetComponentInParent<DarkenButton>();
     }
 
     /// <summary>
