@@ -194,6 +194,7 @@ public partial class StoreManager : Singleton<StoreManager>
         if (!billingSupported || purchasingVendorProductId != null)
         {
             string why = billingSupported ? "Another purchase is in progress" : "Billing is not available";
+            Debug.LogFormat("Purchase {0} refused: {1}", vendorProductId, why);
             Error error = new Error { ErrorReason = ErrorReason.Client_IAP_TryAgain, ErrorDetails = why };
             iapErrors[vendorProductId] = error;
             if (task != null)

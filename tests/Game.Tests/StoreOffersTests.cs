@@ -3,6 +3,7 @@ using System.Linq;
 using DORTATIA.Config;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 // Offers bought through OffersManager, on the app StoreTests starts.
@@ -50,20 +51,28 @@ public class StoreOffersTests
         return part;
     }
 
-    // J62: the store, pushed as StoreWidget pushes it, lists the config's offers in their prefab
-    // (the items' asset): name, cost and stock.
+    // J62, J63: the store, pushed as StoreWidget pushes it, lists the config's offers in their
+    // prefab (the items' asset): name, cost and stock; a tap on an offer's card buys it.
     [Fact]
-    public void TheStoreSceneListsTheConfigOffers()
+    public void TheStoreSceneListsTheConfigOffersAndATapBuysOne()
     {
         StoreTests.StartUp();
         Singleton<DORTATIA.SceneManager>.instance.PushScene(new StoreCurrenciesSceneModel("store_stamina"), false);
-        string[] shown = null;
+        TextMeshProUGUI[] texts = null;
         Assert.True(TestServer.Until(() => Object.FindObjectOfType<StoreCurrenciesSceneController>() is StoreCurrenciesSceneController scene &&
-            (shown = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text).ToArray()).Length == 6));
+            (texts = scene.storeView.GetComponentsInChildren<TextMeshProUGUI>()).Length == 6));
+        var shown = texts.Select(t => t.text).ToArray();
         Assert.Equal(new[] { "Arena Energy", "20" }, shown.Take(2));
         Assert.Equal(new[] { "Raid Energy", "20" }, shown.Skip(3).Take(2));
         Assert.EndsWith(" left", shown[2]);
+
+        long gems = Amount("gems"), energy = Amount("rb_energy");
+        ExecuteEvents.ExecuteHierarchy(texts[3].gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        Assert.True(TestServer.Until(() => Amount("gems") == gems - 20));
+        Assert.Equal(energy + 5, Amount("rb_energy"));
     }
+
+    static long Amount(string currencyId) { return ProfileManager.Player.Currencies[currencyId].Amount; }
 
     static DarkenButton BuyButton(StoreView view, string storeId, string offerId)
     {
