@@ -238,6 +238,7 @@ public static class Program
 
     static string Shown(GameObject go)
     {
+        if (!OnScreen(go)) return null;
         foreach (var c in go.GetComponents<Component>())
         {
             if (c is Text text) return "\"" + text.text + "\"";
@@ -246,5 +247,15 @@ public static class Program
             if (c is Image image) return "<image " + (image.sprite != null ? image.sprite.name : "blank") + ">";
         }
         return null;
+    }
+
+    // A UI pool parks its spare copies off the screen, two widths to its right (ObjectPool.Park),
+    // where no one sees them; an object whose rect lies wholly beside the screen is not shown
+    // (lists run on below it, as the host does not scroll).
+    static bool OnScreen(GameObject go)
+    {
+        var corners = new Vector3[4];
+        ((RectTransform)go.transform).GetWorldCorners(corners);
+        return corners.Max(c => c.x) >= -Screen.width / 2f && corners.Min(c => c.x) <= Screen.width / 2f;
     }
 }
