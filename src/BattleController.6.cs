@@ -420,8 +420,8 @@ public partial class BattleController : SceneController<BattleSceneModel>
     }
 
     /// <summary>
-    /// The battle is won: recorded, shown, reported (GameEnded), and in pvp the victory screen
-    /// comes up.
+    /// The battle is won: recorded, shown, reported (GameEnded; a raid boss's damage too), and in
+    /// pvp the victory screen comes up.
     /// </summary>
     IEnumerator Win()
     {
@@ -430,6 +430,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
         battle.POWGameOver(true);
         yield return StartCoroutine(NotifyObservers(BattleControllerEvent.GamerWin, battle));
         yield return StartCoroutine(GameEnded());
+        yield return StartCoroutine(RaidBossAttack());
         if (model.gameMode == MissionParentType.PvP)
         {
             // The battle is dropped from the stack, so leaving the victory screen does not return
@@ -445,6 +446,40 @@ public partial class BattleController : SceneController<BattleSceneModel>
         gameInProgress = false;
         battle.POWGameOver(false);
         yield return StartCoroutine(NotifyObservers(BattleControllerEvent.GamerLose, battle));
+        yield return StartCoroutine(RaidBossAttack());
+    }
+
+    /// <summary>
+    /// A raid boss battle's end, won or lost: the damage the team dealt the boss (its health at the
+    /// start less what is left) goes to the server (rb/battleattack) with the battle's instance id,
+    /// and the boss as the server answers reaches the raid boss screens through the model's
+    /// observable, as the details screen's debug attack hands it on.
+    /// </summary>
+    IEnumerator RaidBossAttack()
+    {
+        if (model.gameMode != MissionParentType.RaidBoss)
+        {
+            yield break;
+        }
+        DORTATIA.Protocol.RB.RBBattleStartResponse start = model.raidBossResponse.payload;
+        BattleEnemy boss = battle.waves[0].enemies[0];
+        var request = new DORTATIA.Protocol.RB.RBBattleAttackRequest(start.BattleInstanceId);
+        request.Damage = (int)(start.RaidBoss.CurrentHealth - boss.currentHealthPoints);
+        Debug.Log(string.Format("The team dealt {0} damage to {1}", request.Damage, Name(boss)));
+        var response = Singleton<ThriftServer>.instance.QueueRequestWithErrors<DORTATIA.Protocol.RB.RBBattleAttackResponse>(
+            new ThriftServer.Request { url = "rb/battleattack", payload = request });
+        while (!response.done)
+        {
+            yield return null;
+        }
+        if (response.error != null)
+        {
+            HandleRaidBossResponseError(response.error);
+        }
+        else
+        {
+            model.raidBossObservable.RaidBossDidChange(response.payload.RaidBoss, response.payload.Participants, null);
+        }
     }
 
     static string Name(BattleTeamHero hero)

@@ -13,7 +13,7 @@ using static TestServer;
 [Collection("Engine")]
 public class BattleSceneTests
 {
-    static Data StartUp()
+    internal static Data StartUp()
     {
         BattleModelTests.StartUp();
         NewSession();
@@ -97,7 +97,7 @@ public class BattleSceneTests
     }
 
     // The fire row made ready and dragged.
-    static void DragFireRow(Data data, Battle battle)
+    internal static void DragFireRow(Data data, Battle battle)
     {
         ReadyFireRow(data, battle.matchBoard);
         Drag(battle.matchBoard, "gem3,0", "gem2,0");

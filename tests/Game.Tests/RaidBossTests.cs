@@ -229,6 +229,30 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
+    // A raid battle won by moves reports its damage (rb/battleattack): the boss falls on the server
+    // and in the observable the battle was handed.
+    [Fact]
+    public void RaidBattleWonByMovesDamagesTheBoss()
+    {
+        var data = BattleSceneTests.StartUp();
+        Post<RBListResponse>("rb/list", RBListRequest.RequestWithPlayerRevisions(true));
+        GiveEnergy(1);
+        var boss = ProfileManager.Player.RaidBosses.Last(b => b.GetState() == RaidBoss.State.New);
+        var details = new RaidBossObservable(boss, null);
+        Scenes.PushScene(BattleSceneModel.CreateRaidBossModel(RaidBossObservable.ForwardObservable(details), 0, false, new System.Collections.Generic.List<DORTATIA.Config.Scroll>()));
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.awaitingMove));
+        Battle battle = BattleController.instance.battle;
+        battle.currentWave.enemies[0].currentHealthPoints = 1;
+        BattleSceneTests.DragFireRow(data, battle);
+
+        Assert.True(Until(() => details.RaidBoss.CurrentHealth < boss.CurrentHealth));
+        Assert.Equal(0, details.RaidBoss.CurrentHealth);
+        Assert.Equal(0, Post<RBDetailsResponse>("rb/details", new RBDetailsRequest(boss.Id)).RaidBoss.CurrentHealth);
+        Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
+        Scenes.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
     // twice kills it; the player is then the victor, a dead boss cannot be fought, and the claim
     // pays gold and drops the boss.
