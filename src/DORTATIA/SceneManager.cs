@@ -169,8 +169,9 @@ namespace DORTATIA
 		{
 			navigationStack.Add(new SceneRecord(model));
 			sceneController = controller;
-			model.LogAnalyticsScreenView();
 			yield return StartCoroutine(controller.Appear(new Transition(null, model, true)));
+			// Logged once the scene is up: a scene started on its own may fetch what its model reads.
+			model.LogAnalyticsScreenView();
 		}
 
 		private IEnumerator PushSceneCR(SceneModel model, bool logAnalytics)
