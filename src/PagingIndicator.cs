@@ -2,12 +2,25 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The row of dots under a paged view: how many pages there are and which one is shown. Observers
-/// hear of every change of the selected page.
+/// The row of dots under a paged view: how many pages there are and which one is shown. An observer
+/// hears of the page shown when it joins (once there are pages), then of every change of it.
 /// </summary>
 public class PagingIndicator : MonoBehaviour
 {
-	public event Action<PagingIndicator, int> Observers;
+	private Action<PagingIndicator, int> observers;
+
+	public event Action<PagingIndicator, int> Observers
+	{
+		add
+		{
+			observers += value;
+			if (pageCount > 0)
+			{
+				value(this, _selectedPage);
+			}
+		}
+		remove { observers -= value; }
+	}
 
 	private int _selectedPage;
 
@@ -20,9 +33,9 @@ public class PagingIndicator : MonoBehaviour
 		{
 			bool changed = _selectedPage != value;
 			_selectedPage = value;
-			if (changed && Observers != null)
+			if (changed && observers != null)
 			{
-				Observers(this, value);
+				observers(this, value);
 			}
 		}
 	}

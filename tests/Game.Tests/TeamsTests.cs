@@ -19,9 +19,9 @@ public class TeamsTests
         TestServer.LoadChrome();
     }
 
-    // J53: on the team screen the edit modal's rename names the team (shown upper case) and its
-    // unequip empties it, in the profile at once through TeamUtil; leaving the screen syncs the
-    // server, after which there is nothing left to send.
+    // J53: the team screen opens showing its team's name; the edit modal's rename names the team
+    // (shown upper case) and its unequip empties it, in the profile at once through TeamUtil;
+    // leaving the screen syncs the server, after which there is nothing left to send.
     [Fact]
     public void TeamScreenEditsReachTheProfileAndTheServer()
     {
@@ -35,6 +35,7 @@ public class TeamsTests
         scenes.PushScene(new TeamManagementSceneModel(), false);
         TeamManagementController screen = null;
         Assert.True(Until(() => (screen = scenes.sceneController as TeamManagementController) != null && scenes.interactionEnabled));
+        Assert.Equal(ProfileManager.Player.Teams[0].Display.ToUpper(), screen.teamSectionNameRoot.GetComponentInChildren<TextMeshProUGUI>().text);
 
         GenericPrefabModalController EditChoice()
         {
