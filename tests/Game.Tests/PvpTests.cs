@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DORTATIA.Config;
 using DORTATIA.Profile;
 using DORTATIA.Protocol.Pvp;
@@ -240,8 +241,8 @@ public class PvpTests
         Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
     }
 
-    // J34: leaving the victory screen flags the tower records on the stack for their win
-    // animation, but not after a revenge win.
+    // J34: the victory screen shows the prize won; leaving it flags the tower records on the stack
+    // for their win animation, but not after a revenge win.
     [Fact]
     public void VictoryMarksTheTowerButNotForRevenge()
     {
@@ -254,6 +255,10 @@ public class PvpTests
             PvpBattleVictoryController victory = null;
             Assert.True(Until(() => (victory = Singleton<DORTATIA.SceneManager>.instance.sceneController as PvpBattleVictoryController) != null));
             Until(() => false, 0.5);
+            // The prize shows; under the Victory Rewards header for a tower win only.
+            var headers = victory.tableRect.content.GetComponentsInChildren<CheckboxRowView>();
+            Assert.Equal(response.battleContinueType == BattleContinueType.PvpTower, headers.Any(h => h.row.title == LocalizedPvpStrings.PVP_VICTORY_REWARDS));
+            Assert.Equal(response.VictoryRewards.Count, victory.tableRect.content.GetComponentsInChildren<CurrencyCard>().Length);
             victory.continueButton.SimulateClick(false);
             Assert.True(Until(() => Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpTowerSceneController));
         }
