@@ -303,6 +303,17 @@ public class FrameworkScreensTests
         Assert.Equal(1f, Time.timeScale);
     }
 
+    // J76: the debug screen's Raid Toast names the player's raid boss by its text.
+    [Fact]
+    public void RaidToastNamesTheBoss()
+    {
+        Boot();
+        TestServer.DebugButton("Raid Toast").SimulateClick(false);
+        var boss = ProfileManager.Player.RaidBosses[0];
+        string body = "Lv " + (boss.Level + 1) + ": " + boss.ConfigRaidBoss.Display.Value + " is here";
+        Assert.True(TestServer.Until(() => Object.FindObjectOfType<ChromeController>().toastBodyText.text == body));
+    }
+
     // J76: the debug screen's Max Level All Heroes puts every owned hero at the top of its level
     // curve as the game reads it (LevelMax), none lower than it was.
     [Fact]

@@ -99,16 +99,11 @@ namespace DORTATIA.Config
       oprot.WriteStructEnd();
     }
 
+    /// <summary>
+    /// The text shown, as the callers that format a LocalizedString expect.
+    /// </summary>
     public override string ToString() {
-      StringBuilder __sb = new StringBuilder("LocalizedString(");
-      if (StringId != null && __isset.stringId) {
-        __sb.Append(", StringId: ");
-        __sb.Append(StringId);
-      }
-      __sb.Append(", Value: ");
-      __sb.Append(Value);
-      __sb.Append(")");
-      return __sb.ToString();
+      return Value;
     }
 
     public LocalizedString(string value) : this() {
