@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 using DORTATIA;
 using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
@@ -11,7 +12,8 @@ using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 /// that one is flagged removeFromStack; popping the top shows the record below again, loading it
 /// when it is not up (an inserted one). Records flagged removeFromStack are dropped on the way. The
 /// scene under the modals is told when a modal appears and disappears. Operations run one after
-/// another, in the order they were asked for.
+/// another, in the order they were asked for. While a modal is up and no operation runs, a scrim
+/// stands behind it, whose tap goes to the top modal's OnScrimPressedCallback.
 /// </summary>
 public class ModalManager : Singleton<ModalManager>
 {
@@ -30,6 +32,7 @@ public class ModalManager : Singleton<ModalManager>
 	private readonly Queue<IEnumerator> operations = new Queue<IEnumerator>();
 	private bool runningOperations;
 	private SceneModel loadingModel;
+	private GameObject scrim;
 
 	public int modalStackCount
 	{
@@ -103,11 +106,30 @@ public class ModalManager : Singleton<ModalManager>
 
 	private IEnumerator RunOperations()
 	{
+		ShowScrim(false);
 		while (operations.Count > 0)
 		{
 			yield return StartCoroutine(operations.Dequeue());
 		}
 		runningOperations = false;
+		ShowScrim(modalController != null);
+	}
+
+	/// <summary>
+	/// Takes the scrim away, and when shown puts a new one up, the newest object over the scenes.
+	/// </summary>
+	private void ShowScrim(bool shown)
+	{
+		if (scrim != null)
+		{
+			Destroy(scrim);
+		}
+		if (shown)
+		{
+			scrim = new GameObject("scrim", typeof(RectTransform), typeof(Image));
+			scrim.transform.SetParent(transform, false);
+			scrim.AddComponent<DarkenButton>().Setup(param => modalController.OnScrimPressedCallback());
+		}
 	}
 
 	private IEnumerator StartFirstModalCR(IModalController controller, SceneModel model)

@@ -107,8 +107,9 @@ public class FrameworkScreensTests
         typeof(UserPromptModalController).GetMethod("OnAccept", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prompt, new object[] { null });
         Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 1 && ModalManager.instance.modalController == null, 600));
 
-        prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
-        prompt.OnScrimPressedCallback();
+        // A tap on the scrim behind the prompt declines it.
+        ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
+        ModalManager.instance.transform.Find("scrim").GetComponent<DarkenButton>().SimulateClick(false);
         Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 2, 600));
         Assert.All(TestServer.Shared.State.ShownHints, hint => Assert.Equal(ConfigManager.Data.TutorialOverrides.NotificationHintId, hint));
     }
