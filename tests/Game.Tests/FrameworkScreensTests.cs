@@ -107,8 +107,9 @@ public class FrameworkScreensTests
         typeof(UserPromptModalController).GetMethod("OnAccept", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prompt, new object[] { null });
         Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 1 && ModalManager.instance.modalController == null, 600));
 
-        prompt = ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
-        prompt.OnScrimPressedCallback();
+        // A tap on the scrim behind the prompt declines it.
+        ShowModal<UserPromptModalController>(new UserPromptModalModel { promptConfig = ConfigManager.Data.UserPrompts["prompt_notifications"] });
+        ModalManager.instance.transform.Find("scrim").GetComponent<DarkenButton>().SimulateClick(false);
         Assert.True(EngineHost.RunUntil(() => TestServer.Shared.State.ShownHints.Count == 2, 600));
         Assert.All(TestServer.Shared.State.ShownHints, hint => Assert.Equal(ConfigManager.Data.TutorialOverrides.NotificationHintId, hint));
     }
@@ -301,6 +302,17 @@ public class FrameworkScreensTests
         view.OnStateEnter(CardCelebrationView.State.Finished);
         Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
         Assert.Equal(1f, Time.timeScale);
+    }
+
+    // J76: the debug screen's Raid Toast names the player's raid boss by its text.
+    [Fact]
+    public void RaidToastNamesTheBoss()
+    {
+        Boot();
+        TestServer.DebugButton("Raid Toast").SimulateClick(false);
+        var boss = ProfileManager.Player.RaidBosses[0];
+        string body = "Lv " + (boss.Level + 1) + ": " + boss.ConfigRaidBoss.Display.Value + " is here";
+        Assert.True(TestServer.Until(() => Object.FindObjectOfType<ChromeController>().toastBodyText.text == body));
     }
 
     // J76: the debug screen's Max Level All Heroes puts every owned hero at the top of its level
