@@ -35,8 +35,9 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
 
     private bool _activated;
     /// <summary>
-    /// Side effects run only on a false-to-true change: the skill responds and counts as
-    /// activated this turn. Setting false clears just the flag.
+    /// Side effects run only on a change: true makes the skill respond and count as activated this
+    /// turn; false ends the activation's stat changes on the heroes and its enemy target, so a next
+    /// activation's apply alone.
     /// </summary>
     public bool activated
     {
@@ -51,6 +52,14 @@ public abstract class AbstractSkill : SkillProducer, IExpressionContextProvider
                     activationResponse = true;
                     activatedThisTurn = true;
                     needsAnnounce = activatable;
+                }
+                else if (battle != null)
+                {
+                    battle.teamHeroes.ForEach(hero => hero.modifiers.RemoveAll(m => m.source == this));
+                    if (enemyTarget != null)
+                    {
+                        enemyTarget.modifiers.RemoveAll(m => m.source == this);
+                    }
                 }
             }
         }

@@ -12,7 +12,8 @@ using DORTATIA.Config;
 public class BattleTeamHero : IExpressionContextProvider
 {
     /// <summary>
-    /// A stat modifier put on the hero by a skill. It counts while its skill is activated.
+    /// A stat modifier put on the hero by a skill. It counts while its skill is activated: the
+    /// skill's deactivation takes it off.
     /// </summary>
     public class Modifier
     {
@@ -132,12 +133,10 @@ public class BattleTeamHero : IExpressionContextProvider
     }
 
     /// <summary>
-    /// Base value times every active modifier's factor, plus every active modifier's addition.
-    /// Modifiers whose skill is no longer activated are dropped here.
+    /// Base value times every modifier's factor, plus every modifier's addition.
     /// </summary>
     public double GetStat(HeroStat stat, double baseValue)
     {
-        modifiers.RemoveAll(m => m.source != null && !m.source.activated);
         double factor = 1.0;
         double add = 0.0;
         foreach (Modifier modifier in modifiers)

@@ -212,7 +212,8 @@ namespace DORTATIA
         private int _attackPoints;
 
         /// <summary>
-        /// A stat modifier put on the enemy by a skill. It counts while its skill is activated.
+        /// A stat modifier put on the enemy by a skill. It counts while its skill is activated:
+        /// the skill's deactivation takes it off.
         /// </summary>
         public class Modifier
         {
@@ -231,11 +232,10 @@ namespace DORTATIA
         }
 
         /// <summary>
-        /// Base value times every active modifier's factor, plus every active modifier's addition.
+        /// Base value times every modifier's factor, plus every modifier's addition.
         /// </summary>
         public double GetStat(EnemyStat stat, double baseValue)
         {
-            modifiers.RemoveAll(m => m.source != null && !m.source.activated);
             double factor = 1.0;
             double add = 0.0;
             foreach (Modifier modifier in modifiers)

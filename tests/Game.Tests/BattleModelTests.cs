@@ -104,9 +104,10 @@ public class BattleModelTests
     }
 
     // J21: Ember's Surge charges 2 per matched fire gem; full, it fires, buffs attack x1.5 while
-    // active, and its two-turn window ends on the second TurnEnd.
+    // active, and its two-turn window ends on the second TurnEnd. Fired again (issue 27), the ended
+    // activation's x1.5 is gone before the new one's applies: x1.5, not x2.25.
     [Fact]
-    public void ChargedHeroSkillFiresAndEndsAfterItsTurns()
+    public void ChargedHeroSkillFiresEndsAfterItsTurnsAndFiresAgainOnce()
     {
         var data = StartUp();
         var ember = TeamHero(data, "hero_ember", 0);
@@ -124,7 +125,9 @@ public class BattleModelTests
         Assert.False(surge.TurnEnd());
         Assert.True(surge.TurnEnd());
         Assert.False(surge.activated);
-        Assert.Equal(baseAttack, ember.attackPoints, 3);
+        Assert.True(surge.Charge(AffinityID.Fire, 1f));
+        Assert.True(surge.TryTrigger(SkillTriggerType.TurnBegin));
+        Assert.Equal(baseAttack * 1.5, ember.attackPoints, 3);
     }
 
     // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
