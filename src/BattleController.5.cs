@@ -633,6 +633,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
             long dealt = Math.Min(Util.Round(damage), target.currentHealthPoints);
             battle.POWEnemyHealthChange(target, target.currentHealthPoints, -dealt, attack.skill, attack.hero);
             target.currentHealthPoints -= dealt;
+            Debug.Log(string.Format("{0}'s {1} hits {2} for {3}: {4} HP left", Name(attack.hero), attack.skill.Display, Name(target), dealt, target.currentHealthPoints));
             attack.skill.SetTarget(target);
             yield return StartCoroutine(NotifyObservers(BattleControllerEvent.GamerSkillAttack, attack, target, dealt));
             if (target.currentHealthPoints <= 0)

@@ -1052,6 +1052,7 @@ public class BattleHeroSkill : AbstractSkill
                 case SkillEffectType.HealAttackPercent:
                 case SkillEffectType.HealFlat:
                 case SkillEffectType.HealGems:
+                case SkillEffectType.DefenseFlat:
                 case SkillEffectType.HealEnemyPercent:
                 case SkillEffectType.HealEnemyFlat:
                 case SkillEffectType.PickGems:

@@ -587,6 +587,7 @@ public class SkillEffectHandler {
 	/// </summary>
 	IEnumerator DefenseFlat(MonoBehaviour component, AbstractSkill skill, SkillEffect effect, List<AbstractSkill> resolveThese) {
 		battle.currentTeamShieldPoints += (int)effect.Value;
+		Debug.LogFormat("{0} shielding {1}, shield = {2}.", skill.OwnerDisplay, (int)effect.Value, battle.currentTeamShieldPoints);
 		yield break;
 	}
 

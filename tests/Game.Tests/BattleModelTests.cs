@@ -130,6 +130,80 @@ public class BattleModelTests
         Assert.Equal(baseAttack * 1.5, ember.attackPoints, 3);
     }
 
+    // Issue 27 (J23, J24): the charged active skills act as the config describes them. Ember's
+    // Fireball hits the first enemy for 3 x attack less its defence, Tide's wave heals a fifth of
+    // the team's health, and Moss's Thorns puts up a shield of 100, which takes the imp's attack.
+    [Fact]
+    public void ActiveSkillsDamageHealAndShield()
+    {
+        var data = StartUp();
+        var team = new List<BattleTeamHero> { TeamHero(data, "hero_ember", 0), TeamHero(data, "hero_tide", 1), TeamHero(data, "hero_moss", 0) };
+        var slime = Enemy(data, "enemy_slime", 5);
+        var imp = Enemy(data, "enemy_imp", 6);
+        var battle = NewBattle(data, team, new List<BattleEnemy> { slime, imp }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = ControllerWithSkills(battle);
+        battle.currentTeamHealthPoints = 1;
+        var skills = new List<AbstractSkill>();
+        foreach (var hero in team)
+        {
+            Assert.True(hero.skills[1].Charge(hero.AffinityId, 1f));
+            Assert.True(hero.skills[1].TryTrigger(SkillTriggerType.Match));
+            skills.Add(hero.skills[1]);
+        }
+        Assert.True(Run(controller.ResolveMixedSkills(skills, true)));
+
+        Assert.Equal(slime.maxHealthPoints - (3 * team[0].baseAttackPoints - slime.defense), slime.currentHealthPoints);
+        Assert.Equal(1 + battle.maxTeamHealthPoints / 5, battle.currentTeamHealthPoints);
+        Assert.Equal(100, battle.currentTeamShieldPoints);
+        int health = battle.currentTeamHealthPoints;
+        Assert.True(Run(controller.DoEnemyAttack(imp.attackPoints, null, false, imp)));
+        Assert.Equal(100 - imp.attackPoints, battle.currentTeamShieldPoints);
+        Assert.Equal(health, battle.currentTeamHealthPoints);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
+
+    // Issue 27: the leader's Blazing Lead (a Leadership trigger) fires for the leader alone and,
+    // for as long as the battle lasts, raises the fire heroes' attack x1.5, not the water heroes'.
+    // The imp's Rage fires once it is below half health and raises its attack x1.5 for the rest
+    // of the battle; its turn-end event resolves without an error. Dispelled and fired again, the
+    // attack is x1.5, not x2.25.
+    [Fact]
+    public void LeaderAndRageSkillsRaiseAttack()
+    {
+        var data = StartUp();
+        var ember = TeamHero(data, "hero_ember", 0);
+        var tide = TeamHero(data, "hero_tide", 1);
+        var imp = Enemy(data, "enemy_imp", 8);
+        var battle = NewBattle(data, new List<BattleTeamHero> { ember, tide }, new List<BattleEnemy> { imp }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = ControllerWithSkills(battle);
+        var lead = ember.skills[0];
+        var rage = imp.skills[0];
+        int attack = imp.attackPoints;
+
+        Assert.False(tide.skills[0].TryTrigger(SkillTriggerType.WaveStart));
+        Assert.True(lead.TryTrigger(SkillTriggerType.WaveStart));
+        for (int turn = 0; turn < 5; turn++)
+            Assert.False(lead.TurnEnd());
+        Assert.Equal(1.5f, lead.GetAttackPercent(ember, imp), 3);
+        Assert.Equal(1f, lead.GetAttackPercent(tide, imp), 3);
+
+        Assert.False(rage.TryTrigger(Trigger.BATTLE_START));
+        imp.currentHealthPoints = imp.maxHealthPoints / 2 - 1;
+        Assert.True(rage.TryTrigger(Trigger.BATTLE_START));
+        Assert.False(rage.TurnEnd());
+        var log = new LogRecord();
+        Assert.True(Run(controller.ResolveMixedSkills(new List<AbstractSkill> { rage }, true)));
+        log.Dispose();
+        Assert.Empty(log.FindAll(message => message.Contains("Exception")));
+        Assert.Equal((int)(attack * 1.5), imp.attackPoints);
+        rage.Dispel();
+        Assert.True(rage.TryTrigger(Trigger.BATTLE_START));
+        Assert.Equal((int)(attack * 1.5), imp.attackPoints);
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
+
     // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
     // (0.8 x 0.5 = 0.4) for the one turn it is active.
     [Fact]

@@ -1093,10 +1093,11 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// A bare effect of the type, as skills make for their proxy events.
+    /// A bare effect of the type, as skills make for their proxy events: its Value is 0, which the
+    /// enemy event handler reads as no chance to set off other skills.
     /// </summary>
     public static SkillEffect GetSkillEffect(SkillEffectType type) {
-      return new SkillEffect(type);
+      return new SkillEffect(type) { Value = new Expression(0) };
     }
 
   }
