@@ -93,9 +93,27 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             var c = GetComponentNoAdd(type);
-            if (c == null && placeholder && !destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && !type.ContainsGenericParameters)
-                c = SceneBuilder.AddFilled(this, type);
+            if (c == null && placeholder && !destroyed && StandIn(type) != null)
+                c = SceneBuilder.AddFilled(this, StandIn(type));
             return c;
+        }
+        // The component a placeholder adds when asked for a type it lacks: a layout element stands
+        // for a view sized by its content; none for a scene's controller, which stands only at its
+        // scene's root.
+        static Type StandIn(Type type)
+        {
+            if (type == typeof(UI.ILayoutElement)) return typeof(UI.VerticalLayoutGroup);
+            bool made = typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && !type.ContainsGenericParameters;
+            return made && !EngineHost.Scenes.ContainsValue(type) ? type : null;
+        }
+        // What a placeholder holding none stands for in its children: one on a child of its own, as
+        // a prefab holds it (a card's badge, a row's claim button beside the row's own button).
+        Component StandInChild(Type type)
+        {
+            if (destroyed || StandIn(type) == null) return null;
+            var child = new GameObject(type.Name) { placeholder = true };
+            child.transform.SetParent(transform, false);
+            return child.GetComponent(type);
         }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
 
@@ -108,8 +126,8 @@ namespace UnityEngine
                 var c = go.GetComponentNoAdd(type);
                 if (c != null) return c;
             }
-            // A placeholder stands for content that would hold it: it adds one to itself.
-            if (placeholder && (includeInactive || activeInHierarchy)) return GetComponent(type);
+            // A placeholder stands for content that would hold it: it adds one on a child.
+            if (placeholder && (includeInactive || activeInHierarchy)) return StandInChild(type);
             return null;
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -118,7 +136,7 @@ namespace UnityEngine
             var found = Descendants(includeInactive).SelectMany(g => g.components).Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
             // A placeholder holding none stands for content that would hold one, as for GetComponentInChildren;
             // a scene's root gives only what is there (a modal holds no picker it never made), as in Unity.
-            if (found.Length == 0 && placeholder && !sceneRoot && (includeInactive || activeInHierarchy) && GetComponent(typeof(T)) is T added) return new[] { added };
+            if (found.Length == 0 && placeholder && !sceneRoot && (includeInactive || activeInHierarchy) && StandInChild(typeof(T)) is T added) return new[] { added };
             return found;
         }
 

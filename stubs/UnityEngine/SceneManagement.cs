@@ -215,14 +215,14 @@ namespace UnityEngine
             var comp = child.CreateComponentRaw(type);
             Fill(comp, path, ref budget);
             path.Remove(type);
-            if (child.transform.childCount == 0) Element(child);
+            if (child.transform.children.All(t => ((RectTransform)t).anchorMax.y == 0.5f)) Element(child);
             return comp;
         }
 
-        // A placeholder holding nothing of its own stands for one element (a row, a divider, a
-        // button): as wide as its parent and as high as a new UI element (100), so that a table of
-        // such rows shows more than one on a screen. One holding others, or made for a
-        // RectTransform (a panel, a content area), fills its parent.
+        // A placeholder holding nothing of its own, or only such elements (a row of texts and
+        // images), stands for one element (a row, a divider, a button): as wide as its parent and as
+        // high as a new UI element (100), so that a table of such rows shows more than one on a
+        // screen. One holding a panel, or made for a RectTransform (a panel, a content area), fills its parent.
         static GameObject Element(GameObject go)
         {
             var rt = (RectTransform)go.transform;

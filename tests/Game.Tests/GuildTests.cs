@@ -178,7 +178,8 @@ public class GuildTests
     }
 
     // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
-    // posts guild/invite/send and the friend's card shows sent.
+    // posts guild/invite/send and the friend's card shows sent; the sort modal closes over the
+    // screen (nothing of the invite modal to clean up).
     [Fact]
     public void InviteSendsTheDefaultMessageAndMarksTheCardSent()
     {
@@ -197,6 +198,18 @@ public class GuildTests
         Assert.True(Until(() => card.inviteButton.Disabled));
         Assert.Equal("INVITE SENT", card.inviteButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         Assert.Contains(new KeyValuePair<string, string>("gamer-0301", "Elm, join Testers [TST]!"), GameServer.GuildWorld.Of(TestServer.Shared).Invites);
+
+        EngineHost.Scenes["CardFilterModal"] = typeof(CardFilterModalController);
+        using (var log = new LogRecord())
+        {
+            ChromeManager.instance.chrome.navigationBar.sortFilterButton.SimulateClick(false);
+            Assert.True(Until(() => ModalManager.instance.modalController is CardFilterModalController));
+            var filter = (CardFilterModalController)ModalManager.instance.modalController;
+            filter.closeButton.SimulateClick(false);
+            Assert.True(Until(() => filter == null));
+            Frames(5);
+            Assert.DoesNotContain(log, message => message.Contains("Exception"));
+        }
     }
 
     // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type

@@ -3,6 +3,7 @@ using System.Linq;
 using DORTATIA;
 using DORTATIA.Protocol.RB;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using static TestServer;
 using RaidBoss = DORTATIA.Profile.RaidBoss;
@@ -55,8 +56,8 @@ public class RaidBossTests
         Assert.True(Until(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut));
     }
 
-    // J37: a pressed boss opens rewards when it is over for the player (killed, escaped, full),
-    // details while it can be fought.
+    // J37: a touched boss row opens rewards when it is over for the player (killed, escaped, full),
+    // details while it can be fought, and dismisses nothing.
     [Fact]
     public void ListOpensRewardsOrDetailsByState()
     {
@@ -76,8 +77,13 @@ public class RaidBossTests
             boss.Damage = boss.TopDamage = boss.ParticipantCount = 0;
             boss.SpawnTime = DORTATIA.Config.DateTimeUTC.Now;
             c.set(boss);
-            row.GetComponent<DarkenButton>().SimulateClick(false);
-            Assert.True(Until(() => Scenes.CurrentScene == c.scene));
+            // A touch on the row opens it, not its dismiss button too.
+            using (var log = new LogRecord())
+            {
+                ExecuteEvents.ExecuteHierarchy(row.gameObject, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+                Assert.True(Until(() => Scenes.CurrentScene == c.scene));
+                Assert.DoesNotContain(log, message => message.Contains("rb/claim"));
+            }
             Leave(c.scene);
             Assert.True(Until(() => Scenes.sceneController != null && Row() != null));
         }
