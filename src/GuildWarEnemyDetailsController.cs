@@ -1440,6 +1440,17 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         }
 
         int scrollIndex = 0;
+        foreach (Hero enemyHero in model.EnemyPlayer.Heroes) {
+            HeroCard heroCard = enemySkillHeroCardPrefab.GetComponent<HeroCard>();
+            GameObject obj = counterSkillItemPrefab.gameObject;
+            counterSkillItemObjectPool = new ObjectPool(obj, 1, mainPanel.gameObject);
+            counterSkillItemObjectPool.OptimizeForUi(false, false, 3, mainPanel);
+            enemySkillHeroCardPool = new ObjectPool(heroCard.gameObject, 1, mainPanel.gameObject);
+            enemySkillHeroCardPool.OptimizeForUi(false, false, 3, mainPanel);
+            ++scrollIndex;
+        }
+
+        scrollIndex = 0;
         // Each enemy hero card is spawned once to measure its preferred height for SizeForItem,
         // then parked off screen. HeroesKilled is read by the same index as Heroes, so the two
         // lists must stay the same length.
@@ -1450,17 +1461,6 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             ILayoutElement layout = cardObj.GetComponent<ILayoutElement>();
             enemySkillSizes[scrollIndex] = new Rect(0, 0, this.mainPanel.GetWidth(), layout.preferredHeight);
             cardObj.transform.position = pooledObjectPosition;
-            ++scrollIndex;
-        }
-
-        scrollIndex = 0;
-        foreach (Hero enemyHero in model.EnemyPlayer.Heroes) {
-            HeroCard heroCard = enemySkillHeroCardPrefab.GetComponent<HeroCard>();
-            GameObject obj = counterSkillItemPrefab.gameObject;
-            counterSkillItemObjectPool = new ObjectPool(obj, 1, mainPanel.gameObject);
-            counterSkillItemObjectPool.OptimizeForUi(false, false, 3, mainPanel);
-            enemySkillHeroCardPool = new ObjectPool(heroCard.gameObject, 1, mainPanel.gameObject);
-            enemySkillHeroCardPool.OptimizeForUi(false, false, 3, mainPanel);
             ++scrollIndex;
         }
 

@@ -379,10 +379,11 @@ public class GuildTests
 
     // J48: the enemy details started on their own (as the host starts them) read the player's
     // current war: the guild made through guild/create meets the Wolves (ranked just above it) in
-    // gw_season1, and their first player not defeated is the target. A defeated target shows
-    // KILLED and no team picker, an under-attack one UNDER ATTACK with the picker; own team intel
-    // has no battle button; ATTACK pushes the guild war battle, which comes up running with the
-    // server's waves (the target's defender team, data/guilds.json).
+    // gw_season1, and their first player not defeated is the target; its team intel lists the
+    // team's leader skills (each row as high as its texts) and the enemy's heroes on their cards.
+    // A defeated target shows KILLED and no team picker, an under-attack one UNDER ATTACK with the
+    // picker; own team intel has no battle button; ATTACK pushes the guild war battle, which comes
+    // up running with the server's waves (the target's defender team, data/guilds.json).
     [Fact]
     public void EnemyDetailsFollowTheTargetStateAndPushTheWarBattle()
     {
@@ -397,6 +398,11 @@ public class GuildTests
         Assert.Equal("gamer-0201", started.model.enemyGamerId);
         Assert.Equal("ATTACK", started.battleButtonLabel.text);
         var enemy = started.model.EnemyPlayer;
+        started.segmentedBar.buttons[1].darkenButton.SimulateClick(false);
+        Assert.True(Until(() => enemy.Heroes.All(started.tableRect.content.GetComponentsInChildren<HeroCard>().Select(card => card.LastConfiguredHero).Contains)));
+        var rows = started.tableRect.content.GetComponentsInChildren<TeamBuffedLeaderSkillView>();
+        Assert.Equal(TeamUtil.instance.GetTeam(0).GetEquippedHeroes(ProfileManager.Player.Heroes).Count(hero => hero.HasLeaderSkill), rows.Length);
+        Assert.All(rows, row => Assert.Equal(row.GetComponent<UnityEngine.UI.ILayoutElement>().preferredHeight, ((RectTransform)row.transform).rect.height));
         string me = ProfileManager.Player.BasicInfo.GamerId;
         Func<string, bool, GuildWarEnemyDetailsController> show = (id, own) => Show<GuildWarEnemyDetailsController>(
             GuildWarEnemyDetailsModel.ModelForGuildWar(id, details, own, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity)));

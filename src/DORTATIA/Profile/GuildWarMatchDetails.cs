@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using DORTATIA.Config;
 using DORTATIA.Protocol.GuildWar;
@@ -43,6 +44,12 @@ namespace DORTATIA.Profile
       {
         MatchId = response.Match.MatchId;
         ActivityId = response.Match.ActivityId;
+      }
+      // The players' heroes and relics are linked to the config, as the profile's are.
+      foreach (GuildWarPlayerInfo player in GetPlayerList(GuildWarMatch.Side.Ours).Concat(GetPlayerList(GuildWarMatch.Side.Theirs)))
+      {
+        player.Heroes.ForEach(hero => hero.Setup(ConfigManager.Data));
+        player.Relics.ForEach(relic => relic.Setup(ConfigManager.Data));
       }
     }
 
