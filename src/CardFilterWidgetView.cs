@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using TMPro;
 using DORTATIA.Config;
 
@@ -7,7 +8,7 @@ using DORTATIA.Config;
 /// it), the sort item, or an entry of the table of choices. The button's callback is set by the
 /// modal.
 /// </summary>
-public class CardFilterWidgetView : MonoBehaviour
+public class CardFilterWidgetView : MonoBehaviour, IPointerClickHandler
 {
 	private static readonly LocalizedString ALL = LocalizedString.Create("CARD_FILTER_ALL", "All");
 	private static readonly LocalizedString AFFINITY = LocalizedString.Create("CARD_FILTER_AFFINITY", "AFFINITY");
@@ -65,6 +66,14 @@ public class CardFilterWidgetView : MonoBehaviour
 		{
 			image.Setup(icon, assetLoader, this);
 		}
+	}
+
+	/// <summary>
+	/// A tap anywhere on the row presses its button, which spans the row.
+	/// </summary>
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		button.OnPointerClick(eventData);
 	}
 
 	private static string LabelForFilterType(CardFilterSpec.FilterType filterType)

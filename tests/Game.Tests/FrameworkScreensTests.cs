@@ -181,20 +181,33 @@ public class FrameworkScreensTests
         Assert.True(EngineHost.RunUntil(() => scenes.PeekScene().model is DebugTimeTravelModel, 300));
     }
 
-    // J55: the count text (singular for one, the format for none); a change to sort alone closes
-    // without the callback, Set always calls it.
+    // A touch on the shown row of the filter's table that shows the text.
+    private static void TapRow(CardFilterModalController filter, string text)
+    {
+        var shown = filter.tableRect.content.GetComponentsInChildren<TextMeshProUGUI>(false).Single(t => t.text == text);
+        UnityEngine.EventSystems.ExecuteEvents.ExecuteHierarchy(shown.gameObject, new UnityEngine.EventSystems.PointerEventData(null), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+    }
+
+    // J55: the count text (singular for one, the format for two and for none); a row tapped in a
+    // list picks it (an affinity filters, All clears it); a change to sort alone closes without
+    // the callback, Set always calls it.
     [Fact]
     public void CardFilterCountsAndClosesWithoutCallbackOnSortOnly()
     {
         Boot();
         int calls = 0;
-        var one = new List<DORTATIA.Profile.Hero> { ProfileManager.Player.HeroesList[0] };
-        var filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(one), filterCallback = spec => calls++ });
-        Assert.Equal("1 hero found", filter.resultsText.text);
-        // The table has room for every row (the placeholder row is a screen high).
-        filter.tableRect.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 10 * Screen.height);
+        // Ember (fire) and Tide (water).
+        var two = ProfileManager.Player.HeroesList.Where(hero => hero.HeroId == "h1" || hero.HeroId == "h2").ToList();
+        var filter = ShowModal<CardFilterModalController>(new CardFilterModalModel { filterSpec = CardFilterSpec.SpecForHeroes(two), filterCallback = spec => calls++ });
+        Assert.Equal("2 heroes found", filter.resultsText.text);
+        foreach (var (pick, count) in new[] { ("Fire", "1 hero found"), ("All", "2 heroes found") })
+        {
+            filter.filterPanel.GetChild(0).GetComponent<CardFilterWidgetView>().button.SimulateClick(false);
+            TapRow(filter, pick);
+            Assert.Equal(count, filter.resultsText.text);
+        }
         filter.sortItem.button.SimulateClick(false);
-        filter.tableRect.content.GetComponentsInChildren<CardFilterWidgetView>(false).Single(row => row.text.text == "Level").button.SimulateClick(false);
+        TapRow(filter, "Level");
         Assert.Equal("Level", filter.sortItem.text.text);
         filter.closeButton.SimulateClick(false);
         Assert.True(EngineHost.RunUntil(() => ModalManager.instance.modalController == null, 300));
