@@ -103,11 +103,14 @@ public class BattleSceneTests
         Drag(battle.matchBoard, "gem3,0", "gem2,0");
     }
 
-    // The team at 1 HP and every enemy of the wave due to attack, the fire row dragged.
+    const long OutOfReach = 100000;
+
+    // The team at 1 HP and every enemy of the wave due to attack and out of the move's reach (a
+    // cascade with the leader's buff can clear a wave), the fire row dragged.
     static void MoveIntoTheEnemiesAttack(Data data, Battle battle)
     {
         battle.currentTeamHealthPoints = 1;
-        foreach (var enemy in battle.currentWave.enemies) enemy.turnsUntilAttack = 1;
+        foreach (var enemy in battle.currentWave.enemies) { enemy.turnsUntilAttack = 1; enemy.currentHealthPoints = OutOfReach; }
         DragFireRow(data, battle);
     }
 
@@ -154,7 +157,7 @@ public class BattleSceneTests
         Assert.True(Until(() => !battleController.gameInProgress));
 
         Assert.Equal(0, battle.currentTeamHealthPoints);
-        Assert.True(battle.currentWave.enemies[0].currentHealthPoints < battle.currentWave.enemies[0].maxHealthPoints);
+        Assert.True(battle.currentWave.enemies[0].currentHealthPoints < OutOfReach);
         Assert.False(battleController.awaitingMove);
         EndBattle();
     }
