@@ -132,7 +132,7 @@ public static class Program
         {
             case "tap":
                 GameObject target = Find(what);
-                if (target == null || ExecuteEvents.ExecuteHierarchy(target, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler) == null)
+                if (target == null || Touch(target) == null)
                 {
                     Console.WriteLine("host: nothing to tap at " + what);
                 }
@@ -183,6 +183,40 @@ public static class Program
     }
 
     // "X#n" is the n-th of them in the read-out's order (rows of a list look alike).
+    // A touch on X goes to the nearest click handler up from it; where there is none, to the newest
+    // handler on the same spot under the nearest parent that holds one (a placeholder's button laid
+    // beside its label), the topmost target under the finger.
+    static GameObject Touch(GameObject target)
+    {
+        var touch = new PointerEventData(EventSystem.current);
+        GameObject hit = ExecuteEvents.ExecuteHierarchy(target, touch, ExecuteEvents.pointerClickHandler);
+        var corners = new Vector3[4];
+        ((RectTransform)target.transform).GetWorldCorners(corners);
+        Vector3 at = (corners[0] + corners[2]) / 2f;
+        for (Transform up = target.transform.parent; hit == null && up != null; up = up.parent)
+        {
+            GameObject under = HandlerAt(up, at);
+            if (under != null) hit = ExecuteEvents.ExecuteHierarchy(under, touch, ExecuteEvents.pointerClickHandler);
+        }
+        return hit;
+    }
+
+    static GameObject HandlerAt(Transform t, Vector3 at)
+    {
+        var corners = new Vector3[4];
+        for (int i = t.childCount - 1; i >= 0; i--)
+        {
+            Transform child = t.GetChild(i);
+            if (!child.gameObject.activeInHierarchy) continue;
+            GameObject found = HandlerAt(child, at);
+            if (found != null) return found;
+            ((RectTransform)child).GetWorldCorners(corners);
+            bool under = at.x >= corners[0].x && at.x <= corners[2].x && at.y >= corners[0].y && at.y <= corners[2].y;
+            if (under && child.GetComponents<Component>().Any(c => c is IPointerClickHandler)) return child.gameObject;
+        }
+        return null;
+    }
+
     static GameObject Find(string what)
     {
         int hash = what.LastIndexOf('#');

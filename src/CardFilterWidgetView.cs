@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using TMPro;
 using DORTATIA.Config;
 
@@ -8,7 +7,7 @@ using DORTATIA.Config;
 /// it), the sort item, or an entry of the table of choices. The button's callback is set by the
 /// modal.
 /// </summary>
-public class CardFilterWidgetView : MonoBehaviour, IPointerClickHandler
+public class CardFilterWidgetView : MonoBehaviour
 {
 	private static readonly LocalizedString ALL = LocalizedString.Create("CARD_FILTER_ALL", "All");
 	private static readonly LocalizedString AFFINITY = LocalizedString.Create("CARD_FILTER_AFFINITY", "AFFINITY");
@@ -66,14 +65,6 @@ public class CardFilterWidgetView : MonoBehaviour, IPointerClickHandler
 		{
 			image.Setup(icon, assetLoader, this);
 		}
-	}
-
-	/// <summary>
-	/// A tap anywhere on the row presses its button, which spans the row.
-	/// </summary>
-	public void OnPointerClick(PointerEventData eventData)
-	{
-		button.OnPointerClick(eventData);
 	}
 
 	private static string LabelForFilterType(CardFilterSpec.FilterType filterType)

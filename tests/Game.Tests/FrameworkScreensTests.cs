@@ -186,7 +186,7 @@ public class FrameworkScreensTests
     private static void TapRow(CardFilterModalController filter, string text)
     {
         var shown = filter.tableRect.content.GetComponentsInChildren<TextMeshProUGUI>(false).Single(t => t.text == text);
-        UnityEngine.EventSystems.ExecuteEvents.ExecuteHierarchy(shown.gameObject, new UnityEngine.EventSystems.PointerEventData(null), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        shown.GetComponentInParent<CardFilterWidgetView>().button.SimulateClick(false);
     }
 
     // J55: the count text (singular for one, the format for two and for none); a row tapped in a
