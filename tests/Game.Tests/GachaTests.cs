@@ -77,6 +77,32 @@ public class GachaTests
         }
     }
 
+    // J58: a loot box offer can be bought again only while the player's open box holds its draws
+    // (Total less Used over the groups): 7 left for gacha-test's 7 enables its buy button, 6 don't.
+    [Fact]
+    public void LootBoxOfferNeedsItsDrawsLeftInTheBox()
+    {
+        CraftingRecipeTests.StartUp();
+        var info = ProfileManager.Player.LootBoxes["box_1"];
+        var (status, groups) = (info.Status, info.Groups);
+        var button = new GameObject("buy").AddComponent<DarkenButton>();
+        var buy = button.gameObject.AddComponent<OfferBuyButton>();
+        try
+        {
+            info.Status = LootBoxStatus.Active;
+            info.Groups = new Dictionary<string, LootBoxProgress> { ["group_rare"] = new LootBoxProgress(3, 4), ["group_common"] = new LootBoxProgress(6, 12) };
+            buy.SetupGacha(ConfigManager.Data.GachaOffers["gacha-test"], ProfileManager.Player, null, null, null);
+            Assert.False(button.Disabled);
+            info.Groups["group_common"].Used = 7;
+            buy.SetupGacha(ConfigManager.Data.GachaOffers["gacha-test"], ProfileManager.Player, null, null, null);
+            Assert.True(button.Disabled);
+        }
+        finally
+        {
+            (info.Status, info.Groups) = (status, groups);
+        }
+    }
+
     // J59: the skip button checks the box again at press time: an unavailable skip sends nothing;
     // an available one posts store/skiplootbox and the box comes back completed.
     [Fact]

@@ -59,13 +59,20 @@ namespace DORTATIA.Config
     }
 
     /// <summary>
-    /// Whether the player's loot box can still be drawn from: it is open (Active), neither locked
-    /// behind its prerequisite box nor emptied (Completed).
+    /// Whether the player's loot box can still fill the offer: it is open (Active), neither locked
+    /// behind its prerequisite box nor emptied (Completed), and its groups have the offer's
+    /// LootBoxDraws left (Total less Used, over all groups).
     /// </summary>
     public bool IsLootBoxSupplySufficient()
     {
       DORTATIA.Profile.LootBoxInfo info;
       if (!IsLootBox() || ProfileManager.Player.LootBoxes == null || !ProfileManager.Player.LootBoxes.TryGetValue(this.LootBoxId, out info))
+        return false;
+      int left = 0;
+      if (info.Groups != null)
+        foreach (DORTATIA.Profile.LootBoxProgress progress in info.Groups.Values)
+          left += progress.Total - progress.Used;
+      if (left < this.LootBoxDraws)
         return false;
       return info.Status == DORTATIA.Profile.LootBoxStatus.Active;
     }
