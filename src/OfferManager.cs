@@ -53,7 +53,7 @@ public class OffersBuyResult{
             yield return null;
         }
         Error = null;
-        Pack = response.payload != null ? response.payload.Pack : null;
+        Pack = response.payload.Pack;
     }
     
     private IEnumerator WaitOfferResponseWithErrorsAndSet(ThriftServer.ResponseWithErrors<PurchaseOfferResponse> response){
