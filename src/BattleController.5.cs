@@ -89,9 +89,15 @@ public partial class BattleController : SceneController<BattleSceneModel>
             button => Singleton<DORTATIA.SceneManager>.instance.PopScene());
     }
 
+    /// <summary>
+    /// A raid boss start the server refused: the raid boss error texts, as the raid boss screens
+    /// show them, then back to the screen the battle was started from.
+    /// </summary>
     void HandleRaidBossResponseError(DORTATIA.Protocol.Error error)
     {
-        HandleStartError(error);
+        ErrorPopup.ShowAlertOne(DORTATIA.Profile.RaidBoss.ErrorTitleForResponseErrorReason(error.ErrorReason),
+            DORTATIA.Profile.RaidBoss.ErrorDetailsForResponseErrorReason(error.ErrorReason), "OK",
+            button => Singleton<DORTATIA.SceneManager>.instance.PopScene());
     }
 
     void HandleGuildWarResponseError(DORTATIA.Protocol.Error error)

@@ -20,11 +20,11 @@ public class RaidBossObjectiveView : MonoBehaviour
 	{
 		if (titleText != null)
 		{
-			titleText.text = objective != null ? objective.LocalizedDisplay : (string)raidBoss.ConfigRaidBoss.Display;
+			titleText.text = objective != null ? objective.Display : raidBoss.ConfigRaidBoss.Display;
 		}
 		if (detailsText != null)
 		{
-			detailsText.text = objective != null ? objective.LocalizedDetails : raidBoss.GetState().ToString();
+			detailsText.text = objective != null ? (string)objective.Details : raidBoss.GetState().ToString();
 		}
 	}
 

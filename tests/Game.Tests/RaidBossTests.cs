@@ -177,7 +177,8 @@ public class RaidBossTests
     }
 
     // J39: a boss killed with the player's help opens rewards from the list with 1 + objectives + 1
-    // sections; Claim marks it claimed at once, posts rb/claim and leaves the screen.
+    // sections, the objectives' banners showing their texts; Claim marks it claimed at once, posts
+    // rb/claim and leaves the screen.
     [Fact]
     public void RewardsClaimAKilledBoss()
     {
@@ -195,6 +196,7 @@ public class RaidBossTests
         Assert.True(Until(() => (rewards = UnityEngine.Object.FindObjectOfType<RaidBossRewardsController>()) != null && Scenes.sceneController != null
             && (boss = ((RaidBossRewardsModel)Scenes.PeekScene().model).raidBossObservable.RaidBoss).GetState() == RaidBoss.State.Victory));
         Assert.Equal(1 + boss.ConfigRaidBoss.ObjectiveIds.Count + 1, ((ITableDataSource)rewards).NumberOfSections(null));
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<RaidBossObjectiveView>(), v => v.titleText.text == "Top damage" && v.detailsText.text == "Deal the most damage");
         Assert.Equal("CLAIM", rewards.claimDismissButton.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
         rewards.claimDismissButton.GetComponentInChildren<DarkenButton>().SimulateClick(false);
         Assert.True(boss.claimed);
@@ -254,9 +256,17 @@ public class RaidBossTests
         Assert.True(Until(() => details.RaidBoss.CurrentHealth < boss.CurrentHealth));
         Assert.Equal(0, details.RaidBoss.CurrentHealth);
         Assert.Equal(0, Post<RBDetailsResponse>("rb/details", new RBDetailsRequest(boss.Id)).RaidBoss.CurrentHealth);
-        Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
         Scenes.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
+
+        // J38: a battle on the dead boss is refused with the raid boss texts; OK leaves the battle.
+        Scenes.PushScene(BattleSceneModel.CreateRaidBossModel(RaidBossObservable.ForwardObservable(details), 0, false, new System.Collections.Generic.List<DORTATIA.Config.Scroll>()));
+        AlertViewModalModel alert = null;
+        Assert.True(Until(() => (alert = ModalManager.instance.PeekScene()?.model as AlertViewModalModel) != null));
+        Assert.Equal(("Raid Boss", "This boss has already been defeated."), (alert.title, alert.body));
+        alert.buttonInfo[0].callback(alert.buttonInfo[0].param);
+        Assert.True(Until(() => BattleController.instance == null));
+        Post<RBClaimResponse>("rb/claim", new RBClaimRequest(boss.Id));
     }
 
     // A power attack costs more energy than a normal one. The server's boss falls with attacks: a power attack of half the max health (rounded up)
