@@ -347,13 +347,15 @@ public partial class BattleController : SceneController<BattleSceneModel>
     /// A wave before the last is cleared. In pvp, clearing the wave before the overkill waves wins
     /// the battle unless the player goes on into them (the mid-battle win modal, where the
     /// activity shows it); going on, the clear is reported (GameEnded) as the win it is, so the
-    /// server counts it even if the team falls in overkill. Else the drops are collected. Then the
-    /// next wave comes on.
+    /// server counts it even if the team falls in overkill. A revenge (the modal's win layout is
+    /// the tower's only) goes on through its waves and its last clear wins. Else the drops are
+    /// collected. Then the next wave comes on.
     /// </summary>
     IEnumerator WaveCleared()
     {
         Debug.Log(string.Format("Wave {0} cleared", battle.currentWaveIdx + 1));
-        bool winWave = model.gameMode == MissionParentType.PvP && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count);
+        bool winWave = model.gameMode == MissionParentType.PvP && BattleStartResponse.IsInFirstWaveOfOverkill(battle.currentWaveIdx, battle.waves.Count)
+            && model.missionProvider.battleContinueType != DORTATIA.Protocol.Battle.BattleContinueType.PvpRevenge;
         if (winWave && ((BattleStartResponse)model.missionProvider).activity.ShowMidBattleWinModal)
         {
             PvpContinueModalModel winModal = PvpContinueModalModel.CreateModel(model.missionProvider, battle.currentWaveIdx + 1, true);

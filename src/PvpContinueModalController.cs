@@ -465,7 +465,7 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
         }
         else if (canBuyCurrency)
         {
-            DORTATIA.Profile.Currency currency = player.Currencies[model.pvpActivity.AttackCurrencyId];
+            DORTATIA.Profile.Currency currency = player.Currencies[isRevenge ? model.pvpActivity.RevengeCurrencyId : model.pvpActivity.AttackCurrencyId];
             string purchaseMessage = string.Format(PVP_CONTINUE_BUY_FORMAT, currency.ConfigCurrency.Display.ToUpper());
             var purchaseModel = CurrencyPurchaseModel.CreateModel(cardOffer, continuePurchasePopupPrefab, purchaseMessage);
             ModalManager.instance.PushModal(purchaseModel);

@@ -9,8 +9,8 @@ namespace GameServer
 {
     /// <summary>
     /// The pvp battles the server knows (battle instance id -> activity id, opponent fought,
-    /// continues used, last wave cleared, won) and the count of opponents made so far, which
-    /// names each new one.
+    /// continues used, last wave cleared, won, revenge) and the count of opponents made so far,
+    /// which names each new one.
     /// </summary>
     public class PvpWorld
     {
@@ -21,6 +21,7 @@ namespace GameServer
         public Dictionary<string, int> WavesCleared { get; private set; } = new Dictionary<string, int>();
         public Dictionary<string, object> Opponents { get; private set; } = new Dictionary<string, object>();
         public HashSet<string> Won { get; private set; } = new HashSet<string>();
+        public HashSet<string> Revenges { get; private set; } = new HashSet<string>();
         public int OpponentCount { get; set; }
 
         public static PvpWorld Of(Server server)
@@ -129,6 +130,7 @@ namespace GameServer
             string battleId = Server.NewId("pvpb-");
             world.Battles[battleId] = Obj.Get<string>(activity, "PvpActivityId");
             world.Opponents[battleId] = opponent;
+            if (targetId != null) world.Revenges.Add(battleId);
 
             var response = Types.New("DORTATIA.Protocol.Pvp.BattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
@@ -252,8 +254,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Continues a known battle for the attack cost (boosted cost for a power attack), at most
-        /// AllowedContinues times.
+        /// Continues a known battle for the attack cost (boosted cost for a power attack), in the
+        /// attack currency (a revenge's in the revenge currency), at most AllowedContinues times.
         /// </summary>
         [Url("pvp/battlecontinue", "DORTATIA.Protocol.Pvp.BattleContinueRequest")]
         public static object BattleContinue(Call call)
@@ -266,7 +268,7 @@ namespace GameServer
             if (used >= Obj.Get<int>(activity, "AllowedContinues"))
                 throw new ServerError("ErrorPopup", "No continues left");
             bool boosted = Obj.Get<bool>(call.Request, "IsPowerAttack");
-            StoreUrls.Spend(call, Obj.Get<string>(activity, "AttackCurrencyId"),
+            StoreUrls.Spend(call, Obj.Get<string>(activity, world.Revenges.Contains(battleId) ? "RevengeCurrencyId" : "AttackCurrencyId"),
                 Obj.Get<int>(activity, boosted ? "BoostedCurrencyCost" : "AttackCurrencyCost"));
             world.ContinuesUsed[battleId] = used + 1;
             call.ProfileUpdate = call.State.Update("Currencies");

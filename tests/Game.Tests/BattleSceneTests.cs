@@ -107,7 +107,7 @@ public class BattleSceneTests
 
     // The team at 1 HP and every enemy of the wave due to attack and out of the move's reach (a
     // cascade with the leader's buff can clear a wave), the fire row dragged.
-    static void MoveIntoTheEnemiesAttack(Data data, Battle battle)
+    internal static void MoveIntoTheEnemiesAttack(Data data, Battle battle)
     {
         battle.currentTeamHealthPoints = 1;
         foreach (var enemy in battle.currentWave.enemies) { enemy.turnsUntilAttack = 1; enemy.currentHealthPoints = OutOfReach; }

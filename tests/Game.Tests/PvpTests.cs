@@ -186,6 +186,67 @@ public class PvpTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
+    // A revenge on the player's revenge target (data/profile.json) from its battle prep, up and
+    // waiting for the player's move.
+    static BattleController RevengeBattle()
+    {
+        var target = ProfileManager.Player.PvpRevengeInfos["pvp_arena"].RevengeTargets[0];
+        ShowPrep(PvpBattlePrepModel.ModelForRevenge(target, "pvp_arena")).revengeButton.SimulateClick(false);
+        Assert.True(Until(() => BattleController.instance != null && BattleController.instance.awaitingMove));
+        return BattleController.instance;
+    }
+
+    // J33/J35: a revenge has no mid-battle win: it goes on through its waves with no modal, and
+    // its last wave's clear goes to the server (pvp/battlewaveclear), which counts the win.
+    [Fact]
+    public void ARevengeGoesThroughItsWavesToItsWin()
+    {
+        StartUp();
+        var battleController = RevengeBattle();
+        var battle = battleController.battle;
+        for (int wave = 0; wave < battle.waves.Count; wave++)
+        {
+            Assert.Equal(wave, battle.currentWaveIdx);
+            foreach (var enemy in battle.currentWave.enemies) enemy.currentHealthPoints = 1;
+            int moves = battle.moveCount;
+            BattleSceneTests.DragFireRow(ConfigManager.Data, battle);
+            Assert.True(Until(() => battle.moveCount > moves && (battleController.awaitingMove || !battleController.gameInProgress
+                || UnityEngine.Object.FindObjectOfType<PvpContinueModalController>() != null)));
+        }
+        Assert.True(Until(() => Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpBattleVictoryController));
+        Assert.Contains(battle.missionInstanceId, GameServer.PvpWorld.Of(TestServer.Shared).Won);
+        Singleton<DORTATIA.SceneManager>.instance.PopScene();
+        Assert.True(Until(() => !(Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpBattleVictoryController)));
+    }
+
+    // J33: a revenge lost continues (pvp/battlecontinue) for revenge tokens; with none left, its
+    // button offers the revenge tokens' card offer instead, as an attack's offers energy's.
+    [Fact]
+    public void ARevengeContinuePaysRevengeTokensOrOffersThem()
+    {
+        StartUp();
+        var activity = ConfigManager.Data.PvpActivities["pvp_arena"];
+        var battleController = RevengeBattle();
+        BattleSceneTests.MoveIntoTheEnemiesAttack(ConfigManager.Data, battleController.battle);
+        PvpContinueModalController modal = null;
+        Assert.True(Until(() => (modal = UnityEngine.Object.FindObjectOfType<PvpContinueModalController>()) != null && modal.revengeButton.gameObject.activeInHierarchy));
+        var tokens = ProfileManager.Player.Currencies[activity.RevengeCurrencyId];
+        long held = tokens.Amount;
+        tokens.Amount = 0;
+        modal.revengeButton.SimulateClick(false);
+        tokens.Amount = held;
+        Assert.True(Until(() => ModalManager.instance.PeekScene().model is GenericPrefabModel));
+        Assert.Same(activity.DerivedRevengeCurrencyCardOffer, ((GenericPrefabModel)ModalManager.instance.PeekScene().model).userInfo);
+        ModalManager.instance.PopModal();
+        Assert.True(Until(() => ModalManager.instance.modalStackCount == 1 && ModalManager.instance.modalController == (IModalController)modal));
+
+        modal.revengeButton.SimulateClick(false);
+        Assert.True(Until(() => battleController.awaitingMove));
+        Assert.Equal(held - activity.AttackCurrencyCost, ProfileManager.Player.Currencies[activity.RevengeCurrencyId].Amount);
+        Singleton<DORTATIA.SceneManager>.instance.PopScene();
+        Assert.True(Until(() => BattleController.instance == null));
+    }
+
     // J33/J34: clearing the last wave before overkill wins a tower battle once: the opponent's solo
     // currency prize is paid, the player climbs a floor and the next opponent is to be revealed;
     // giving up in overkill afterwards counts no loss.
