@@ -329,8 +329,8 @@ namespace GameServer
         /// <summary>
         /// The details of one of the player's current guild war matches: the match from the
         /// player's guild wars, each side's players from the guild members the server knows (see
-        /// PlayerInfo; every attack of the activity left, none defeated), and each side's score on
-        /// the activity's guild leaderboard.
+        /// PlayerInfo; the activity's attacks less those spent in the match, beaten or not), and
+        /// each side's score on the activity's guild leaderboard.
         /// </summary>
         [Url("guildwar/matchdetails", "DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsRequest")]
         public static object GuildWarMatchDetails(Call call)
@@ -340,20 +340,30 @@ namespace GameServer
 
         /// <summary>
         /// Starts a guild war battle in one of the player's current matches against a player of
-        /// the match's enemy guild. The battle is known from then on (see GuildWorld.Battles); its
-        /// one wave is the defender's team (see PlayerInfo).
+        /// the match's enemy guild, for one of the player's attacks in the match (none left is
+        /// refused). The battle is known from then on (see GuildWorld.Battles); its one wave is the
+        /// defender's team (see PlayerInfo).
         /// </summary>
         [Url("guildwar/battle/start", "DORTATIA.Protocol.GuildWar.GuildWarBattleStartRequest")]
         public static object GuildWarBattleStart(Call call)
         {
             string matchId = Obj.Get<string>(call.Request, "MatchId");
-            var enemyGuild = Obj.Get(CurrentMatch(call, matchId), "EnemyGuild");
+            var match = CurrentMatch(call, matchId);
+            var enemyGuild = Obj.Get(match, "EnemyGuild");
             var defender = Player(call, enemyGuild == null ? null : Obj.Get<string>(enemyGuild, "GuildId"), Obj.Get<string>(call.Request, "TargetGamerId"));
             if (defender == null)
                 throw new ServerError("GuildWar_BattleEnemy_Expired", "No enemy " + Obj.Get<string>(call.Request, "TargetGamerId") + " in match " + matchId);
+            var world = GuildWorld.Of(call.Server);
+            var attacker = (matchId, call.State.GamerId);
+            int spent;
+            world.AttacksSpent.TryGetValue(attacker, out spent);
+            if (spent >= Obj.Get<int>(((IDictionary)Obj.Get(call.Server.Config, "GuildWarActivities"))[Obj.Get<string>(match, "ActivityId")], "AttacksPerMatch"))
+                throw new ServerError("ErrorPopup", "No attacks left in match " + matchId);
+            world.AttacksSpent[attacker] = spent + 1;
 
             string battleId = Server.NewId("gwb-");
-            GuildWorld.Of(call.Server).Battles[battleId] = matchId;
+            world.Battles[battleId] = matchId;
+            world.BattleDefenders[battleId] = Obj.Get<string>(call.Request, "TargetGamerId");
             var response = Types.New("DORTATIA.Protocol.GuildWar.GuildWarBattleStartResponse");
             Obj.Set(response, "BattleInstanceId", battleId);
             Obj.Set(response, "MissionWaves", DefenderWaves(call, response, defender));
@@ -386,16 +396,22 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A wave of a known guild war battle is cleared; the answer is the details of the match
-        /// the battle is fought in (as guildwar/matchdetails gives them). An unknown battle is refused.
+        /// A wave of a known guild war battle is cleared: its one wave (0) is the defender's team,
+        /// so the defender is beaten in the match, their heroes killed. The answer is the details
+        /// of the match the battle is fought in (as guildwar/matchdetails gives them). An unknown
+        /// battle or wave is refused.
         /// </summary>
         [Url("guildwar/battle/waveclear", "DORTATIA.Protocol.GuildWar.GuildWarBattleWaveClearRequest")]
         public static object GuildWarBattleWaveClear(Call call)
         {
             string matchId;
             string battleId = Obj.Get<string>(call.Request, "BattleInstanceId") ?? "";
-            if (!GuildWorld.Of(call.Server).Battles.TryGetValue(battleId, out matchId))
+            var world = GuildWorld.Of(call.Server);
+            if (!world.Battles.TryGetValue(battleId, out matchId))
                 throw new ServerError("ErrorPopup", "No battle " + battleId);
+            if (Obj.Get<int>(call.Request, "WaveNumber") != 0)
+                throw new ServerError("ErrorPopup", "No wave " + Obj.Get<int>(call.Request, "WaveNumber") + " in battle " + battleId);
+            world.Beaten.Add((matchId, world.BattleDefenders[battleId]));
             return MatchDetails(call, matchId);
         }
 
@@ -411,22 +427,29 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A member of the guild as a guild war player: the defender team the server knows for them
-        /// (none if none), no hero killed, no relics, every attack of the activity left.
+        /// A member of the guild as a guild war player in the match: the defender team the server
+        /// knows for them (none if none), no relics; beaten in the match, they are defeated with
+        /// every hero killed; the attacks given less those they spent in the match are left.
         /// </summary>
-        private static object PlayerInfo(Call call, object member, int attacks)
+        private static object PlayerInfo(Call call, string matchId, object member, int attacks)
         {
             var player = Types.New("DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo");
             Obj.Set(player, "SocialBasicInfo", member);
+            var world = GuildWorld.Of(call.Server);
+            var gamer = (matchId, Obj.Get<string>(member, "GamerId"));
+            bool beaten = world.Beaten.Contains(gamer);
             IList heroes;
-            if (GuildWorld.Of(call.Server).Defenders.TryGetValue(Obj.Get<string>(member, "GamerId"), out heroes))
+            if (world.Defenders.TryGetValue(gamer.Item2, out heroes))
             {
                 Obj.Set(player, "Heroes", heroes);
                 var killed = (IList)Obj.NewValue(player, "HeroesKilled");
-                foreach (var hero in heroes) killed.Add(false);
+                foreach (var hero in heroes) killed.Add(beaten);
                 Obj.Set(player, "HeroesKilled", killed);
             }
-            Obj.Set(player, "RemainingAttacks", attacks);
+            int spent;
+            world.AttacksSpent.TryGetValue(gamer, out spent);
+            Obj.Set(player, "IsDefeated", beaten);
+            Obj.Set(player, "RemainingAttacks", attacks - spent);
             Obj.FillRequired(player);
             return player;
         }
@@ -437,7 +460,7 @@ namespace GameServer
             IList members;
             if (guildId == null || !GuildWorld.Of(call.Server).Members.TryGetValue(guildId, out members)) return null;
             foreach (var member in members)
-                if (Obj.Get<string>(member, "GamerId") == gamerId) return PlayerInfo(call, member, 0);
+                if (Obj.Get<string>(member, "GamerId") == gamerId) return PlayerInfo(call, null, member, 0);
             return null;
         }
 
@@ -460,7 +483,7 @@ namespace GameServer
                 if (guild != null && GuildWorld.Of(call.Server).Members.TryGetValue(Obj.Get<string>(guild, "GuildId"), out members))
                 {
                     foreach (var member in members)
-                        players.Add(PlayerInfo(call, member, attacks));
+                        players.Add(PlayerInfo(call, matchId, member, attacks));
                 }
                 Obj.Set(response, side[1], players);
                 var standing = guild == null ? null : GuildWorld.Standing(guild, leaderboardId);

@@ -1,4 +1,4 @@
-// Stands in for the game server: the guilds other than the player's, seeded from data/guilds.json, with their members, their defender teams, the invites sent and the guild war battles started.
+// Stands in for the game server: the guilds other than the player's, seeded from data/guilds.json, with their members, their defender teams, the invites sent, the guild war battles started and what they changed in their matches.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +11,9 @@ namespace GameServer
     /// <summary>
     /// Every guild the server knows (the player's own once created), its members by guild id, the
     /// members' defender teams by gamer id, the invites sent (gamer id, message) and the guild war
-    /// battles started (battle instance id -> match id). guilds.json is an array of
+    /// battles started (battle instance id -> match id, and -> the defender's gamer id), the attacks
+    /// each player has spent in a match ((match id, gamer id) -> count) and the players beaten in a
+    /// match ((match id, gamer id)). guilds.json is an array of
     /// { "Guild": GuildInfo, "Members": [SocialBasicInfo...], "Defenders": { gamer id: [Hero...] } }.
     /// </summary>
     public class GuildWorld
@@ -23,6 +25,9 @@ namespace GameServer
         public List<KeyValuePair<string, string>> Invites { get; private set; } = new List<KeyValuePair<string, string>>();
         public Dictionary<string, IList> Defenders { get; private set; } = new Dictionary<string, IList>();
         public Dictionary<string, string> Battles { get; private set; } = new Dictionary<string, string>();
+        public Dictionary<string, string> BattleDefenders { get; private set; } = new Dictionary<string, string>();
+        public Dictionary<(string, string), int> AttacksSpent { get; private set; } = new Dictionary<(string, string), int>();
+        public HashSet<(string, string)> Beaten { get; private set; } = new HashSet<(string, string)>();
 
         public static GuildWorld Of(Server server)
         {

@@ -435,4 +435,50 @@ public class GuildTests
         DORTATIA.SceneManager.instance.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
     }
+
+    // J48 (issue 31): a war battle counts in the match: its start (guildwar/battle/start) spends
+    // one of the player's attacks, and won (its one wave cleared, guildwar/battle/waveclear) it
+    // defeats the target with every hero killed; back from the battle, the target shows KILLED
+    // with no attack.
+    [Fact]
+    public void WarBattleWonSpendsAnAttackAndDefeatsTheTarget()
+    {
+        OwnGuild();
+        var world = GameServer.GuildWorld.Of(TestServer.Shared);
+        try
+        {
+            string matchId = ProfileManager.Player.GuildWars["gw_season1"].CurrentMatch.MatchId, me = ProfileManager.Player.BasicInfo.GamerId;
+            var details = new GuildWarMatchDetails(matchId, "gw_season1");
+            details.SetWithResponse(Post<DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsResponse>("guildwar/matchdetails", new DORTATIA.Protocol.GuildWar.GuildWarMatchDetailsRequest(matchId)).payload);
+            int attacks = details.GetRemainingAttacksForGamerId(me, GuildWarMatch.Side.Ours);
+            EngineHost.Scenes["GuildWarEnemyDetails"] = typeof(GuildWarEnemyDetailsController);
+            EngineHost.Scenes[Scene.BattleTraversal.ToString()] = typeof(BattleController);
+            var model = GuildWarEnemyDetailsModel.ModelForGuildWar("gamer-0201", details, false, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity));
+            Show<GuildWarEnemyDetailsController>(model).battleButton.SimulateClick(false);
+            Assert.True(Until(() => BattleController.instance != null && BattleController.instance.awaitingMove));
+            var battle = BattleController.instance.battle;
+            foreach (var enemy in battle.currentWave.enemies) enemy.currentHealthPoints = 1;
+            while (BattleController.instance.gameInProgress)
+            {
+                int moves = battle.moveCount;
+                BattleSceneTests.DragFireRow(ConfigManager.Data, battle);
+                Assert.True(Until(() => battle.moveCount > moves && (BattleController.instance.awaitingMove || !BattleController.instance.gameInProgress)));
+            }
+            Func<DORTATIA.Protocol.GuildWar.GuildWarPlayerInfo> target = () => details.GetPlayerList(GuildWarMatch.Side.Theirs).Find(p => p.SocialBasicInfo.GamerId == "gamer-0201");
+            Assert.True(Until(() => target().IsDefeated));
+            Assert.Equal(attacks - 1, details.GetRemainingAttacksForGamerId(me, GuildWarMatch.Side.Ours));
+            Assert.All(target().HeroesKilled, Assert.True);
+
+            DORTATIA.SceneManager.instance.PopScene();
+            GuildWarEnemyDetailsController screen = null;
+            Assert.True(Until(() => (screen = DORTATIA.SceneManager.instance.sceneController as GuildWarEnemyDetailsController) != null && DORTATIA.SceneManager.instance.interactionEnabled));
+            Assert.Equal("KILLED", screen.battleButtonLabel.text);
+            Assert.False(screen.battleButtonImage.gameObject.activeSelf);
+        }
+        finally
+        {
+            world.AttacksSpent.Clear();
+            world.Beaten.Clear();
+        }
+    }
 }
