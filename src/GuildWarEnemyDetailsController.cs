@@ -524,9 +524,8 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
 
             // Choose any non-defeated enemy for debugging.
             List<GuildWarPlayerInfo> players = model.matchDetails.GetPlayerList(DORTATIA.Profile.GuildWarMatch.Side.Theirs);
-            // The first enemy not yet defeated becomes the target. If all are defeated, the first
-            // enemy is (a target left empty found no player and threw in SetupLayout).
-            if (players.Count > 0) model.enemyGamerId = players[0].SocialBasicInfo.GamerId;
+            // The first enemy not yet defeated becomes the target. If all are defeated,
+            // enemyGamerId keeps its earlier value.
             for (int i = 0; i < players.Count; ++i) {
                 GuildWarPlayerInfo cur = players[i];
                 if (!cur.IsDefeated) {

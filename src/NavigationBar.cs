@@ -53,10 +53,15 @@ public class NavigationBar : MonoBehaviour
 
 	/// <summary>
 	/// A null back callback hides the back button; otherwise a tap on it calls back with backParam.
-	/// animated asks for the texts to be swapped with a fade.
+	/// animated asks for the texts to be swapped with a fade. The items an earlier screen put in
+	/// the middle container go.
 	/// </summary>
 	public void SetupNavigationItems(Action<object> backCallback, string title, string subtitle = null, object backParam = null, bool animated = true)
 	{
+		foreach (Transform item in middleContainer)
+		{
+			Destroy(item.gameObject);
+		}
 		titleText.text = title;
 		titleOnlyText.text = title;
 		subtitleText.text = subtitle ?? string.Empty;
