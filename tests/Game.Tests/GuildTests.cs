@@ -161,7 +161,8 @@ public class GuildTests
     }
 
     // J47: a section per league after the explanation's; the gold league's top rewards (ember,
-    // gold, ember, ember for members; two for the leader) merge the embers into one card of 3.
+    // gold, ember, ember for members; two for the leader, the first a crate) merge the embers into
+    // one card of 3; the leader's crate card shows with its button off.
     [Fact]
     public void LeagueRewardsHaveASectionPerLeagueAndMergeEqualHeroes()
     {
@@ -175,6 +176,8 @@ public class GuildTests
         var ember = table.Item(screen.tableRect, 1, 1).GetComponent<LeaderboardRewardView>();
         Assert.Equal("x3", ember.countText.text);
         Assert.Equal("", table.Item(screen.tableRect, 1, 2).GetComponent<LeaderboardRewardView>().countText.text);
+        var leaderCrate = table.Item(screen.tableRect, 1, 5).GetComponent<LeaderboardRewardView>().cardAnchor.GetChild(0).gameObject.GetComponents<CrateCard>();
+        Assert.False(Assert.Single(leaderCrate).Button.enabled);
     }
 
     // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
