@@ -119,7 +119,7 @@ public partial class BattleEnemySkill : AbstractSkill, IExpressionContextProvide
     }
     public override BitSet<string> TypeSet { get { return skill.TypeSet; } }
     public override Asset GetIcon() {
-        return skill.GetIconAssetForAffinity(owner.enemy.ConfigHero.AffinityId);
+        return skill.GetIconAssetForAffinity(OwnerAffinity);
     }
 
     protected override Dictionary<SkillEffectType, SkillEffectImp> GetEffectMap() {
