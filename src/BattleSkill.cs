@@ -344,7 +344,7 @@ public class BattleHeroSkill : AbstractSkill
     {
         var prefabs = GetSkillPrefabs();
         foreach(GameObject prefab in prefabs) {
-            if(prefab.GetComponentsInChildren<BoardGemFX>() != null) {
+            if(prefab.GetComponentInChildren<BoardGemFX>() != null) {
                 return prefab;
             }
         }
@@ -718,7 +718,7 @@ public class BattleHeroSkill : AbstractSkill
             foreach(var childSkill in children) {
                 owner.RemoveSkill((BattleHeroSkill)childSkill);
             }
-            owner.RemoveSkill(this);
+            owner.battle.missionProxyHero.RemoveSkill(this);
         }
     }
     public void SetLastDamage(float damage)
@@ -1364,6 +1364,11 @@ public class BattleHeroSkill : AbstractSkill
             }
 
             case SkillEffectType.AllTeamPercent:
+            {
+                return true;
+            }
+
+            case SkillEffectType.ModifyAffinityMultiplier:
             {
                 return true;
             }
