@@ -30,7 +30,7 @@ public class CameraClone : MonoBehaviour
 			cam.hdr = original.hdr;
 			cam.layerCullDistances = original.layerCullDistances;
 			cam.layerCullSpherical = original.layerCullSpherical;
-			cam.nearClipPlane = original.farClipPlane;
+			cam.nearClipPlane = original.nearClipPlane;
 			cam.orthographic = original.orthographic;
 			cam.orthographicSize = original.orthographicSize;
 			cam.pixelRect = original.pixelRect;
