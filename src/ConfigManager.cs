@@ -277,7 +277,7 @@ public class ConfigManager : Singleton<ConfigManager>{
                 if (o == null) continue;
                 var d = pair.Value.GetValue(data, null);
                 pair.Value.SetValue(data, o, null);
-                pair.Key.SetValue(overrides, d, null);
+                if (pair.Key.GetValue(overrides, null) == null) pair.Key.SetValue(overrides, d, null);
             }
 
             // Dictionaries are merged key by key, so only keys present in the bucket change.
@@ -296,7 +296,7 @@ public class ConfigManager : Singleton<ConfigManager>{
                 }
 
                 foreach (var k in od.Keys) {
-                    ov[k] = d[k];
+                    if (!ov.Contains(k)) ov[k] = d[k];
                     d[k] = od[k];
                 }
             }
