@@ -227,7 +227,7 @@ namespace DORTATIA
 
 		public GameObject GetFXPrefab()
 		{
-			if(!skill.__isset.boardFXAssetId){
+			if(!skill.__isset.boardFXAssetId || string.IsNullOrEmpty(skill.BoardFXAssetId)){
 				return null;
 			}
 			Asset asset = ConfigManager.Data.Assets[skill.BoardFXAssetId];
