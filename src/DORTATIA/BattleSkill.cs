@@ -364,8 +364,8 @@ namespace DORTATIA
 
         public GameObject GetFXPrefab()
         {
-            // Returns null when the skill has no board FX field set.
-            if (!skill.__isset.boardFXAssetId)
+            // Returns null when the skill has no board FX field set or it is empty.
+            if (!skill.__isset.boardFXAssetId || string.IsNullOrEmpty(skill.BoardFXAssetId))
             {
                 return null;
             }
@@ -946,6 +946,7 @@ namespace DORTATIA
                 case SkillEffectType.AllSelfPercent:
                 case SkillEffectType.AllTeamFlat:
                 case SkillEffectType.AllTeamPercent:
+                case SkillEffectType.ModifyAffinityMultiplier:
                     return true;
 
                 default:
