@@ -116,6 +116,7 @@ namespace DORTATIA.Config
           IngredientIds.Clear();
           IngredientAmounts.Clear();
           foreach (string id in old) {
+            if (IngredientIds.Contains(id)) continue;
             IngredientIds.Add(id);
             IngredientAmounts.Add(map[id]);
           }
