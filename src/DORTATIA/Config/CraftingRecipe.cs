@@ -167,7 +167,7 @@ namespace DORTATIA.Config
             }
             // The balance is the combined holding of the ingredient and all of its alternatives.
             // The slot is met when that sum reaches the required amount.
-            result.balances[ii] = balanceHashCurrencies[ingredientID];
+            result.balances[ii] = balanceHashCurrencies.GetOrDefault(ingredientID, 0);
             if (result.balances[ii] >= amount) {
               result.ingredients[ii] = true;
             }
