@@ -170,7 +170,7 @@ namespace DORTATIA.Config
 					{
 						TypesHash.Add(type);
 					}
-					foreach (var b in s.SkillEffects)
+					foreach (var b in s.SkillEffects ?? new List<SkillEffect>())
 					{
 						if (b.Type == SkillEffectType.NewSkill
 							|| b.Type == SkillEffectType.SubSkill)
