@@ -140,80 +140,41 @@ namespace DORTATIA.Config {
     /// <summary>
     /// Returns the phase entered at the next boundary of the selected span. Main means the next
     /// boundary is the main start, Recap the main end, After the recap end, and None that every
-    /// boundary is past. Checks run earliest boundary first, and the first not yet reached wins.
+    /// boundary is past. Of the boundaries not yet reached, the soonest wins.
     /// With unionPhases the inner boundaries are skipped, so PreviewMainRecap yields only Preview,
     /// After or None. Pass the result to NextPhaseStart to get its time.
     /// </summary>
     public Phase FindNextBoundary(System.DateTime now, EventPhases phases, bool unionPhases = false) {
       switch(phases) {
-        case EventPhases.Preview: {
-          if(now < NextPreviewStartTime) {
-            return Phase.Preview;
-          }
-          if(now < NextMainStartTime) {
-            return Phase.Main;
-          }
-          return Phase.None;
-        }
-        case EventPhases.PreviewMain: {
-          if(now < NextPreviewStartTime) {
-            return Phase.Preview;
-          }
-          if(now < NextMainStartTime && !unionPhases) {
-            return Phase.Main;
-          }
-          if(now < NextMainEndTime) {
-            return Phase.Recap;
-          }
-          return Phase.None;
-        }
-        case EventPhases.PreviewMainRecap: {
-          if(now < NextPreviewStartTime) {
-            return Phase.Preview;
-          }
-          if(now < NextMainStartTime && !unionPhases) {
-            return Phase.Main;
-          }
-          if(now < NextMainEndTime && !unionPhases) {
-            return Phase.Recap;
-          }
-          if(now < NextRecapEndTime) {
-            return Phase.After;
-          }
-          return Phase.None;
-        }
-        case EventPhases.Main: {
-          if(now < NextMainStartTime) {
-            return Phase.Main;
-          }
-          if(now < NextMainEndTime) {
-            return Phase.Recap;
-          }
-          return Phase.None;
-        }
-        case EventPhases.MainRecap: {
-          if(now < NextMainStartTime) {
-            return Phase.Main;
-          }
-          if(now < NextMainEndTime && !unionPhases) {
-            return Phase.Recap;
-          }
-          if(now < NextRecapEndTime) {
-            return Phase.After;
-          }
-          return Phase.None;
-        }
-        case EventPhases.Recap: {
-          if(now < NextMainEndTime) {
-            return Phase.Recap;
-          }
-          if(now < NextRecapEndTime) {
-            return Phase.After;
-          }
-          return Phase.None;
-        }
+        case EventPhases.Preview:
+          return Nearest(now, Phase.Preview, Phase.Main);
+        case EventPhases.PreviewMain:
+          return unionPhases ? Nearest(now, Phase.Preview, Phase.Recap) : Nearest(now, Phase.Preview, Phase.Main, Phase.Recap);
+        case EventPhases.PreviewMainRecap:
+          return unionPhases ? Nearest(now, Phase.Preview, Phase.After) : Nearest(now, Phase.Preview, Phase.Main, Phase.Recap, Phase.After);
+        case EventPhases.Main:
+          return Nearest(now, Phase.Main, Phase.Recap);
+        case EventPhases.MainRecap:
+          return unionPhases ? Nearest(now, Phase.Main, Phase.After) : Nearest(now, Phase.Main, Phase.Recap, Phase.After);
+        case EventPhases.Recap:
+          return Nearest(now, Phase.Recap, Phase.After);
       }
       return Phase.None;
+    }
+
+    // The boundary not yet reached that comes soonest, as each Next time is projected on its own;
+    // on a tie the one listed first.
+    private Phase Nearest(System.DateTime now, params Phase[] boundaries) {
+      var next = Phase.None;
+      var nextTime = System.DateTime.MaxValue;
+      foreach(var boundary in boundaries) {
+        var time = NextPhaseStart(boundary);
+        if(now < time && time < nextTime) {
+          next = boundary;
+          nextTime = time;
+        }
+      }
+      return next;
     }
 
     /// <summary>
