@@ -102,6 +102,7 @@ namespace DORTATIA.Config
 
         if (!ConfigConstants.SkillEffect_constraints.ContainsKey(type)){
           Debug.LogError("SkillEffectType " + type + " did not have a default parameter");
+          continue;
         }
 
         var constraints = ConfigConstants.SkillEffect_constraints[type];
