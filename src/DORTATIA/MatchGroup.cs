@@ -583,7 +583,7 @@ namespace DORTATIA {
         public void MarkUpgrades() {
             upgradeGem = null;
             var newestGem = gems[0];
-            for (int i = 1; i < gems.Count; ++i) {
+            for (int i = 0; i < gems.Count; ++i) {
                 var gemAffinity = gems[i];
                 gemAffinity.willUpgrade = false;
                 if (gemAffinity.timeStamp > newestGem.timeStamp) {
