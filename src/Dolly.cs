@@ -131,7 +131,7 @@ public class Dolly : MonoBehaviour
             }
             else if(animationVirtualSeconds > walkTimePerSegment - walkBlendOutTime)
             {
-                animationState.weight = (animationVirtualSeconds + walkBlendOutTime - walkTimePerSegment) / walkBlendOutTime;
+                animationState.weight = (walkTimePerSegment - animationVirtualSeconds) / walkBlendOutTime;
             }
             else
             {
