@@ -263,7 +263,7 @@ public class GachaCardModernAnimator : MonoBehaviour
                 // gives the full drift and 3 gives none.
                 Vector3 target = (dismiss ? dismissPosition.position : homePosition.position) + drift * (Mathf.Sin(Mathf.PI * driftOffset * 2 / driftPeriod) * 0.5f + 0.5f);
                 transform.position = Util.Lerp(startPos, target, p);
-                transform.rotation = Quaternion.Lerp(startRot, homePosition.rotation, p);
+                transform.rotation = Quaternion.Lerp(startRot, dismiss ? dismissPosition.rotation : homePosition.rotation, p);
             }
             else if (progress == 0)
             {
