@@ -210,7 +210,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
             }
 
             List<string> rewardIdsSlice = new List<string>();
-            for (int i = itemsPerRow * index; i < Math.Max(itemsPerRow * index + itemsPerRow, rewardIds.Count); i++) {
+            for (int i = itemsPerRow * index; i < itemsPerRow * index + itemsPerRow; i++) {
                 // Positions past the last reward get string.Empty so every row gets a value for
                 // each of its slots.
                 if (i < rewardIds.Count) {
@@ -241,7 +241,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         TableSectionInfo sectionInfo = sections[section];
         if (sectionInfo is RewardsSection) {
             RewardsSection rewardsSection = sectionInfo as RewardsSection;
-            if (rewardsSection.lootBoxGroup != null) {
+            if (rewardsSection.lootBoxGroup != null && rewardsSection.lootBoxGroup.DisplayOrder >= 0) {
                 // This relies on PrepareRewards having stored a size for this header's asset. A
                 // missing entry throws.
                 TemplatePrefab prefab = ConfigManager.Data.TemplatePrefabs[rewardsSection.lootBoxGroup.SummaryHeaderPrefabId];
@@ -268,7 +268,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         if (sectionInfo is RewardsSection) {
             RewardsSection rewardsSection = sectionInfo as RewardsSection;
 
-            if (rewardsSection.lootBoxGroup != null) {
+            if (rewardsSection.lootBoxGroup != null && rewardsSection.lootBoxGroup.DisplayOrder >= 0) {
                 TemplatePrefab prefab = ConfigManager.Data.TemplatePrefabs[rewardsSection.lootBoxGroup.SummaryHeaderPrefabId];
                 // This uses the header pool created in PrepareRewards for this asset id.
                 result = assetIdToObjectPool[prefab.AssetId].SpawnObject(false, true);
@@ -707,6 +707,9 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         {
             yield return co;
         }
+
+        BlockableEventSystem.instance.ClearInputBlocker(inputBlocker);
+        inputBlocker = null;
 
         Singleton<ChromeManager>.instance.NavigationBar.backButton.gameObject.SetActive(false);
         continueButton.gameObject.SetActive(true);
@@ -1538,11 +1541,11 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         if (offer.IsLootBox())
         {
             LootBox lootBox = model.gachaOffer.LootBox;
-            if (!string.IsNullOrEmpty(lootBox.SummaryFooterPrefabId)) {
+            if (!string.IsNullOrEmpty(lootBox.SummaryFooterPrefabId) && summaryFooterView == null) {
                 TemplatePrefab prefab = ConfigManager.Data.TemplatePrefabs[lootBox.SummaryFooterPrefabId];
                 Asset asset = ConfigManager.Data.Assets[prefab.AssetId];
                 GameObject go = assetLoader.GetSync<GameObject>(asset);
-                // Each call creates a new footer instance under buttonsRoot.
+                // A footer instance is created under buttonsRoot only when none exists yet.
                 GameObject view = Instantiate(go);
                 summaryFooterView = view.GetComponent<TemplateAssetView>();
                 summaryFooterView.Setup(assetLoader, prefab.TemplateIds, this, true);
