@@ -206,7 +206,11 @@ public class GuildCreateEditSceneController : SceneController<GuildCreateEditSce
 	}
 
 	public override void BackButtonCallback() {
-		Application.Quit();
+		if (model.isCreate) {
+			Application.Quit();
+		} else {
+			OnCancelButtonPressed(null);
+		}
 	}
 	#endregion
 
