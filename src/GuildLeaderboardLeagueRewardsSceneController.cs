@@ -176,12 +176,12 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
             {
                 reward = memberRewardsForSection[section][index - 1];
                 // Section - 1 matches the league index ProcessRewards used when it built the key.
-                rewardCountKey = KeyForMemberRewardCountBySection(section - 1, reward.RewardId);
+                rewardCountKey = KeyForMemberRewardCountBySection(section - 1, reward.RewardId + "_" + reward.RewardAmount);
             }
             else
             {
                 reward = leaderRewardsForSection[section][index - (memberRewardsForSection[section].Count + 3)];
-                rewardCountKey = KeyForLeaderRewardCountBySection(section - 1, reward.RewardId);
+                rewardCountKey = KeyForLeaderRewardCountBySection(section - 1, reward.RewardId + "_" + reward.RewardAmount);
             }
 
             GameObject cardObject = LootUtils.CardForLootItem(reward.RewardType, reward.RewardId, reward.RewardAmount);
@@ -636,7 +636,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
                 int numberCellsCombined = CountSameHeroCard(ribbon.MemberRewards, j);
                 if (numberCellsCombined != -1)
                 {
-                    rewardCountBySectionId.Add(KeyForMemberRewardCountBySection(i - 1, ribbon.MemberRewards[j].RewardId), numberCellsCombined);
+                    rewardCountBySectionId[KeyForMemberRewardCountBySection(i - 1, ribbon.MemberRewards[j].RewardId + "_" + ribbon.MemberRewards[j].RewardAmount)] = numberCellsCombined;
                     memberRewards.Add(ribbon.MemberRewards[j]);
                 }
             }
@@ -648,7 +648,7 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
                 {
                     // The "member_" and "reward_" prefixes keep the same reward id in the member
                     // and leader lists of one league under separate keys.
-                    rewardCountBySectionId.Add(KeyForLeaderRewardCountBySection(i - 1, ribbon.LeaderRewards[j].RewardId), numberCellsCombined);
+                    rewardCountBySectionId[KeyForLeaderRewardCountBySection(i - 1, ribbon.LeaderRewards[j].RewardId + "_" + ribbon.LeaderRewards[j].RewardAmount)] = numberCellsCombined;
                     leaderRewards.Add(ribbon.LeaderRewards[j]);
                 }
             }
