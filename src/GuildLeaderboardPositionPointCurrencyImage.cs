@@ -13,10 +13,12 @@ public class GuildLeaderboardPositionPointCurrencyImage : GuildLeaderboardPositi
 
     UnityEngine.UI.Image image;
     AsyncImage asyncImage;
+    Color startingColor;
 
     void Awake()
     {
         image = GetComponent<UnityEngine.UI.Image>();
+        startingColor = image.color;
         asyncImage = gameObject.GetOrAddComponent<AsyncImage>();
     }
 
@@ -34,6 +36,7 @@ public class GuildLeaderboardPositionPointCurrencyImage : GuildLeaderboardPositi
 
     public override void Setup(GuildLeaderboardPositionInfo positionInfo, Int32 position, GuildLeaderboardRibbon ribbon, AssetLoader loader, MonoBehaviour source, Boolean alreadyOnScreen)
     {
+        image.color = startingColor;
         asyncImage.SaveStartingColor();
 
         // For an empty row or a missing ribbon, the icon is made transparent rather than disabled.
