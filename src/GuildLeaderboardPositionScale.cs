@@ -61,7 +61,7 @@ public class GuildLeaderboardPositionScale : GuildLeaderboardPositionElement
         {
             // On screen, a different guild or no previous row collapses first, so the new entry
             // grows in. The same guild animates on from its current scale.
-            if (lastPositionInfo == null || positionInfo.GuildInfo == null
+            if (lastPositionInfo == null || positionInfo.GuildInfo == null || lastPositionInfo.GuildInfo == null
                 || positionInfo.GuildInfo.GuildId != lastPositionInfo.GuildInfo.GuildId)
             {
                 transform.localScale = new Vector3(1, HiddenY, 1);
