@@ -136,8 +136,13 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 		DORTATIA.Config.GuildLeaderboard leaderboard = ConfigManager.Data.GuildLeaderboards[model.guildWarActivity.GuildLeaderboardId];
 
 		DORTATIA.Profile.Player player = ProfileManager.Player;
-		string leagueId = player.GuildInfo.GuildLeaderboards[leaderboard.LeaderboardId].GuildLeaderboardLeagueId;
-		DORTATIA.Config.GuildLeaderboardLeague league = model.guildLeaderboard.Leagues[leagueId];
+		DORTATIA.Profile.GuildLeaderboard playerGuildLeaderboard = null;
+		DORTATIA.Config.GuildLeaderboardLeague league = null;
+		if (player.GuildInfo.GuildLeaderboards.TryGetValue(leaderboard.LeaderboardId, out playerGuildLeaderboard))
+		{
+			string leagueId = playerGuildLeaderboard.GuildLeaderboardLeagueId;
+			league = model.guildLeaderboard.Leagues[leagueId];
+		}
 
 		// Fills the top slots by index 0..Length-1. A missing index passes null info, so the slot
 		// gets position -1.
