@@ -89,7 +89,8 @@ public class HeroEvolutionInfoHeader : MonoBehaviour {
             // still refresh while they keep an id.
             if (!string.IsNullOrEmpty(catalystInfo.catalystId))
             {
-                var catalystAmount = ProfileManager.Player.Catalysts[catalystInfo.catalystId];
+                int catalystAmount = 0;
+                ProfileManager.Player.Catalysts.TryGetValue(catalystInfo.catalystId, out catalystAmount);
                 catalystInfo.UpdateCatalystAmount(catalystAmount);
             }
         }
