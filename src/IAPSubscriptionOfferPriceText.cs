@@ -36,6 +36,8 @@ public class IAPSubscriptionOfferPriceText : MonoBehaviour, ITemplateAssetElemen
 		// Unlike card and gacha offers, the id is used as is, with no step-up offer resolved.
 		PurchasableOffer offer = new PurchasableOffer(DORTATIA.Config.PurchasableOfferType.Subscription, templateReplacedOfferId);
 		Text text = GetComponent<Text>();
-		yield return StartCoroutine(OffersManager.RetrieveIAPPriceDisplay(offer, text));
+		IEnumerator priceLookup = OffersManager.RetrieveIAPPriceDisplay(offer, text);
+		while (priceLookup.MoveNext())
+			yield return priceLookup.Current;
 	}
 }

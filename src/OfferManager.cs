@@ -180,7 +180,9 @@ public class OffersManager : Singleton<OffersManager>, IStaticLocalizer {
     public static IEnumerator RetrieveIAPPriceDisplay(PurchasableOffer offer, UnityEngine.UI.Text outText){
         if(!string.IsNullOrEmpty(offer.IapProductId) && offer.IsIAP){
             IAPProduct iap = ConfigManager.Data.IapProducts[offer.IapProductId];
-            yield return Singleton<OffersManager>.instance.StartCoroutine(RetrieveIAPPriceDisplay(iap, outText));
+            IEnumerator priceLookup = RetrieveIAPPriceDisplay(iap, outText);
+            while (priceLookup.MoveNext())
+                yield return priceLookup.Current;
         }
     }
     
