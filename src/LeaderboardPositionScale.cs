@@ -61,7 +61,7 @@ public class LeaderboardPositionScale : LeaderboardPositionElement
         {
             // On screen, a different player or no previous row collapses first, so the new entry
             // grows in. The same player animates on from its current scale.
-            if (lastPositionInfo == null || positionInfo.Player == null
+            if (lastPositionInfo == null || positionInfo.Player == null || lastPositionInfo.Player == null
                 || positionInfo.Player.GamerId != lastPositionInfo.Player.GamerId)
             {
                 transform.localScale = new Vector3(1, HiddenY, 1);
