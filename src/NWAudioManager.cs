@@ -98,6 +98,7 @@ public class NWAudioManager : Singleton<NWAudioManager> {
 
         bgAudioSource = CreateAudioSource(ChromeManager.instance.chrome.bgSourcePrefab);
         fxAudioSource = CreateAudioSource(ChromeManager.instance.chrome.fxSourcePrefab);
+        fxAudioSource.mute = !_effectsEnabled;
 
         ready = true;
     }
@@ -243,7 +244,9 @@ public class NWAudioManager : Singleton<NWAudioManager> {
     {
         for(int i = 0; i < musicLoading.Count; ++i)
         {
-            musicLoading[i].Release();
+            if(musicLoading[i] != null) {
+                musicLoading[i].Release();
+            }
         }
         musicLoading.Clear();
     }
@@ -255,6 +258,7 @@ public class NWAudioManager : Singleton<NWAudioManager> {
         {
             string musicAssetId = musicAssetIds[i];
             if(i == 0 && !string.IsNullOrEmpty(currentMusicAssetId) && currentMusicAssetId.Equals(musicAssetId)) {
+                musicLoading.Add(null);
                 continue;
             }
 
@@ -276,6 +280,11 @@ public class NWAudioManager : Singleton<NWAudioManager> {
         // paused. Enabling music later unpauses that clip.
         if(!_musicEnabled) {
             var lastMusic = musicLoading[lastIndex];
+            if(lastMusic == null) {
+                transitioningMusic = false;
+                ReleaseAllMusicLoading();
+                yield break;
+            }
             yield return lastMusic.Coroutine;
 
             AudioClip clip = (lastMusic as AssetRequest<AudioClip>).Asset;
@@ -357,7 +366,7 @@ public class NWAudioManager : Singleton<NWAudioManager> {
                     // with a 0.2 s next fade-out hands over at 59.8 s.
                     float targetLength = (bgAudioSource.clip.length - nextSetting.fadeOutDuration);
 
-                    while(bgAudioSource.time < targetLength) {
+                    while(bgAudioSource.time < targetLength && (bgAudioSource.isPlaying || _musicPaused || !_musicEnabled)) {
                         yield return null;
                     }
                 }
