@@ -605,7 +605,7 @@ public class PvpBattlePrepController : SceneController<PvpBattlePrepModel>, ITab
 					relics.Add(relic);
 					if (relic.RelicId.Equals(relicId))
 					{
-						relicIndex = i;
+						relicIndex = relics.Count - 1;
 					}
 				}
 			}
