@@ -188,9 +188,9 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 			debugButtonPool.PoolObject(obj);
 			break;
 		case Section.MostDamageSection:
-			// The choice follows the current participant count. The empty placeholder is a single
+			// The choice follows which view is recycled. The empty placeholder is a single
 			// instance that is parked and deactivated, never pooled.
-			if (mostDamagePlayers.Count > 0) {
+			if (obj != mostDamageEmptyView.gameObject) {
 				mostDamagePlayerPool.PoolObject(obj);
 			} else {
 				obj.SetActive(false);
@@ -817,6 +817,8 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 				} else {
 					ShowCannotAttackModal(isPowerAttack);
 				}
+			} else {
+				ShowCannotAttackModal(isPowerAttack);
 			}
 		} else {
 			ShowCannotAttackModal(isPowerAttack);
