@@ -29,6 +29,7 @@ public class RaidBossTeamIntelSceneController : SceneController<RaidBossTeamInte
     private Profile.Hero teamLeader;
     private List<Profile.Hero> teamHeroes;
     private Profile.Team currentTeam;
+    private bool intelDataStale;
     
     private List<SectionType> sections = new List<SectionType>();
 
@@ -283,6 +284,7 @@ public class RaidBossTeamIntelSceneController : SceneController<RaidBossTeamInte
         if (modal.sceneModel.scene == Scene.GenericPrefabModal)
         {
             List<Profile.Team> teams = Singleton<TeamUtil>.instance.teamList;
+            intelDataStale = true;
             // After the edit-choice modal (unequip or rename), rebuild the team pages from
             // TeamUtil's list while keeping the current page.
             scrollableTeamView.SetupWithTeams(teams, ProfileManager.Player, null, null, null, true, scrollableTeamView.PagingIndicator.selectedPage);
@@ -748,10 +750,11 @@ public class RaidBossTeamIntelSceneController : SceneController<RaidBossTeamInte
 
         tableRect.skipUpdateTableRect = false;
 
-        // The intel data is rebuilt only when the paged team differs from the one it was last
-        // built for. Otherwise the cached lists and sizes are reused.
-        if ( model.teamIndex != scrollableTeamView.PagingIndicator.selectedPage )
+        // The intel data is rebuilt when the paged team differs from the one it was last built
+        // for, or when the team was edited since. Otherwise the cached lists and sizes are reused.
+        if ( intelDataStale || model.teamIndex != scrollableTeamView.PagingIndicator.selectedPage )
         {
+            intelDataStale = false;
             model.teamIndex = scrollableTeamView.PagingIndicator.selectedPage;
             yield return StartCoroutine( SetupDataAndSizes() );
         }
