@@ -52,11 +52,12 @@ public class StoreRestockTimer : StoreElement
 				timerDisplay.gameObject.SetActive(true);
 				timerDisplay.SetupWithTargetDateTime(restockTime);
 				timerDisplay.formatString = LocalizedStoreStrings.STORE_CURRENCIES_RESTOCKS_IN_FORMAT;
+				minSeconds = secondsToRestock;
 			}
 		}
 
-		// This is checked last, so a valid offer boundary replaces the restock label and target,
-		// whether it falls sooner or later than the restock.
+		// This is checked last, so a valid offer boundary replaces the restock label and target
+		// only when it falls sooner than the restock.
 		var personalizedOfferTime = store.FindNextItemEventBoundary();
 
 		// HACK to make in/out semantics feel readable: the expiration boundaries of hidden items in active stores are a bit weird
@@ -73,7 +74,7 @@ public class StoreRestockTimer : StoreElement
 		}
 		double currSeconds = (personalizedOfferTime - utcTime).TotalSeconds;
 
-		if (currSeconds > 0 && personalizedOfferTime != System.DateTime.MaxValue)
+		if (currSeconds > 0 && currSeconds < minSeconds && personalizedOfferTime != System.DateTime.MaxValue)
 		{
 			timerDisplay.gameObject.SetActive(true);
 			// This is the same instant as personalizedOfferTime, rebuilt from the seconds left.
