@@ -140,6 +140,7 @@ public class StoreView : MonoBehaviour, ITableDataSource
   /// </summary>
   public void CleanUpForReSetup()
   {
+    StopAllCoroutines();
     items = new List<StoreInventoryItem>();
     TableRect table = GetComponent<TableRect>();
     if (table != null) {
