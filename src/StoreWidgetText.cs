@@ -32,8 +32,8 @@ public class StoreWidgetText : StoreWidgetElement
         storeId = widget.storeId;
 
         Config.Store store = ConfigManager.Data.Stores[storeId];
-        // This assumes the store has at least one currency.
-        primaryCurrencyId = store.CurrencyIds[0];
+        // The first currency counts as primary; a store with no currencies gets an empty id.
+        primaryCurrencyId = store.CurrencyIds.Count > 0 ? store.CurrencyIds[0] : string.Empty;
 
         RefreshText();
     }
