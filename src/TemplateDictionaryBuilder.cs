@@ -294,7 +294,7 @@ public class TemplateDictionaryBuilder : TProtocol
 
   /// <summary>
   /// Primitive writes are ignored by default. Only writers that override them (FieldWriter,
-  /// IndexWriter) record values.
+  /// IndexWriter, ValueWriter) record values.
   /// </summary>
   public abstract class ChunkWriter
   {
@@ -342,7 +342,8 @@ public class TemplateDictionaryBuilder : TProtocol
 
     public virtual void WriteMapBegin(TMap map)
     {
-      builder.PushWriter(new MapWriter(builder, map));
+      // The MapWriter pushes itself beneath its entry writers.
+      new MapWriter(builder, map);
     }
 
     public virtual void WriteMapEnd()
@@ -351,6 +352,7 @@ public class TemplateDictionaryBuilder : TProtocol
       // MapWriter goes.
       builder.PopWriter(typeof(ValueWriter));
       builder.PopWriter(typeof(MapWriter));
+      builder.PopWriter(typeof(ValueWriter));
     }
 
     public virtual void WriteListBegin(TList list)
@@ -366,6 +368,7 @@ public class TemplateDictionaryBuilder : TProtocol
       // Expects each element to have popped its IndexWriter already, leaving the ListWriter on
       // top.
       builder.PopWriter();
+      builder.PopWriter(typeof(ValueWriter));
     }
 
     public virtual void WriteSetBegin(TSet set)
@@ -376,6 +379,7 @@ public class TemplateDictionaryBuilder : TProtocol
     public virtual void WriteSetEnd()
     {
       builder.PopWriter();
+      builder.PopWriter(typeof(ValueWriter));
     }
 
     public virtual void WriteBool(bool b)
@@ -444,6 +448,8 @@ public class TemplateDictionaryBuilder : TProtocol
     {
       builder.dictionary[builder.strPath] = new LocalizedString(key);
       builder.PopWriter();
+      builder.PopWriter(typeof(IndexWriter));
+      builder.PopWriter(typeof(ValueWriter));
     }
   }
 
@@ -486,6 +492,8 @@ public class TemplateDictionaryBuilder : TProtocol
         builder.dictionary[builder.strPath] = expression;
       }
       builder.PopWriter();
+      builder.PopWriter(typeof(IndexWriter));
+      builder.PopWriter(typeof(ValueWriter));
     }
   }
 
@@ -501,6 +509,7 @@ public class TemplateDictionaryBuilder : TProtocol
       // popping it moves on to the next index.
       builder.PopWriter();
       builder.PopWriter(typeof(IndexWriter));
+      builder.PopWriter(typeof(ValueWriter));
     }
   }
 
@@ -571,6 +580,8 @@ public class TemplateDictionaryBuilder : TProtocol
           throw new System.ArgumentOutOfRangeException();
       }
 
+      builder.PushWriter(this);
+
       // Each entry gets a ValueWriter beneath a KeyWriter, so the key write is handled first.
       for (int i = 0, l = map.Count; i < l; ++i)
       {
@@ -626,6 +637,48 @@ public class TemplateDictionaryBuilder : TProtocol
     public override void OnPop()
     {
       builder.PopPath();
+    }
+
+    public override void WriteBool(bool b)
+    {
+      builder.dictionary[builder.strPath] = b;
+      builder.PopWriter();
+    }
+
+    public override void WriteByte(sbyte b)
+    {
+      builder.dictionary[builder.strPath] = b;
+      builder.PopWriter();
+    }
+
+    public override void WriteI16(short i16)
+    {
+      builder.dictionary[builder.strPath] = (double)i16;
+      builder.PopWriter();
+    }
+
+    public override void WriteI32(int i32)
+    {
+      builder.dictionary[builder.strPath] = (double)i32;
+      builder.PopWriter();
+    }
+
+    public override void WriteI64(long i64)
+    {
+      builder.dictionary[builder.strPath] = (double)i64;
+      builder.PopWriter();
+    }
+
+    public override void WriteDouble(double d)
+    {
+      builder.dictionary[builder.strPath] = d;
+      builder.PopWriter();
+    }
+
+    public override void WriteString(string s)
+    {
+      builder.dictionary[builder.strPath] = s;
+      builder.PopWriter();
     }
   }
 
