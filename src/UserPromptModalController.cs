@@ -136,8 +136,8 @@ public class UserPromptModalController : ModalController<UserPromptModalModel>
     
     private void OnAccept(object param)
     {
-        // Decides whether accepting closes the prompt. LinkAccount starts false, but its branch
-        // sets it true. A PromptType missing from this map throws at the lookup below.
+        // Decides whether accepting closes the prompt. LinkAccount stays false; its link coroutine
+        // closes the prompt on success. A PromptType missing from this map throws at the lookup below.
         Dictionary<PromptType, bool> promptAutoDismissMap = new Dictionary<PromptType, bool>
         {
             {PromptType.Ratings, true},
@@ -179,7 +179,7 @@ public class UserPromptModalController : ModalController<UserPromptModalModel>
                 muteError = true
             };
             ThriftServer.instance.QueueRequest<ShownHintResponse>(request);
-            promptAutoDismissMap[PromptType.LinkAccount] = true;
+            StartCoroutine(PerformLinkGooglePlay());
         }
 
         if(promptAutoDismissMap[model.promptConfig.PromptType] == true)
