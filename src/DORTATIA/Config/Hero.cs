@@ -332,7 +332,7 @@ namespace DORTATIA.Config
 				{
 					DefenderSkillCounterTypes.Add(type);
 				}
-				foreach(var effect in skill.SkillEffects)
+				foreach(var effect in skill.SkillEffects ?? new List<SkillEffect>())
 				{
 					if(effect.Type != SkillEffectType.NewSkill) continue;
 					foreach(var innerSkillId in effect.Skillids){
