@@ -47,6 +47,28 @@ public class CraftingRecipeTests
         }
     }
 
+    // J68: a currency slot the player holds none of, nor any alternative, counts 0 and is unmet.
+    [Fact]
+    public void CurrencyNotHeldCountsZero()
+    {
+        StartUp();
+        var currencies = ProfileManager.Player.Currencies;
+        var gems = currencies["gems"];
+        currencies.Remove("gems");
+        ProfileManager.instance.craftingCache.UpdateWithProfileFlags(1);
+        try
+        {
+            var ember = ConfigManager.Data.CraftingRecipes["craft_ember"].GetSatisfaction();
+            Assert.Equal(0, ember.balances[0]);
+            Assert.False(ember.ingredients[0]);
+        }
+        finally
+        {
+            currencies["gems"] = gems;
+            ProfileManager.instance.craftingCache.UpdateWithProfileFlags(1);
+        }
+    }
+
     // J68: a recipe without ingredients is craftable while it is available and not yet crafted.
     [Fact]
     public void EmptyRecipeIsCraftableUntilCrafted()
