@@ -101,7 +101,15 @@ public class StartTests
         ConfigManager.instance.UpdateTestBuckets(new THashSet<string>());
         Assert.Same(settings, data.Settings);
         Assert.Same(imp, data.Enemies["enemy_imp"]);
+
+        // Two buckets over the same struct and key revert to the config's own values.
+        data.TestBuckets["b2"] = new TestBucket { TestBucketId = "b2", Settings = Copy(settings), Enemies = new Dictionary<string, Enemy> { { "enemy_imp", Copy(imp) } } };
+        ConfigManager.instance.UpdateTestBuckets(new THashSet<string> { "b1", "b2" });
+        ConfigManager.instance.UpdateTestBuckets(new THashSet<string>());
+        Assert.Same(settings, data.Settings);
+        Assert.Same(imp, data.Enemies["enemy_imp"]);
         data.TestBuckets.Remove("b1");
+        data.TestBuckets.Remove("b2");
     }
 
     // J09: Data.Setup adds Clear; nothing hurts Clear and Clear hurts nothing.
