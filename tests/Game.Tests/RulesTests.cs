@@ -67,6 +67,17 @@ public class RulesTests
             Assert.Equal(2, data.AffinityRelationships[affinity.Weakness()].Single(r => r.TargetAffinityId == affinity).DamageMultiplier);
     }
 
+    // J11: an enemy skill set up before a sub-skill it names that has no effects list in data.
+    [Fact]
+    public void EnemySkillNamesASubSkillWithoutEffects()
+    {
+        var data = (Data)new GameServer.Server().Config;
+        data.EnemySkills["enemy_shell"].SkillEffects = null;
+        data.EnemySkills["enemy_rage"].SkillEffects.Add(new SkillEffect(SkillEffectType.SubSkill) { Skillids = new List<string> { "enemy_shell" } });
+        data.Setup();
+        Assert.Contains("shield", data.EnemySkills["enemy_rage"].TypesHash);
+    }
+
     static DateTimeUTC At(int hour, int minute)
     {
         return DateTimeUTC.FromDateTime(new DateTime(2026, 1, 1, hour, minute, 0, DateTimeKind.Utc));
