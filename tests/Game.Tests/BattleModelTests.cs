@@ -204,6 +204,22 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
+    // J21: a NewSkill copy is spawned onto the mission proxy hero; when it expires, its Reset takes
+    // it off there, so it acts no more.
+    [Fact]
+    public void ExpiredSpawnedSkillLeavesTheMissionProxy()
+    {
+        var data = StartUp();
+        var ember = TeamHero(data, "hero_ember", 0);
+        var battle = NewBattle(data, new List<BattleTeamHero> { ember }, new List<BattleEnemy> { Enemy(data, "enemy_imp", 0) }, null);
+        battle.CreateMissionProxies(null, null);
+        var spawn = new SkillEffect(SkillEffectType.NewSkill) { Skillids = new List<string> { "active_surge" }, VsHeroes = new Expression(0), VsEnemies = new Expression(0), Count = new Expression(1) };
+        var copy = (BattleHeroSkill)ember.skills[0].CreateSubSkills(spawn)[0];
+        Assert.Contains(copy, battle.missionProxyHero.skills);
+        copy.Reset();
+        Assert.DoesNotContain(copy, battle.missionProxyHero.skills);
+    }
+
     // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
     // (0.8 x 0.5 = 0.4) for the one turn it is active.
     [Fact]
