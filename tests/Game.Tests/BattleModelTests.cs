@@ -220,6 +220,24 @@ public class BattleModelTests
         Assert.DoesNotContain(copy, battle.missionProxyHero.skills);
     }
 
+    // J21: a skill whose only effect is ModifyAffinityMultiplier (Lucky Strike, 0.25) scales a
+    // fire hero's hits on an enemy of the affected affinity.
+    [Fact]
+    public void AffinityMultiplierSkillScalesMatchingHits()
+    {
+        var data = StartUp();
+        var ember = TeamHero(data, "hero_ember", 0);
+        var imp = Enemy(data, "enemy_imp", 0);
+        NewBattle(data, new List<BattleTeamHero> { ember }, new List<BattleEnemy> { imp }, null);
+        var effect = data.Skills["passive_lucky_strike"].SkillEffects[0];
+        var (source, affected) = (effect.SourceAffinity, effect.AffectedAffinity);
+        effect.SourceAffinity = AffinityID.Fire;
+        effect.AffectedAffinity = imp.enemy.AffinityId;
+        float multiplier = new BattleHeroSkill(data.Skills["passive_lucky_strike"], ember).GetAffinityMultiplier(ember, imp);
+        (effect.SourceAffinity, effect.AffectedAffinity) = (source, affected);
+        Assert.Equal(0.25f, multiplier, 3);
+    }
+
     // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
     // (0.8 x 0.5 = 0.4) for the one turn it is active.
     [Fact]
