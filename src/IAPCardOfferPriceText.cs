@@ -39,6 +39,8 @@ public class IAPCardOfferPriceText : MonoBehaviour, ITemplateAssetElement
 		CardOffer curOffer = initialOffer.FirstValidStepUpCardOffer;
 		PurchasableOffer offer = new PurchasableOffer(DORTATIA.Config.PurchasableOfferType.Card, curOffer.CardOfferId);
 		Text text = GetComponent<Text>();
-		yield return StartCoroutine(OffersManager.RetrieveIAPPriceDisplay(offer, text));
+		IEnumerator priceLookup = OffersManager.RetrieveIAPPriceDisplay(offer, text);
+		while (priceLookup.MoveNext())
+			yield return priceLookup.Current;
 	}
 }
