@@ -39,6 +39,8 @@ public class IAPGachaOfferPriceText : MonoBehaviour, ITemplateAssetElement
 		GachaOffer curOffer = initialOffer.FirstValidStepUpOffer;
 		PurchasableOffer offer = new PurchasableOffer(DORTATIA.Config.PurchasableOfferType.Gacha, curOffer.GachaOfferId);
 		Text text = GetComponent<Text>();
-		yield return StartCoroutine(OffersManager.RetrieveIAPPriceDisplay(offer, text));
+		IEnumerator priceLookup = OffersManager.RetrieveIAPPriceDisplay(offer, text);
+		while (priceLookup.MoveNext())
+			yield return priceLookup.Current;
 	}
 }
