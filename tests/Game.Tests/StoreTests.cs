@@ -126,6 +126,25 @@ public class StoreTests
         var hourly = new Store { StoreId = "hourly", EventIds = new List<string> { "event_hourly" }, EventPhases = EventPhases.PreviewMainRecap };
         Assert.True(StoreUtil.IsEndTimerActive(hourly));
         Assert.InRange((hourly.GetEndTime() - DateTime.UtcNow).TotalMinutes, 0, 60);
+
+        // The restock timer counts to the sooner of a restock (within 30 m) and an item's event
+        // end (in 2 h).
+        var now = Singleton<ServerTimeManager>.instance.GetUTC();
+        ConfigManager.Data.Events["event_2h"] = new Event("event_2h", DateTimeUTC.FromDateTime(now.AddHours(-2)), DateTimeUTC.FromDateTime(now.AddHours(-1)),
+            DateTimeUTC.FromDateTime(now.AddHours(2)), DateTimeUTC.FromDateTime(now.AddHours(3)), 0, "");
+        ConfigManager.Data.StoreInventories["store_soon"] = new List<StoreInventoryItem> { new StoreInventoryItem { EventIds = new List<string> { "event_2h" }, EventPhases = EventPhases.Main } };
+        try
+        {
+            var timer = new GameObject("timer").AddComponent<StoreRestockTimer>();
+            timer.Setup(new Store { StoreId = "store_soon", RestockTimerMinutes = 30, EventIds = new List<string>() }, null, null);
+            EngineHost.RunFrame();
+            Assert.StartsWith("Restocks in ", timer.GetComponent<TMPro.TextMeshProUGUI>().text);
+        }
+        finally
+        {
+            ConfigManager.Data.Events.Remove("event_2h");
+            ConfigManager.Data.StoreInventories.Remove("store_soon");
+        }
     }
 
     // A store view without a table, its items laid out under its scroll content.
