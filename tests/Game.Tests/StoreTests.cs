@@ -147,6 +147,30 @@ public class StoreTests
         }
     }
 
+    // J62: a widget's text for a store without currencies counts the player's amount as 0.
+    [Fact]
+    public void StoreWidgetTextShowsAStoreWithoutCurrencies()
+    {
+        StartUp();
+        var store = ConfigManager.Data.Stores["store_honor"];
+        var currencies = store.CurrencyIds;
+        store.CurrencyIds = new List<string>();
+        try
+        {
+            var go = new GameObject("widget");
+            go.AddComponent<TMPro.TextMeshProUGUI>().text = "{store.display}: {player.currency.amount:N0}";
+            var text = go.AddComponent<StoreWidgetText>();
+            var widget = go.AddComponent<StoreWidget>();
+            widget.storeId = "store_honor";
+            text.Setup(null, widget, null);
+            Assert.Equal("Honor Store: 0", go.GetComponent<TMPro.TextMeshProUGUI>().text);
+        }
+        finally
+        {
+            store.CurrencyIds = currencies;
+        }
+    }
+
     // A store view without a table, its items laid out under its scroll content.
     internal static StoreView NewView()
     {
