@@ -136,6 +136,20 @@ public class StoreOffersTests
         IAPStoreEvents.Instance().onProductDetailsRefreshed("[{\"productId\":\"com.game.gems_pass\",\"price\":\"$4.99\"}]");
         Assert.True(EngineHost.RunUntil(() => text.text == "$4.99", 30));
 
+        // A subscription's text set up again before the first offer's price came shows only the
+        // second offer's price, also after the first lookup's next try (at 1.25 s).
+        ConfigManager.Data.SubscriptionOffers["gems_sub"] = new SubscriptionOffer { OfferId = "gems_sub", IapProductId = "iap_gems_small" };
+        var sub = Part<IAPSubscriptionOfferPriceText>(new GameObject("offer").transform);
+        sub.subscriptionOfferId = "gems_sub";
+        sub.Setup(null, new TestServer.Ids(), null);
+        TestServer.Frames(10);
+        sub.subscriptionOfferId = "vip_offer";
+        sub.Setup(null, new TestServer.Ids(), null);
+        IAPStoreEvents.Instance().onProductDetailsRefreshed("[{\"productId\":\"com.game.gems_small\",\"price\":\"$0.99\"},{\"productId\":\"com.game.vip\",\"price\":\"$9.99\"}]");
+        TestServer.Frames(60);
+        ConfigManager.Data.SubscriptionOffers.Remove("gems_sub");
+        Assert.Equal("$9.99", sub.GetComponent<UnityEngine.UI.Text>().text);
+
         var unlimited = Part<StoreOfferVisibility>(new GameObject("offer").transform);
         unlimited.showCondition = StoreOfferVisibility.StoreOfferShowCodition.CardUnlimited;
         foreach (var (offerId, shown) in new[] { ("honor_pouch", true), ("pvp_energy_offer", false) })
