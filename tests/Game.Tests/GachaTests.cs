@@ -60,6 +60,8 @@ public class GachaTests
                 return rows.SelectMany(r => r.cards.Where(c => c.gameObject.activeSelf)).Select(c => c.genericCardId).ToList();
             }
             var keys = RevealAndSkipAll();
+            // With the summary up, the scene takes input again.
+            Assert.True(TestServer.Until(() => NWEventSystem.instance.eventSystem.enabled, 5));
             var heroes = rewards.Select(reward => ProfileManager.Player.Heroes[reward.ItemId])
                 .OrderByDescending(hero => hero.ConfigHero.RarityId).ThenByDescending(hero => hero.Power).ThenBy(hero => (string)hero.ConfigHero.Display, System.StringComparer.Ordinal);
             Assert.Equal(heroes.Select(hero => TemplateAssetGenericCard.KeyForLoot(LootItemType.Hero, hero.ConfigHeroId, 1, 0, false)), keys);
