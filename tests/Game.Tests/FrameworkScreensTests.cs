@@ -124,6 +124,20 @@ public class FrameworkScreensTests
         Assert.Equal(1f, NWAudioManager.instance.musicVolume);
     }
 
+    // A music list whose first track is the one playing goes on to the next track.
+    [Fact]
+    public void MusicListStartingWithTheCurrentTrackPlaysTheNext()
+    {
+        Boot();
+        var audio = NWAudioManager.instance;
+        var fade = NWAudioManager.DefaultFadeAudioSetting();
+        audio.PlayAudio(fade, "music_win");
+        Assert.True(EngineHost.RunUntil(() => !audio.transitioningMusic && audio.currentMusicAssetId == "music_win", 300));
+        audio.PlayAudioList(new List<NWAudioManager.PlayAudioSetting> { fade, fade }, new List<string> { "music_win", "music_menu" });
+        Assert.True(EngineHost.RunUntil(() => !audio.transitioningMusic, 300));
+        Assert.Equal("music_menu", audio.currentMusicAssetId);
+    }
+
     private static DarkenButton ButtonWithText(MonoBehaviour root, string text)
     {
         return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
