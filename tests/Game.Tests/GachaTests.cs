@@ -66,6 +66,9 @@ public class GachaTests
                 .OrderByDescending(hero => hero.ConfigHero.RarityId).ThenByDescending(hero => hero.Power).ThenBy(hero => (string)hero.ConfigHero.Display, System.StringComparer.Ordinal);
             Assert.Equal(heroes.Select(hero => TemplateAssetGenericCard.KeyForLoot(LootItemType.Hero, hero.ConfigHeroId, 1, 0, false)), keys);
 
+            // The respin's group has a negative DisplayOrder: its section shows with no header.
+            var group = ConfigManager.Data.LootBoxGroups["group_heroes"];
+            group.DisplayOrder = -1;
             screen.buyButton.SimulateClick(true);
             Assert.True(TestServer.Until(() => log.Count(m => m.Contains("Id: gacha-heroes")) == 2));
             var reasons = log.Where(m => m.Contains("Id: gacha-heroes")).Select(m => m.Contains("Reason: Respin") ? "Respin" : "Purchase");
@@ -76,6 +79,7 @@ public class GachaTests
             Assert.True(TestServer.Until(() => log.Count(m => m.StartsWith("call EarlySetupCard: 0/")) == 2));
             Frames(30);
             RevealAndSkipAll();
+            group.DisplayOrder = 1;
         }
     }
 
