@@ -13,10 +13,12 @@ public class LeaderboardPositionPointCurrencyImage : LeaderboardPositionElement
 
     UnityEngine.UI.Image image;
     AsyncImage asyncImage;
+    Color startingColor;
 
     void Awake()
     {
         image = GetComponent<UnityEngine.UI.Image>();
+        startingColor = image.color;
         asyncImage = gameObject.GetOrAddComponent<AsyncImage>();
     }
 
@@ -34,6 +36,7 @@ public class LeaderboardPositionPointCurrencyImage : LeaderboardPositionElement
 
     public override void Setup(LeaderboardPositionInfo positionInfo, Int32 position, LeaderboardRibbon ribbon, AssetLoader loader, MonoBehaviour source, Boolean alreadyOnScreen)
     {
+        image.color = startingColor;
         asyncImage.SaveStartingColor();
 
         // For an empty row or a missing ribbon, the icon is made transparent rather than disabled.
