@@ -980,9 +980,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                 if (relic != null) {
                     relics.Add(relic);
                     if (relic.RelicId.Equals(relicId)) {
-                        // relicIndex records the slot number i, while the relics list leaves out
-                        // empty slots.
-                        relicIndex = i;
+                        relicIndex = relics.Count - 1;
                     }
                 }
             }
