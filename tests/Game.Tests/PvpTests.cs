@@ -169,6 +169,21 @@ public class PvpTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
+    // J32: a relic tapped behind an empty relic slot opens its details on that relic.
+    [Fact]
+    public void RelicBehindAnEmptySlotOpensItsDetails()
+    {
+        StartUp();
+        var team = ProfileManager.Player.Teams[0];
+        var relicIds = team.RelicIds;
+        team.RelicIds = new List<string> { "", "r1" };
+        try { ShowPrep(PvpBattlePrepModel.ModelForTower(WithOpponent())).scrollableTeamView.relicCardPressed.Invoke("r1", 1); }
+        finally { team.RelicIds = relicIds; }
+        RelicDetailsSceneModel details = null;
+        Assert.True(Until(() => (details = Singleton<DORTATIA.SceneManager>.instance.PeekScene().model as RelicDetailsSceneModel) != null));
+        Assert.Equal("r1", details.relics[details.relicIndex].RelicId);
+    }
+
     // J32/J35: a revenge on the player's revenge target (data/profile.json) from its battle prep
     // spends the revenge currency and starts the battle against the target's heroes, a wave each.
     [Fact]
