@@ -180,6 +180,25 @@ public class GuildTests
         Assert.False(Assert.Single(leaderCrate).Button.enabled);
     }
 
+    // J47: the same hero at another amount, twice, is a card of its own beside the merged one.
+    [Fact]
+    public void LeagueRewardsKeepTheSameHeroAtAnotherAmountApart()
+    {
+        var data = StartUp();
+        var rewards = data.GuildLeaderboards["glb_war"].Leagues["glb_gold"].TopRibbon.MemberRewards;
+        var ember = new GuildLeaderboardReward { RewardType = LootItemType.Hero, RewardId = "hero_ember", RewardAmount = 2 };
+        rewards.AddRange(new[] { ember, ember });
+        try
+        {
+            EngineHost.Scenes["GuildLeaderboardLeagueRewards"] = typeof(GuildLeaderboardLeagueRewardsSceneController);
+            var screen = Show<GuildLeaderboardLeagueRewardsSceneController>(new GuildLeaderboardLeagueRewardsSceneModel { leaderboardId = "glb_war" });
+            var table = (ITableDataSource)screen;
+            Assert.Equal("x3", table.Item(screen.tableRect, 1, 1).GetComponent<LeaderboardRewardView>().countText.text);
+            Assert.Equal("x2", table.Item(screen.tableRect, 1, 3).GetComponent<LeaderboardRewardView>().countText.text);
+        }
+        finally { rewards.RemoveAll(reward => reward == ember); }
+    }
+
     // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
     // posts guild/invite/send and the friend's card shows sent; the sort modal closes over the
     // screen (nothing of the invite modal to clean up).
