@@ -346,6 +346,25 @@ public class GuildTests
         Assert.True(Until(() => ProfileManager.Player.GuildWars["gw_season1"].SeasonResultsViewed));
     }
 
+    // J49: a guild ranked nowhere on the war's leaderboard, with no entry for it, shows no position.
+    [Fact]
+    public void SeasonResultWithoutALeaderboardEntryShowsNoPosition()
+    {
+        OwnGuild();
+        var guild = ProfileManager.Player.GuildInfo;
+        var war = ProfileManager.Player.GuildWars["gw_season1"];
+        var (entry, positions) = (guild.GuildLeaderboards["glb_war"], war.Positions);
+        guild.GuildLeaderboards.Remove("glb_war");
+        war.Positions = positions.Where(pair => pair.Value.GuildInfo.GuildId != guild.GuildId).ToDictionary(pair => pair.Key, pair => pair.Value);
+        try
+        {
+            EngineHost.Scenes["GuildWarSeasonResult"] = typeof(GuildWarSeasonResultController);
+            var screen = Show<GuildWarSeasonResultController>(new GuildWarSeasonResultModel("gw_season1"));
+            Assert.Equal("Final Position #--/--", screen.yourFinalPositionText.text);
+        }
+        finally { (guild.GuildLeaderboards["glb_war"], war.Positions) = (entry, positions); }
+    }
+
     // J44 with J76's Fill Guild: the debug screen's Fill Guild (debug/fillguild) fills the made
     // guild with members of their own (a co-leader, then members); the gift screen lists them
     // under their member types; gifts given to two members are sent and the player's gifts fall
