@@ -144,6 +144,8 @@ public class RaidBossTests
 
             Attack(observed.RaidBoss.Id, 1);
             Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000));
+            // The player's hit replaces the empty most-damage placeholder with the player's row.
+            Assert.True(Until(() => table.ItemAt(new TableRect.IndexPath { section = 3 })?.name == details.mostDamagePlayerPrefab.name + "(Clone)"));
             massive.GetComponentInParent<DarkenButton>().SimulateClick(false);
             Assert.True(Until(() => observed.RaidBoss.CurrentHealth == 1000 - 501));
 
