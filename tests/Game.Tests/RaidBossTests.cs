@@ -161,6 +161,16 @@ public class RaidBossTests
             ProfileManager.Player.Currencies["rb_energy"].Amount = energy;
             Assert.IsType<HeroMaxModel>(Singleton<ModalManager>.instance.PeekScene().model);
             Singleton<ModalManager>.instance.PopModal();
+            // Out of energy with the energy offer sold out, Attack says the energy is short.
+            Assert.True(Until(() => Singleton<ModalManager>.instance.modalStackCount == 0));
+            var bought = ProfileManager.Player.CardOffersPurchased;
+            ProfileManager.Player.CardOffersPurchased = new System.Collections.Generic.Dictionary<string, int> { ["rb_energy_offer"] = 5 };
+            ProfileManager.Player.Currencies["rb_energy"].Amount = 0;
+            details.attackButton.SimulateClick(false);
+            ProfileManager.Player.CardOffersPurchased = bought;
+            ProfileManager.Player.Currencies["rb_energy"].Amount = energy;
+            Assert.IsType<AlertViewModalModel>(Singleton<ModalManager>.instance.PeekScene().model);
+            Singleton<ModalManager>.instance.PopModal();
 
             EngineHost.Scenes.Remove(Scene.BattleTraversal.ToString(), out var battle);
             details.attackButton.SimulateClick(false);
