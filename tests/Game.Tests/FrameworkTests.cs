@@ -79,6 +79,15 @@ public class FrameworkTests
         Assert.Equal("guild", first["templateIds[1]"]);
         Assert.Equal("ui", first["templatePrefetch[0].bundleId"]);
         Assert.NotSame(first, second);
+
+        // Each expression of a list and each entry of a map lands at its own index or key.
+        var a = new Expression(2);
+        var b = new Expression(3);
+        var effect = TemplateDictionaryBuilder.BuildDictionary(new SkillEffect { Power = new List<Expression> { a, b } }, new Dictionary<int, Expression> { [a.Hash] = a, [b.Hash] = b });
+        Assert.Same(b, effect["power[1]"]);
+        var player = TemplateDictionaryBuilder.BuildDictionary(new DORTATIA.Profile.Player { Catalysts = new Dictionary<string, int> { ["c1"] = 3, ["c2"] = 4 }, Crates = new Dictionary<string, int> { ["k"] = 5 } });
+        Assert.Equal(4.0, player["catalysts[c2]"]);
+        Assert.Equal(5.0, player["crates[k]"]);
     }
 
     [Fact]
