@@ -70,6 +70,37 @@ public class TeamsTests
         ((DORTATIA.Profile.Player)TestServer.Shared.State.Player).Teams.Find(team => team.TeamIndex == 0).HeroIds = new List<string>(heroIds);
     }
 
+    // J53: the raid team intel follows a team the edit modal just emptied: no leader skill row.
+    [Fact]
+    public void RaidTeamIntelFollowsAnUnequippedTeam()
+    {
+        StartUp();
+        EngineHost.Scenes["RaidBossTeamIntel"] = typeof(RaidBossTeamIntelSceneController);
+        EngineHost.Scenes["GenericPrefabModal"] = typeof(GenericPrefabModalController);
+        var scenes = Singleton<DORTATIA.SceneManager>.instance;
+        var modals = Singleton<ModalManager>.instance;
+        var boss = ConfigManager.Data.RaidBosses.Values.First();
+        var team = Singleton<TeamUtil>.instance.GetTeamForSituation(boss);
+        var heroIds = new List<string>(team.HeroIds);
+        var relicIds = new List<string>(team.RelicIds);
+        scenes.PushScene(new RaidBossTeamIntelSceneModel { player = ProfileManager.Player, raidBoss = boss, teamIndex = team.TeamIndex }, false);
+        RaidBossTeamIntelSceneController screen = null;
+        Assert.True(Until(() => (screen = scenes.sceneController as RaidBossTeamIntelSceneController) != null && scenes.interactionEnabled));
+        screen.pencilButton.SimulateClick(false);
+        GenericPrefabModalController choice = null;
+        Assert.True(Until(() => (choice = modals.modalController as GenericPrefabModalController) != null && choice.prefabInstance != null));
+        choice.prefabInstance.GetComponent<TeamEditChoiceView>().unequipButton.SimulateClick(false);
+        Assert.True(Until(() => modals.modalController == null));
+        screen.segmentedBar.buttons[1].darkenButton.SimulateClick(false);
+        Assert.True(Until(() => screen.segmentedBar.selectedIndex == 1 && !screen.scrim.enabled));
+        Assert.Null(screen.tableRect.ItemAt(new TableRect.IndexPath { section = 1 }));
+
+        team.HeroIds = heroIds;
+        team.RelicIds = relicIds;
+        scenes.PopScene();
+        Assert.True(Until(() => !(scenes.sceneController is RaidBossTeamIntelSceneController) && scenes.interactionEnabled));
+    }
+
     // J56: the details subtitle lists the hero's types without the hidden one; the evolution
     // header shows each catalyst as held/needed.
     [Fact]
