@@ -5,7 +5,7 @@ using DORTATIA.Config;
 /// The chrome's card prefabs, shared by every scene that shows cards, and a pool of each kind of
 /// card. A pool is made from its prefab, under this object, the first time it is asked for, or by
 /// its Setup...PoolForUi under the container given there. A store view keeps its own manager with
-/// the chrome's prefabs (ChromeCardManager.2.cs, with the store's 3-wide item view).
+/// the chrome's prefabs (ChromeCardManager.Store.cs, with the store's 3-wide item view).
 /// </summary>
 public partial class ChromeCardManager : MonoBehaviour
 {

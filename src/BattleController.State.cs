@@ -117,7 +117,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
 
     #endregion
 
-    #region A battle started on its own, and the end of the last wave (BattleController.2.cs GameEnded)
+    #region A battle started on its own, and the end of the last wave (BattleController.GameEnd.cs GameEnded)
 
     /// <summary>
     /// The game mode of a battle started on its own (DebugSceneModel), which reports nothing to
