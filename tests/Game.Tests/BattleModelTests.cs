@@ -63,7 +63,7 @@ public class BattleModelTests
         return controller;
     }
 
-    // J17: Moss's two health skills (x1.2, x1.1, Always, for earth and water heroes) multiply; each
+    // Moss's two health skills (x1.2, x1.1, Always, for earth and water heroes) multiply; each
     // hero's health is rounded before the sum (3 x round(601 x 1.32) = 2379, not 2380). Enemies
     // without an instance id get the same non-positive id from their config id.
     [Fact]
@@ -83,7 +83,7 @@ public class BattleModelTests
         Assert.Equal(7, enemies[2].waveEnemy.EnemyInstanceId);
     }
 
-    // J26: events are timed from the ledger's reference and kept only when their type is in the
+    // Events are timed from the ledger's reference and kept only when their type is in the
     // battle's set; a chop hands the ledger over and starts a new one.
     [Fact]
     public void ProofOfWorkKeepsEnabledEventsTimedFromTheReference()
@@ -103,8 +103,8 @@ public class BattleModelTests
         Assert.Empty(battle.pow.Ledger);
     }
 
-    // J21: Ember's Surge charges 2 per matched fire gem; full, it fires, buffs attack x1.5 while
-    // active, and its two-turn window ends on the second TurnEnd. Fired again (issue 27), the ended
+    // Ember's Surge charges 2 per matched fire gem; full, it fires, buffs attack x1.5 while
+    // active, and its two-turn window ends on the second TurnEnd. Fired again, the ended
     // activation's x1.5 is gone before the new one's applies: x1.5, not x2.25.
     [Fact]
     public void ChargedHeroSkillFiresEndsAfterItsTurnsAndFiresAgainOnce()
@@ -130,7 +130,7 @@ public class BattleModelTests
         Assert.Equal(baseAttack * 1.5, ember.attackPoints, 3);
     }
 
-    // Issue 27 (J23, J24): the charged active skills act as the config describes them. Ember's
+    // The charged active skills act as the config describes them. Ember's
     // Fireball hits the first enemy for 3 x attack less its defence, Tide's wave heals a fifth of
     // the team's health, and Moss's Thorns puts up a shield of 100, which takes the imp's attack.
     [Fact]
@@ -163,7 +163,7 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
-    // Issue 27: the leader's Blazing Lead (a Leadership trigger) fires for the leader alone and,
+    // The leader's Blazing Lead (a Leadership trigger) fires for the leader alone and,
     // for as long as the battle lasts, raises the fire heroes' attack x1.5, not the water heroes'.
     // The imp's Rage fires once it is below half health and raises its attack x1.5 for the rest
     // of the battle; its turn-end event resolves without an error. Dispelled and fired again, the
@@ -204,7 +204,7 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
-    // J21: a NewSkill copy is spawned onto the mission proxy hero; when it expires, its Reset takes
+    // A NewSkill copy is spawned onto the mission proxy hero; when it expires, its Reset takes
     // it off there, so it acts no more.
     [Fact]
     public void ExpiredSpawnedSkillLeavesTheMissionProxy()
@@ -220,7 +220,7 @@ public class BattleModelTests
         Assert.DoesNotContain(copy, battle.missionProxyHero.skills);
     }
 
-    // J21: a skill whose only effect is ModifyAffinityMultiplier (Lucky Strike, 0.25) scales a
+    // A skill whose only effect is ModifyAffinityMultiplier (Lucky Strike, 0.25) scales a
     // fire hero's hits on an enemy of the affected affinity.
     [Fact]
     public void AffinityMultiplierSkillScalesMatchingHits()
@@ -238,7 +238,7 @@ public class BattleModelTests
         Assert.Equal(0.25f, multiplier, 3);
     }
 
-    // J22: the slime's Shell fires when it is hit and its two DefensePercent effects multiply
+    // The slime's Shell fires when it is hit and its two DefensePercent effects multiply
     // (0.8 x 0.5 = 0.4) for the one turn it is active.
     [Fact]
     public void EnemySkillTriggersAndItsDefenceApplies()
@@ -256,7 +256,7 @@ public class BattleModelTests
         Assert.False(shell.activated);
     }
 
-    // J19/J20: swapping a fire gem into the corner of a fire row and a fire column makes one
+    // Swapping a fire gem into the corner of a fire row and a fire column makes one
     // group of 5 (the corner counts once); the gems go, the board falls and refills full, and
     // the group charges Ember's Surge by 2 per gem to full.
     [Fact]
@@ -292,7 +292,7 @@ public class BattleModelTests
         Assert.Equal(1f, surge.chargePercent);
     }
 
-    // J24: an enemy attack goes to the shield first (shield 30 stops 30 of 50), and the rest is
+    // An enemy attack goes to the shield first (shield 30 stops 30 of 50), and the rest is
     // scaled by the team's resistance averaged by health (0.5 and 1.0 on equal health: 0.75).
     [Fact]
     public void EnemyAttackHitsShieldThenTeamByAveragedResistance()
@@ -315,7 +315,7 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
-    // J06: with the dolly's 2 s walk segments, progress 3.25 evaluates the walk curve at 0.5 s
+    // With the dolly's 2 s walk segments, progress 3.25 evaluates the walk curve at 0.5 s
     // and stands the camera that far between path points 3 and 4.
     [Fact]
     public void DollyWalksAlongTheEnvironmentPath()
@@ -338,7 +338,7 @@ public class BattleModelTests
         Assert.Equal(30f + 10f * dolly.walkAcceleration.Evaluate(0.5f), dolly.transform.position.x, 3);
     }
 
-    // J23: a hero skill's HealPlayerPercent goes through the hero effect handler: 0.25 of the
+    // A hero skill's HealPlayerPercent goes through the hero effect handler: 0.25 of the
     // team's max health (601) heals floor(150.25) = 150.
     [Fact]
     public void HealEffectRunsThroughTheHeroEffectHandler()
@@ -360,7 +360,7 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
-    // J25: a hero's hit on the slime sets off its Shell (the enemy's own damage reaction), which
+    // A hero's hit on the slime sets off its Shell (the enemy's own damage reaction), which
     // resolves through the enemy effect handler.
     [Fact]
     public void HeroHitSetsOffTheEnemyDamageReaction()
@@ -381,7 +381,7 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
-    // J27: the end of a pvp battle's wave reports the wave number and the proof of work to the
+    // The end of a pvp battle's wave reports the wave number and the proof of work to the
     // server (pvp/battlewaveclear), which records the clear on the battle it started.
     [Fact]
     public void GameEndReportsTheClearedWaveToTheServer()

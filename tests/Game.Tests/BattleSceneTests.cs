@@ -25,7 +25,7 @@ public class BattleSceneTests
         return data;
     }
 
-    // J18: a quest battle pushed as a scene asks the server for the mission (mission/start), builds
+    // A quest battle pushed as a scene asks the server for the mission (mission/start), builds
     // its waves from the answer and comes up: set up, running, WaveStart skills offered.
     [Fact]
     public void BattlePushedAsASceneStartsFromTheServersWaves()
@@ -47,7 +47,7 @@ public class BattleSceneTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
-    // J48: the enemy details screen's practice battle starts from practice/battle/start: one wave
+    // The enemy details screen's practice battle starts from practice/battle/start: one wave
     // of the target's defender team (data/guilds.json), no instance id, and comes up.
     [Fact]
     public void PracticeBattleStartsFromTheTargetsDefenders()
@@ -120,7 +120,7 @@ public class BattleSceneTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
-    // J20/J27: fire rows dragged on the board charge Ember's Fireball, and Ember's hits bring down
+    // Fire rows dragged on the board charge Ember's Fireball, and Ember's hits bring down
     // the two imps (left at 1 HP), one a move; the last wave cleared wins the battle.
     [Fact]
     public void MovesOnTheBoardWinTheBattle()
@@ -145,7 +145,7 @@ public class BattleSceneTests
         EndBattle();
     }
 
-    // J24: with the team at 1 HP and the imps due to attack, a move that kills no one lets them
+    // With the team at 1 HP and the imps due to attack, a move that kills no one lets them
     // attack, and the team at no health loses the quest battle.
     [Fact]
     public void EnemyAttacksOnTheirTurnLoseTheBattle()
@@ -162,7 +162,7 @@ public class BattleSceneTests
         EndBattle();
     }
 
-    // J19: a drag that makes no match is undone: the gems are back, no turn is used and the
+    // A drag that makes no match is undone: the gems are back, no turn is used and the
     // battle still waits for a move.
     [Fact]
     public void MoveWithoutAMatchIsUndone()
@@ -197,7 +197,7 @@ public class BattleSceneTests
         return BattleController.instance;
     }
 
-    // J33: a pvp team at no health gets the continue modal; continuing (pvp/battlecontinue) brings
+    // A pvp team at no health gets the continue modal; continuing (pvp/battlecontinue) brings
     // it back to full health and the battle waits for the next move.
     [Fact]
     public void PvpContinueBringsTheFallenTeamBack()
@@ -228,7 +228,7 @@ public class BattleSceneTests
         return modal;
     }
 
-    // J27/J34: clearing the pvp wave before the overkill waves offers the mid-battle win; claiming
+    // Clearing the pvp wave before the overkill waves offers the mid-battle win; claiming
     // it wins: the cleared wave goes to the server (pvp/battlewaveclear) and the victory screen
     // takes the battle's place.
     [Fact]
@@ -246,7 +246,7 @@ public class BattleSceneTests
         Assert.True(Until(() => !(DORTATIA.SceneManager.instance.sceneController is PvpBattleVictoryController)));
     }
 
-    // J27/J34: going on into overkill from the mid-battle win reports the cleared wave, so the
+    // Going on into overkill from the mid-battle win reports the cleared wave, so the
     // server has the win before the overkill waves, which may yet fell the team.
     [Fact]
     public void PvpGoingOnIntoOverkillReportsTheWin()

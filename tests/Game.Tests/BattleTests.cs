@@ -4,7 +4,7 @@ using Xunit;
 [Collection("Engine")]
 public class BattleTests
 {
-    // J06: the Adreno 530 workaround runs only on that GPU or on Android 7; anywhere else (this
+    // The Adreno 530 workaround runs only on that GPU or on Android 7; anywhere else (this
     // machine) it switches itself off in Start.
     [Fact]
     public void AdrenoHackDisablesItselfOffItsGpu()
@@ -15,7 +15,7 @@ public class BattleTests
         Assert.False(hack.enabled);
     }
 
-    // J06: the camera close-up trigger is one-shot: entering the state clears the flag.
+    // The camera close-up trigger is one-shot: entering the state clears the flag.
     [Fact]
     public void CloseUpStateClearsItsTrigger()
     {
@@ -26,7 +26,7 @@ public class BattleTests
         Assert.False(animator.GetBool("CloseUp"));
     }
 
-    // J28: the charge frame clamps its progress to 0..1 and lerps between empty and full.
+    // The charge frame clamps its progress to 0..1 and lerps between empty and full.
     [Fact]
     public void ChargeFrameClampsAndLerps()
     {
@@ -40,7 +40,7 @@ public class BattleTests
         Assert.Equal(1f, frame.progress);
     }
 
-    // J28: the board match effect sizes itself at multiplier + 2, and without an FSM there is
+    // The board match effect sizes itself at multiplier + 2, and without an FSM there is
     // nothing to play.
     [Fact]
     public void BoardFxSizeFollowsMultiplier()

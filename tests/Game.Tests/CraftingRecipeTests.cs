@@ -15,7 +15,7 @@ public class CraftingRecipeTests
         TestServer.StartApp("crafting-tests");
     }
 
-    // J68: an ingredient and its alternatives count together (5 gold and 3 guild points make 8
+    // An ingredient and its alternatives count together (5 gold and 3 guild points make 8
     // toward gold); a hero slot picks an owned hero; results are cached until the profile changes.
     [Fact]
     public void SatisfactionCountsAlternativesTogether()
@@ -47,7 +47,7 @@ public class CraftingRecipeTests
         }
     }
 
-    // J68: a currency slot the player holds none of, nor any alternative, counts 0 and is unmet.
+    // A currency slot the player holds none of, nor any alternative, counts 0 and is unmet.
     [Fact]
     public void CurrencyNotHeldCountsZero()
     {
@@ -69,7 +69,7 @@ public class CraftingRecipeTests
         }
     }
 
-    // J68: a recipe without ingredients is craftable while it is available and not yet crafted.
+    // A recipe without ingredients is craftable while it is available and not yet crafted.
     [Fact]
     public void EmptyRecipeIsCraftableUntilCrafted()
     {

@@ -14,7 +14,7 @@ public class CraftingTests
         for (int i = 0; i < seconds * 30; i++) EngineHost.RunFrame();
     }
 
-    // J71: a glow fading out ends hidden at alpha 0; a second turn-off during the fade does not
+    // A glow fading out ends hidden at alpha 0; a second turn-off during the fade does not
     // stop it; turning the glow on again restores its alpha.
     [Fact]
     public void QuestMapDotGlowFadesAndComesBackWhole()
@@ -42,7 +42,7 @@ public class CraftingTests
         Assert.Equal(1f, glow.color.a);
     }
 
-    // J71: every 10 s the banner fades its shown image out over 3 s and shows the other one.
+    // Every 10 s the banner fades its shown image out over 3 s and shows the other one.
     [Fact]
     public void MainMenuBannerCrossFadesItsTwoImages()
     {
@@ -64,7 +64,7 @@ public class CraftingTests
         Assert.Equal(0f, first.color.a, 3);
     }
 
-    // J71: the map background tiles its height with its pieces in turn, and gives them back on stop.
+    // The map background tiles its height with its pieces in turn, and gives them back on stop.
     [Fact]
     public void ActivityMapTilesCoverTheMapAndGoBack()
     {
@@ -91,7 +91,7 @@ public class CraftingTests
         return count;
     }
 
-    // J70: the cell's texts take the quest's display and reward; while its event runs, the cell
+    // The cell's texts take the quest's display and reward; while its event runs, the cell
     // rebuilds once the event's main phase ends.
     [Fact]
     public void CellTextsRefreshAtTheEventBoundary()

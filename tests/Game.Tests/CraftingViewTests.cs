@@ -5,7 +5,7 @@ using static TestServer;
 [Collection("Engine")]
 public class CraftingViewTests
 {
-    // J69: Craft All sends one forge/craftall for every recipe of its list still craftable and
+    // Craft All sends one forge/craftall for every recipe of its list still craftable and
     // uncrafted (the server crafts them all); with none left a press sends nothing.
     [Fact]
     public void CraftAllCraftsEveryCraftableRecipeAtOnce()

@@ -143,9 +143,9 @@ public class FrameworkScreensTests
         return root.GetComponentsInChildren<DarkenButton>(false).Single(b => b.GetComponentInChildren<TextMeshProUGUI>().text == text);
     }
 
-    // Issue 18: an alert's buttons call back with their index (the callback decides on closing);
+    // An alert's buttons call back with their index (the callback decides on closing);
     // a continue the server refuses shows its alert over the continue modal, which waits on it
-    // and, once OK closes the alert, polls and closes (J33).
+    // and, once OK closes the alert, polls and closes.
     [Fact]
     public void AlertAnswersWithTheButtonIndexAndTheModalBelowGoesOn()
     {
@@ -169,7 +169,7 @@ public class FrameworkScreensTests
         Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
     }
 
-    // J76: a request button sends its debug url and releases the spinner (Reset Account's too); a
+    // A request button sends its debug url and releases the spinner (Reset Account's too); a
     // push button opens its scene.
     [Fact]
     public void DebugScreenSendsItsRequestAndPushesItsScenes()
@@ -203,7 +203,7 @@ public class FrameworkScreensTests
         shown.GetComponentInParent<CardFilterWidgetView>().button.SimulateClick(false);
     }
 
-    // J55: the count text (singular for one, the format for two and for none); a row tapped in a
+    // The count text (singular for one, the format for two and for none); a row tapped in a
     // list picks it (an affinity filters, All clears it); a change to sort alone closes without
     // the callback, Set always calls it.
     [Fact]
@@ -234,7 +234,7 @@ public class FrameworkScreensTests
         Assert.Equal(1, calls);
     }
 
-    // J54: the selector pages through a full team, one of two heroes led by h2 and an empty one:
+    // The selector pages through a full team, one of two heroes led by h2 and an empty one:
     // each page shows its team, the empty one can't be selected, and select hands the callback
     // the page in view at the press, then the modal pops.
     [Fact]
@@ -269,7 +269,7 @@ public class FrameworkScreensTests
         }
     }
 
-    // J77: a scene started on its own (as the host starts one) takes its debug model: the debug
+    // A scene started on its own (as the host starts one) takes its debug model: the debug
     // screen a fresh DebugSceneModel, the card filter one over the player's heroes, the card
     // celebration one of a configured evolution.
     [Fact]
@@ -298,7 +298,7 @@ public class FrameworkScreensTests
         Assert.StartsWith("Hero|hero_moss|1|", celebration.outputCardStrings.Single());
     }
 
-    // J57: the view's state machine (played here by the test, as the prefab's FSM would) starts
+    // The view's state machine (played here by the test, as the prefab's FSM would) starts
     // the animation once Idle; a skip runs it at time scale 10, Finished closes the modal and the
     // scale is back to 1. An owned level 4 hero shows as 5.
     [Fact]
@@ -331,7 +331,7 @@ public class FrameworkScreensTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J76: the debug screen's Raid Toast names the player's raid boss by its text.
+    // The debug screen's Raid Toast names the player's raid boss by its text.
     [Fact]
     public void RaidToastNamesTheBoss()
     {
@@ -342,7 +342,7 @@ public class FrameworkScreensTests
         Assert.True(TestServer.Until(() => Object.FindObjectOfType<ChromeController>().toastBodyText.text == body));
     }
 
-    // J76: the debug screen's Max Level All Heroes puts every owned hero at the top of its level
+    // The debug screen's Max Level All Heroes puts every owned hero at the top of its level
     // curve as the game reads it (LevelMax), none lower than it was.
     [Fact]
     public void MaxLevelPutsEveryHeroAtItsCurvesTop()

@@ -12,7 +12,7 @@ using static TestServer;
 [Collection("Engine")]
 public class GachaTests
 {
-    // J58: the results screen buys through store/purchase; with its first card up, Skip All shows
+    // The results screen buys through store/purchase; with its first card up, Skip All shows
     // every reward in the summary, 4 to a row (7 make 2 rows), heroes by rarity, power, then name;
     // buying again is logged as a respin, the first purchase is not, and the respin's summary shows.
     [Fact]
@@ -83,7 +83,7 @@ public class GachaTests
         }
     }
 
-    // J58: a loot box offer can be bought again only while the player's open box holds its draws
+    // A loot box offer can be bought again only while the player's open box holds its draws
     // (Total less Used over the groups): 7 left for gacha-test's 7 enables its buy button, 6 don't.
     [Fact]
     public void LootBoxOfferNeedsItsDrawsLeftInTheBox()
@@ -109,7 +109,7 @@ public class GachaTests
         }
     }
 
-    // J59: the skip button checks the box again at press time: an unavailable skip sends nothing;
+    // The skip button checks the box again at press time: an unavailable skip sends nothing;
     // an available one posts store/skiplootbox and the box comes back completed.
     [Fact]
     public void SkipButtonSkipsOnlyAnAvailableBox()
@@ -133,7 +133,7 @@ public class GachaTests
         Assert.False(ProfileManager.Player.LootBoxes["box_1"].SkipAvailable);
     }
 
-    // J59: a group figure shows against a template number (3 of 4 rare draws left is 75%); a
+    // A group figure shows against a template number (3 of 4 rare draws left is 75%); a
     // missing group id hides it; a status element with invert shows for every other status.
     [Fact]
     public void BoxElementsShowByGroupFiguresAndStatus()
@@ -157,7 +157,7 @@ public class GachaTests
         Assert.True(status.gameObject.activeSelf);
     }
 
-    // J60: a crate card shows its count from 2 up and its rarity's stars, dimmed under a scrim;
+    // A crate card shows its count from 2 up and its rarity's stars, dimmed under a scrim;
     // pooling it resets the button it made.
     [Fact]
     public void CrateCardShowsCountAndRarityAndResetsForPool()

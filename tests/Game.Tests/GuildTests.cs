@@ -54,7 +54,7 @@ public class GuildTests
         finally { for (int i = 0; i < players.Length; i++) (players[i].GuildBasicInfo, players[i].GuildInfo, players[i].GuildMembers, players[i].GuildWars) = saved[i]; }
     }
 
-    // J41: a submit checks every field, each showing its own error, and a location is required,
+    // A submit checks every field, each showing its own error, and a location is required,
     // picked from the picker's shown rows (the one location not hidden); a name guild/create says is taken is remembered and flagged; 19 of 20 leaves "1 character left";
     // closing the popup of a guild created goes to the guild root.
     [Fact]
@@ -109,7 +109,7 @@ public class GuildTests
         GameServer.GuildWorld.Of(TestServer.Shared).Guilds.RemoveAll(guild => ((GuildInfo)guild).Display == "Night Owls");
     }
 
-    // J42: a blank term can't be searched; a search opens the guild found, or says "not found".
+    // A blank term can't be searched; a search opens the guild found, or says "not found".
     [Fact]
     public void SearchOpensTheGuildOrSaysNotFound()
     {
@@ -132,7 +132,7 @@ public class GuildTests
         Assert.Equal("guild-wolves", ((GuildDetailsSceneModel)DORTATIA.SceneManager.instance.PeekScene().model).guildInfo.GuildId);
     }
 
-    // J52: the create popup closes and goes to the guild tab's root: the player's own guild.
+    // The create popup closes and goes to the guild tab's root: the player's own guild.
     [Fact]
     public void CreatePopupGoesToTheGuildRoot()
     {
@@ -147,7 +147,7 @@ public class GuildTests
         Assert.Equal("Testers", root.guildInfo.Display);
     }
 
-    // J51: the defender screen of a guild war, or of a PvP tower, names one defender situation.
+    // The defender screen of a guild war, or of a PvP tower, names one defender situation.
     [Fact]
     public void DefenderScreenNamesOneDefenderSituation()
     {
@@ -160,7 +160,7 @@ public class GuildTests
         Assert.Equal(new[] { data.PvpSettings.DefenderSituationId }, screen.GetDefenderSituationIds());
     }
 
-    // J47: a section per league after the explanation's; the gold league's top rewards (ember,
+    // A section per league after the explanation's; the gold league's top rewards (ember,
     // gold, ember, ember for members; two for the leader, the first a crate) merge the embers into
     // one card of 3; the leader's crate card shows with its button off.
     [Fact]
@@ -180,7 +180,7 @@ public class GuildTests
         Assert.False(Assert.Single(leaderCrate).Button.enabled);
     }
 
-    // J47: the same hero at another amount, twice, is a card of its own beside the merged one.
+    // The same hero at another amount, twice, is a card of its own beside the merged one.
     [Fact]
     public void LeagueRewardsKeepTheSameHeroAtAnotherAmountApart()
     {
@@ -199,7 +199,7 @@ public class GuildTests
         finally { rewards.RemoveAll(reward => reward == ember); }
     }
 
-    // J43: inviting a friend offers the guild's invitation made out to the friend; sending it
+    // Inviting a friend offers the guild's invitation made out to the friend; sending it
     // posts guild/invite/send and the friend's card shows sent; the sort modal closes over the
     // screen (nothing of the invite modal to clean up).
     [Fact]
@@ -234,7 +234,7 @@ public class GuildTests
         }
     }
 
-    // J45: only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
+    // Only leaders and co-leaders get roster buttons; a co-leader cannot promote the type
     // right after co-leader; with CreateRank 3, rank 2 may be made leader and rank 1 not.
     [Fact]
     public void RosterButtonsFollowTheViewersType()
@@ -260,7 +260,7 @@ public class GuildTests
         }
     }
 
-    // J50: an ended season offers its last match's result first, then the season's; a season not
+    // An ended season offers its last match's result first, then the season's; a season not
     // started offers none.
     [Fact]
     public void UnviewedMatchResultComesBeforeTheSeasonResult()
@@ -282,7 +282,7 @@ public class GuildTests
         Assert.Null(GuildWarUtils.GetUnviewedResult(info));
     }
 
-    // J42: suggestions post guild/suggestions; the Unknown location is sent as no location, so
+    // Suggestions post guild/suggestions; the Unknown location is sent as no location, so
     // guilds of every location come back.
     [Fact]
     public void UnknownLocationSuggestsGuildsOfEveryLocation()
@@ -295,7 +295,7 @@ public class GuildTests
         Assert.Equal(2, model.response.payload.Guilds.Count);
     }
 
-    // J46: a league's first page comes from leaderboard/guild/fetchbypage, keyed by rank, the best
+    // A league's first page comes from leaderboard/guild/fetchbypage, keyed by rank, the best
     // score at rank 1; the top ribbon (ranks 1 to 10) holds the division's three guilds (the
     // player's made one stands last with no score); the top guild asked for by id is the first
     // row of the top ribbon.
@@ -318,7 +318,7 @@ public class GuildTests
         Assert.Equal(1, source.focusedIndexInRibbon);
     }
 
-    // J49: a player outside any guild has no season position.
+    // A player outside any guild has no season position.
     [Fact]
     public void SeasonResultHasNoPositionOutsideAGuild()
     {
@@ -331,7 +331,7 @@ public class GuildTests
         });
     }
 
-    // J49: the season result of the made guild's war shows its final place among the division's
+    // The season result of the made guild's war shows its final place among the division's
     // guilds, the last of three; Continue posts guildwar/season/viewedresults and the war's
     // results are viewed in the profile.
     [Fact]
@@ -346,7 +346,7 @@ public class GuildTests
         Assert.True(Until(() => ProfileManager.Player.GuildWars["gw_season1"].SeasonResultsViewed));
     }
 
-    // J49: a guild ranked nowhere on the war's leaderboard, with no entry for it, shows no position.
+    // A guild ranked nowhere on the war's leaderboard, with no entry for it, shows no position.
     [Fact]
     public void SeasonResultWithoutALeaderboardEntryShowsNoPosition()
     {
@@ -365,7 +365,7 @@ public class GuildTests
         finally { (guild.GuildLeaderboards["glb_war"], war.Positions) = (entry, positions); }
     }
 
-    // J44 with J76's Fill Guild: the debug screen's Fill Guild (debug/fillguild) fills the made
+    // The debug screen's Fill Guild (debug/fillguild) fills the made
     // guild with members of their own (a co-leader, then members); the gift screen lists them
     // under their member types; gifts given to two members are sent and the player's gifts fall
     // by the total; taps past the gifts held stop at none remaining.
@@ -402,7 +402,7 @@ public class GuildTests
         Assert.Equal("x0", card.amountText.text);
     }
 
-    // J44: the gift screen's members come from guild/members; the leader is the member of the
+    // The gift screen's members come from guild/members; the leader is the member of the
     // leader type, and the guild's member count follows the list (the caller's guild is copied).
     [Fact]
     public void GiftRecipientsAreTheGuildsMembers()
@@ -418,7 +418,7 @@ public class GuildTests
         Assert.Equal(1, info.MemberCount);
     }
 
-    // J48: the enemy details started on their own (as the host starts them) read the player's
+    // The enemy details started on their own (as the host starts them) read the player's
     // current war: the guild made through guild/create meets the Wolves (ranked just above it) in
     // gw_season1, and their first player not defeated is the target; its team intel lists the
     // team's leader skills (each row as high as its texts) and the enemy's heroes on their cards.
@@ -477,7 +477,7 @@ public class GuildTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
-    // J48 (issue 31): a war battle counts in the match: its start (guildwar/battle/start) spends
+    // A war battle counts in the match: its start (guildwar/battle/start) spends
     // one of the player's attacks, and won (its one wave cleared, guildwar/battle/waveclear) it
     // defeats the target with every hero killed; back from the battle, the target shows KILLED
     // with no attack.

@@ -80,7 +80,7 @@ public class PvpTests
         return tower;
     }
 
-    // J31/J32: the tower's requests: an opponent is revealed with a streak time, the defender team
+    // The tower's requests: an opponent is revealed with a streak time, the defender team
     // is kept as sent (5 slots padded with "empty"), a skip costs one skip currency and brings
     // another opponent, and the streak cannot be reset while it has time.
     [Fact]
@@ -109,7 +109,7 @@ public class PvpTests
         Assert.NotNull(Post<ResetStreakResponse>("pvp/resetstreak", new ResetStreakRequest("pvp_arena")).error);
     }
 
-    // J31: a tap on the tower asks pvp/nextopponent and shows the opponent on its floor; the
+    // A tap on the tower asks pvp/nextopponent and shows the opponent on its floor; the
     // suggested defenders go to the server as five hero slots padded with "empty".
     [Fact]
     public void TowerRevealsTheOpponentAndSendsPaddedDefenders()
@@ -131,7 +131,7 @@ public class PvpTests
         Assert.Equal(new List<string> { "h2", "h3", "empty", "empty", "empty" }, ProfileManager.Player.PvpDefenderTeamInfo.HeroIds);
     }
 
-    // J32: battle prep checks the hero cap before the currency, offers no Skip against a revenge
+    // Battle prep checks the hero cap before the currency, offers no Skip against a revenge
     // target, and Battle pushes the battle scene in its place.
     [Fact]
     public void BattlePrepChecksCapsFirstAndPushesTheBattle()
@@ -169,7 +169,7 @@ public class PvpTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
-    // J32: a relic tapped behind an empty relic slot opens its details on that relic.
+    // A relic tapped behind an empty relic slot opens its details on that relic.
     [Fact]
     public void RelicBehindAnEmptySlotOpensItsDetails()
     {
@@ -184,7 +184,7 @@ public class PvpTests
         Assert.Equal("r1", details.relics[details.relicIndex].RelicId);
     }
 
-    // J32/J35: a revenge on the player's revenge target (data/profile.json) from its battle prep
+    // A revenge on the player's revenge target (data/profile.json) from its battle prep
     // spends the revenge currency and starts the battle against the target's heroes, a wave each.
     [Fact]
     public void RevengeSpendsTheRevengeCurrencyAndStartsTheBattle()
@@ -211,7 +211,7 @@ public class PvpTests
         return BattleController.instance;
     }
 
-    // J33/J35: a revenge has no mid-battle win: it goes on through its waves with no modal, and
+    // A revenge has no mid-battle win: it goes on through its waves with no modal, and
     // its last wave's clear goes to the server (pvp/battlewaveclear), which counts the win.
     [Fact]
     public void ARevengeGoesThroughItsWavesToItsWin()
@@ -234,7 +234,7 @@ public class PvpTests
         Assert.True(Until(() => !(Singleton<DORTATIA.SceneManager>.instance.sceneController is PvpBattleVictoryController)));
     }
 
-    // J33: a revenge lost continues (pvp/battlecontinue) for revenge tokens; with none left, its
+    // A revenge lost continues (pvp/battlecontinue) for revenge tokens; with none left, its
     // button offers the revenge tokens' card offer instead, as an attack's offers energy's.
     [Fact]
     public void ARevengeContinuePaysRevengeTokensOrOffersThem()
@@ -262,7 +262,7 @@ public class PvpTests
         Assert.True(Until(() => BattleController.instance == null));
     }
 
-    // J33/J34: clearing the last wave before overkill wins a tower battle once: the opponent's solo
+    // Clearing the last wave before overkill wins a tower battle once: the opponent's solo
     // currency prize is paid, the player climbs a floor and the next opponent is to be revealed;
     // giving up in overkill afterwards counts no loss.
     [Fact]
@@ -292,7 +292,7 @@ public class PvpTests
         Assert.Equal(losses, ProfileManager.Player.PvpActivityInfos["pvp_arena"].Losses);
     }
 
-    // J33: giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
+    // Giving up posts pvp/battledefeat and closes; a defeat the server refuses (the battle is
     // over) still closes the modal, after a poll of the social data.
     [Fact]
     public void GivingUpEndsTheBattleAndAFailedDefeatClosesAfterAPoll()
@@ -317,7 +317,7 @@ public class PvpTests
         Assert.True(ProfileManager.Player.pvpRevengeTargetsLastUpdated > polledBefore);
     }
 
-    // J34: the victory screen shows the prize won; leaving it flags the tower records on the stack
+    // The victory screen shows the prize won; leaving it flags the tower records on the stack
     // for their win animation, but not after a revenge win.
     [Fact]
     public void VictoryMarksTheTowerButNotForRevenge()
@@ -347,7 +347,7 @@ public class PvpTests
         Assert.True(tower.fromBattleVictory);
     }
 
-    // J35: targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
+    // Targets sort by expiry, earliest first; equal ids compare equal whatever their expiry.
     [Fact]
     public void TargetsSortByExpiry()
     {
@@ -361,7 +361,7 @@ public class PvpTests
         Assert.Equal(0, new PvpTargetComparer().Compare(late, sameId));
     }
 
-    // J35: the log appends only rows after the last one held; an empty original gives them all.
+    // The log appends only rows after the last one held; an empty original gives them all.
     [Fact]
     public void LogDiffAddsOnlyNewRows()
     {
@@ -374,7 +374,7 @@ public class PvpTests
         Assert.Equal(new List<PvpRevengeLog> { c }, LogDiffUtils.FindAddedElements(new List<PvpRevengeLog> { a, b }, all));
     }
 
-    // J36: overkill starts at the fourth wave of a full five-wave run.
+    // Overkill starts at the fourth wave of a full five-wave run.
     [Fact]
     public void OverkillWaves()
     {

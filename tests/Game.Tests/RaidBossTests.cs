@@ -56,7 +56,7 @@ public class RaidBossTests
         Assert.True(Until(() => Scenes.CurrentScene != scene && !Scenes.isAnimatingOut));
     }
 
-    // J37: a touched boss row opens rewards when it is over for the player (killed, escaped, full),
+    // A touched boss row opens rewards when it is over for the player (killed, escaped, full),
     // details while it can be fought, and dismisses nothing.
     [Fact]
     public void ListOpensRewardsOrDetailsByState()
@@ -90,7 +90,7 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
-    // J37: the dismiss (claim) button of a won boss slides its row out at once, and the row leaves
+    // The dismiss (claim) button of a won boss slides its row out at once, and the row leaves
     // the list once the claim is sent.
     [Fact]
     public void DismissedBossLeavesTheList()
@@ -110,7 +110,7 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
-    // J38: details polls rb/details, the debug attack deals half the max health rounded up (1001
+    // Details polls rb/details, the debug attack deals half the max health rounded up (1001
     // gives 501), hero capacity is checked before energy, and Attack pushes the raid battle.
     [Fact]
     public void DetailsPollsAttacksAndChecksCapacityFirst()
@@ -188,7 +188,7 @@ public class RaidBossTests
         }
     }
 
-    // J39: a boss killed with the player's help opens rewards from the list with 1 + objectives + 1
+    // A boss killed with the player's help opens rewards from the list with 1 + objectives + 1
     // sections, the objectives' banners showing their texts; Claim marks it claimed at once, posts
     // rb/claim and leaves the screen.
     [Fact]
@@ -216,7 +216,7 @@ public class RaidBossTests
         Leave(Scene.RaidBossList);
     }
 
-    // J40: hits on a listed boss play one at a time: each shows on its row when its card lands, and
+    // Hits on a listed boss play one at a time: each shows on its row when its card lands, and
     // the next starts when the row's animator is back at idle.
     [Fact]
     public void ListRowPlaysAttacksOneAtATime()
@@ -271,7 +271,7 @@ public class RaidBossTests
         Scenes.PopScene();
         Assert.True(Until(() => BattleController.instance == null));
 
-        // J38: a battle on the dead boss is refused with the raid boss texts; OK leaves the battle.
+        // A battle on the dead boss is refused with the raid boss texts; OK leaves the battle.
         Scenes.PushScene(BattleSceneModel.CreateRaidBossModel(RaidBossObservable.ForwardObservable(details), 0, false, new System.Collections.Generic.List<DORTATIA.Config.Scroll>()));
         AlertViewModalModel alert = null;
         Assert.True(Until(() => (alert = ModalManager.instance.PeekScene()?.model as AlertViewModalModel) != null));

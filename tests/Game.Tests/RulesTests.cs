@@ -27,7 +27,7 @@ public class RulesTests
         return expression.Compile(null).evaluated;
     }
 
-    // J11: skill expressions are infix terms; * before +, Exp right to left, a function takes the
+    // Skill expressions are infix terms; * before +, Exp right to left, a function takes the
     // operand after it, the i-operators swap their operands.
     [Fact]
     public void ExpressionsCompileToPrecedenceOrder()
@@ -39,7 +39,7 @@ public class RulesTests
         Assert.Equal(-7, Eval(T(ExprOp.Constant, 10), T(ExprOp.iSub), T(ExprOp.Constant, 3)));
     }
 
-    // J10: stats grow linearly with level (base 100, growth 2.5, level 10 gives 125); level
+    // Stats grow linearly with level (base 100, growth 2.5, level 10 gives 125); level
     // curves clamp out-of-range levels to their ends.
     [Fact]
     public void HeroStatsGrowLinearlyAndCurvesClamp()
@@ -57,7 +57,7 @@ public class RulesTests
         Assert.Equal(100, data.HeroLevelCurveAt("c", 99).Xp);
     }
 
-    // J09: the server stand-in's config gives every affinity its relationships: each takes double
+    // The server stand-in's config gives every affinity its relationships: each takes double
     // damage from its weakness, Light and Dark from each other.
     [Fact]
     public void EveryAffinityTakesDoubleDamageFromItsWeakness()
@@ -67,7 +67,7 @@ public class RulesTests
             Assert.Equal(2, data.AffinityRelationships[affinity.Weakness()].Single(r => r.TargetAffinityId == affinity).DamageMultiplier);
     }
 
-    // J11: an enemy skill set up before a sub-skill it names that has no effects list in data.
+    // An enemy skill set up before a sub-skill it names that has no effects list in data.
     [Fact]
     public void EnemySkillNamesASubSkillWithoutEffects()
     {
@@ -83,7 +83,7 @@ public class RulesTests
         return DateTimeUTC.FromDateTime(new DateTime(2026, 1, 1, hour, minute, 0, DateTimeKind.Utc));
     }
 
-    // J12: a repeating event folds any time into its first cycle; cycles before the first count
+    // A repeating event folds any time into its first cycle; cycles before the first count
     // negative; a non-repeating event's recap end is in neither Recap nor After.
     [Fact]
     public void EventTimesFoldIntoTheCycle()
@@ -106,7 +106,7 @@ public class RulesTests
         Assert.Equal(Event.Phase.After, once.FindNextBoundary(day.AddHours(10.5), EventPhases.MainRecap, true));
     }
 
-    // J13: attack costs 1 and boosted 3; with 2 on hand the normal attack passes and the boosted
+    // Attack costs 1 and boosted 3; with 2 on hand the normal attack passes and the boosted
     // one fails. Skipping needs only one unit.
     [Fact]
     public void PvpCurrencyChecksCompareTheEstimateWithTheCost()
@@ -127,7 +127,7 @@ public class RulesTests
         return new GuildLeaderboardRibbon { LeaderboardRibbonId = id, PositionStart = start, PositionEnd = end };
     }
 
-    // J14: leagues sort by ascending DisplayOrder (index 0 is the top league); ribbons are 1-based
+    // Leagues sort by ascending DisplayOrder (index 0 is the top league); ribbons are 1-based
     // and inclusive over 0-based positions, and a position outside them gets the bottom ribbon.
     [Fact]
     public void LeaguesSortAndRibbonsCoverPositions()
@@ -150,7 +150,7 @@ public class RulesTests
         Assert.Equal("top", league.TopRibbon.LeaderboardRibbonId);
     }
 
-    // J16: a "gold" x50 reward gives 50 for gold and 0 for gems; Parse takes the key range once,
+    // A "gold" x50 reward gives 50 for gold and 0 for gems; Parse takes the key range once,
     // and an empty page gives -1 and -1.
     [Fact]
     public void LootRewardAmountsAndLeaderboardPageRange()
@@ -191,7 +191,7 @@ public class RulesConfigTests
         return ConfigManager.Data;
     }
 
-    // J10: hero_ember has attack 100 + 1.1 per level and awakening 1 multiplies by 1 + 1.0; its
+    // Hero_ember has attack 100 + 1.1 per level and awakening 1 multiplies by 1 + 1.0; its
     // feed cost 20 + 1.2 x 3 = 23.6 rounds up to 25. The raid reward 100 + 2.5 x 3 = 107.5 floors
     // to 107.
     [Fact]
@@ -205,7 +205,7 @@ public class RulesConfigTests
         Assert.Equal(107, data.RaidBossRewards["rb_golem_gold"][0].RewardAmountAtLevel(1));
     }
 
-    // J11: passive_lucky_strike needs a Fire match of 4 (both sides truncated, so 3.9 fails),
+    // Passive_lucky_strike needs a Fire match of 4 (both sides truncated, so 3.9 fails),
     // then a roll under 0.3; its description scales the 0.25 effect to "+25%" (-0.1 would be "-10%").
     [Fact]
     public void SkillTriggersMatchThenRollAndDescribeAPercent()
@@ -227,7 +227,7 @@ public class RulesConfigTests
         Assert.Equal("-10%", (string)DORTATIA.Util.Format("{0:+M#,###.##}%", -0.1 * 100d));
     }
 
-    // J12: the config's event repeats hourly: preview :00-:10, main :10-:50, recap :50-:60.
+    // The config's event repeats hourly: preview :00-:10, main :10-:50, recap :50-:60.
     // GetEventInfo reports the phase now with that phase's end; the next preview is the next
     // whole hour.
     [Fact]
@@ -244,7 +244,7 @@ public class RulesConfigTests
         Assert.Equal(hour.AddHours(1), ConfigManager.Data.Events["event_hourly"].NextPreviewStartTime);
     }
 
-    // J13: gem_pack_1 sells once; sold out with a follow-up offer it goes inactive and its
+    // Gem_pack_1 sells once; sold out with a follow-up offer it goes inactive and its
     // step-up, gem_pack_2, takes its place in the same store.
     [Fact]
     public void SoldOutItemStepsUpToItsFollowUpOffer()
@@ -269,7 +269,7 @@ public class RulesConfigTests
         }
     }
 
-    // J16: opponent hero ids [A, "", B] give the slots [null, null, null, A, B]; the power is the
+    // Opponent hero ids [A, "", B] give the slots [null, null, null, A, B]; the power is the
     // sum of the two heroes' defensive power.
     [Fact]
     public void PvpOpponentSetupFillsSlotsFromTheBack()

@@ -33,7 +33,7 @@ public class StartTests
         Assert.True(ConfigManager.Data.Heroes.ContainsKey("hero_ember"));
     }
 
-    // J07: a failed download is tried again after 2 s, then 4 s.
+    // A failed download is tried again after 2 s, then 4 s.
     [Fact]
     public void ConfigDownloadRetriesWithDoublingDelay()
     {
@@ -80,7 +80,7 @@ public class StartTests
         return (T)GameServer.Wire.Read(GameServer.Wire.Write(value, false), typeof(T));
     }
 
-    // J08: a bucket swaps whole structs and merges dictionaries key by key; a new set reverts it.
+    // A bucket swaps whole structs and merges dictionaries key by key; a new set reverts it.
     [Fact]
     public void TestBucketsApplyMergeAndRevert()
     {
@@ -112,7 +112,7 @@ public class StartTests
         data.TestBuckets.Remove("b2");
     }
 
-    // J09: Data.Setup adds Clear; nothing hurts Clear and Clear hurts nothing.
+    // Data.Setup adds Clear; nothing hurts Clear and Clear hurts nothing.
     [Fact]
     public void ClearAffinityDealsAndTakesNothing()
     {
@@ -122,7 +122,7 @@ public class StartTests
         Assert.Equal(0f, Affinity.AffinityDamageMultiplierAgainst(AffinityID.Clear, AffinityID.Fire));
     }
 
-    // J15: "noguild" clears the guild, crafting fields drop the cache, only leaderboard rises are reported.
+    // "noguild" clears the guild, crafting fields drop the cache, only leaderboard rises are reported.
     [Fact]
     public void ProfileUpdatesMergeAndReportRises()
     {
@@ -152,7 +152,7 @@ public class StartTests
         }
     }
 
-    // J78: a tutorial state that goes and a guild whose member count changes are sent as their events.
+    // A tutorial state that goes and a guild whose member count changes are sent as their events.
     [Fact]
     public void ProfileUpdatesSendTutorialAndGuildEvents()
     {

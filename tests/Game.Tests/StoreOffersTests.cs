@@ -10,7 +10,7 @@ using Xunit;
 [Collection("Engine")]
 public class StoreOffersTests
 {
-    // J61: a card offer paid in a currency posts store/purchase: its cost is taken, its product given.
+    // A card offer paid in a currency posts store/purchase: its cost is taken, its product given.
     [Fact]
     public void BuyingACardOfferTakesItsCost()
     {
@@ -24,7 +24,7 @@ public class StoreOffersTests
         Assert.Equal(energy + 5, ProfileManager.Player.Currencies["pvp_energy"].Amount);
     }
 
-    // J61: an unaffordable offer in a currency other than gems or stamina tells its cost against the
+    // An unaffordable offer in a currency other than gems or stamina tells its cost against the
     // balance; a store's own message counts what is still needed (300 against 120: 180).
     [Fact]
     public void UnaffordableOffersTellTheCostAndWhatIsMissing()
@@ -51,7 +51,7 @@ public class StoreOffersTests
         return part;
     }
 
-    // J62, J63: the store, pushed as StoreWidget pushes it, lists the config's offers in their
+    // The store, pushed as StoreWidget pushes it, lists the config's offers in their
     // prefab (the items' asset): name, cost and stock; a tap on an offer's card buys it.
     [Fact]
     public void TheStoreSceneListsTheConfigOffersAndATapBuysOne()
@@ -83,7 +83,7 @@ public class StoreOffersTests
         return button.GetComponent<DarkenButton>();
     }
 
-    // J63: a card offer's buy button: sold out in a store restocked by hand opens the restock
+    // A card offer's buy button: sold out in a store restocked by hand opens the restock
     // question; sold out elsewhere does nothing; in stock but unaffordable asks for more of the
     // currency; affordable buys.
     [Fact]
@@ -123,7 +123,7 @@ public class StoreOffersTests
         Assert.True(TestServer.Until(() => ProfileManager.Player.Currencies["gems"].Amount == gems - 20));
     }
 
-    // J64: an IAP offer's price shows once the app store has sent it (asked again after 0.25 s);
+    // An IAP offer's price shows once the app store has sent it (asked again after 0.25 s);
     // visibility follows the card's stock kind.
     [Fact]
     public void PriceAndVisibilityElementsFollowTheOffer()

@@ -20,7 +20,7 @@ public class StoreTests
 
     static long Gems { get { return ProfileManager.Player.Currencies["gems"].Amount; } }
 
-    // J65, J66: with no billing service the purchase fails; a record the store never signed is
+    // With no billing service the purchase fails; a record the store never signed is
     // consumed without rewards; a purchase a test paid is confirmed by the server and rewarded.
     [Fact]
     public void IapPurchasesAreRewardedOnlyWhenTheStorePaid()
@@ -53,7 +53,7 @@ public class StoreTests
         Assert.Equal(before + 100, Gems);
     }
 
-    // J65: subscriptions are not consumed, and are asked for apart from the one-time items; store
+    // Subscriptions are not consumed, and are asked for apart from the one-time items; store
     // callbacks are re-raised as events.
     [Fact]
     public void SubscriptionsStayUnconsumedAndApart()
@@ -77,7 +77,7 @@ public class StoreTests
         Assert.Equal(3, restored);
     }
 
-    // J67: active needs time and claims left; claimable also a past NextClaimTime; a due claim
+    // Active needs time and claims left; claimable also a past NextClaimTime; a due claim
     // estimates the remaining claims from the time left (250000 s at 86400 s a claim: 2 + 1).
     [Fact]
     public void RecurringProductsCountClaimsByTime()
@@ -109,7 +109,7 @@ public class StoreTests
         }
     }
 
-    // J62: a store outside events has no end timer; a daily restock comes within a day; a store
+    // A store outside events has no end timer; a daily restock comes within a day; a store
     // in an event phase ends with it.
     [Fact]
     public void StoreTimersFollowRestockAndEvents()
@@ -147,7 +147,7 @@ public class StoreTests
         }
     }
 
-    // J62: a widget's text for a store without currencies counts the player's amount as 0.
+    // A widget's text for a store without currencies counts the player's amount as 0.
     [Fact]
     public void StoreWidgetTextShowsAStoreWithoutCurrencies()
     {
@@ -180,7 +180,7 @@ public class StoreTests
         return view;
     }
 
-    // J62: the view refreshes itself at the store's next restock; two items with the same store
+    // The view refreshes itself at the store's next restock; two items with the same store
     // and offer ids make one key, so one object shows for both.
     [Fact]
     public void StoreViewRefreshesAtRestockAndKeysItemsByStoreAndOffer()
@@ -211,7 +211,7 @@ public class StoreTests
         }
     }
 
-    // J61: too little honor for a store item pushes the "NEED MORE Honor" modal, whose card shows
+    // Too little honor for a store item pushes the "NEED MORE Honor" modal, whose card shows
     // the player's honor with the currency's icon.
     [Fact]
     public void TooLittleHonorShowsTheNeedMoreModal()

@@ -19,7 +19,7 @@ public class TeamsTests
         TestServer.LoadChrome();
     }
 
-    // J53: the team screen opens showing its team's name; the edit modal's rename names the team
+    // The team screen opens showing its team's name; the edit modal's rename names the team
     // (shown upper case) and its unequip empties it, in the profile at once through TeamUtil;
     // leaving the screen syncs the server, after which there is nothing left to send.
     [Fact]
@@ -70,7 +70,7 @@ public class TeamsTests
         ((DORTATIA.Profile.Player)TestServer.Shared.State.Player).Teams.Find(team => team.TeamIndex == 0).HeroIds = new List<string>(heroIds);
     }
 
-    // J53: the raid team intel follows a team the edit modal just emptied: no leader skill row.
+    // The raid team intel follows a team the edit modal just emptied: no leader skill row.
     [Fact]
     public void RaidTeamIntelFollowsAnUnequippedTeam()
     {
@@ -101,7 +101,7 @@ public class TeamsTests
         Assert.True(Until(() => !(scenes.sceneController is RaidBossTeamIntelSceneController) && scenes.interactionEnabled));
     }
 
-    // J56: the details subtitle lists the hero's types without the hidden one; the evolution
+    // The details subtitle lists the hero's types without the hidden one; the evolution
     // header shows each catalyst as held/needed.
     [Fact]
     public void HeroDetailsAndEvolutionHeader()
