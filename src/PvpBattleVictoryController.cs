@@ -133,8 +133,8 @@ public class PvpBattleVictoryController : SceneController<PvpBattleVictoryModel>
              List<Reward> rewards = model.sectionRewards[modelSection];
              Reward reward = rewards[index];
 
-             bool isAchieved = !model.achievedRewards.Contains(modelSection);
-             itemXib = LootUtils.CardForLootItem(reward.Type, reward.Id, reward.Amount, isAchieved, true, null);
+             bool showScrim = !model.achievedRewards.Contains(modelSection);
+             itemXib = LootUtils.CardForLootItem(reward.Type, reward.Id, reward.Amount, showScrim, true, null);
          }
 
          return itemXib;
