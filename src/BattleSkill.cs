@@ -373,8 +373,8 @@ public class BattleHeroSkill : AbstractSkill
         }
         if(skill.__isset.boardFXAssetId) {
             if(!string.IsNullOrEmpty(skill.BoardFXAssetId)) {
-                DORTATIA.Config.Asset adkvAsset = ConfigManager.Data.Assets[skill.BoardFXAssetId];
-                loader.AddSync<GameObject>(adkvAsset);
+                DORTATIA.Config.Asset boardFXAsset = ConfigManager.Data.Assets[skill.BoardFXAssetId];
+                loader.AddSync<GameObject>(boardFXAsset);
             }
         }
         foreach(var effect in skill.SkillEffects) {
