@@ -433,7 +433,7 @@ public class BattleHeroSkill : AbstractSkill
             var config = ConfigManager.Data.Skills[skillId];
             var h = (int)effect.VsHeroes;
             var e2 = (int)effect.VsEnemies;
-            var unlimited = Mathf.Max(1, (int)effect.Count);
+            var count = Mathf.Max(1, (int)effect.Count);
             if(h > 0) {
                 // The candidate queue is rebuilt and reshuffled for each skill id. It holds only
                 // living heroes the parent skill may apply to, so a batch never exceeds that
@@ -525,7 +525,7 @@ public class BattleHeroSkill : AbstractSkill
                 else {
                     // The untargeted branch copies the parent's targets and their has-flags as
                     // they are. A NewSkill copy gets no target at all.
-                    for(; unlimited > 0; unlimited--) {
+                    for(; count > 0; count--) {
                         var sub = new BattleHeroSkill(config, owner, spower, duration);
                         if(effect.Type == SkillEffectType.SubSkill) {
                             sub.SetHeroTarget(heroTarget);
