@@ -431,17 +431,17 @@ public class BattleHeroSkill : AbstractSkill
                 duration = (int)effect.Duration;
             }
             var config = ConfigManager.Data.Skills[skillId];
-            var h = (int)effect.VsHeroes;
+            var vsHeroes = (int)effect.VsHeroes;
             var e2 = (int)effect.VsEnemies;
             var count = Mathf.Max(1, (int)effect.Count);
-            if(h > 0) {
+            if(vsHeroes > 0) {
                 // The candidate queue is rebuilt and reshuffled for each skill id. It holds only
                 // living heroes the parent skill may apply to, so a batch never exceeds that
                 // number or VsHeroes.
                 var targets = new Queue<BattleTeamHero>(owner.battle.teamHeroes.Where((h2) => {
                     return !h2.isKOd && CanApplyToHero(h2);
                 }).ToList().Shuffle());
-                for(; h > 0 && targets.Count > 0; h--) {
+                for(; vsHeroes > 0 && targets.Count > 0; vsHeroes--) {
                     var sub = new BattleHeroSkill(config, owner, spower, duration);
                     switch(effect.Type) {
                         case SkillEffectType.SubSkill:
