@@ -432,7 +432,7 @@ public class BattleHeroSkill : AbstractSkill
             }
             var config = ConfigManager.Data.Skills[skillId];
             var vsHeroes = (int)effect.VsHeroes;
-            var e2 = (int)effect.VsEnemies;
+            var vsEnemies = (int)effect.VsEnemies;
             var count = Mathf.Max(1, (int)effect.Count);
             if(vsHeroes > 0) {
                 // The candidate queue is rebuilt and reshuffled for each skill id. It holds only
@@ -481,7 +481,7 @@ public class BattleHeroSkill : AbstractSkill
                 }
             }
             else {
-                if(e2 > 0) {
+                if(vsEnemies > 0) {
                     // Only enemies with health above 0 are candidates. The player's selected enemy
                     // is moved to the front after shuffling so it is hit first, and the rest stay
                     // in random order.
@@ -492,7 +492,7 @@ public class BattleHeroSkill : AbstractSkill
                         targets.Remove(owner.battle.selectedEnemy);
                         targets.Insert(0, owner.battle.selectedEnemy);
                     }
-                    for(var targetQueue = new Queue<BattleEnemy>(targets); e2 > 0 && targetQueue.Count > 0; e2--) {
+                    for(var targetQueue = new Queue<BattleEnemy>(targets); vsEnemies > 0 && targetQueue.Count > 0; vsEnemies--) {
                         var sub = new BattleHeroSkill(config, owner, spower, duration);
                         switch(effect.Type) {
                             case SkillEffectType.SubSkill:
