@@ -1586,7 +1586,7 @@ public class BattleHeroSkill : AbstractSkill
     /// </summary>
     public float GetAttackPercent(BattleTeamHero hero, BattleEnemy enemy, BuffAttackType type = BuffAttackType.Base)
     {
-        var mult = (float)1f;
+        var mult = 1f;
         if(!CanApplyToHero(hero) || !CanApplyToEnemy(enemy)) {
             return mult;
         }
@@ -1687,7 +1687,7 @@ public class BattleHeroSkill : AbstractSkill
     /// </summary>
     public int GetAttackFlat(BattleTeamHero hero, BattleEnemy enemy, BuffAttackType type = BuffAttackType.Base)
     {
-        var flat = (int)0;
+        var flat = 0;
         if(!CanApplyToHero(hero) || !CanApplyToEnemy(enemy)) {
             return flat;
         }
@@ -1840,7 +1840,7 @@ public class BattleHeroSkill : AbstractSkill
     /// </summary>
     public float GetAffinityMultiplier(BattleTeamHero hero, BattleEnemy enemy)
     {
-        var mult = (float)1f;
+        var mult = 1f;
         if(!CanApplyToHero(hero) || !CanApplyToEnemy(enemy)) {
             return mult;
         }
