@@ -836,7 +836,7 @@ public class BattleHeroSkill : AbstractSkill
 
                 case SkillTriggerType.TurnEnd:
                 {
-                    // this allows a wavemainauthority skill to dispel the charge but still activate
+                    // this allows a resetsOnWaveClear skill to dispel the charge but still activate
                     if(value == 1 && resetsOnWaveClear) {
                         Reset();
                     }
