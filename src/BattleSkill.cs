@@ -342,8 +342,7 @@ public class BattleHeroSkill : AbstractSkill
     }
     public override GameObject GetFXPrefab()
     {
-        var prefabs = GetSkillPrefabs();
-        foreach(GameObject prefab in prefabs) {
+        foreach(GameObject prefab in GetSkillPrefabs()) {
             if(prefab.GetComponentInChildren<BoardGemFX>() != null) {
                 return prefab;
             }
