@@ -50,9 +50,9 @@ public partial class BattleEnemySkill : AbstractSkill, IExpressionContextProvide
         if (skill.hasHeroTarget && skill.heroTarget != null) {
             skill.heroTarget.AddModifier(skill, HeroStat.RCV, (float)effect.Value, (float)effect.Amount, (float)effect.Multiply);
         } else {
-            foreach (var enemy in ((BattleEnemySkill)skill).owner.battle.teamHeroes) {
-                if (((BattleEnemySkill)skill).CanApplyToFoe(enemy))
-                    enemy.AddModifier(skill, HeroStat.RCV, (float)effect.Value, (float)effect.Amount, (float)effect.Multiply);
+            foreach (var hero in ((BattleEnemySkill)skill).owner.battle.teamHeroes) {
+                if (((BattleEnemySkill)skill).CanApplyToFoe(hero))
+                    hero.AddModifier(skill, HeroStat.RCV, (float)effect.Value, (float)effect.Amount, (float)effect.Multiply);
             }
         }
     }
