@@ -63,7 +63,7 @@ public partial class BattleEnemySkill : AbstractSkill, IExpressionContextProvide
     /// </summary>
     [SkillEffectConsumable(SkillEffectType.DefenseFlat)]
     [SkillEffectConsumable(SkillEffectType.ResetOnWaveClear)]
-    public static void Noop6(AbstractSkill skill, SkillEffect effect) {
+    public static void NoopDefenseFlatAndResetOnWaveClear(AbstractSkill skill, SkillEffect effect) {
     }
     [SkillEffectConsumable(SkillEffectType.ModifyHeroesHealth)]
     [SkillEffectConsumable(SkillEffectType.ModifyHealthFlat)]
