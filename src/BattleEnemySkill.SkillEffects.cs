@@ -68,6 +68,6 @@ public partial class BattleEnemySkill : AbstractSkill, IExpressionContextProvide
     [SkillEffectConsumable(SkillEffectType.ModifyHeroesHealth)]
     [SkillEffectConsumable(SkillEffectType.ModifyHealthFlat)]
     [SkillEffectConsumable(SkillEffectType.ModifyHealthTotalPercent)]
-    public static void Noop5(AbstractSkill skill, SkillEffect effect) {
+    public static void NoopHealthModifiers(AbstractSkill skill, SkillEffect effect) {
     }
 }
