@@ -26,9 +26,9 @@ public class CardCelebrationModalController : ModalController<CardCelebrationMod
 	/// </summary>
 	public override SceneModel DebugSceneModel()
 	{
-		var kvp = ConfigManager.Data.HeroEvolutionRecipes.RandomValue();
-		var inputHero = DORTATIA.Profile.Hero.TempHero(kvp.SourceHeroId);
-		var outputHero = DORTATIA.Profile.Hero.TempHero(kvp.TargetHeroId);
+		var recipe = ConfigManager.Data.HeroEvolutionRecipes.RandomValue();
+		var inputHero = DORTATIA.Profile.Hero.TempHero(recipe.SourceHeroId);
+		var outputHero = DORTATIA.Profile.Hero.TempHero(recipe.TargetHeroId);
 
 		Camera camera = GetComponent<UIKit>().uiCamera;
 		Vector3 mainPanelPosition = camera.WorldToScreenPoint(mainPanel.transform.position);
@@ -48,15 +48,15 @@ public class CardCelebrationModalController : ModalController<CardCelebrationMod
 		model.AddOwnedObjectToList(inputHero, model.inputCardStrings, true);
 		// CatalystIds and CatalystAmounts are read by the same index, so CatalystAmounts needs at
 		// least as many entries.
-		for (int i = 0; i < kvp.CatalystIds.Count; ++i)
+		for (int i = 0; i < recipe.CatalystIds.Count; ++i)
 		{
-			string catalystId = kvp.CatalystIds[i];
-			int catalystCount = kvp.CatalystAmounts[i];
+			string catalystId = recipe.CatalystIds[i];
+			int catalystCount = recipe.CatalystAmounts[i];
 			var catalyst = ConfigManager.Data.Catalysts[catalystId];
 			model.AddConfigObjectToList(catalyst, catalystCount, model.inputCardStrings);
 		}
-		var currency = ConfigManager.Data.Currencies[kvp.CurrencyId];
-		model.AddConfigObjectToList(currency, kvp.CurrencyCost, model.inputCardStrings);
+		var currency = ConfigManager.Data.Currencies[recipe.CurrencyId];
+		model.AddConfigObjectToList(currency, recipe.CurrencyCost, model.inputCardStrings);
 
 		model.AddOwnedObjectToList(outputHero, model.outputCardStrings, true);
 
