@@ -18,7 +18,7 @@ public class BattleEnvironmentManager : MonoBehaviour
 		this.renderSettings = renderSettings;
 		if (environment != null)
 		{
-			this.environment = (BattleEnvironment)Instantiate(environment, transform);
+			this.environment = Instantiate(environment, transform);
 		}
 	}
 
