@@ -629,7 +629,7 @@ namespace DORTATIA
         public void POWTurnBegin()
         {
             Protocol.POW.Event ev = this.CreateEvent();
-            ev.TurnBegin = new Protocol.POW.Turn((int)this.moveCount);
+            ev.TurnBegin = new Protocol.POW.Turn(this.moveCount);
             this.POWAppendEvent(ev);
         }
         public void POWNewWave()
@@ -767,7 +767,7 @@ namespace DORTATIA
             Protocol.POW.Event ev = this.CreateEvent();
             // Records the move count and team health at the time of the call, so it belongs after
             // the final health changes.
-            ev.GameOver = new Protocol.POW.GameOver(didWin, (int)this.moveCount, this.currentTeamHealthPoints);
+            ev.GameOver = new Protocol.POW.GameOver(didWin, this.moveCount, this.currentTeamHealthPoints);
             this.POWAppendEvent(ev);
         }
         public void POWAppEvent(AppEventType type)
