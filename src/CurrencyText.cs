@@ -36,10 +36,10 @@ public class CurrencyText : MonoBehaviour {
 		// Recharging currencies are estimated every frame and clamped at 0. The text is rebuilt
 		// only when the amount changes, and the initial -1 forces the first write.
 		if (configCurrency.RechargeRate > 0) {
-			int i = Mathf.Max(0, currency.GetEstimatedAmountNow(currency.Max));
-			if (i != lastAmount) {
-				lastAmount = i;
-				text.text = string.Format(format, i, currency.Max, currency.ConfigCurrency.Display);
+			int amount = Mathf.Max(0, currency.GetEstimatedAmountNow(currency.Max));
+			if (amount != lastAmount) {
+				lastAmount = amount;
+				text.text = string.Format(format, amount, currency.Max, currency.ConfigCurrency.Display);
 			}
 		} else {
 			text.text = string.Format(format, currency.Amount, currency.Max, currency.ConfigCurrency.Display);
