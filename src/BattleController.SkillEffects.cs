@@ -190,8 +190,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
 
                 if (skill.hasHeroTarget)
                 {
-                    var target = new List<BattleTeamHero>() { skill.heroTarget };
-                    triggerData["heroes"] = target;
+                    triggerData["heroes"] = new List<BattleTeamHero>() { skill.heroTarget };
                 }
                 else
                 {
