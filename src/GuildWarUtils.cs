@@ -125,7 +125,7 @@ public class GuildWarUtils
         ResultInfo resultInfo = null;
         if (warInfo.State == GuildWarInfoState.SeasonEnded)
         {
-            //WINONE-2994 - always show previous match first when available
+            // always show previous match first when available
             if (!warInfo.PreviousMatchResultsViewed &&
                 !string.IsNullOrEmpty(warInfo.PreviousMatchId))
             {
