@@ -584,10 +584,10 @@ namespace DORTATIA {
             upgradeGem = null;
             var newestGem = gems[0];
             for (int i = 0; i < gems.Count; ++i) {
-                var gemAffinity = gems[i];
-                gemAffinity.willUpgrade = false;
-                if (gemAffinity.timeStamp > newestGem.timeStamp) {
-                    newestGem = gemAffinity;
+                var gem = gems[i];
+                gem.willUpgrade = false;
+                if (gem.timeStamp > newestGem.timeStamp) {
+                    newestGem = gem;
                 }
             }
 
