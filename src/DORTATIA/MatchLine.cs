@@ -57,10 +57,10 @@ namespace DORTATIA {
         public Vector2 midPos {
             get {
                 if (isHoriz) {
-                    return new Vector2(0.5f * ((float)max.x + (float)min.x), (float)min.y);
+                    return new Vector2(0.5f * ((float)max.x + (float)min.x), min.y);
                 }
                 else {
-                    return new Vector2((float)min.x, 0.5f * ((float)max.y + (float)min.y));
+                    return new Vector2(min.x, 0.5f * ((float)max.y + (float)min.y));
                 }
             }
         }
