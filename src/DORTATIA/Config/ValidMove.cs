@@ -57,8 +57,7 @@ namespace DORTATIA.Config
     /// </summary>
     public ValidMove ShallowClone()
     {
-      ValidMove clone = (ValidMove)this.MemberwiseClone();
-      return clone;
+      return (ValidMove)this.MemberwiseClone();
     }
 
     /// <summary>
