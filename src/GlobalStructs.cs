@@ -37,7 +37,7 @@ public class ActiveSkillEnum : IEnumerator, IEnumerable
 	}
    
     IEnumerator IEnumerable.GetEnumerator() {
-        return (IEnumerator)this;
+        return this;
     }
 
 	object IEnumerator.Current {		
