@@ -82,11 +82,11 @@ public class GuildWarPlayerListModel : SceneModel
 		pollingModule.SetPollingMatch(detailsHolder);
 
 		GuildWarMatchDetailsRequest request = new GuildWarMatchDetailsRequest(match.MatchId);
-		ThriftServer.Request mbadRequest = new ThriftServer.Request();
-		mbadRequest.url = "guildwar/matchdetails";
-		mbadRequest.payload = request;
+		ThriftServer.Request thriftRequest = new ThriftServer.Request();
+		thriftRequest.url = "guildwar/matchdetails";
+		thriftRequest.payload = request;
 
-		var response = Singleton<ThriftServer>.instance.QueueRequest<GuildWarMatchDetailsResponse>(mbadRequest);
+		var response = Singleton<ThriftServer>.instance.QueueRequest<GuildWarMatchDetailsResponse>(thriftRequest);
 
 		GuildWarActivity activityConfig = ConfigManager.Data.GuildWarActivities[match.ActivityId];
 		GuildWarPlayerListModel model = new GuildWarPlayerListModel(detailsHolder, GuildWarMatch.Side.Theirs, new ScrollEquipUtil(ProfileManager.Player, activityConfig), true, response);

@@ -230,11 +230,11 @@ public class GuildWarSeasonResultController : SceneController<GuildWarSeasonResu
 		model.removeFromStack = true;
 
 		GuildWarSeasonViewedResultsRequest request = new GuildWarSeasonViewedResultsRequest(model.seasonActivityId);
-		ThriftServer.Request mbadRequest = new ThriftServer.Request();
-		mbadRequest.url = "guildwar/season/viewedresults";
-		mbadRequest.payload = request;
+		ThriftServer.Request thriftRequest = new ThriftServer.Request();
+		thriftRequest.url = "guildwar/season/viewedresults";
+		thriftRequest.payload = request;
 
-		var response = Singleton<ThriftServer>.instance.QueueRequest<GuildWarSeasonViewedResultsResponse>(mbadRequest);
+		var response = Singleton<ThriftServer>.instance.QueueRequest<GuildWarSeasonViewedResultsResponse>(thriftRequest);
 
 		StartCoroutine(OnContinuePressedCR(response));
 	}
