@@ -89,8 +89,7 @@ public class GuildWarPlayerListModel : SceneModel
 		var response = Singleton<ThriftServer>.instance.QueueRequest<GuildWarMatchDetailsResponse>(thriftRequest);
 
 		GuildWarActivity activityConfig = ConfigManager.Data.GuildWarActivities[match.ActivityId];
-		GuildWarPlayerListModel model = new GuildWarPlayerListModel(detailsHolder, GuildWarMatch.Side.Theirs, new ScrollEquipUtil(ProfileManager.Player, activityConfig), true, response);
-		return model;
+		return new GuildWarPlayerListModel(detailsHolder, GuildWarMatch.Side.Theirs, new ScrollEquipUtil(ProfileManager.Player, activityConfig), true, response);
 	}
 
 	public override void LogAnalyticsScreenView(string screenNameSuffix = null)
