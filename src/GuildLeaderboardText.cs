@@ -182,9 +182,9 @@ public class GuildLeaderboardText : MonoBehaviour, IStaticLocalizer
 
         if ((eventInfo == null) || (eventInfo.phase == EventPhase.Recap))
         {
-            return (string)FINAL_POSITION;
+            return FINAL_POSITION;
         }
 
-        return (string)LEADERBOARD_POSITION;
+        return LEADERBOARD_POSITION;
     }
 }
