@@ -158,7 +158,7 @@ public class Dolly : MonoBehaviour
 
 			// Walks from the previous segment to this one. Environment overrides for the clip and
 			// the curve apply only when not null.
-			float t = (float)(segment - 1);
+			float t = segment - 1;
 
 			AnimationClip walk = environmentManager.GetCameraWalkAt(t) ?? walkAnimation.clip;
 
@@ -172,7 +172,7 @@ public class Dolly : MonoBehaviour
 			do
             {
                 SetWalkProgress(t);
-                t = Mathf.Min(t + Time.deltaTime / walkTimePerSegment, (float)segment);
+                t = Mathf.Min(t + Time.deltaTime / walkTimePerSegment, segment);
                 yield return null;
             }
             while(t < segment);
