@@ -154,8 +154,8 @@ public class EnemyCardRendererController : MonoBehaviour
             {
                 Rect fullSpriteRect = backSprite.textureRect;
                 float texW = backSprite.texture.width;
-                float texT = backSprite.texture.height;
-                Vector4 uvs = new Vector4(fullSpriteRect.x / texW, fullSpriteRect.y / texT, fullSpriteRect.width / texW, fullSpriteRect.height / texT);
+                float texH = backSprite.texture.height;
+                Vector4 uvs = new Vector4(fullSpriteRect.x / texW, fullSpriteRect.y / texH, fullSpriteRect.width / texW, fullSpriteRect.height / texH);
 
                 meshRenderer.material.SetTexture("_CardBackTex", backSprite.texture);
                 meshRenderer.material.SetVector("_CardBackUVs", uvs);
