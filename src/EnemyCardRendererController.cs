@@ -212,9 +212,7 @@ public class EnemyCardRendererController : MonoBehaviour
             localScale.y *= uvScaleY;
         }
 
-        Matrix4x4 characterMtx = Util.TextureTransformMatrix(new Vector3(0.5f, 0.5f, 0.5f), localScale, -localOffset);
-
-        return characterMtx;
+        return Util.TextureTransformMatrix(new Vector3(0.5f, 0.5f, 0.5f), localScale, -localOffset);
     }
 
     private void UpdateHeroMtx(float countersink = 0f)
