@@ -352,7 +352,7 @@ public class GachaCardModernAnimator : MonoBehaviour
                 // 180 degrees.
                 if (!heroCard.gameObject.activeSelf && showBackCard)
                 {
-                    bool hasReloadSuccess = false;
+                    bool needsReload = false;
                     if (cardBackList != null)
                     {
                         foreach (HeroCardBackScrollRectController controller in cardBackList)
@@ -360,11 +360,11 @@ public class GachaCardModernAnimator : MonoBehaviour
                             // this controller hasn't been setup, setup == normalizedPosition 1f
                             if (!controller.reloadMissionListDone)
                             {
-                                hasReloadSuccess = true;
+                                needsReload = true;
                             }
                         }
                     }
-                    reloadCardBackOnNextUpdate = hasReloadSuccess;
+                    reloadCardBackOnNextUpdate = needsReload;
                 }
                 // The back is shown only while progress is above 0, which means it appears on the
                 // way to the detail position.
