@@ -47,8 +47,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 	#region TableData
 	float ITableDataSourceAdditions.SpacingForSection(TableRect tableRect, int section)
 	{
-		float spacing = 0;
-		return spacing;
+		return 0;
 	}
 
 	int ITableDataSource.NumberOfSections(TableRect tableRect)
@@ -172,14 +171,12 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 
 	Rect ITableDataSource.SizeForHeader(TableRect tableRect, int section)
 	{
-		Rect size = giftCardBannerSize;
-		return size;
+		return giftCardBannerSize;
 	}
 
 	GameObject ITableDataSource.HeaderItem(TableRect tableRect, int section)
 	{
-		GameObject obj = giftCardBanner;
-		return obj;
+		return giftCardBanner;
 	}
 
 	void ITableDataSource.RecycleFooter(TableRect tableRect, int section, GameObject obj)
@@ -189,8 +186,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 
 	Rect ITableDataSource.SizeForFooter(TableRect tableRect, int section)
 	{
-		Rect size = emptyRect;
-		return size;
+		return emptyRect;
 	}
 
 	GameObject ITableDataSource.FooterItem(TableRect tableRect, int section)
@@ -521,8 +517,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 			ProfileManager.Player.GuildInfo, Scene.GuildGiftRecipients.ToString(), string.Empty,
 		   Scene.GuildInviteFriend.ToString(), string.Empty
 	   );
-		GuildInviteFriendModel model = new GuildInviteFriendModel();
-		Singleton<DORTATIA.SceneManager>.instance.PushScene(model, false);
+		Singleton<DORTATIA.SceneManager>.instance.PushScene(new GuildInviteFriendModel(), false);
 	}
 
 	private void ReloadTableWithPlayerProfileData()
@@ -530,8 +525,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 		DORTATIA.Profile.Player player = ProfileManager.Player;
 		// The profile list is copied so later changes to the profile do not change the rows being
 		// shown.
-		List<SocialBasicInfo> members = (player.GuildMembers != null) ? new List<SocialBasicInfo>(player.GuildMembers) : new List<SocialBasicInfo>();
-		model.guildMembers = members;
+		model.guildMembers = (player.GuildMembers != null) ? new List<SocialBasicInfo>(player.GuildMembers) : new List<SocialBasicInfo>();
 		StartCoroutine(ReloadTableCR());
 	}
 	#endregion
