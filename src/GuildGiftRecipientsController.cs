@@ -300,7 +300,7 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 
 	void CreateButton(GameObject prefab, RectTransform anchor, string text, Action<object> callback, object param = null)
 	{
-		GameObject button = GameObject.Instantiate(prefab) as GameObject;
+		GameObject button = GameObject.Instantiate(prefab);
 		button.GetComponent<RectTransform>().SetParentAndFill(anchor);
 		button.GetOrAddComponent<DarkenButton>().Setup(callback, param);
 		// Includes inactive children, so every label on the prefab gets the text.
