@@ -118,12 +118,12 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 		if (orderedMembersLookup.Count > 0)
 		{
 			KeyValuePair<int, int> p = orderedMembersLookup[index];
-			SocialBasicInfo view = orderedMembersList[p.Key];
+			SocialBasicInfo member = orderedMembersList[p.Key];
 			if (p.Value >= 0)
 			{
 				obj = sectionHeaderPool.SpawnObject();
 				// A header shows the rank of the first member in its group.
-				GuildMemberTypeDisplay display = ConfigManager.Data.GuildMemberTypeDisplays[view.GuildBasicInfo.MemberType];
+				GuildMemberTypeDisplay display = ConfigManager.Data.GuildMemberTypeDisplays[member.GuildBasicInfo.MemberType];
 				foreach (TextMeshProUGUI txt in obj.GetComponentsInChildren<TextMeshProUGUI>(true))
 				{
 					txt.text = display.Display;
@@ -135,17 +135,17 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 				DarkenButton button = obj.GetOrAddComponent<DarkenButton>();
 				// The row index travels with the button so a tap can refresh this exact cell
 				// through tableRect.ItemAt.
-				button.Setup(OnGuildMemberPressed, new MemberButtonParam(index, view));
+				button.Setup(OnGuildMemberPressed, new MemberButtonParam(index, member));
 				button.Disabled = false;
 				SocialBasicInfoView v = obj.GetComponent<SocialBasicInfoView>();
-				v.Setup(view, assetLoader, emptyTemplates);
+				v.Setup(member, assetLoader, emptyTemplates);
 				GuildGiftRecipientCountText text = obj.GetComponentInChildren<GuildGiftRecipientCountText>();
 				if (text != null)
 				{
 					int count = 0;
-					if (recipientAllocations.ContainsKey(view.GamerId))
+					if (recipientAllocations.ContainsKey(member.GamerId))
 					{
-						count = recipientAllocations[view.GamerId];
+						count = recipientAllocations[member.GamerId];
 					}
 					text.SetCount(count);
 				}
