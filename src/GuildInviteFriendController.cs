@@ -356,7 +356,7 @@ public class GuildInviteFriendController : SceneController<GuildInviteFriendMode
 		string guildDisplayTag = ProfileManager.Player.GuildInfo.DisplayTag;
 		
 		// Format arguments are, in order: friend name, guild name, guild tag.
-		string messageText = Util.Format((string)ConfigManager.Data.GuildSettings.JoinInvitationDefault, new object[] { friendName, guildDisplayName, guildDisplayTag });
+		string messageText = Util.Format(ConfigManager.Data.GuildSettings.JoinInvitationDefault, new object[] { friendName, guildDisplayName, guildDisplayTag });
 
 		InputGuildCustomMessage inputGuildCustomMessage = obj.GetComponent<InputGuildCustomMessage>();
 		inputGuildCustomMessage.Setup(
