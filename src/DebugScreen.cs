@@ -455,7 +455,7 @@ public class DebugScreen : SceneController<DebugSceneModel>
         var spinner = ChromeManager.instance.RequestSpinner();
         // This overload sends a caller-built payload, used when the request needs arguments such
         // as a currency id and amount.
-        var request = new Request { url = url, payload = (TBase)payload };
+        var request = new Request { url = url, payload = payload };
         yield return StartCoroutine(WaitForResponse(ThriftServer.instance.QueueRequest<ResponseType>(request)));
         ChromeManager.instance.SpinnerDone(spinner);
     }
