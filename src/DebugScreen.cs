@@ -350,10 +350,10 @@ public class DebugScreen : SceneController<DebugSceneModel>
                 {
                     // The toast hands back buttonParam, which is the RaidBoss set above. A
                     // parameter of any other type would turn into null here.
-                    var raidBossObservable = obj2 as RaidBoss;
+                    var toastRaidBoss = obj2 as RaidBoss;
                     var args = new RaidBossDetailsModel
                     {
-                        raidBossInstance = new RaidBossObservable(raidBossObservable, null)
+                        raidBossInstance = new RaidBossObservable(toastRaidBoss, null)
                     };
                     Singleton<DORTATIA.SceneManager>.instance.PushScene(args);
                 };
