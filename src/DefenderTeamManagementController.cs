@@ -185,7 +185,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			// this text.
 			foreach (var label_text in obj.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true))
 			{
-				label_text.text = (string)DefenderTeamManagementController.PVP_DEFENDER_INFO_BODY;
+				label_text.text = DefenderTeamManagementController.PVP_DEFENDER_INFO_BODY;
 			}
 			break;
 		case Section.PvpHeroSkills:
@@ -197,11 +197,11 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 				{
 					if (section_type == Section.GuildWarHeroSkills)
 					{
-						label_text.text = (string)DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_BODY;
+						label_text.text = DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_BODY;
 					}
 					else if (section_type == Section.PvpHeroSkills)
 					{
-						label_text.text = (string)DefenderTeamManagementController.PVP_DEFENDER_SKILL_BUFF_INFO;
+						label_text.text = DefenderTeamManagementController.PVP_DEFENDER_SKILL_BUFF_INFO;
 					}
 				}
 			}
@@ -218,14 +218,14 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			obj = this.whiteTextPool.SpawnObject(false, true);
 			foreach (var label_text in obj.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true))
 			{
-				label_text.text = (string)DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_BODY;
+				label_text.text = DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_BODY;
 			}
 			break;
 		case Section.GuildWarRageInfo:
 			obj = this.grayTextPool.SpawnObject(false, true);
 			foreach (var label_text in obj.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true))
 			{
-				label_text.text = (string)DefenderTeamManagementController.GUILD_WAR_RAGE_BODY;
+				label_text.text = DefenderTeamManagementController.GUILD_WAR_RAGE_BODY;
 			}
 			break;
 		}
@@ -267,22 +267,22 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 		switch (section_type)
 		{
 		case Section.RelicSkills:
-			label_text = (string)LocalizedCardStrings.RELICS;
+			label_text = LocalizedCardStrings.RELICS;
 			break;
 		case Section.PvpDefenderInfo:
-			label_text = (string)DefenderTeamManagementController.PVP_DEFENDER_INFO_HEADER;
+			label_text = DefenderTeamManagementController.PVP_DEFENDER_INFO_HEADER;
 			break;
 		case Section.PvpHeroSkills:
-			label_text = (string)DefenderTeamManagementController.PVP_DEFENDER_SKILL_HEADER;
+			label_text = DefenderTeamManagementController.PVP_DEFENDER_SKILL_HEADER;
 			break;
 		case Section.GuildWarLockInInfo:
-			label_text = (string)DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_HEADER;
+			label_text = DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_HEADER;
 			break;
 		case Section.GuildWarHeroSkills:
-			label_text = (string)DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_HEADER;
+			label_text = DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_HEADER;
 			break;
 		case Section.GuildWarRageInfo:
-			label_text = (string)DefenderTeamManagementController.GUILD_WAR_RAGE_HEADER;
+			label_text = DefenderTeamManagementController.GUILD_WAR_RAGE_HEADER;
 			break;
 		}
 		// Headers are spawned only for sections with a title, which matches the non-empty sizes
@@ -325,7 +325,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			obj = this.grayTextPool.SpawnObject(false, true);
 			foreach (var label_text in obj.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true))
 			{
-				label_text.text = (string)DefenderTeamManagementController.NO_DEFENDER_RELICS_EQUIPPED;
+				label_text.text = DefenderTeamManagementController.NO_DEFENDER_RELICS_EQUIPPED;
 			}
 		}
 		return obj;
@@ -352,7 +352,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 		// no part.
 		case DefenderTeamManagementModel.ActivityType.GuildWar:
 		case DefenderTeamManagementModel.ActivityType.GuildWarPractice:
-			navigationTitle = (string)DefenderTeamManagementController.GUILD_WAR_DEFENSE_TITLE;
+			navigationTitle = DefenderTeamManagementController.GUILD_WAR_DEFENSE_TITLE;
 			this.sections.Add(Section.TeamView);
 			this.sections.Add(Section.GuildWarLockInInfo);
 			this.sections.Add(Section.GuildWarHeroSkills);
@@ -373,7 +373,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			break;
 		case DefenderTeamManagementModel.ActivityType.PvpTower:
 		case DefenderTeamManagementModel.ActivityType.PvpTowerPractice:
-			navigationTitle = (string)DefenderTeamManagementController.PVP_NAVIGATION_BAR_TITLE;
+			navigationTitle = DefenderTeamManagementController.PVP_NAVIGATION_BAR_TITLE;
 			this.sections.Add(Section.TeamView);
 			this.sections.Add(Section.PvpDefenderInfo);
 			this.sections.Add(Section.PvpHeroSkills);
@@ -445,7 +445,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 				{
 					item = this.grayTextPool.SpawnObject(false, true);
 					item.transform.SetParent(this.mainPanel, false);
-					item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.NO_DEFENDER_RELICS_EQUIPPED;
+					item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.NO_DEFENDER_RELICS_EQUIPPED;
 					prefabs.Add(string.Format("{0}-footer", section_type), item);
 					types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				}
@@ -457,14 +457,14 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			case Section.PvpDefenderInfo:
 				item = this.grayTextPool.SpawnObject(false, true);
 				item.transform.SetParent(this.mainPanel, false);
-				item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.PVP_DEFENDER_INFO_BODY;
+				item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.PVP_DEFENDER_INFO_BODY;
 				prefabs.Add(section_type.ToString(), item);
 				types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				break;
 			case Section.PvpHeroSkills:
 				item = this.grayTextPool.SpawnObject(false, true);
 				item.transform.SetParent(this.mainPanel, false);
-				item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.PVP_DEFENDER_SKILL_BUFF_INFO;
+				item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.PVP_DEFENDER_SKILL_BUFF_INFO;
 				prefabs.Add(section_type.ToString(), item);
 				types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				foreach (var hero in this.model.nonNullHeroes)
@@ -480,14 +480,14 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			case Section.GuildWarLockInInfo:
 				item = this.whiteTextPool.SpawnObject(false, true);
 				item.transform.SetParent(this.mainPanel, false);
-				item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_BODY;
+				item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.GUILD_WAR_LOCK_INFO_BODY;
 				prefabs.Add(section_type.ToString(), item);
 				types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				break;
 			case Section.GuildWarHeroSkills:
 				item = this.grayTextPool.SpawnObject(false, true);
 				item.transform.SetParent(this.mainPanel, false);
-				item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_BODY;
+				item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.GUILD_WAR_HERO_SKILL_BODY;
 				prefabs.Add(section_type.ToString(), item);
 				types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				foreach (var hero in this.model.nonNullHeroes)
@@ -503,7 +503,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 			case Section.GuildWarRageInfo:
 				item = this.grayTextPool.SpawnObject(false, true);
 				item.transform.SetParent(this.mainPanel, false);
-				item.GetComponent<TMPro.TextMeshProUGUI>().text = (string)DefenderTeamManagementController.GUILD_WAR_RAGE_BODY;
+				item.GetComponent<TMPro.TextMeshProUGUI>().text = DefenderTeamManagementController.GUILD_WAR_RAGE_BODY;
 				prefabs.Add(section_type.ToString(), item);
 				types.Add(item, typeof(TMPro.TextMeshProUGUI));
 				break;
