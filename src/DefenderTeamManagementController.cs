@@ -601,8 +601,7 @@ public class DefenderTeamManagementController : SceneController<DefenderTeamMana
 	public IEnumerable<string> GetAttackerSituationIds()
 	{
 		// There are no attacker situations on this screen, so the set is always empty.
-		var attacker_situation_ids = new HashSet<string>();
-		return (attacker_situation_ids);
+		return new HashSet<string>();
 	}
 
 	/// <summary>
