@@ -310,7 +310,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                 break;
             case Section.Relics:
                 obj = relicViewObjectPool.SpawnObject();
-                Relic itemData = relicItems[index] as Relic;
+                Relic itemData = relicItems[index];
                 TeamBuffedRelicView relicView = obj.GetComponent<TeamBuffedRelicView>();
                 relicView.Setup(itemData, heroesOnTeam);
                 relicView.bottomDivider.SetActive(index < (relicItems.Count - 1));
@@ -599,14 +599,14 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                 navigationItem.UpdatePadding();
             } else {
                 DORTATIA.Config.LocalizedString locString = model.isYourTeamIntel ? GUILD_WAR_TEAM_INTEL_TITLE : GUILDWAR_ENEMYDETAILS_GUARDIANTEAM;
-                navigationBar.SetupNavigationItems(OnBackButtonPressed, (string)locString, string.Empty);
+                navigationBar.SetupNavigationItems(OnBackButtonPressed, locString, string.Empty);
             }
 
             // Configure segmented bar.
             this.segmentedBar.buttonCount = 2;
             this.segmentedBar.selectedIndex = SegmentToIndex(model.SelectedSegment);
             if (model.isYourTeamIntel) {
-                this.segmentedBar.SetButtonText(new string[] { (string)GUILD_WAR_WAR_TEAM, LocalizedCardStrings.TEAM_INTEL });
+                this.segmentedBar.SetButtonText(new string[] { GUILD_WAR_WAR_TEAM, LocalizedCardStrings.TEAM_INTEL });
             } else {
                 this.segmentedBar.SetButtonText(new string[] { GUILDWAR_ENEMYDETAILS_MATCHUP, LocalizedCardStrings.TEAM_INTEL });
             }
@@ -642,11 +642,11 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             //Currently nothing to do for setting up the navbar other than to show the scene name, hero power, and the back button.
             model.scrollUtil.CleanseScrolls(player);
             NavigationBar navigationBar = Singleton<ChromeManager>.instance.NavigationBarForLayout(model.NavigationBarLayout, model.NavigationBarContext);
-            navigationBar.SetupNavigationItems(OnBackButtonPressed, (string)PRACTICE_SKIRMISH, string.Empty, null);
+            navigationBar.SetupNavigationItems(OnBackButtonPressed, PRACTICE_SKIRMISH, string.Empty, null);
 
             // Configure segmented bar.
             this.segmentedBar.buttonCount = 2;
-            this.segmentedBar.selectedIndex = (int)SegmentToIndex(model.SelectedSegment);
+            this.segmentedBar.selectedIndex = SegmentToIndex(model.SelectedSegment);
             this.segmentedBar.SetButtonText(new string[] { GUILDWAR_ENEMYDETAILS_MATCHUP, LocalizedCardStrings.TEAM_INTEL });
             this.segmentedBar.buttons[0].darkenButton.Setup(OnMatchUpSegmentPressed);
             this.segmentedBar.buttons[1].darkenButton.Setup(OnSkillsSegmentPressed);
@@ -825,7 +825,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         // This local model is the modal's GenericPrefabModel. It hides the scene model field
         // within this method.
         GenericPrefabModel model = new GenericPrefabModel("ChooseTeamEditOption");
-        model.title = (string)LocalizedCardStrings.EDIT_TEAM;
+        model.title = LocalizedCardStrings.EDIT_TEAM;
         model.prefab = teamEditChoicePrefab;
         model.userInfo = team;
         model.configureCB = ConfigureTeamEditOptionModal;
@@ -1307,7 +1307,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                 return b.Key.Level - a.Key.Level;
             });
         foreach (KeyValuePair<Relic, TeamBuffedRelicView> pair in relicViewPairs) {
-            Relic relic = pair.Key as Relic;
+            Relic relic = pair.Key;
             TeamBuffedRelicView relicView = pair.Value;
             relicView.Setup(relic, heroesOnTeam);
             relicView.bottomDivider.SetActive(!pair.Equals(relicViewPairs.Last()));
