@@ -603,15 +603,15 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             }
 
             // Configure segmented bar.
-            this.segmentedBar.buttonCount = 2;
+            this.segmentedBar.buttonCount = NUM_SEGMENTS;
             this.segmentedBar.selectedIndex = SegmentToIndex(model.SelectedSegment);
             if (model.isYourTeamIntel) {
                 this.segmentedBar.SetButtonText(new string[] { GUILD_WAR_WAR_TEAM, LocalizedCardStrings.TEAM_INTEL });
             } else {
                 this.segmentedBar.SetButtonText(new string[] { GUILDWAR_ENEMYDETAILS_MATCHUP, LocalizedCardStrings.TEAM_INTEL });
             }
-            this.segmentedBar.buttons[0].darkenButton.Setup(OnMatchUpSegmentPressed);
-            this.segmentedBar.buttons[1].darkenButton.Setup(OnSkillsSegmentPressed);
+            this.segmentedBar.buttons[SEGMENT_MATCHUP].darkenButton.Setup(OnMatchUpSegmentPressed);
+            this.segmentedBar.buttons[SEGMENT_TEAM_INTEL].darkenButton.Setup(OnSkillsSegmentPressed);
 
             // Their sizes are taken from the prefab rect before the views are parked, because
             // SizeForItem returns these fixed rects.
@@ -645,11 +645,11 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             navigationBar.SetupNavigationItems(OnBackButtonPressed, PRACTICE_SKIRMISH, string.Empty, null);
 
             // Configure segmented bar.
-            this.segmentedBar.buttonCount = 2;
+            this.segmentedBar.buttonCount = NUM_SEGMENTS;
             this.segmentedBar.selectedIndex = SegmentToIndex(model.SelectedSegment);
             this.segmentedBar.SetButtonText(new string[] { GUILDWAR_ENEMYDETAILS_MATCHUP, LocalizedCardStrings.TEAM_INTEL });
-            this.segmentedBar.buttons[0].darkenButton.Setup(OnMatchUpSegmentPressed);
-            this.segmentedBar.buttons[1].darkenButton.Setup(OnSkillsSegmentPressed);
+            this.segmentedBar.buttons[SEGMENT_MATCHUP].darkenButton.Setup(OnMatchUpSegmentPressed);
+            this.segmentedBar.buttons[SEGMENT_TEAM_INTEL].darkenButton.Setup(OnSkillsSegmentPressed);
 
             theirTeamItemSize = theirPlayerInfoView.GetComponent<RectTransform>().rect;
             theirPlayerInfoView.transform.position = pooledObjectPosition;
@@ -1045,14 +1045,14 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         // segment's saved position to 1 and scrolls there. Otherwise the position of the segment
         // being left (index 1, team intel) is saved before switching.
         if (this.segmentedBar.selectedIndex != SEGMENT_MATCHUP) {
-            model.segmentVerticalNormalizedPositions[1] = tableRect.verticalNormalizedPosition;
+            model.segmentVerticalNormalizedPositions[SEGMENT_TEAM_INTEL] = tableRect.verticalNormalizedPosition;
             model.SelectedSegment = GuildWarEnemyDetailsModel.Segment.MatchUp;
             this.segmentedBar.selectedIndex = (int)model.SelectedSegment;
             StartCoroutine(FadeToMatchUpSegment());
             model.LogAnalyticsScreenView();
         }
         else {
-            model.segmentVerticalNormalizedPositions[0] = 1;
+            model.segmentVerticalNormalizedPositions[SEGMENT_MATCHUP] = 1;
             ScrollToVerticalPosition(1.0f, true);
         }
     }
@@ -1061,14 +1061,14 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         // Pressing the segment that is already selected resets its saved position to 1 and scrolls
         // there. Otherwise the match-up position (index 0) is saved before the fade.
         if (this.segmentedBar.selectedIndex != SEGMENT_TEAM_INTEL) {
-            model.segmentVerticalNormalizedPositions[0] = tableRect.verticalNormalizedPosition;
+            model.segmentVerticalNormalizedPositions[SEGMENT_MATCHUP] = tableRect.verticalNormalizedPosition;
             model.SelectedSegment = GuildWarEnemyDetailsModel.Segment.TeamIntel;
             this.segmentedBar.selectedIndex = (int)model.SelectedSegment;
             this.StartCoroutine(FadeToTeamIntelSegment());
             model.LogAnalyticsScreenView();
         }
         else {
-            model.segmentVerticalNormalizedPositions[1] = 1;
+            model.segmentVerticalNormalizedPositions[SEGMENT_TEAM_INTEL] = 1;
             ScrollToVerticalPosition(1.0f, true);
         }
     }
@@ -1108,7 +1108,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         yield return StartCoroutine(SetupSectionData());
         tableRect.ReloadData();
 
-        tableRect.verticalNormalizedPosition = model.segmentVerticalNormalizedPositions[0];
+        tableRect.verticalNormalizedPosition = model.segmentVerticalNormalizedPositions[SEGMENT_MATCHUP];
         tableRect.ReloadUI(false);
 
         yield return StartCoroutine(FadeScrimToAlpha(0));
@@ -1130,7 +1130,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
         yield return StartCoroutine(SetupSectionData());
         tableRect.ReloadData();
 
-        tableRect.verticalNormalizedPosition = model.segmentVerticalNormalizedPositions[1];
+        tableRect.verticalNormalizedPosition = model.segmentVerticalNormalizedPositions[SEGMENT_TEAM_INTEL];
         tableRect.ReloadUI(false);
 
         yield return StartCoroutine(FadeScrimToAlpha(0));
@@ -1525,7 +1525,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             // reset to 1.
             if (!teamIntelTabSectionsDataInitialized || lastTeamIndexSetup != scrollableTeamView.PagingIndicator.selectedPage) {
                 yield return StartCoroutine(SetupTeamIntelSectionData());
-                model.segmentVerticalNormalizedPositions[1] = 1;             
+                model.segmentVerticalNormalizedPositions[SEGMENT_TEAM_INTEL] = 1;             
             }
         } else {
             if (showTeamSelector) {
