@@ -1437,7 +1437,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             scrollView.transform.localPosition = pooledObjectPosition;
         }
 
-        int scrollIndex = 0;
+        int enemyHeroIndex = 0;
         foreach (Hero enemyHero in model.EnemyPlayer.Heroes) {
             HeroCard heroCard = enemySkillHeroCardPrefab.GetComponent<HeroCard>();
             GameObject obj = counterSkillItemPrefab.gameObject;
@@ -1445,24 +1445,24 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             counterSkillItemObjectPool.OptimizeForUi(false, false, 3, mainPanel);
             enemySkillHeroCardPool = new ObjectPool(heroCard.gameObject, 1, mainPanel.gameObject);
             enemySkillHeroCardPool.OptimizeForUi(false, false, 3, mainPanel);
-            ++scrollIndex;
+            ++enemyHeroIndex;
         }
 
-        scrollIndex = 0;
+        enemyHeroIndex = 0;
         // Each enemy hero card is spawned once to measure its preferred height for SizeForItem,
         // then parked off screen. HeroesKilled is read by the same index as Heroes, so the two
         // lists must stay the same length.
         foreach (Hero enemyHero in model.EnemyPlayer.Heroes) {
             GameObject cardObj = enemySkillHeroCardPool.SpawnObject();
             HeroCard card = cardObj.GetComponent<HeroCard>();
-            card.Setup(enemyHero, card, model.EnemyPlayer.HeroesKilled[scrollIndex]);
+            card.Setup(enemyHero, card, model.EnemyPlayer.HeroesKilled[enemyHeroIndex]);
             ILayoutElement layout = cardObj.GetComponent<ILayoutElement>();
-            enemySkillSizes[scrollIndex] = new Rect(0, 0, this.mainPanel.GetWidth(), layout.preferredHeight);
+            enemySkillSizes[enemyHeroIndex] = new Rect(0, 0, this.mainPanel.GetWidth(), layout.preferredHeight);
             cardObj.transform.position = pooledObjectPosition;
-            ++scrollIndex;
+            ++enemyHeroIndex;
         }
 
-        scrollIndex = 0;
+        enemyHeroIndex = 0;
         Team team = TeamUtil.instance.GetTeam(scrollableTeamView.PagingIndicator.selectedPage);
         // Each counter-skill row is built once with a hero card attached, so its preferred height
         // can be measured against the selected team. The row is then parked off screen.
@@ -1472,11 +1472,11 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
             GameObject heroCardObj = enemySkillHeroCardPool.SpawnObject();
             HeroCard heroCard = heroCardObj.GetComponent<HeroCard>();
             row.AddHeroCard(heroCard);
-            row.Setup(enemyHero, team, model.EnemyPlayer.HeroesKilled[scrollIndex]);
+            row.Setup(enemyHero, team, model.EnemyPlayer.HeroesKilled[enemyHeroIndex]);
             ILayoutElement layout = counterSkillObj.GetComponent<ILayoutElement>();
-            counterSkillSizes[scrollIndex] = new Rect(0, 0, this.mainPanel.GetWidth(), layout.preferredHeight);
+            counterSkillSizes[enemyHeroIndex] = new Rect(0, 0, this.mainPanel.GetWidth(), layout.preferredHeight);
             counterSkillObj.transform.position = pooledObjectPosition;
-            ++scrollIndex;
+            ++enemyHeroIndex;
         }
         teamIntelTabSectionsDataInitialized = true;
         yield break;
