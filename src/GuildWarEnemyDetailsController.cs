@@ -1286,17 +1286,17 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                     }
                     // The matched relics are trimmed to the number actually found. A set with no
                     // equipped members adds no row.
-                    Relic[] relics0 = new Relic[relicSetIndex];
+                    Relic[] matchedRelics = new Relic[relicSetIndex];
                     for (int j = 0; j < relicSetIndex; j++) {
-                        relics0[j] = relics[j];
+                        matchedRelics[j] = relics[j];
                     }
-                    if (relics0.Length > 0) {
+                    if (matchedRelics.Length > 0) {
                         GameObject viewObj = relicViewObjectPool.SpawnObject();
                         TeamBuffedRelicView relicView = viewObj.GetComponent<TeamBuffedRelicView>();
-                        relicView.SetupForSet(requiredTotal, relicSetTotal, relics0);
+                        relicView.SetupForSet(requiredTotal, relicSetTotal, matchedRelics);
                         // The set row is keyed by its first member relic. That key's Level decides
                         // where the row lands in the level sort below.
-                        relicViewPairs.Add(new KeyValuePair<Relic, TeamBuffedRelicView>(relics0[0], relicView));
+                        relicViewPairs.Add(new KeyValuePair<Relic, TeamBuffedRelicView>(matchedRelics[0], relicView));
                     }
                 }
             }
@@ -1400,15 +1400,15 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                     }
                 }
 
-                Scroll[] scrolls0 = new Scroll[scrollSetIndex];
+                Scroll[] matchedScrolls = new Scroll[scrollSetIndex];
                 for (int i = 0; i < scrollSetIndex; i++) {
-                    scrolls0[i] = scrolls[i];
+                    matchedScrolls[i] = scrolls[i];
                 }
-                if (scrolls0.Length > 0) {
+                if (matchedScrolls.Length > 0) {
                     GameObject viewObj = scrollViewObjectPool.SpawnObject();
                     TeamBuffedScrollView scrollView = viewObj.GetComponent<TeamBuffedScrollView>();
-                    scrollView.SetupForSet(requiredTotal, scrollSetTotal, scrolls0);
-                    scrollViewPairs.Add(new KeyValuePair<Scroll, TeamBuffedScrollView>(scrolls0[0], scrollView));
+                    scrollView.SetupForSet(requiredTotal, scrollSetTotal, matchedScrolls);
+                    scrollViewPairs.Add(new KeyValuePair<Scroll, TeamBuffedScrollView>(matchedScrolls[0], scrollView));
                 }
             }
         }
