@@ -790,19 +790,19 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                 {
                     case LootItemType.Catalyst:
                         Catalyst catalyst = ConfigManager.Data.Catalysts[reward.ItemId];
-                        extraInfo = (string)catalyst.Display;
+                        extraInfo = catalyst.Display;
                         break;
                     case LootItemType.Crate:
                         Crate crate = ConfigManager.Data.Crates[reward.ItemId];
-                        extraInfo = (string)crate.Display;
+                        extraInfo = crate.Display;
                         break;
                     case LootItemType.Currency:
                         Currency currency = ConfigManager.Data.Currencies[reward.ItemId];
-                        extraInfo = (string)currency.Display;
+                        extraInfo = currency.Display;
                         break;
                     case LootItemType.Gift:
                         Gift gift = ConfigManager.Data.Gifts[reward.ItemId];
-                        extraInfo = (string)gift.Display;
+                        extraInfo = gift.Display;
                         break;
                     case LootItemType.Hero:
                         DORTATIA.Profile.Hero hero = model.cachedHeroes[reward.ItemId];
@@ -816,7 +816,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                         break;
                     case LootItemType.Scroll:
                         Scroll scroll = ConfigManager.Data.Scrolls[reward.ItemId];
-                        extraInfo = (string)scroll.Display;
+                        extraInfo = scroll.Display;
                         break;
                 }
                 Debug.LogFormat("{0:N0}: ID {1}, Amount {2:N0}, Type {3}, extra: {4}, groupd {5}", rewardIndex,
@@ -1583,7 +1583,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         // still refreshed whenever the buttons are shown.
         if (on && !buyButtonVisible)
         {
-            buyButtonCurrencyLabel.label.text = (string)LocalizedStoreStrings.GACHA_RESULTS_OPEN_AGAIN;
+            buyButtonCurrencyLabel.label.text = LocalizedStoreStrings.GACHA_RESULTS_OPEN_AGAIN;
 
             LeanTween.moveY(buttonsRootRT, 0, ANIMATE_BUTTON_TIME).setEase(LeanTweenType.easeOutQuad);
             yield return new WaitForSeconds(ANIMATE_BUTTON_TIME);
@@ -2063,25 +2063,25 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         string value = string.Empty;
         switch (reward.ItemType) {
             case LootItemType.Catalyst:
-                value = (string)ConfigManager.Data.Catalysts[reward.ItemId].Display;
+                value = ConfigManager.Data.Catalysts[reward.ItemId].Display;
                 break;
             case LootItemType.Crate:
-                value = (string)ConfigManager.Data.Crates[reward.ItemId].Display;
+                value = ConfigManager.Data.Crates[reward.ItemId].Display;
                 break;
             case LootItemType.Currency:
-                value = (string)ConfigManager.Data.Currencies[reward.ItemId].Display;
+                value = ConfigManager.Data.Currencies[reward.ItemId].Display;
                 break;
             case LootItemType.Gift:
-                value = (string)ConfigManager.Data.Gifts[reward.ItemId].Display;
+                value = ConfigManager.Data.Gifts[reward.ItemId].Display;
                 break;
             case LootItemType.Hero:
-                value = (string)model.cachedHeroes[reward.ItemId].ConfigHero.Display;
+                value = model.cachedHeroes[reward.ItemId].ConfigHero.Display;
                 break;
             case LootItemType.Relic:
-                value = (string)ConfigManager.Data.Relics[reward.ItemId].Display;
+                value = ConfigManager.Data.Relics[reward.ItemId].Display;
                 break;
             case LootItemType.Scroll:
-                value = (string)ConfigManager.Data.Scrolls[reward.ItemId].Display;
+                value = ConfigManager.Data.Scrolls[reward.ItemId].Display;
                 break;
         }
 
