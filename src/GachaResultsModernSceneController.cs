@@ -1958,7 +1958,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         int xValue = GroupItemTypeValue(x);
         int yValue = GroupItemTypeValue(y);
         result = xValue.CompareTo(yValue);
-        if (result == 0 && xValue == 0) {
+        if (result == 0 && xValue == GROUP_RARITY_AND_POWER) {
             // Heroes & Relics
             int xRarity = GetPurchaseRewardRarity(x);
             int yRarity = GetPurchaseRewardRarity(y);
@@ -1976,7 +1976,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                 string y1Display = GetPurchaseRewardDisplay(y);
                 result = x1Display.CompareTo(y1Display);
             }
-        } else if (result == 0 && xValue == 1) {
+        } else if (result == 0 && xValue == GROUP_RARITY_NO_POWER) {
             // Crates, Catalysts, Gifts, Scrolls
             int xRarity = GetPurchaseRewardRarity(x);
             int yRarity = GetPurchaseRewardRarity(y);
@@ -2000,7 +2000,7 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
                 // When type, rarity and name all match, larger stacks are listed first.
                 result = x.ItemAmount.CompareTo(y.ItemAmount) * -1;
             }
-        } else if (result == 0 && xValue == 2) {
+        } else if (result == 0 && xValue == GROUP_NO_RARITY_NO_POWER) {
             // Currency
             if (result == 0) {
                 string x1Display = GetPurchaseRewardDisplay(x);
@@ -2019,20 +2019,20 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
 
     private int GroupItemTypeValue(PurchaseReward reward)
     {
-        int value = 3;
+        int value = GROUP_UNKNOWN;
         switch (reward.ItemType) {
             case LootItemType.Hero:
             case LootItemType.Relic:
-                value = 0;
+                value = GROUP_RARITY_AND_POWER;
                 break;
             case LootItemType.Catalyst:
             case LootItemType.Gift:
             case LootItemType.Scroll:
             case LootItemType.Crate:
-                value = 1;
+                value = GROUP_RARITY_NO_POWER;
                 break;
             case LootItemType.Currency:
-                value = 2;
+                value = GROUP_NO_RARITY_NO_POWER;
                 break;
         }
 
