@@ -1360,26 +1360,26 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
     void maybePoolAnimator(GachaCardModernAnimator animator) {
         // Every card type is checked, so it does not matter which kind of card this avatar held.
         // Each card goes back to its own ChromeManager pool before the avatar itself.
-        foreach (var may in animator.GetComponentsInChildren<CatalystCard>()) {
-            Singleton<ChromeManager>.instance.cards.catalystCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<CatalystCard>()) {
+            Singleton<ChromeManager>.instance.cards.catalystCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<CrateCard>()) {
-            Singleton<ChromeManager>.instance.cards.crateCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<CrateCard>()) {
+            Singleton<ChromeManager>.instance.cards.crateCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<CurrencyCard>()) {
-            Singleton<ChromeManager>.instance.cards.currencyCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<CurrencyCard>()) {
+            Singleton<ChromeManager>.instance.cards.currencyCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<GiftCard>()) {
-            Singleton<ChromeManager>.instance.cards.giftCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<GiftCard>()) {
+            Singleton<ChromeManager>.instance.cards.giftCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<HeroCard>()) {
-            Singleton<ChromeManager>.instance.cards.heroCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<HeroCard>()) {
+            Singleton<ChromeManager>.instance.cards.heroCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<RelicCard>()) {
-            Singleton<ChromeManager>.instance.cards.relicCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<RelicCard>()) {
+            Singleton<ChromeManager>.instance.cards.relicCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
-        foreach (var may in animator.GetComponentsInChildren<ScrollCard>()) {
-            Singleton<ChromeManager>.instance.cards.scrollCardObjectPool.PoolUntrackedObject(may.gameObject);
+        foreach (var card in animator.GetComponentsInChildren<ScrollCard>()) {
+            Singleton<ChromeManager>.instance.cards.scrollCardObjectPool.PoolUntrackedObject(card.gameObject);
         }
         if (animator.revealFx != null) {
             // The effect goes back to the pool it came from. It is detached from the animator only
