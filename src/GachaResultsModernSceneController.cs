@@ -1253,10 +1253,10 @@ public class GachaResultsModernSceneController : SceneController<GachaResultsSce
         }
 
         // Put the UI effect stuff over the UI layer
-        GachaRevealCanvas[] componentsInChildren = revealFx.GetComponentsInChildren<GachaRevealCanvas>();
-        foreach (var componentsInChild in componentsInChildren)
+        GachaRevealCanvas[] revealCanvases = revealFx.GetComponentsInChildren<GachaRevealCanvas>();
+        foreach (var revealCanvas in revealCanvases)
         {
-            componentsInChild.transform.SetParent(uiEffectsGroup.transform, true);
+            revealCanvas.transform.SetParent(uiEffectsGroup.transform, true);
         }
 
         // A card recorded in model.revealed resumes its animation where it left off. Every other
