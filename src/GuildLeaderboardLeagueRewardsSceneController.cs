@@ -385,12 +385,10 @@ public class GuildLeaderboardLeagueRewardsSceneController : SceneController<Guil
     public override SceneModel DebugSceneModel()
     {
         var leaderboard = ConfigManager.Data.GuildLeaderboards.RandomValue();
-        GuildLeaderboardLeagueRewardsSceneModel model = new GuildLeaderboardLeagueRewardsSceneModel
+        return new GuildLeaderboardLeagueRewardsSceneModel
         {
             leaderboardId = leaderboard.LeaderboardId
         };
-
-        return model;
     }
 
     public override System.Collections.IEnumerator SetupAssetDependencies()
