@@ -55,7 +55,7 @@ public class NavigationBarCurrencies : MonoBehaviour
 			}
 			DORTATIA.Config.Currency configCurrency = ConfigManager.Data.Currencies[currencyIds[i]];
 			long amount = configCurrency.RechargeRate > 0 ? Mathf.Max(0, currency.GetEstimatedAmountNow(currency.Max)) : currency.Amount;
-			texts[i].text = string.Format("{0} {1}", (string)configCurrency.Display, amount);
+			texts[i].text = string.Format("{0} {1}", configCurrency.Display, amount);
 		}
 	}
 }
