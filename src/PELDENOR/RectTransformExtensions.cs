@@ -130,7 +130,7 @@ namespace PELDENOR {
 		/// and a parent without a RectTransform leaves rt unchanged.
 		/// </summary>
 		public static void SetInsetAndSizePercentFromParentEdge(this RectTransform rt, RectTransform.Edge edge, float inset, float sizePercent) {
-			RectTransform parent = ((Transform)rt).parent.GetComponent<RectTransform>();
+			RectTransform parent = rt.parent.GetComponent<RectTransform>();
 			if(parent != null) {
 				float parentSize = (edge == RectTransform.Edge.Left || edge == RectTransform.Edge.Right) ? parent.GetWidth() : parent.GetHeight();
 				float size = parentSize * sizePercent;
@@ -172,9 +172,9 @@ namespace PELDENOR {
 		public static Rect GetRectInParentSpace(this RectTransform rt) {
 			Rect r = rt.rect;
 			Vector2 offsetToParentSpace = rt.offsetMin + Vector2.Scale(rt.pivot, r.size);
-			Transform parent = ((Component)rt).transform.parent;
+			Transform parent = rt.transform.parent;
 			if (parent) {
-				RectTransform parentRect = ((Component)parent).GetComponent<RectTransform>();
+				RectTransform parentRect = parent.GetComponent<RectTransform>();
 				if (parentRect) {
 					offsetToParentSpace += Vector2.Scale(rt.anchorMin, parentRect.rect.size);
 				}
