@@ -398,10 +398,10 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
         // battle instead of giving up.
         if (model.pvpOpponentType == PvpOpponentType.Tower)
         {
-            topCheckboxRow.title = (string)LocalizedPvpStrings.PVP_STEAL_REWARDS;
-            topCheckboxRow.subtitle = (string)LocalizedPvpStrings.PVP_STEAL_DETAILS;
-            bottomCheckboxRow.title = (string)LocalizedPvpStrings.PVP_VICTORY_REWARDS;
-            bottomCheckboxRow.subtitle = (string)LocalizedPvpStrings.PVP_VICTORY_DETAILS;
+            topCheckboxRow.title = LocalizedPvpStrings.PVP_STEAL_REWARDS;
+            topCheckboxRow.subtitle = LocalizedPvpStrings.PVP_STEAL_DETAILS;
+            bottomCheckboxRow.title = LocalizedPvpStrings.PVP_VICTORY_REWARDS;
+            bottomCheckboxRow.subtitle = LocalizedPvpStrings.PVP_VICTORY_DETAILS;
             if (BattleStartResponse.IsInOverkill(model.currentWaveIndex, model.missionWaves.Count))
             {
                 if (model.isMidBattleWinModal)
@@ -421,10 +421,10 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
             // Revenge never shows either row as checked.
             topCheckboxRow.isChecked = false;
             bottomCheckboxRow.isChecked = false;
-            topCheckboxRow.title = (string)LocalizedPvpStrings.PVP_RECOVER_REWARDS;
-            topCheckboxRow.subtitle = (string)LocalizedPvpStrings.PVP_RECOVER_DETAILS;
-            bottomCheckboxRow.title = (string)LocalizedPvpStrings.PVP_REVENGE_REWARDS;
-            bottomCheckboxRow.subtitle = (string)LocalizedPvpStrings.PVP_REVENGE_DETAILS;
+            topCheckboxRow.title = LocalizedPvpStrings.PVP_RECOVER_REWARDS;
+            topCheckboxRow.subtitle = LocalizedPvpStrings.PVP_RECOVER_DETAILS;
+            bottomCheckboxRow.title = LocalizedPvpStrings.PVP_REVENGE_REWARDS;
+            bottomCheckboxRow.subtitle = LocalizedPvpStrings.PVP_REVENGE_DETAILS;
         }
         headerText.text = titleString;
         detailsText.text = detailString;
