@@ -176,8 +176,7 @@ public class PvpContinueModalController : ModalController<PvpContinueModalModel>
         // Cards keep a fixed aspect ratio taken from the area height; a 200 high area gives 157
         // wide cards.
         float width = height * 0.785f;
-        Rect r = new Rect(0, 0, width, height);
-        return r;
+        return new Rect(0, 0, width, height);
     }
 
     public override IEnumerator SetupAssetDependencies()
