@@ -174,7 +174,7 @@ public class PvpContinueModalModel : SceneModel, IBattleContinueProvider
 
     public string AnalyticsContinueType
     {
-        get { string currencyId = pvpOpponentType == PvpOpponentType.Revenge ? pvpActivity.RevengeCurrencyId : pvpActivity.AttackCurrencyId; return currencyId; }
+        get { return pvpOpponentType == PvpOpponentType.Revenge ? pvpActivity.RevengeCurrencyId : pvpActivity.AttackCurrencyId; }
     }
     
     public InvestedContinueMethod PowContinueMethod
