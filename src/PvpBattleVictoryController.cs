@@ -44,8 +44,7 @@ public class PvpBattleVictoryController : SceneController<PvpBattleVictoryModel>
 
      int ITableDataSource.NumberOfSections(TableRect tableRect)
      {
-         int sectionCount = sections.Count;
-         return sectionCount;
+         return sections.Count;
      }
 
      int ITableDataSource.NumberOfItems(TableRect tableRect, int section)
@@ -177,8 +176,7 @@ public class PvpBattleVictoryController : SceneController<PvpBattleVictoryModel>
 
      Rect ITableDataSource.SizeForFooter(TableRect tableRect, int section)
      {
-         Rect footerSize = new Rect();
-         return footerSize;
+         return new Rect();
      }
 
      GameObject ITableDataSource.HeaderItem(TableRect tableRect, int section)
