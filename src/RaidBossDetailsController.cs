@@ -266,8 +266,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 	}
 
 	public Rect SizeForFooter (TableRect tableRect, int section) {
-		var rect = new Rect();
-		return rect;
+		return new Rect();
 	}
 
 	public GameObject HeaderItem (TableRect tableRect, int section) {
@@ -296,8 +295,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 	}
 	
 	public GameObject FooterItem (TableRect tableRect, int section) {
-		GameObject go = null;
-		return go;
+		return null;
 	}
 
 	public void LayoutDidChange (TableRect tableRect) {
