@@ -478,10 +478,10 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 		GameObject backgroundAssetPrefab = assetLoader.GetSync<GameObject>(backgroundAsset);
 
 		bossStatsSize = bossStatsPrefab.GetComponent<RectTransform>().rect;
-		GameObject bossStatsObj = GameObject.Instantiate(bossStatsPrefab) as GameObject;
+		GameObject bossStatsObj = GameObject.Instantiate(bossStatsPrefab);
 		bossStatsView = bossStatsObj.GetComponent<RaidBossInstanceViewAnimator>();
 		
-		GameObject backgroundObj = GameObject.Instantiate(backgroundAssetPrefab) as GameObject;
+		GameObject backgroundObj = GameObject.Instantiate(backgroundAssetPrefab);
 		Transform backgroundTransform = backgroundObj.GetComponent<Transform>();
 		backgroundTransform.localPosition = Vector3.zero;
 		backgroundTransform.SetParent(bossBackgroundAnchor, false);
@@ -542,7 +542,7 @@ public class RaidBossDetailsController : SceneController<RaidBossDetailsModel>, 
 		
 		if (string.IsNullOrEmpty(bossAsset.AmbientFxAssetPath) == false) {
 			GameObject ambientAsset = assetLoader.GetSync<GameObject>(bossAsset.AmbientFxAssetPath);
-			GameObject ambientFx = GameObject.Instantiate(ambientAsset) as GameObject;
+			GameObject ambientFx = GameObject.Instantiate(ambientAsset);
 			ambientFx.transform.SetParent(bossSkeletonAnimation.transform, false);
 			MonsterFXView fxView = ambientFx.GetComponent<MonsterFXView>();
 			fxView.BurnComplete();
