@@ -151,7 +151,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 		opponentButtonOverlay.overlay.GetOrAddComponent<DarkenButton>().Setup(OnOverlayPressed);
 
 		GameObject widgetPrefab = assetLoader.GetSync<GameObject>(model.activity.Asset);
-		widgetObject = Instantiate(widgetPrefab) as GameObject;
+		widgetObject = Instantiate(widgetPrefab);
 		RectTransform widgetTransform = widgetObject.GetComponent<RectTransform>();
 		widgetTransform.SetParentAndFill(overlayCanvas);
 		// After SetParentAndFill the widget is the last child. Index childCount - 3 moves it under
@@ -464,10 +464,10 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 
 			// setup background
 			if (backgroundPrefabOverride != null) {
-				backgroundObject = Instantiate(backgroundPrefabOverride) as GameObject;
+				backgroundObject = Instantiate(backgroundPrefabOverride);
 			} else {
 				GameObject backgroundPrefab = loader.GetSync<GameObject>(tower.Asset);
-				backgroundObject = Instantiate(backgroundPrefab) as GameObject;
+				backgroundObject = Instantiate(backgroundPrefab);
 			}
 
 			RectTransform backgroundTransform = backgroundObject.GetComponent<RectTransform>();
@@ -505,7 +505,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 					floorPrefab = loader.GetSync<GameObject>(towerFloor.Asset);
 				}
 
-				GameObject floorObject = Instantiate(floorPrefab) as GameObject;
+				GameObject floorObject = Instantiate(floorPrefab);
 				RectTransform floorTransform = floorObject.GetComponent<RectTransform>();
 				floorTransform.SetParent(scrollRect.content, false);
 
