@@ -103,7 +103,7 @@ public class PvpRevengeLogSceneController : SceneController<PvpRevengeLogSceneMo
 		}
 		else
 		{
-			item = GameObject.Instantiate(emptyChatPrefab) as GameObject;
+			item = GameObject.Instantiate(emptyChatPrefab);
 		}
 		return item;
 	}
@@ -176,7 +176,7 @@ public class PvpRevengeLogSceneController : SceneController<PvpRevengeLogSceneMo
 		
 		// One shared view is used to measure messages added by polling. The first batch uses
 		// pooled views instead.
-		messageSizingView = GameObject.Instantiate(systemMessagePrefab) as PvpRevengeMessageView;
+		messageSizingView = GameObject.Instantiate(systemMessagePrefab);
        	messageSizingView.GetComponent<RectTransform>().SetParent(sizingPanel, false);
 		
 		// Populate sizes for each string.
