@@ -475,7 +475,7 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 		});
 
 		GameObject bannerObj;
-		bannerObj = Instantiate (headerPrefab) as GameObject;
+		bannerObj = Instantiate (headerPrefab);
 		bossFinishedView = bannerObj.GetComponent<RaidBossObjectiveView>();
 		bossFinishedView.transform.SetParent(objectPoolRoot.transform, false);
 		bossFinishedView.gameObject.SetActive(false);
@@ -493,12 +493,12 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 		cardManager.scrollCardObjectPool.OptimizeForUi (false, false, 3, mainPanel);
 		cardManager.crateCardObjectPool.OptimizeForUi (false, false, 3, mainPanel);
 
-		mostDamageSectionHeader = Instantiate(mostDamageSectionHeaderPrefab) as GameObject;
+		mostDamageSectionHeader = Instantiate(mostDamageSectionHeaderPrefab);
 		mostDamageSectionHeader.GetComponent<RectTransform>().SetParent(objectPoolRoot.transform, false);
 		mostDamageSectionHeader.SetActive(false);
 
 		mostDamagePlayerPool = new ObjectPool (mostDamagePlayerPrefab.gameObject, 4, objectPoolRoot, false);
-		mostDamageEmptyView = Instantiate (mostDamageEmptyPrefab) as RaidBossParticipantView;
+		mostDamageEmptyView = Instantiate (mostDamageEmptyPrefab);
 		mostDamageEmptyView.GetComponent<RectTransform>().SetParent(objectPoolRoot.transform, false);
 		mostDamageEmptyView.gameObject.SetActive(false);
 
