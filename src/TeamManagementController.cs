@@ -487,7 +487,7 @@ public class TeamManagementController : SceneController<TeamManagementSceneModel
       var teamViews = teamView.GetComponentsInChildren<TeamHeroCardView>(true);
       // The first team card view is used.
       var leadercardtx = teamViews[0].leaderCardRoot;
-      var highlight = Instantiate(slotHighlightPrefab) as GameObject;
+      var highlight = Instantiate(slotHighlightPrefab);
       highlight.transform.SetParent(leadercardtx, false);
       highlight.transform.SetAsLastSibling();
       // overrideSorting lets each nested Canvas use its own sorting order, so the highlight can
@@ -506,7 +506,7 @@ public class TeamManagementController : SceneController<TeamManagementSceneModel
       {
 
         // Highlight best card slot
-        var highlight = Instantiate(slotHighlightPrefab) as GameObject;
+        var highlight = Instantiate(slotHighlightPrefab);
         highlight.transform.SetParent(bestcardtx, false);
         highlight.transform.SetAsLastSibling();
         var highlightCanvases = highlight.GetComponentsInChildren<Canvas>();
