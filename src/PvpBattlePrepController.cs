@@ -157,7 +157,7 @@ public class PvpBattlePrepController : SceneController<PvpBattlePrepModel>, ITab
 		scrollableTeamView.heroCardPressed.AddListener(OnTeamHeroCardPressed);
 		scrollableTeamView.relicCardPressed.AddListener(OnTeamRelicCardPressed);
 
-		teamScrollView = Instantiate(teamScrollViewPrefab) as TeamScrollCardView;
+		teamScrollView = Instantiate(teamScrollViewPrefab);
 		teamScrollView.GetComponent<RectTransform>().SetParentAndFill(teamScrollViewRoot);
 		teamScrollView.LoadWithScrolls(model.scrollUtil.scrolls, player, assetLoader);
 		teamScrollView.scrollCardPressed.AddListener(OnTeamScrollCardPressed);
