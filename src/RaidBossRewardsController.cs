@@ -423,10 +423,8 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 					request = new ThriftServer.Request ();
 					request.url = "rb/details";
 					request.payload = detailsPayload;
-					ThriftServer.Request detailsReq;
-					detailsReq = request;
 					ThriftServer.Response<RBDetailsResponse> detailsResp;
-					detailsResp = Singleton<ThriftServer>.instance.QueueRequest<RBDetailsResponse>(detailsReq);
+					detailsResp = Singleton<ThriftServer>.instance.QueueRequest<RBDetailsResponse>(request);
 					while(!detailsResp.done){
 						yield return null;
 					}
@@ -444,9 +442,7 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 			request = new ThriftServer.Request ();
 			request.url = "rb/details";
 			request.payload = detailsPayload;
-			ThriftServer.Request detailsReq;
-			detailsReq = request;
-			initialDetailsResponse = Singleton<ThriftServer>.instance.QueueRequest<RBDetailsResponse>(detailsReq);
+			initialDetailsResponse = Singleton<ThriftServer>.instance.QueueRequest<RBDetailsResponse>(request);
 		}
 
 		headerPrefab.GetComponent<RaidBossObjectiveView> ().AssetsForModel (null, model.raidBossObservable.RaidBoss, assetLoader);
@@ -608,12 +604,10 @@ public class RaidBossRewardsController : SceneController<RaidBossRewardsModel>, 
 	{
 		Profile.Hero hero;
 		hero = param as Profile.Hero;
-        HeroDetailsSceneModel m;
         HeroDetailsSceneModel model;
-        m = new HeroDetailsSceneModel ();
-        m.buttonLayout = HeroDetailsButtonLayout.None;
-		m.heroes = new List<Profile.Hero> { hero }.ToArray ();
-		model = m;
+        model = new HeroDetailsSceneModel ();
+        model.buttonLayout = HeroDetailsButtonLayout.None;
+		model.heroes = new List<Profile.Hero> { hero }.ToArray ();
 		model.ownedHeroes = false;
 		model.showFullDetails = true;
 		Singleton<DORTATIA.SceneManager>.instance.PushScene(model, false);
