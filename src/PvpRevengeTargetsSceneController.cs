@@ -302,8 +302,7 @@ public class PvpRevengeTargetsSceneController : SceneController<PvpRevengeTarget
     public override SceneModel DebugSceneModel()
     {
         // The debug model picks a random configured activity.
-        var m = new PvpRevengeTargetsSceneModel(DictionaryExtensions.RandomKey(ConfigManager.Data.PvpActivities));
-        return m;
+        return new PvpRevengeTargetsSceneModel(DictionaryExtensions.RandomKey(ConfigManager.Data.PvpActivities));
     }
 
     public override IEnumerator SetupAssetDependencies()
