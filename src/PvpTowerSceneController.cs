@@ -94,8 +94,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 
 	public override SceneModel DebugSceneModel() {
 		string activityId = DictionaryExtensions.RandomKey(ConfigManager.Data.PvpActivities);
-		PvpTowerSceneModel model = new PvpTowerSceneModel(activityId);
-		return model;
+		return new PvpTowerSceneModel(activityId);
 	}
 
 	public override IEnumerator SetupAssetDependencies() {
