@@ -1000,25 +1000,25 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 	}
 
 	/// <summary>
-	/// Despite the local names, this is the floor of the current info. That floor and the one below
-	/// it are refreshed so their views reflect the new info.
+	/// The floor of the current info and the one below it are refreshed so their views reflect the
+	/// new info.
 	/// </summary>
 	void RevealAfterOpponentDeath() {
-		PvpFloor oldFloor = ConfigManager.Data.PvpFloors[model.currentInfo.FloorId];
-		AssetLoader towerAssetLoader = towerIdsToAssetLoaders[oldFloor.PvpTowerId];
-		PvpTower oldTower = oldFloor.PvpTower;
-		int oldFloorIndex = oldFloor.FloorIndex;
+		PvpFloor newFloor = ConfigManager.Data.PvpFloors[model.currentInfo.FloorId];
+		AssetLoader towerAssetLoader = towerIdsToAssetLoaders[newFloor.PvpTowerId];
+		PvpTower tower = newFloor.PvpTower;
+		int newFloorIndex = newFloor.FloorIndex;
 
 		// update the new floor view
-		GameObject oldFloorObject = floorObjects[oldFloor.PvpFloorId];
-		PvpFloorView oldFloorView = oldFloorObject.GetComponent<PvpFloorView>();
-		oldFloorView.activityInfo = model.currentInfo;
-		oldFloorView.Setup(oldFloor, towerAssetLoader, emptyTemplates);
+		GameObject newFloorObject = floorObjects[newFloor.PvpFloorId];
+		PvpFloorView newFloorView = newFloorObject.GetComponent<PvpFloorView>();
+		newFloorView.activityInfo = model.currentInfo;
+		newFloorView.Setup(newFloor, towerAssetLoader, emptyTemplates);
 
 		// update the old floor view
-		if (!oldFloor.IsFirstFloor) {
+		if (!newFloor.IsFirstFloor) {
 			// PvpFloorIds is indexed by FloorIndex, so index - 1 is the floor directly below.
-			string olderFloorId = oldTower.PvpFloorIds[oldFloorIndex - 1];
+			string olderFloorId = tower.PvpFloorIds[newFloorIndex - 1];
 			PvpFloor olderFloor = ConfigManager.Data.PvpFloors[olderFloorId];
 
 			GameObject olderFloorObject = floorObjects[olderFloor.PvpFloorId];
@@ -1028,7 +1028,7 @@ public class PvpTowerSceneController : SceneController<PvpTowerSceneModel> {
 		}
 
 		// reveal the new opponent
-		PvpOpponentEmblemAnimated newEmblem = floorIdsToEmblems[oldFloor.PvpFloorId];
+		PvpOpponentEmblemAnimated newEmblem = floorIdsToEmblems[newFloor.PvpFloorId];
 		Vector3 emblemPosition = newEmblem.transform.position;
 		Vector3 overlayPosition = opponentButtonOverlay.transform.position;
 		opponentButtonOverlay.transform.position = new Vector3(overlayPosition.x, emblemPosition.y, overlayPosition.z);
