@@ -128,20 +128,20 @@ public class TutorialAnimaticModalController : ModalController<TutorialAnimaticM
         if(group.Count == 1)
         {
             page.gameObject.SetActive(false);
-            RectTransform backTransform = dismiss.GetComponent<RectTransform>();
-            RectTransform backContainerTransform = backTransform.parent != null ? backTransform.parent.GetComponent<RectTransform>() : null;
-            if (backTransform.GetWidth() > 0f && backContainerTransform != null && backContainerTransform.GetWidth() > 0f)
+            RectTransform dismissTransform = dismiss.GetComponent<RectTransform>();
+            RectTransform dismissContainerTransform = dismissTransform.parent != null ? dismissTransform.parent.GetComponent<RectTransform>() : null;
+            if (dismissTransform.GetWidth() > 0f && dismissContainerTransform != null && dismissContainerTransform.GetWidth() > 0f)
             {
-                float offset = (backContainerTransform.GetWidth() - backTransform.GetWidth()) * 0.5f;
-                float min = offset / backContainerTransform.GetWidth();
-                float max = (offset + backTransform.GetWidth()) / backContainerTransform.GetWidth();
-                backTransform.anchorMin = new Vector2(min, backTransform.anchorMin.y);
-                backTransform.anchorMax = new Vector2(max, backTransform.anchorMax.y);
+                float offset = (dismissContainerTransform.GetWidth() - dismissTransform.GetWidth()) * 0.5f;
+                float min = offset / dismissContainerTransform.GetWidth();
+                float max = (offset + dismissTransform.GetWidth()) / dismissContainerTransform.GetWidth();
+                dismissTransform.anchorMin = new Vector2(min, dismissTransform.anchorMin.y);
+                dismissTransform.anchorMax = new Vector2(max, dismissTransform.anchorMax.y);
             }
-            else if (backContainerTransform != null)
+            else if (dismissContainerTransform != null)
             {
-                float leftOffsetFromParent = (backContainerTransform.GetWidth() - backTransform.GetWidth()) * 0.5f;
-                backTransform.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, leftOffsetFromParent, backTransform.GetWidth());
+                float leftOffsetFromParent = (dismissContainerTransform.GetWidth() - dismissTransform.GetWidth()) * 0.5f;
+                dismissTransform.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, leftOffsetFromParent, dismissTransform.GetWidth());
             }
         }
         else
