@@ -11,8 +11,8 @@ public class StoreOfferView : MonoBehaviour
 	{
 		// Inactive children are included, so hidden elements are also reset before the view goes
 		// back to the pool.
-		StoreOfferElement[] componentsInChildren = GetComponentsInChildren<StoreOfferElement>(true);
-		foreach (StoreOfferElement storeOfferElement in componentsInChildren)
+		StoreOfferElement[] elements = GetComponentsInChildren<StoreOfferElement>(true);
+		foreach (StoreOfferElement storeOfferElement in elements)
 		{
 			storeOfferElement.Reset();
 		}
@@ -20,8 +20,8 @@ public class StoreOfferView : MonoBehaviour
 
 	public void Recycle(Transform newParent)
 	{
-		StoreOfferElement[] componentsInChildren = GetComponentsInChildren<StoreOfferElement>(true);
-		foreach (StoreOfferElement storeOfferElement in componentsInChildren)
+		StoreOfferElement[] elements = GetComponentsInChildren<StoreOfferElement>(true);
+		foreach (StoreOfferElement storeOfferElement in elements)
 		{
 			storeOfferElement.Recycle(newParent);
 		}
@@ -46,8 +46,8 @@ public class StoreOfferView : MonoBehaviour
 		// The true argument includes inactive children. A StoreOfferCountVisibility that hid
 		// itself for one offer must still be set up, or it cannot show for the next. Analytics and
 		// the store view reach every element before any offer setup reads them.
-		StoreOfferElement[] componentsInChildren = GetComponentsInChildren<StoreOfferElement>(true);
-		foreach (StoreOfferElement storeOfferElement in componentsInChildren)
+		StoreOfferElement[] elements = GetComponentsInChildren<StoreOfferElement>(true);
+		foreach (StoreOfferElement storeOfferElement in elements)
 		{
 			storeOfferElement.SetupAnalytics(analyticsFromScene, analyticsFromInfo);
 			storeOfferElement.SetupStoreView(storeView);
@@ -58,55 +58,55 @@ public class StoreOfferView : MonoBehaviour
 		if (ConfigManager.Data.CardOffers.ContainsKey(replacedOfferId))
 		{
 			DORTATIA.Config.CardOffer offer = ConfigManager.Data.CardOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren2 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement2 in componentsInChildren2)
+			StoreOfferElement[] cardElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in cardElements)
 			{
-				storeOfferElement2.SetupCardOffer(loader, offer, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupCardOffer(loader, offer, storeInventoryItem, player, source, view);
 			}
 		}
 		else if (ConfigManager.Data.GachaOffers.ContainsKey(replacedOfferId))
 		{
-			DORTATIA.Config.GachaOffer offer2 = ConfigManager.Data.GachaOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren3 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement3 in componentsInChildren3)
+			DORTATIA.Config.GachaOffer gachaOffer = ConfigManager.Data.GachaOffers[replacedOfferId];
+			StoreOfferElement[] gachaElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in gachaElements)
 			{
-				storeOfferElement3.SetupGachaOffer(loader, offer2, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupGachaOffer(loader, gachaOffer, storeInventoryItem, player, source, view);
 			}
 		}
 		else if (ConfigManager.Data.SubscriptionOffers.ContainsKey(replacedOfferId))
 		{
-			DORTATIA.Config.SubscriptionOffer offer3 = ConfigManager.Data.SubscriptionOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren4 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement4 in componentsInChildren4)
+			DORTATIA.Config.SubscriptionOffer subscriptionOffer = ConfigManager.Data.SubscriptionOffers[replacedOfferId];
+			StoreOfferElement[] subscriptionElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in subscriptionElements)
 			{
-				storeOfferElement4.SetupSubscriptionOffer(loader, offer3, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupSubscriptionOffer(loader, subscriptionOffer, storeInventoryItem, player, source, view);
 			}
 		}
 		else if (ConfigManager.Data.InboxCampaignOffers.ContainsKey(replacedOfferId))
 		{
-			DORTATIA.Config.InboxCampaignOffer offer4 = ConfigManager.Data.InboxCampaignOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren5 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement5 in componentsInChildren5)
+			DORTATIA.Config.InboxCampaignOffer inboxCampaignOffer = ConfigManager.Data.InboxCampaignOffers[replacedOfferId];
+			StoreOfferElement[] inboxCampaignElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in inboxCampaignElements)
 			{
-				storeOfferElement5.SetupInboxCampaignOffer(loader, offer4, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupInboxCampaignOffer(loader, inboxCampaignOffer, storeInventoryItem, player, source, view);
 			}
 		}
 		else if (ConfigManager.Data.GemOffers.ContainsKey(replacedOfferId))
 		{
-			DORTATIA.Config.GemOffer offer5 = ConfigManager.Data.GemOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren6 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement6 in componentsInChildren6)
+			DORTATIA.Config.GemOffer gemOffer = ConfigManager.Data.GemOffers[replacedOfferId];
+			StoreOfferElement[] gemElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in gemElements)
 			{
-				storeOfferElement6.SetupGemOffer(loader, offer5, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupGemOffer(loader, gemOffer, storeInventoryItem, player, source, view);
 			}
 		}
 		else if (ConfigManager.Data.GemPassOffers.ContainsKey(replacedOfferId))
 		{
-			GemPassOffer offer6 = ConfigManager.Data.GemPassOffers[replacedOfferId];
-			StoreOfferElement[] componentsInChildren7 = GetComponentsInChildren<StoreOfferElement>(true);
-			foreach (StoreOfferElement storeOfferElement7 in componentsInChildren7)
+			GemPassOffer gemPassOffer = ConfigManager.Data.GemPassOffers[replacedOfferId];
+			StoreOfferElement[] gemPassElements = GetComponentsInChildren<StoreOfferElement>(true);
+			foreach (StoreOfferElement storeOfferElement in gemPassElements)
 			{
-				storeOfferElement7.SetupGemPassOffer(loader, offer6, storeInventoryItem, player, source, view);
+				storeOfferElement.SetupGemPassOffer(loader, gemPassOffer, storeInventoryItem, player, source, view);
 			}
 		}
 	}
