@@ -62,16 +62,16 @@ public class StoreOfferCurrencyAsyncImage : StoreOfferElement
 	{
 		string assetId = (!large) ? currency.SmallAssetId : currency.LargeAssetId;
 		DORTATIA.Config.Asset asset = ConfigManager.Data.Assets[assetId];
-		AsyncImage orAddComponent = this.GetOrAddComponent<AsyncImage>();
+		AsyncImage asyncImage = this.GetOrAddComponent<AsyncImage>();
 		// Taking the graphic's own color keeps any tint set on it. White is used only when no
 		// MaskableGraphic is found.
 		Color startingColor = Color.white;
-		MaskableGraphic component = GetComponent<MaskableGraphic>();
-		if (component != null)
+		MaskableGraphic maskable = GetComponent<MaskableGraphic>();
+		if (maskable != null)
 		{
-			startingColor = component.color;
+			startingColor = maskable.color;
 		}
-		orAddComponent.SetStartingColor(startingColor);
-		orAddComponent.Setup(asset, source);
+		asyncImage.SetStartingColor(startingColor);
+		asyncImage.Setup(asset, source);
 	}
 }
