@@ -44,11 +44,11 @@ public class StoreOfferFeatureAsyncImage : StoreOfferElement
 		if (storeProduct.ItemType == DORTATIA.Config.LootItemType.Currency)
 		{
 			Asset largeAsset = ConfigManager.Data.Currencies[storeProduct.ItemId].LargeAsset;
-			AsyncImage orAddComponent = this.GetOrAddComponent<AsyncImage>();
+			AsyncImage asyncImage = this.GetOrAddComponent<AsyncImage>();
 			// Always starts from white, unlike StoreOfferCurrencyAsyncImage, which keeps the
 			// graphic's own color.
-			orAddComponent.SetStartingColor(Color.white);
-			orAddComponent.Setup(largeAsset, source);
+			asyncImage.SetStartingColor(Color.white);
+			asyncImage.Setup(largeAsset, source);
 		}
 	}
 
@@ -60,9 +60,9 @@ public class StoreOfferFeatureAsyncImage : StoreOfferElement
 		if (storeProduct.ItemType == DORTATIA.Config.LootItemType.Currency)
 		{
 			Asset largeAsset = ConfigManager.Data.Currencies[storeProduct.ItemId].LargeAsset;
-			AsyncImage orAddComponent = this.GetOrAddComponent<AsyncImage>();
-			orAddComponent.SetStartingColor(Color.white);
-			orAddComponent.Setup(largeAsset, source);
+			AsyncImage asyncImage = this.GetOrAddComponent<AsyncImage>();
+			asyncImage.SetStartingColor(Color.white);
+			asyncImage.Setup(largeAsset, source);
 		}
 	}
 }
