@@ -64,8 +64,8 @@ public class StoreOfferPriceText : StoreOfferElement
 			coroutineSource = null;
 		}
 		coroutineSource = source;
-		Text component = GetComponent<Text>();
+		Text text = GetComponent<Text>();
 		// Runs on source, not on this element, so the retrieval follows the lifetime of source.
-		vendorPriceTask = source.StartCoroutine(OffersManager.RetrieveIAPPriceDisplay(purchasableOffer, component));
+		vendorPriceTask = source.StartCoroutine(OffersManager.RetrieveIAPPriceDisplay(purchasableOffer, text));
 	}
 }
