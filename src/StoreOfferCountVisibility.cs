@@ -83,13 +83,13 @@ public class StoreOfferCountVisibility : StoreOfferElement
 		case StoreOfferShowCount.GemPassTotal:
 		{
 			int targetValue = GetTargetValue(view);
-			bool flag = false;
+			bool visible = false;
 			StoreProduct storeProduct = ConfigManager.Data.StoreProducts[offer.StoreProductId];
 			// Total needs only config. The other counts need the purchase in the profile; without
-			// it, flag stays false, so the object is hidden unless invert is set.
+			// it, visible stays false, so the object is hidden unless invert is set.
 			if (showCount == StoreOfferShowCount.GemPassTotal)
 			{
-				flag = IsVisible(operation, targetValue, storeProduct.RecurringCount);
+				visible = IsVisible(operation, targetValue, storeProduct.RecurringCount);
 			}
 			else if (RecurringProductUtil.IsProductInProfile(storeProduct.StoreProductId, player))
 			{
@@ -106,9 +106,9 @@ public class StoreOfferCountVisibility : StoreOfferElement
 				{
 					count = storeProduct.RecurringCount - estimatedRemainingClaims + 1;
 				}
-				flag = IsVisible(operation, targetValue, count);
+				visible = IsVisible(operation, targetValue, count);
 			}
-			if (flag)
+			if (visible)
 			{
 				base.gameObject.SetActive(!invert);
 			}
