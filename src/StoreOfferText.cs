@@ -32,24 +32,24 @@ public class StoreOfferText : StoreOfferElement
 			// gempass 3 to 7, inboxcampaign 8 to 11, title 12, display 13, details 14, stock 15,
 			// lootbox.draws 16. Every Util.Format call below passes 17 arguments in this order, so
 			// adding or moving a placeholder means changing all of them.
-			int num = -1;
+			int index = -1;
 			// Only the opening brace and name are replaced, so any format suffix and the closing
 			// brace stay. For example, {gem.amount} becomes {2}.
-			format = text.localizedText.Replace("{currency.cost", "{" + ++num).Replace("{subscription.player.vip.level", "{" + ++num).Replace("{gem.amount", "{" + ++num)
-				.Replace("{gempass.amount", "{" + ++num)
-				.Replace("{gempass.claim", "{" + ++num)
-				.Replace("{gempass.next", "{" + ++num)
-				.Replace("{gempass.total", "{" + ++num)
-				.Replace("{gempass.remaining", "{" + ++num)
-				.Replace("{inboxcampaign.claim", "{" + ++num)
-				.Replace("{inboxcampaign.next", "{" + ++num)
-				.Replace("{inboxcampaign.total", "{" + ++num)
-				.Replace("{inboxcampaign.remaining", "{" + ++num)
-				.Replace("{title", "{" + ++num)
-				.Replace("{display", "{" + ++num)
-				.Replace("{details", "{" + ++num)
-				.Replace("{stock", "{" + ++num)
-				.Replace("{lootbox.draws", "{" + ++num);
+			format = text.localizedText.Replace("{currency.cost", "{" + ++index).Replace("{subscription.player.vip.level", "{" + ++index).Replace("{gem.amount", "{" + ++index)
+				.Replace("{gempass.amount", "{" + ++index)
+				.Replace("{gempass.claim", "{" + ++index)
+				.Replace("{gempass.next", "{" + ++index)
+				.Replace("{gempass.total", "{" + ++index)
+				.Replace("{gempass.remaining", "{" + ++index)
+				.Replace("{inboxcampaign.claim", "{" + ++index)
+				.Replace("{inboxcampaign.next", "{" + ++index)
+				.Replace("{inboxcampaign.total", "{" + ++index)
+				.Replace("{inboxcampaign.remaining", "{" + ++index)
+				.Replace("{title", "{" + ++index)
+				.Replace("{display", "{" + ++index)
+				.Replace("{details", "{" + ++index)
+				.Replace("{stock", "{" + ++index)
+				.Replace("{lootbox.draws", "{" + ++index);
 		}
 	}
 
