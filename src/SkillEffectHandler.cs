@@ -985,7 +985,7 @@ public class SkillEffectHandler {
 		case SkillEffectType.DefensePercent:
 			// reduces players defense, just a forewarning
 			attack.type = BattleController.SkillAttackType.Debuff;
-			attack.amount = (float)(0);
+			attack.amount = 0;
 			break;
 		}
 		Coroutine cr = component.StartCoroutine_FastNull(BattleController.instance.ApplySkillAttack(attack));
