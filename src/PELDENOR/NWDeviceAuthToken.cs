@@ -146,9 +146,7 @@ namespace PELDENOR
             private String GenerateAuthToken()
             {
 
-                System.Guid guid = System.Guid.NewGuid();
-                String guidString = guid.ToString();
-                return guidString;
+                return System.Guid.NewGuid().ToString();
             }
 
             private String RetrieveAuthToken()
@@ -214,8 +212,7 @@ namespace PELDENOR
             {
                 get
                 {
-                    String _deviceAuthToken = null;
-                    return _deviceAuthToken;
+                    return null;
                 }
             }
 
