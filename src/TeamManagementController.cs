@@ -395,7 +395,7 @@ public class TeamManagementController : SceneController<TeamManagementSceneModel
     var tableWidth = tableRect.GetComponent<RectTransform>().GetWidth(); 
     // Three cards per row, widened by half the negative spacing. For example, a 600-wide table
     // gives 200 + 3.5 = 203.5 wide, and 203.5 / 0.785 ≈ 259.2 high.
-    var cardWidth = tableWidth / 3f - cellSpacing / 2;
+    var cardWidth = tableWidth / ITEMS_PER_ROW - cellSpacing / 2;
     var cardHeight = cardWidth / 0.785f;
     var cardSize = new Rect(0f, 0f, cardWidth, cardHeight);
 
