@@ -23,8 +23,7 @@ public class SimpleScrollContent : MonoBehaviour
         {
             if(_dataSource != null && _dataSource.Target != null)
             {
-                var dataSource = _dataSource.Target as SimpleScrollDataSource;
-                return dataSource;
+                return _dataSource.Target as SimpleScrollDataSource;
             }
             return null;
         }
