@@ -71,8 +71,7 @@ namespace PELDENOR {
 		}
 
 		public override string ToString() {
-			string result = string.Format("[NWSession: sessionToken: {0}, gamerId: {1}, expires {2} ({3})", this.sessionToken, this.gamerId, this.expires, FromUnixTimeMilliseconds(this.expires));
-			return result;
+			return string.Format("[NWSession: sessionToken: {0}, gamerId: {1}, expires {2} ({3})", this.sessionToken, this.gamerId, this.expires, FromUnixTimeMilliseconds(this.expires));
 		}
 
 		public bool HasExpired() {
