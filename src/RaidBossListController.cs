@@ -753,9 +753,9 @@ public partial class RaidBossListController : SceneController<RaidBossListModel>
 
 		RaidBoss raidBoss = param as RaidBoss;
 
-		var req = new RBClaimRequest(raidBoss.Id);
-		var payload = new ThriftServer.Request { url = "rb/claim", payload = req };
-		var response = Singleton<ThriftServer>.instance.QueueRequest<RBClaimResponse>(payload);
+		var payload = new RBClaimRequest(raidBoss.Id);
+		var request = new ThriftServer.Request { url = "rb/claim", payload = payload };
+		var response = Singleton<ThriftServer>.instance.QueueRequest<RBClaimResponse>(request);
 
 		// Find borrowed ref to view for use in animation
 		// This stuff is so it doesn't need to pull from the profile
