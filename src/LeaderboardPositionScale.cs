@@ -21,7 +21,7 @@ public class LeaderboardPositionScale : LeaderboardPositionElement
     /// The running reveal animation. It is stopped at the start of each Setup so two never run at
     /// once.
     /// </summary>
-    Coroutine scaleColoroutine;
+    Coroutine scaleCoroutine;
 
     LeaderboardPositionInfo lastPositionInfo;
 
@@ -38,10 +38,10 @@ public class LeaderboardPositionScale : LeaderboardPositionElement
     public override void Setup(LeaderboardPositionInfo positionInfo, Int32 position, LeaderboardRibbon ribbon, AssetLoader loader, MonoBehaviour source, Boolean alreadyOnScreen)
     {
 
-        if (scaleColoroutine != null)
+        if (scaleCoroutine != null)
         {
-            StopCoroutine(scaleColoroutine);
-            scaleColoroutine = null;
+            StopCoroutine(scaleCoroutine);
+            scaleCoroutine = null;
         }
 
         if (positionInfo == null)
@@ -67,7 +67,7 @@ public class LeaderboardPositionScale : LeaderboardPositionElement
                 transform.localScale = new Vector3(1, HiddenY, 1);
             }
 
-            scaleColoroutine = StartCoroutine(ScaleCR());
+            scaleCoroutine = StartCoroutine(ScaleCR());
         }
 
         lastPositionInfo = positionInfo;
