@@ -33,14 +33,14 @@ public partial class BattleController : SceneController<BattleSceneModel>
                     // The damage is stored before TryTrigger so the trigger can read the damage
                     // from this entry.
                     skill.lastDamage = entry.attackPoints;
-                    return skill.TryTrigger(Trigger.OPERATION_20, 0, DORTATIA.Config.AffinityID.Any, "", entry.enemy);
+                    return skill.TryTrigger(Trigger.ENEMY_DAMAGED, 0, DORTATIA.Config.AffinityID.Any, "", entry.enemy);
                 }));
                 heroSkills.AddRange(EachSkill((battle, skill) =>
                 {
                     if (skill.owner == entry.hero)
                     {
                         skill.SetLastDamage(entry.attackPoints);
-                        if (skill.TryTrigger(Trigger.OPERATION_21, 0, DORTATIA.Config.AffinityID.Any, "", (IExpressionContextProvider) entry.hero)) return true;
+                        if (skill.TryTrigger(Trigger.HERO_DID_ATTACK, 0, DORTATIA.Config.AffinityID.Any, "", (IExpressionContextProvider) entry.hero)) return true;
                     }
                     return false;
                 }));
@@ -49,12 +49,12 @@ public partial class BattleController : SceneController<BattleSceneModel>
                     if (skill.heroTarget == entry.hero)
                     {
                         skill.lastDamage = entry.attackPoints;
-                        if (skill.TryTrigger(Trigger.OPERATION_21, 0, DORTATIA.Config.AffinityID.Any, "", entry.hero)) return true;
+                        if (skill.TryTrigger(Trigger.HERO_DID_ATTACK, 0, DORTATIA.Config.AffinityID.Any, "", entry.hero)) return true;
                     }
                     if (skill.enemyTarget == entry.enemy)
                     {
                         skill.lastDamage = entry.attackPoints;
-                        if (skill.TryTrigger(Trigger.OPERATION_19, 0, DORTATIA.Config.AffinityID.Any, "", entry.hero)) return true;
+                        if (skill.TryTrigger(Trigger.SELF_DAMAGED, 0, DORTATIA.Config.AffinityID.Any, "", entry.hero)) return true;
                     }
                     return false;
                 }));
@@ -64,7 +64,7 @@ public partial class BattleController : SceneController<BattleSceneModel>
                 heroSkills.AddRange(EachSkill((battle, skill) => 
                                               {
                     skill.SetKilled(entry.enemy);
-                    return skill.TryTrigger(Trigger.FRAME_21, 0, DORTATIA.Config.AffinityID.Any, "", (IExpressionContextProvider) entry.enemy);
+                    return skill.TryTrigger(Trigger.ENEMY_DEATH, 0, DORTATIA.Config.AffinityID.Any, "", (IExpressionContextProvider) entry.enemy);
                 }));
             }
         }

@@ -7,13 +7,13 @@ using DORTATIA.Config;
 public static class Trigger
 {
     // An enemy skill's own enemy took damage.
-    public const int OPERATION_19 = (int)EnemySkillTriggerType.SelfDamaged;
+    public const int SELF_DAMAGED = (int)EnemySkillTriggerType.SelfDamaged;
     // An enemy took damage from a hero attack.
-    public const int OPERATION_20 = (int)SkillTriggerType.EnemyDamaged;
+    public const int ENEMY_DAMAGED = (int)SkillTriggerType.EnemyDamaged;
     // A hero has dealt its attack.
-    public const int OPERATION_21 = (int)SkillTriggerType.HeroDidAttack;
+    public const int HERO_DID_ATTACK = (int)SkillTriggerType.HeroDidAttack;
     // An enemy died of a hero attack.
-    public const int FRAME_21 = (int)SkillTriggerType.EnemyDeath;
+    public const int ENEMY_DEATH = (int)SkillTriggerType.EnemyDeath;
     // The battle starts.
     public const int BATTLE_START = (int)SkillTriggerType.NewGame;
 }

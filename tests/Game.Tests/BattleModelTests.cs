@@ -250,7 +250,7 @@ public class BattleModelTests
         var shell = slime.skills[0];
 
         Assert.False(shell.TryTrigger(SkillTriggerType.TurnBegin));
-        Assert.True(shell.TryTrigger(Trigger.OPERATION_19, 0, AffinityID.Any, "", slime));
+        Assert.True(shell.TryTrigger(Trigger.SELF_DAMAGED, 0, AffinityID.Any, "", slime));
         Assert.Equal(0.4f, shell.GetDefensePercent(tide, slime), 3);
         Assert.True(shell.TurnEnd());
         Assert.False(shell.activated);
