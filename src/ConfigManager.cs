@@ -167,7 +167,7 @@ public class ConfigManager : Singleton<ConfigManager>{
     public static void StaticParseConfigData(byte[] bytes, ref DORTATIA.Config.Data data) {
         TStreamTransport ts = new TStreamTransport(new MemoryStream(bytes), null);
         TZlibTransport zlib = new TZlibTransport(ts);
-        TTinyProtocol compact = new TTinyProtocol(zlib);
+        TCompactProtocol compact = new TCompactProtocol(zlib);
 
         // data is assigned before Read, so on an exception the caller holds a partly read object.
         data = new DORTATIA.Config.Data();

@@ -44,7 +44,7 @@ public class LocalizationManager : Singleton<LocalizationManager>
         else
         {
             var localization = new DORTATIA.Localization.Data();
-            localization.Read(new TTinyProtocol(new TZlibTransport(new TStreamTransport(new MemoryStream(www.bytes), null))));
+            localization.Read(new TCompactProtocol(new TZlibTransport(new TStreamTransport(new MemoryStream(www.bytes), null))));
             pending = new Dictionary<string, string>();
             foreach (var pair in localization.Strings)
             {

@@ -13,10 +13,10 @@ namespace DORTATIA
 {
     /// <summary>
     /// The game's link to its server. Each request is a POST to LocalConfig.ServerUrl + url whose
-    /// body is the payload in the tiny protocol; the answer is the response struct (HTTP 200) or an
+    /// body is the payload in the compact protocol; the answer is the response struct (HTTP 200) or an
     /// Error (HTTP 400). Requests are queued and sent one at a time, in the order queued. An answer
     /// that changed the profile carries the changed fields as a Player in the X-Profile-Update
-    /// header (base64 of the tiny protocol), merged before the response is done.
+    /// header (base64 of the compact protocol), merged before the response is done.
     /// </summary>
     public class ThriftServer : Singleton<ThriftServer>
     {
@@ -274,7 +274,7 @@ namespace DORTATIA
         {
             var stream = new MemoryStream();
             var transport = new TStreamTransport(null, stream);
-            payload.Write(new TTinyProtocol(transport));
+            payload.Write(new TCompactProtocol(transport));
             transport.Flush();
             return stream.ToArray();
         }
@@ -282,7 +282,7 @@ namespace DORTATIA
         private static T Deserialize<T>(byte[] bytes) where T : TBase, new()
         {
             var result = new T();
-            result.Read(new TTinyProtocol(new TStreamTransport(new MemoryStream(bytes), null)));
+            result.Read(new TCompactProtocol(new TStreamTransport(new MemoryStream(bytes), null)));
             return result;
         }
     }

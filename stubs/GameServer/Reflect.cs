@@ -194,7 +194,7 @@ namespace GameServer
         }
     }
 
-    /// <summary>The wire format: TTinyProtocol over a stream, with zlib for the config.</summary>
+    /// <summary>The wire format: TCompactProtocol over a stream, with zlib for the config.</summary>
     public static class Wire
     {
         public static byte[] Write(object value, bool zlib)
@@ -202,7 +202,7 @@ namespace GameServer
             var stream = new MemoryStream();
             TTransport transport = new TStreamTransport(null, stream);
             if (zlib) transport = new TZlibTransport(transport);
-            ((TBase)value).Write(new TTinyProtocol(transport));
+            ((TBase)value).Write(new TCompactProtocol(transport));
             transport.Flush();
             transport.Close();
             return stream.ToArray();
@@ -212,7 +212,7 @@ namespace GameServer
         {
             var transport = new TStreamTransport(new MemoryStream(bytes), null);
             var value = (TBase)Activator.CreateInstance(type);
-            value.Read(new TTinyProtocol(transport));
+            value.Read(new TCompactProtocol(transport));
             return value;
         }
     }

@@ -49,7 +49,7 @@ namespace GameServer
 
         /// <summary>
         /// The profile changes of this call (a DORTATIA.Profile.Player holding only the changed
-        /// fields, see PlayerState.Update), sent base64-encoded in TTinyProtocol in the response
+        /// fields, see PlayerState.Update), sent base64-encoded in TCompactProtocol in the response
         /// header "X-Profile-Update" for the client to apply through ProfileManager.ApplyUpdate.
         /// </summary>
         public object ProfileUpdate { get; set; }

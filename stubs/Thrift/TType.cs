@@ -1,7 +1,7 @@
 // Stands in for Thrift.Protocol.TType of the old synchronous Apache Thrift C# library (wire types of fields and elements).
 namespace Thrift.Protocol
 {
-    /// <summary>Every value fits in four bits; TTinyProtocol packs it beside a field-id delta.</summary>
+    /// <summary>Every value fits in four bits; TCompactProtocol packs it beside a field-id delta.</summary>
     public enum TType : byte
     {
         Stop = 0,

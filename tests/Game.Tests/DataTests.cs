@@ -7,10 +7,10 @@ using Xunit;
 
 public class DataTests
 {
-    // The config download path: structs written with TTinyProtocol over zlib, read back the way
+    // The config download path: structs written with TCompactProtocol over zlib, read back the way
     // ConfigManager.StaticParseConfigData reads them.
     [Fact]
-    public void ConfigStructsRoundTripThroughTinyProtocolOverZlib()
+    public void ConfigStructsRoundTripThroughCompactProtocolOverZlib()
     {
         var scene = new DownloadableScene {
             DownloadableSceneID = "guild_hall", AssetId = "hall_asset",
@@ -26,12 +26,12 @@ public class DataTests
         });
 
         var output = new MemoryStream();
-        var writer = new TTinyProtocol(new TZlibTransport(new TStreamTransport(null, output)));
+        var writer = new TCompactProtocol(new TZlibTransport(new TStreamTransport(null, output)));
         scene.Write(writer);
         strings.Write(writer);
         writer.Transport.Flush();
 
-        var reader = new TTinyProtocol(new TZlibTransport(new TStreamTransport(new MemoryStream(output.ToArray()), null)));
+        var reader = new TCompactProtocol(new TZlibTransport(new TStreamTransport(new MemoryStream(output.ToArray()), null)));
         var sceneRead = new DownloadableScene();
         sceneRead.Read(reader);
         var stringsRead = new DORTATIA.Localization.Data();

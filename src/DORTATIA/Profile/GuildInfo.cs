@@ -64,10 +64,10 @@ namespace DORTATIA.Profile
     /// </summary>
     public GuildInfo CopySelf() {
       var stream = new System.IO.MemoryStream();
-      Write(new TTinyProtocol(new TStreamTransport(null, stream)));
+      Write(new TCompactProtocol(new TStreamTransport(null, stream)));
       stream.Position = 0;
       var copy = new GuildInfo();
-      copy.Read(new TTinyProtocol(new TStreamTransport(stream, null)));
+      copy.Read(new TCompactProtocol(new TStreamTransport(stream, null)));
       return copy;
     }
 

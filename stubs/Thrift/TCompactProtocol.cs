@@ -1,4 +1,4 @@
-// Stands in for Thrift.Protocol.TTinyProtocol, the compact binary encoding the game's config and server messages use.
+// Stands in for Thrift.Protocol.TCompactProtocol, the compact binary encoding the game's config and server messages use.
 using System;
 using System.Collections.Generic;
 using Thrift.Transport;
@@ -15,13 +15,13 @@ namespace Thrift.Protocol
     ///   type byte when the count is not 0;
     /// - message: name, then sequence id as a zigzag varint.
     /// </summary>
-    public class TTinyProtocol : TProtocol
+    public class TCompactProtocol : TProtocol
     {
         private readonly Stack<short> fieldIdStack = new Stack<short>();
         private short lastFieldId;
         private readonly byte[] buffer = new byte[10];
 
-        public TTinyProtocol(TTransport trans) : base(trans)
+        public TCompactProtocol(TTransport trans) : base(trans)
         {
         }
 
