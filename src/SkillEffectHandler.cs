@@ -609,10 +609,10 @@ public class SkillEffectHandler {
 		}
 
 		BattleTeamHero target = null;
-		// The ulong cast makes a negative count compare as very large, so it takes the single
-		// random hero branch. When the count is below the number of available heroes, every
-		// available hero is knocked out instead.
-		if ((ulong)count >= (ulong)availableHeroes.Count) {
+		// A count below the number of available heroes knocks out one random hero. The ulong cast
+		// makes a negative count compare as very large, so, like a count that covers them all, it
+		// knocks out every available hero.
+		if ((ulong)count < (ulong)availableHeroes.Count) {
 			target = availableHeroes[UnityEngine.Random.Range(0, availableHeroes.Count)];
 		}
 		if (target != null) {

@@ -360,6 +360,27 @@ public class BattleModelTests
         UnityEngine.Object.Destroy(controller.gameObject);
     }
 
+    // An enemy's KnockoutHero with a count of one knocks out one of three conscious heroes; a
+    // count that covers them all knocks out every one.
+    [Fact]
+    public void KnockoutCountDecidesOneHeroOrAll()
+    {
+        var data = StartUp();
+        var team = new List<BattleTeamHero> { TeamHero(data, "hero_ember", 0), TeamHero(data, "hero_tide", 1), TeamHero(data, "hero_moss", 0) };
+        var imp = Enemy(data, "enemy_imp", 0);
+        var battle = NewBattle(data, team, new List<BattleEnemy> { imp }, null);
+        battle.CreateMissionProxies(null, null);
+        var controller = ControllerWithSkills(battle);
+        var runner = new GameObject("runner").AddComponent<Runner>();
+        var knockout = new SkillEffect(SkillEffectType.KnockoutHero) { Count = new Expression(1) };
+        Assert.True(Run(controller.enemySkills.ResolveEffect(runner, imp.skills[0], knockout, new List<AbstractSkill>())));
+        Assert.Single(team.FindAll(hero => hero.isKOd));
+        knockout.Count = new Expression(2);
+        Assert.True(Run(controller.enemySkills.ResolveEffect(runner, imp.skills[0], knockout, new List<AbstractSkill>())));
+        Assert.True(team.TrueForAll(hero => hero.isKOd));
+        UnityEngine.Object.Destroy(controller.gameObject);
+    }
+
     // A hero's hit on the slime sets off its Shell (the enemy's own damage reaction), which
     // resolves through the enemy effect handler.
     [Fact]
