@@ -426,6 +426,10 @@ public class GuildGiftRecipientsController : SceneController<GuildGiftRecipients
 		inputBlocker = null;
 		Singleton<ChromeManager>.instance.SpinnerDone(spinner);
 		spinner = null;
+		// A failed send leaves the payload null; the error is reported and the screen stays up.
+		if (response.payload == null) {
+			yield break;
+		}
 
 		Singleton<Analytics>.instance.GuildGiftSend(model.guildInfo, model.gift.GiftId, recipientAllocations);
 		// The popup total is the sum of all allocations. For example, 3 + 2 + 1 sends 6 gifts.

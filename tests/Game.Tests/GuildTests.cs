@@ -400,6 +400,20 @@ public class GuildTests
         var card = screen.giftCardBanner.GetComponentInChildren<GiftCard>();
         for (int i = 0; i <= held - 3; i++) row(1).GetComponent<DarkenButton>().SimulateClick(false);
         Assert.Equal("x0", card.amountText.text);
+
+        // A send the server refuses (more gifts than are left) shows no popup; the screen stays.
+        screen = Show<GuildGiftRecipientsController>(new GuildGiftRecipientsSceneModel(player.GuildInfo, player.GuildMembers, "gift_gems", held));
+        for (int i = 0; i < held; i++) row(1).GetComponent<DarkenButton>().SimulateClick(false);
+        ModalManager.instance.ClearAllModals();
+        Assert.True(Until(() => ModalManager.instance.modalStackCount == 0));
+        using (var log = new LogRecord())
+        {
+            screen.sendButton.SimulateClick(false);
+            Assert.True(Until(() => log.Exists(message => message.Contains("gifts/send"))));
+            Frames(30);
+        }
+        Assert.Equal(0, ModalManager.instance.modalStackCount);
+        Assert.Equal(held - 3, player.Gifts["gift_gems"]);
     }
 
     // The gift screen's members come from guild/members; the leader is the member of the
