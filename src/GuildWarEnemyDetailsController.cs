@@ -1277,7 +1277,7 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
                         for (int j = 0; j < 3; j++) {
                             if (hero.IsRelicEquipped(j)) {
                                 Relic relic = model.EnemyPlayer.Relics.Find(x => { return x.RelicId == hero.EquippedRelicIds[j]; });
-                                if (relic.ConfigRelic.SetId == relicSetsId) {
+                                if (relic != null && relic.ConfigRelic.SetId == relicSetsId) {
                                     relics[relicSetIndex++] = relic;
                                     relicSetTotal++;
                                 }

@@ -463,6 +463,30 @@ public class GuildTests
             GuildWarEnemyDetailsModel.ModelForGuildWar(id, details, own, new ScrollEquipUtil(ProfileManager.Player, details.GuildWarActivity)));
         var bar = ChromeManager.instance.chrome.navigationBar;
 
+        // A team hero's relic missing from the enemy's relics counts in no set (the relic with a
+        // set config gets its row and a "1/2" set row).
+        var hero = TeamUtil.instance.GetTeam(0).GetEquippedHeroes(ProfileManager.Player.Heroes)[0];
+        var relic = ProfileManager.Player.Relics["r1"];
+        string setId = relic.ConfigRelic.SetId;
+        try
+        {
+            hero.EquippedRelicIds.AddRange(new[] { "r1", "relic_missing" });
+            enemy.Relics.Add(relic);
+            relic.ConfigRelic.SetId = "set_test";
+            ConfigManager.Data.ConfigRelicSets["set_test"] = new WM.MessageBus.ConfigRelicSet { Id = "set_test", RelicSetAbilities = new[] { new WM.MessageBus.RelicSetAbility { Count = 2 } } };
+            var intel = show("gamer-0201", false);
+            intel.segmentedBar.buttons[1].darkenButton.SimulateClick(false);
+            Frames(10);
+            Assert.Equal(2, ((ITableDataSource)intel).NumberOfItems(intel.tableRect, 3)); // relics
+        }
+        finally
+        {
+            hero.EquippedRelicIds.RemoveRange(0, 2);
+            enemy.Relics.Remove(relic);
+            relic.ConfigRelic.SetId = setId;
+            ConfigManager.Data.ConfigRelicSets.Remove("set_test");
+        }
+
         enemy.IsDefeated = true;
         var screen = show("gamer-0201", false);
         Assert.Equal("KILLED", screen.battleButtonLabel.text);
