@@ -1347,10 +1347,10 @@ public class GuildWarEnemyDetailsController : SceneController<GuildWarEnemyDetai
 
         foreach (string scrollSetsId in scrollSetsIds) {
             ConfigScrollSet scrollSets = ConfigManager.Data.GetConfigScrollSetById(scrollSetsId);
-            // A scroll set is shown if it has no config, has no faction pairing, or is paired with
-            // the faction of the selected team. If the team has no faction, the pairing id is
-            // null, so only unpaired sets pass.
-            if (scrollSets == null || scrollSets.FactionPairing == null || scrollSets.FactionPairing.Id == playerFactionPairingId) {
+            // A scroll set is shown if it has no faction pairing or is paired with the faction of
+            // the selected team. A set with no config adds no set row; its scrolls keep their own
+            // rows. If the team has no faction, the pairing id is null, so only unpaired sets pass.
+            if (scrollSets != null && (scrollSets.FactionPairing == null || scrollSets.FactionPairing.Id == playerFactionPairingId)) {
                 int scrollSetTotal = 0;
                 int score = 0;
                 foreach (ScrollAbility scrollAbility in scrollSets.ScrollAbilities) {

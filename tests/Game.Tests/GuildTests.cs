@@ -464,25 +464,31 @@ public class GuildTests
         var bar = ChromeManager.instance.chrome.navigationBar;
 
         // A team hero's relic missing from the enemy's relics counts in no set (the relic with a
-        // set config gets its row and a "1/2" set row).
+        // set config gets its row and a "1/2" set row); a scroll whose set has no config keeps its
+        // own row and adds no set row.
         var hero = TeamUtil.instance.GetTeam(0).GetEquippedHeroes(ProfileManager.Player.Heroes)[0];
         var relic = ProfileManager.Player.Relics["r1"];
         string setId = relic.ConfigRelic.SetId;
+        var scroll = new Scroll("scroll_test", "Test Scroll", "icon_relic", 1, 1, null, new List<string>(), "gear_all", "target_all", 5, "gold", 10, 1) { ScrollSetId = "set_unknown" };
+        scroll.Setup(ConfigManager.Data);
         try
         {
             hero.EquippedRelicIds.AddRange(new[] { "r1", "relic_missing" });
             enemy.Relics.Add(relic);
+            enemy.Scrolls.Add(scroll);
             relic.ConfigRelic.SetId = "set_test";
             ConfigManager.Data.ConfigRelicSets["set_test"] = new WM.MessageBus.ConfigRelicSet { Id = "set_test", RelicSetAbilities = new[] { new WM.MessageBus.RelicSetAbility { Count = 2 } } };
             var intel = show("gamer-0201", false);
             intel.segmentedBar.buttons[1].darkenButton.SimulateClick(false);
             Frames(10);
             Assert.Equal(2, ((ITableDataSource)intel).NumberOfItems(intel.tableRect, 3)); // relics
+            Assert.Equal(1, ((ITableDataSource)intel).NumberOfItems(intel.tableRect, 4)); // scrolls
         }
         finally
         {
             hero.EquippedRelicIds.RemoveRange(0, 2);
             enemy.Relics.Remove(relic);
+            enemy.Scrolls.Remove(scroll);
             relic.ConfigRelic.SetId = setId;
             ConfigManager.Data.ConfigRelicSets.Remove("set_test");
         }
