@@ -486,7 +486,7 @@ public class GuildTests
         }
         finally
         {
-            hero.EquippedRelicIds.RemoveRange(0, 2);
+            hero.EquippedRelicIds.RemoveRange(hero.EquippedRelicIds.Count - 2, 2);
             enemy.Relics.Remove(relic);
             enemy.Scrolls.Remove(scroll);
             relic.ConfigRelic.SetId = setId;
